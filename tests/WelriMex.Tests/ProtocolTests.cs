@@ -1,0 +1,8 @@
+using Xunit;
+
+namespace WelriMex.Tests
+{
+    public class ProtocolTests
+    {
+    }
+}
