@@ -119,14 +119,14 @@ public sealed partial class DCProtobufSerializer : TypeModel
         {
             // A field header is (field << 3) | wire type, so field 1 as a varint encodes as the
             // single byte 0x08.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteBoolean(value, b);
         }
 
         ulong value2 = a.uid;
         if (value2 != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
             ProtoWriter.WriteUInt64(value2, b);
         }
 
@@ -141,14 +141,14 @@ public sealed partial class DCProtobufSerializer : TypeModel
         int value4 = a.loginErrorCode;
         if (value4 != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
             ProtoWriter.WriteInt32(value4, b);
         }
 
         uint value5 = a.banExpire;
         if (value5 != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
             ProtoWriter.WriteUInt32(value5, b);
         }
 
@@ -162,7 +162,7 @@ public sealed partial class DCProtobufSerializer : TypeModel
         int value4a = a.specialPermission;
         if (value4a != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
             ProtoWriter.WriteInt32(value4a, b);
         }
 
@@ -330,7 +330,7 @@ public sealed partial class DCProtobufSerializer : TypeModel
         int value = a.platformType;
         if (value != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
             ProtoWriter.WriteInt32(value, b);
         }
 
@@ -665,7 +665,7 @@ public sealed partial class DCProtobufSerializer : TypeModel
     private static void Write(KeyValuePair<int, MonsterInfo> a, ProtoWriter b)
     {
         int key = a.Key;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
         ProtoWriter.WriteInt32(key, b);
         MonsterInfo value = a.Value;
         // A null MonsterInfo writes no field 2, and the reader then keeps whatever value it
@@ -736,5 +736,92 @@ public sealed partial class DCProtobufSerializer : TypeModel
         }
 
         return -1;
+    }
+
+    private static void Write(WelriMex.Auth.RequestAuthenticationData obj, ProtoBuf.ProtoWriter writer)
+    {
+        if (Object.ReferenceEquals(obj.GetType(), typeof(WelriMex.Auth.RequestAuthenticationData))) {}
+        else ThrowUnexpectedSubtype(typeof(WelriMex.Auth.RequestAuthenticationData), obj.GetType());
+    }
+
+    private static WelriMex.Auth.RequestAuthenticationData Read(WelriMex.Auth.RequestAuthenticationData obj, ProtoBuf.ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+            }
+            if (obj == null) {WelriMex.Auth.RequestAuthenticationData __newItem = new WelriMex.Auth.RequestAuthenticationData(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
+            reader.SkipField();
+        }
+        if (obj == null) {WelriMex.Auth.RequestAuthenticationData __newItem = new WelriMex.Auth.RequestAuthenticationData(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
+        return obj;
+    }
+
+    private static void Write(WelriMex.Auth.JoinRequestData obj, ProtoBuf.ProtoWriter writer)
+    {
+        if (Object.ReferenceEquals(obj.GetType(), typeof(WelriMex.Auth.JoinRequestData))) {}
+        else ThrowUnexpectedSubtype(typeof(WelriMex.Auth.JoinRequestData), obj.GetType());
+    }
+
+    private static WelriMex.Auth.JoinRequestData Read(WelriMex.Auth.JoinRequestData obj, ProtoBuf.ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+            }
+            if (obj == null) {WelriMex.Auth.JoinRequestData __newItem = new WelriMex.Auth.JoinRequestData(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
+            reader.SkipField();
+        }
+        if (obj == null) {WelriMex.Auth.JoinRequestData __newItem = new WelriMex.Auth.JoinRequestData(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
+        return obj;
+    }
+
+    private static void Write(WelriMex.Auth.JoinResultData obj, ProtoBuf.ProtoWriter writer)
+    {
+        if (Object.ReferenceEquals(obj.GetType(), typeof(WelriMex.Auth.JoinResultData))) {}
+        else ThrowUnexpectedSubtype(typeof(WelriMex.Auth.JoinResultData), obj.GetType());
+    }
+
+    private static WelriMex.Auth.JoinResultData Read(WelriMex.Auth.JoinResultData obj, ProtoBuf.ProtoReader reader)
+    {
+        int num;
+        while ((num = reader.ReadFieldHeader()) > 0)
+        {
+            switch (num)
+            {
+            }
+            if (obj == null) {WelriMex.Auth.JoinResultData __newItem = new WelriMex.Auth.JoinResultData(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
+            reader.SkipField();
+        }
+        if (obj == null) {WelriMex.Auth.JoinResultData __newItem = new WelriMex.Auth.JoinResultData(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
+        return obj;
+    }
+
+    private static void Write(WelriMex.Auth.LoginRequest obj, ProtoBuf.ProtoWriter writer)
+    {
+        if (Object.ReferenceEquals(obj.GetType(), typeof(WelriMex.Auth.LoginRequest))) {}
+        else ThrowUnexpectedSubtype(typeof(WelriMex.Auth.LoginRequest), obj.GetType());
+
+        if (obj.authenticationData != null)
+        {
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            SubItemToken token1 = ProtoWriter.StartSubItem(obj.authenticationData, writer);
+            Write(obj.authenticationData, writer);
+            ProtoWriter.EndSubItem(token1, writer);
+        }
+        if (obj.deviceType != 0)
+        {
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(obj.deviceType, writer);
+        }
+        if (obj.deviceId != null)
+        {
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(obj.deviceId, writer);
+        }
     }
 }

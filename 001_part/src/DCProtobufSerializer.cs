@@ -18,13 +18,13 @@ public sealed partial class DCProtobufSerializer : TypeModel
 		{
 			// Field numbers and wire types are the contract with the peer. Changing either makes
 			// data written by the other side land in the wrong field or be skipped.
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(chapter, writer);
 		}
 		uint stage = value.stage;
 		if (stage != default(uint))
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(stage, writer);
 		}
 	}
@@ -126,7 +126,7 @@ public sealed partial class DCProtobufSerializer : TypeModel
 		if (guildIds != null)
 			foreach (ulong guildId in guildIds)
 			{
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 				ProtoWriter.WriteUInt64(guildId, writer);
 			}
 	}
@@ -165,7 +165,7 @@ public sealed partial class DCProtobufSerializer : TypeModel
 					else
 					{
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						while (ProtoReader.HasSubValue(WireType.Varint, reader))
+						while (ProtoReader.HasSubValue(WireType.Variant, reader))
 							guildIds.Add(reader.ReadUInt64());
 						ProtoReader.EndSubItem(token, reader);
 					}
@@ -317,7 +317,7 @@ public sealed partial class DCProtobufSerializer : TypeModel
 		long start = value.start;
 		if (start != default(long))
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			// Negative start or stop values are written as ten-byte varints, since int64 is not
 			// zigzag-encoded. Zero is omitted, so a range starting at 0 is sent without field 1.
 			ProtoWriter.WriteInt64(start, writer);
@@ -325,13 +325,13 @@ public sealed partial class DCProtobufSerializer : TypeModel
 		long stop = value.stop;
 		if (stop != default(long))
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteInt64(stop, writer);
 		}
 		uint rankingType = value.rankingType;
 		if (rankingType != default(uint))
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(rankingType, writer);
 		}
 	}
@@ -467,13 +467,13 @@ public sealed partial class DCProtobufSerializer : TypeModel
 		// An iapId of 0 is omitted and reads back as the constructor's default.
 		if (iapId != default(uint))
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(iapId, writer);
 		}
 		uint iapPlatformType = value.iapPlatformType;
 		if (iapPlatformType != default(uint))
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(iapPlatformType, writer);
 		}
 	}
@@ -595,7 +595,7 @@ public sealed partial class DCProtobufSerializer : TypeModel
 		// as the same.
 		if (iapPlatformType != default(uint))
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(iapPlatformType, writer);
 		}
 	}
@@ -795,7 +795,7 @@ public sealed partial class DCProtobufSerializer : TypeModel
 		int earnedGold = value.earnedGold;
 		if (earnedGold != default(int))
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			// WriteInt32 sign-extends negative values to 64 bits, so negative gold costs ten
 			// bytes: -1 takes 10 bytes, while 1 takes one. Zero is omitted.
 			ProtoWriter.WriteInt32(earnedGold, writer);

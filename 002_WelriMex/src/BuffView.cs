@@ -1,5 +1,5 @@
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using System;
 using System.Collections.Generic;
 using UnityEngine;

@@ -17,4 +17,5 @@
 		kRun,
 		kBattleIdle,
 		kDragonAttack,
+		kRevive,
 	}

@@ -13,7 +13,7 @@ public class FuncInfo : RendererInfo
 
 	public float endDelay;
 
-	public FuncInfo(RendererType _rendererType, int _animationNumber, Action _func, float _startDelay, float _endDelay, Action _endAction)
+	public FuncInfo(RendererType _rendererType, int _animationNumber, Action _func = null, float _startDelay = 0, float _endDelay = 0, Action _endAction = null)
 	{
 		base.rendererType = _rendererType;
 		base.animationNumber = _animationNumber;

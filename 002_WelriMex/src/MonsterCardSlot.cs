@@ -1,5 +1,5 @@
 using WelriMex;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;

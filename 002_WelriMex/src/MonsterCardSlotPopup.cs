@@ -1,5 +1,5 @@
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine;
 using WelriMex.Logic;
 

@@ -1,7 +1,7 @@
 using System.Collections;
 using UnityEngine;
 using UnityEngine.UI;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// One line segment: a left cap, a right cap, or a joint from one wheel to the next.

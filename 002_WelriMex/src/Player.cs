@@ -17,7 +17,7 @@ public abstract class Player : IDisposable, ITurnBase, IStatable<PlayerState>
 	{
 	}
 
-    public Player(PlayerInfo info)
+    public Player(BattlePlayerInfo info)
     {
         m_stateController = new TStateController<PlayerState>();
         m_creatureGroup = new CreatureGroup(this);

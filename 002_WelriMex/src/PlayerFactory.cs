@@ -8,7 +8,7 @@ using PelbeLor.Library;
 /// </summary>
 public class PlayerFactory
 {
-	public delegate Player PlayerCreateDelegate(PlayerInfo dInfo);
+	public delegate Player PlayerCreateDelegate(BattlePlayerInfo dInfo);
 
 	private static Dictionary<PlayerType, PlayerFactory.PlayerCreateDelegate> m_createFunc;
 
@@ -29,7 +29,7 @@ public class PlayerFactory
         m_createFunc[PlayerType.kBoss] = createBossPlayer;
     }
 
-	public static Player CreatePlayer(PlayerType type, PlayerInfo info)
+	public static Player CreatePlayer(PlayerType type, BattlePlayerInfo info)
 	{
 		Player player = m_createFunc[type](info);
 
@@ -39,7 +39,7 @@ public class PlayerFactory
 	/// <summary>
 	/// Every PlayerState the slot machine player can change to needs a processor registered here.
 	/// </summary>
-	private static SlotMachinePlayer createSlotMachinePlayer(PlayerInfo info)
+	private static SlotMachinePlayer createSlotMachinePlayer(BattlePlayerInfo info)
 	{
 		SlotMachinePlayer newPlayer = new SlotMachinePlayer(info);
 
@@ -87,7 +87,7 @@ public class PlayerFactory
 	/// The dummy side has only turn-on and turn-finish states; other state changes on it have no
 	/// registered processor.
 	/// </summary>
-	private static DummyPlayer createDummyPlayer(PlayerInfo info)
+	private static DummyPlayer createDummyPlayer(BattlePlayerInfo info)
 	{
 		DummyPlayer newPlayer = new DummyPlayer(info);
 
@@ -100,7 +100,7 @@ public class PlayerFactory
     /// <summary>
     /// No states are registered for the boss player here.
     /// </summary>
-    private static BossPlayer createBossPlayer(PlayerInfo info)
+    private static BossPlayer createBossPlayer(BattlePlayerInfo info)
     {
         BossPlayer newPlayer = new BossPlayer(info);
         

@@ -1,9 +1,8 @@
 using UnityEngine;
 using UnityEngine.UI;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using WelriMex.Logic;
 using UnityEngine.EventSystems;
-using calrovio.fruitsmash.protocol;
 
 
 public class ScreenTextureGenerator : MonoBehaviour

@@ -384,7 +384,7 @@ public class SkillActiveHelper
                             playDamageEffect(monsters[i].GetRenderer().hit_dummy);
 
                             //mimic default skill
-                            monsters[i].ChangeState((monsters[i].Hp <= 0) ? CreatureState.kDead : CreatureState.kBattle, true);
+                            monsters[i].ChangeState((monsters[i].Hp <= 0) ? CreatureState.kDying : CreatureState.kDamaged, true);
                         }
 
                         if (DungeonManager.Instance.GetCurrentDungeon().IsBoss() == true)

@@ -29,7 +29,7 @@ public class SlotMachinePlayer : Player
 
     public List<MonsterCardSlot> ExpectCardList;
 
-    public SlotMachinePlayer(PlayerInfo info) : base(info)
+    public SlotMachinePlayer(BattlePlayerInfo info) : base(info)
 	{
 		m_slotMachine = SlotMachineFactory.CreateSlotMachine(info.slotmachineInfo) as SlotMachineNormal;
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Facebook.Unity;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using WelriMex.Logic;
 using WelriMex.Data;
 using WelriMex.Configuration;

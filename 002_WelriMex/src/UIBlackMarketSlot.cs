@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using UnityEngine.UI;
 using WelriMex.Data;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// Fills one black market slot from a stock entry, a guild-level lock or a slot-unlock offer; every

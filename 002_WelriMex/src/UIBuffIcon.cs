@@ -4,7 +4,7 @@ using System.Collections;
 using System;
 using System.Text;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 public class UIBuffIcon : MonoBehaviour
 {

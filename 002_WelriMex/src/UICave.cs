@@ -2,9 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
-using CodeStage.AntiCheat.ObscuredTypes;
-using DarkTonic.MasterAudio;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using WelriMex.Logic;
 
 /// <summary>

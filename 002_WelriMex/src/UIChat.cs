@@ -1,6 +1,6 @@
 using WelriMex.Data;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using System;
 using UnityEngine.UI;
 using WelriMex.Data;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// A currency shop entry: a real-money price when cost_ID is 101, otherwise an in-game amount next

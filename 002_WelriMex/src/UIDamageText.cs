@@ -1,7 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using WelriMex.Animation;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using TMPro;
 
 

@@ -1,10 +1,9 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using SuperAwesome;
 using WelriMex.Logic;
 using UnityEngine.UI;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 
 public class UIDescriptionText : TMonoSingleton<UIDescriptionText>

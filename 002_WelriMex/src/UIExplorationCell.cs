@@ -3,9 +3,7 @@ using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 using WelriMex.Logic;
-using CodeStage.AntiCheat.ObscuredTypes;
-using DarkTonic.MasterAudio;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// One list row for an expedition: open rows show rewards and duration, in-progress rows show the

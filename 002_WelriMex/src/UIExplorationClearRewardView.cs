@@ -3,9 +3,7 @@ using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
 using WelriMex.Logic;
-using CodeStage.AntiCheat.ObscuredTypes;
-using DarkTonic.MasterAudio;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// Shown after a reward is claimed, listing the expedition name and its rewards.

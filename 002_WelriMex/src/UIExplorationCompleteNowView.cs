@@ -2,9 +2,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using WelriMex.Logic;
-using CodeStage.AntiCheat.ObscuredTypes;
-using DarkTonic.MasterAudio;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// Confirmation for finishing a run early, showing the rewards, a live countdown and the current

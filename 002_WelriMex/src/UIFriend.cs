@@ -1,6 +1,6 @@
 using WelriMex.Data;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -475,8 +475,8 @@ public class UIFriend : UIBase
                 m_recomendFriendCells[i].SetCell(i, m_recommendFriendPlayerInfos[i]);
 
                 FriendInfo friendInfo = UserManager.Instance.FriendBag.FindFriendInfo(m_recommendFriendPlayerInfos[i].uid);
-                // A pending outgoing request (ISSUE) disables the request button.
-                bool isWaitingFriend = null != friendInfo && friendInfo.state == (uint)FriendState.ISSUE;
+                // A pending outgoing request (kRequested) disables the request button.
+                bool isWaitingFriend = null != friendInfo && friendInfo.state == (uint)FriendState.kRequested;
                 m_recomendFriendCells[i].SetSendRequestFriendButton(!isWaitingFriend);
 
                 m_recomendFriendCells[i].gameObject.SetActive(true);
@@ -553,7 +553,7 @@ public class UIFriend : UIBase
                     m_searchedFriendCell.SetSendRequestFriendEvent(onSendRequestFriend);
 
                     FriendInfo friendInfo = UserManager.Instance.FriendBag.FindFriendInfo(uid);
-                    bool isWaitingFriend = null != friendInfo && friendInfo.state == (uint)FriendState.ISSUE;
+                    bool isWaitingFriend = null != friendInfo && friendInfo.state == (uint)FriendState.kRequested;
                     m_searchedFriendCell.SetSendRequestFriendButton(!isWaitingFriend);
 
                     refreshSearchView();

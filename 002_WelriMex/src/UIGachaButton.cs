@@ -5,7 +5,7 @@ using System.Collections;
 using WelriMex.Data;
 using System.Collections.Generic;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// Summon button: free with a countdown until its timestamp, or paid with a currency price.

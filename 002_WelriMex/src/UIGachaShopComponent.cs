@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using WelriMex.Data;
 using WelriMex.Logic;
 

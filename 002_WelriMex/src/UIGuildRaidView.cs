@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using WelriMex.Logic;
 using UnityEngine.UI;
 

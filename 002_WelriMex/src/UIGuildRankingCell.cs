@@ -1,6 +1,7 @@
 using UnityEngine;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine.UI;
+using WelriMex.Logic;
 
 public class UIGuildRankingCell : MonoBehaviour {
      #region Inspector

@@ -222,7 +222,7 @@ public class UIGuildRankingView : MonoBehaviour
             m_currentRankingType == UIRankingType.Weekly_MyGuild);
 
         GuildRankingType guildRankingType = GetCurrentGuildRankingType();
-        RankingManager.RankingType rankingType = guildRankingType == GuildRankingType.kAlltime ? RankingManager.RankingType.Guild_Total : RankingManager.RankingType.Guild_Weekly;
+        RankingManager.RankingType rankingType = guildRankingType == GuildRankingType.kAlltime ? RankingManager.RankingType.GuildRanking_Total : RankingManager.RankingType.GuildRanking_Weekly;
 
         RankingManager.Instance.RequestGuildRanking(guildRankingType, start, end, requestRankingError =>
         {

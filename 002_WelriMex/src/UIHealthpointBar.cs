@@ -1,6 +1,6 @@
 using WelriMex.Logic;
 using UnityEngine;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine.UI;
 
 
@@ -116,6 +116,6 @@ public class UIHealthpointBar : MonoBehaviour, IObjectPool
         // Characters load "guage_line"; every other type loads "guage_line2".
         string imageFileName    = string.Format( formatFileName, (type == CreatureType.kCharacter) ? string.Empty : "2" );
 
-        m_sliderImage.EnableSprite( (SuperAwesome.Library.TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(imageFileName)) );
+        m_sliderImage.EnableSprite( (PelbeLor.Library.TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(imageFileName)) );
     }
 }

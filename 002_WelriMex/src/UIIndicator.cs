@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 
 /// <summary>
@@ -49,14 +49,14 @@ public class UIIndicator : MonoBehaviour
     }
 
 
-    public static void Display( bool enable )
+    public static void Display( bool msg )
     {
         // 앱 처음 실행시 로딩이 켜지는데 로고 상태일때는 무시하도록 처리.
         // 단, DisplayConnectingText는 예외
         if (null != SceneManager.Instance && SceneManager.Instance.CurrentScene == SceneType.kLogoScene)
             return;
 
-        if (enable)
+        if (msg)
         {
             ++kDisplayTureCallCount;
             kIndicatorObject.SetActive(true);

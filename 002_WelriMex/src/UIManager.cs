@@ -794,7 +794,7 @@ public class UIManager : TMonoSingleton<UIManager>
         // This throws KeyNotFoundException when raidId has no entry in the raid data table.
         BattleFieldRaidData data
             = LogicDataManager.Instance.BattleFieldRaidDataStorage.BattleFieldRaidDataDict[(int)info.raidId];
-        int fieldRaidlayTypeIndex = (int)PlayType.kFieldDungeonBottom;
+        int fieldRaidlayTypeIndex = (int)PlayType.kFieldRaid;
 
         List<DungeonClearInfo> clearInfos = DungeonManager.Instance.DungeonClearInfos.FindAll(
             (DungeonClearInfo clearInfo) =>

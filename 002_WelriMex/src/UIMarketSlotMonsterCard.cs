@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -5,7 +5,7 @@ using System.Linq;
 using DCLogic;
 using WelriMex.Logic;
 using WelriMex.Util;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine;
 using UnityEngine.UI;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using WelriMex.Logic;
 using UnityEngine;
 using UnityEngine.UI;

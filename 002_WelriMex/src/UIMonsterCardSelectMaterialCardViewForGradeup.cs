@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// Screen that lists cards the player can spend to raise the target card's grade, then hosts the

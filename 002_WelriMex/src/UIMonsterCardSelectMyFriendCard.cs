@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using System;
 using System.Collections.Generic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// Shows the profile card and an inventory of every other card, with a sort order kept in

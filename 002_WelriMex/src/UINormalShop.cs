@@ -1,7 +1,7 @@
 using WelriMex.Data;
 using WelriMex.Logic;
 using WelriMex.ServerTime.Data;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine;
 
 /// <summary>

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using WelriMex.Data;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 using UnityEngine;
 using UnityEngine.UI;
@@ -103,10 +103,10 @@ public class UIPackageProduct : MonoBehaviour
                 {
                     if (!TMonoSingleton<StoreManager>.Instance.CanPurchasePackage(m_storePackageInfo))
                     {
-                        System.TimeSpan deltaTime = TimeUtility.GetTimeFromTimestamp(m_storePackageInfo.availableTimestamp) - System.DateTime.UtcNow;
+                        System.TimeSpan waitTime = TimeUtility.GetTimeFromTimestamp(m_storePackageInfo.availableTimestamp) - System.DateTime.UtcNow;
                         // Whole days until the package can be bought again, for example 36 hours
                         // gives 1.5, shown as "2".
-                        string priceText = string.Format(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_packageproductonceattimetime"), deltaTime.TotalDays.ToString("n0"));
+                        string priceText = string.Format(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_packageproductonceattimetime"), waitTime.TotalDays.ToString("n0"));
                         m_textPrice.text = priceText;
                         m_textPriceShadow.text = priceText;
                         m_textPrice.color = Color.red;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using DCClient.Data;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine;
 
 /// <summary>
@@ -133,7 +133,7 @@ public class UIPopupManager
         return InstantiationHelper.Instantiate(prefab, m_popupUIRoot, false).GetComponent<IUIPopUp>();
     }
 
-    public void DisplayAlertPopup(string body, bool useTwoButton, PopupViewDelegate viewDelegate = null, string[] buttonMessage = null, bool ignoreESCKey = false)
+    public void DisplayAlertPopup(string body, bool useTwoButton = false, PopupViewDelegate viewDelegate = null, string[] buttonMessage = null, bool ignoreESCKey = false)
     {
         var popup = GeneratePopup(UIPopupType.kAlert);
         // The depth is the count before this popup is added. The first popup gets 0, the second 1,

@@ -1,4 +1,3 @@
-using TNetSdk;
 using UnityEngine;
 using UnityEngine.UI;
 using WelriMex.Animation;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;

@@ -1,4 +1,4 @@
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine;
 
 public class UIStoryDungeonRepeatJoinView : MonoBehaviour

@@ -78,7 +78,7 @@ public class UITower : UIBase
         // 마지막으로 진행 중이었던 챕터에서 마지막 스테이지를 클리어했다면
         if (lastSelectedStageNumber == maxChapter)
         {
-            int playType = (int)PlayType.kStoryDungeon;
+            int playType = (int)PlayType.kNormalDungeon;
             int nextChapterNumber = lastSelectedChapterNumber + 1;
             // 클리어했는지 확인
             DungeonClearInfo dungeonClearInfo = TMonoSingleton<DungeonManager>.Instance.DungeonClearInfos.Find((clearInfo) => clearInfo.playType == playType && clearInfo.chapter == lastSelectedChapterNumber && clearInfo.stage == lastSelectedStageNumber);
@@ -233,7 +233,7 @@ public class UITower : UIBase
     {
         m_currentStoryData = data;
 
-        int storyPlayTypeIndex = (int)PlayType.kStoryDungeon;
+        int storyPlayTypeIndex = (int)PlayType.kNormalDungeon;
         List<DungeonClearInfo> dungeonClearInfoList = TMonoSingleton<DungeonManager>.Instance.DungeonClearInfos.FindAll((clearInfo) => clearInfo.playType == storyPlayTypeIndex);
         bool isLoadTitleImage = false;
         // Ids up to 100 are the first level type. There the title image loads for chapter 1, or

@@ -157,9 +157,9 @@ public class UserManager : TMonoSingleton<UserManager>
 		}
 	}
 
-    public PlayerInfo GetPlayerInfo()
+    public BattlePlayerInfo GetPlayerInfo()
     {
-        var playerInfo = new PlayerInfo();
+        var playerInfo = new BattlePlayerInfo();
         // The list capacity set here is discarded when creatureInfos is assigned below.
         var limitToDeckNumber = 4;
         var creatureInfos = getCreatureInfos();

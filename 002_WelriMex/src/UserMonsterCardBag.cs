@@ -8,7 +8,7 @@ using WelriMex.Network;
 using DCClient.Data;
 using DCProtobuf;
 using DCProtobuf.Serializer;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// Holds the player's monster cards, their decks (deck number to slot symbol to card, null for an
@@ -115,7 +115,7 @@ public class UserMonsterCardBag
     {
         MonsterCardDecks.Add(deckNumber, new Dictionary<int, ClientMonsterCard>());
 
-        for (int i = (int)SlotType.FIRST; i <= (int)SlotType.FOURTH; ++i)
+        for (int i = (int)SlotType.kHammer; i <= (int)SlotType.kWand; ++i)
         {
             MonsterCardDecks[deckNumber].Add(i, null);
 

@@ -5,7 +5,7 @@ using WelriMex.Data;
 using WelriMex.Network;
 using DCProtobuf;
 using DCProtobuf.Serializer;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine;
 
 /// <summary>

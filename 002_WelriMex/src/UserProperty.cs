@@ -1,6 +1,6 @@
 using System;
 using WelriMex.Logic;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using DCProtobuf;
 using DCProtobuf.Serializer;
 using UnityEngine;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using WelriMex.Logic;
 using DCProtobuf;
 using DCProtobuf.Serializer;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 /// <summary>
 /// Unlocked boards, at most one entry per spinboardId; adding a board replaces any entry with the

@@ -5,8 +5,7 @@ using System.Collections.Generic;
 using WelriMex.Logic;
 using WelriMex.Network;
 using WelriMex.Table;
-using SuperAwesome.Object;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 
 public class UserVipBag {
 	private List<VipBenefitInfo> m_benefitInfos;

@@ -278,7 +278,8 @@ namespace WelriMex.Logic
 		kInvalid, 
 		kPlaying, 
 		kCleared, 
-		kFailed
+		kFailed,
+		kIntro
 	}
 	public enum DungeonType
 	{

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using WelriMex.Data;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using WelriMex.Link;
 
 namespace WelriMex.Logic

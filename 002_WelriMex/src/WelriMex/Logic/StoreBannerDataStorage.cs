@@ -2,7 +2,7 @@ using System;
 using WelriMex.Data;
 using System.Collections.Generic;
 using UnityEngine;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using WelriMex.Link;
 
 namespace WelriMex.Logic
@@ -22,7 +22,7 @@ namespace WelriMex.Logic
 		{
 			// Read from the "banner" asset bundle rather than from path, so the path argument is
 			// not used here.
-			TextAsset textAssetFile = SuperAwesome.Library.TMonoSingleton<AssetBundleDownLoader>.Instance.GetAsset<TextAsset>("banner", m_kPlistFileName);
+			TextAsset textAssetFile = PelbeLor.Library.TMonoSingleton<AssetBundleDownLoader>.Instance.GetAsset<TextAsset>("banner", m_kPlistFileName);
 			loadTextAsset(textAssetFile);
 		}
 

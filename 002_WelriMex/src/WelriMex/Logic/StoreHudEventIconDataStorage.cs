@@ -2,7 +2,7 @@ using System;
 using WelriMex.Data;
 using System.Collections.Generic;
 using WelriMex.Link;
-using SuperAwesome.Library;
+using PelbeLor.Library;
 using UnityEngine;
 
 namespace WelriMex.Logic
@@ -22,7 +22,7 @@ namespace WelriMex.Logic
 		{
 			// Shares the "banner" bundle with the store banner table; the path argument is not
 			// used.
-			TextAsset textAssetFile = SuperAwesome.Library.TMonoSingleton<AssetBundleDownLoader>.Instance.GetAsset<TextAsset>("banner", m_kPlistFileName);
+			TextAsset textAssetFile = PelbeLor.Library.TMonoSingleton<AssetBundleDownLoader>.Instance.GetAsset<TextAsset>("banner", m_kPlistFileName);
 			loadTextAsset(textAssetFile);
 		}
 

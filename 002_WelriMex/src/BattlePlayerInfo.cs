@@ -4,7 +4,7 @@ using System.Collections.Generic;
 /// <summary>
 /// Plain data used to build a player; fields are read directly by constructors.
 /// </summary>
-public class PlayerInfo
+public class BattlePlayerInfo
 {
     public UInt64 instanceId;
     public string name;
@@ -14,7 +14,7 @@ public class PlayerInfo
     public SlotMachineInfo slotmachineInfo;
     public SlotMachineInfo feverSlotmachineInfo;
 
-    public PlayerInfo()
+    public BattlePlayerInfo()
     {
     }
 }

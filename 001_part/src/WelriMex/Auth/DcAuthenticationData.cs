@@ -1,0 +1,8 @@
+namespace WelriMex.Auth
+{
+    public class DcAuthenticationData
+    {
+        public string id;
+        public string password;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Auth
+{
+    public class FacebookAuthenticationData
+    {
+        public string id;
+        public string token;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Auth
+{
+    public class GoogleAuthenticationData
+    {
+        public string id;
+        public string authKey;
+    }
+}

@@ -1,0 +1,6 @@
+namespace WelriMex.Auth
+{
+    public class JoinRequestData
+    {
+    }
+}

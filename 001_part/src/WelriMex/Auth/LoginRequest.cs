@@ -1,0 +1,9 @@
+namespace WelriMex.Auth
+{
+    public class LoginRequest
+    {
+        public PlatformAuthenticationData authenticationData;
+        public int deviceType;
+        public string deviceId;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Auth
+{
+    public class PlatformAuthenticationData
+    {
+        public int platformType;
+        public byte[] payload;
+    }
+}

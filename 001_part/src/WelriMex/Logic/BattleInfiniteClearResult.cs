@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class BattleInfiniteClearResult
+    {
+        public RewardResultInfo rewardResult;
+        public long ranking;
+    }
+}

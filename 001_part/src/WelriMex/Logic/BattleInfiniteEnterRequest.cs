@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class BattleInfiniteEnterRequest
+    {
+        public uint deckId;
+        public ulong helper;
+    }
+}

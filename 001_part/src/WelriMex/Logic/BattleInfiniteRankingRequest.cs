@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class BattleInfiniteRankingRequest
+    {
+        public int start;
+        public int stop;
+    }
+}

@@ -1,0 +1,9 @@
+namespace WelriMex.Logic
+{
+    public class BattleWeekEnterRequest
+    {
+        public uint weekId;
+        public uint chapter;
+        public uint stage;
+    }
+}

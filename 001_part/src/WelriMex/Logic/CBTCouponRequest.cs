@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class CBTCouponRequest
+    {
+        public string phone;
+        public string deviceId;
+    }
+}

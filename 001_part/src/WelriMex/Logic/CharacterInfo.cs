@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class CharacterInfo
+    {
+        public ulong characterId;
+        public uint dataId;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class DungeonContinueRequest
+    {
+        public ulong instanceId;
+        public bool isVip;
+    }
+}

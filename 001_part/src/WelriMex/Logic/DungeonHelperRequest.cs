@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class DungeonHelperRequest
+    {
+        public uint playType;
+        public bool isRefresh;
+    }
+}

@@ -1,0 +1,9 @@
+namespace WelriMex.Logic
+{
+    public class DungeonUseClearTicketRequest
+    {
+        public uint chapter;
+        public uint stage;
+        public uint count;
+    }
+}

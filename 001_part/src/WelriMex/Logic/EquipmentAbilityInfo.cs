@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class EquipmentAbilityInfo
+    {
+        public int abilityId;
+        public float stat;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class EquipmentEquipRequest
+    {
+        public ulong monsterCardId;
+        public int equipId;
+    }
+}

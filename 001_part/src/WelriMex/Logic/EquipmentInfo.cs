@@ -1,0 +1,11 @@
+using System.Collections.Generic;
+
+namespace WelriMex.Logic
+{
+    public class EquipmentInfo
+    {
+        public int equipId;
+        public uint dataId;
+        public List<EquipmentAbilityInfo> ability;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class ExploreFinishRequestMessage
+    {
+        public int exploreId;
+        public bool isCash;
+    }
+}

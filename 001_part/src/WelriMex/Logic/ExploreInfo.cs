@@ -1,0 +1,12 @@
+namespace WelriMex.Logic
+{
+    public class ExploreInfo
+    {
+        public int exploreId;
+        public uint dataId;
+        public uint slot;
+        public int state;
+        public long expireTimstamp;
+        public RewardBoxInfo reward;
+    }
+}

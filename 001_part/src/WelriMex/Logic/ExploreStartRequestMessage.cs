@@ -1,0 +1,11 @@
+namespace WelriMex.Logic
+{
+    public class ExploreStartRequestMessage
+    {
+        public int exploreId;
+        public ulong member1;
+        public ulong member2;
+        public ulong member3;
+        public ulong member4;
+    }
+}

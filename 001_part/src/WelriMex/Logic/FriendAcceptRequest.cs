@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class FriendAcceptRequest
+    {
+        public ulong friendUid;
+        public bool accept;
+    }
+}

@@ -1,0 +1,6 @@
+namespace WelriMex.Logic
+{
+    public class GuildAttendanceRewardRequest
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace WelriMex.Logic
+{
+    public class GuildAttendanceRewardResult
+    {
+        public RewardResultInfo resultInfo;
+    }
+}

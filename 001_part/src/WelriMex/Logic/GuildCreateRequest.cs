@@ -1,0 +1,9 @@
+namespace WelriMex.Logic
+{
+    public class GuildCreateRequest
+    {
+        public string name;
+        public string desc;
+        public uint emblem;
+    }
+}

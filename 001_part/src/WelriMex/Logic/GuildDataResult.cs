@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace WelriMex.Logic
+{
+    public class GuildDataResult
+    {
+        public List<GuildInfo> guildInfos;
+    }
+}

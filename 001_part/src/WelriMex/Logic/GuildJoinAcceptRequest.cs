@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class GuildJoinAcceptRequest
+    {
+        public ulong uid;
+        public bool accept;
+    }
+}

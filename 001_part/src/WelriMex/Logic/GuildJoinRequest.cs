@@ -1,0 +1,7 @@
+namespace WelriMex.Logic
+{
+    public class GuildJoinRequest
+    {
+        public ulong guildId;
+    }
+}

@@ -1,0 +1,7 @@
+namespace WelriMex.Logic
+{
+    public class GuildNameChangeRequest
+    {
+        public string name;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class GuildRaidRewardRequest
+    {
+        public uint chapter;
+        public uint stage;
+    }
+}

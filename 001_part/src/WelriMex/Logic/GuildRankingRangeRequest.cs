@@ -1,0 +1,9 @@
+namespace WelriMex.Logic
+{
+    public class GuildRankingRangeRequest
+    {
+        public long start;
+        public long stop;
+        public uint rankingType;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class GuildSubAdminChangeRequest
+    {
+        public ulong uid;
+        public bool isSubAdmin;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class HelperInfo
+    {
+        public ulong uid;
+        public MonsterCardInfo profileMonster;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class ItemCraftRequest
+    {
+        public int craftId;
+        public int count;
+    }
+}

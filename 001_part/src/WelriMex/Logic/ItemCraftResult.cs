@@ -1,0 +1,7 @@
+namespace WelriMex.Logic
+{
+    public class ItemCraftResult
+    {
+        public RewardResultInfo rewardResult;
+    }
+}

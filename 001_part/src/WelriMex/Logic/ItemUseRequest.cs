@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class ItemUseRequest
+    {
+        public ItemInfo itemUseInfo;
+        public ulong target;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class MissionClearResult
+    {
+        public MissionInfo nextMission;
+        public RewardResultInfo rewardResult;
+    }
+}

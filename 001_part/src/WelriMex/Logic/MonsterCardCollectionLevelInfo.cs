@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class MonsterCardCollectionLevelInfo
+    {
+        public uint dataId;
+        public uint grade;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class MonsterCardGradeUpgradeRequest
+    {
+        public ulong cardId;
+        public ulong material;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class MonsterCardLockRequest
+    {
+        public ulong cardId;
+        public bool isLock;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class PurchaseReadyRequest
+    {
+        public uint iapId;
+        public uint iapPlatformType;
+    }
+}

@@ -1,0 +1,9 @@
+namespace WelriMex.Logic
+{
+    public class RankingInfo
+    {
+        public ulong uid;
+        public long ranking;
+        public uint score;
+    }
+}

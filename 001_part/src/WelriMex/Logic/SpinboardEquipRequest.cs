@@ -1,0 +1,7 @@
+namespace WelriMex.Logic
+{
+    public class SpinboardEquipRequest
+    {
+        public ulong spinboardId;
+    }
+}

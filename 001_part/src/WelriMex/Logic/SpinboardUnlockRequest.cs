@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class SpinboardUnlockRequest
+    {
+        public uint dataId;
+        public uint level;
+    }
+}

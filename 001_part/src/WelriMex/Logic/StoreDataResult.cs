@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace WelriMex.Logic
+{
+    public class StoreDataResult
+    {
+        public List<StoreInfo> storeList;
+    }
+}

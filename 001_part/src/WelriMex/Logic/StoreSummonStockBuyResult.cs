@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class StoreSummonStockBuyResult
+    {
+        public RewardResultInfo rewardResult;
+        public long coolTime;
+    }
+}

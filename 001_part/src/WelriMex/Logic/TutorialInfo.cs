@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class TutorialInfo
+    {
+        public uint tutorialId;
+        public int state;
+    }
+}

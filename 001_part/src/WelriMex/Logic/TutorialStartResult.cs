@@ -1,0 +1,8 @@
+namespace WelriMex.Logic
+{
+    public class TutorialStartResult
+    {
+        public TutorialInfo tutorial;
+        public RewardResultInfo material;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Network
+{
+    public class MessagePacket
+    {
+        public RequestMetadata metadata;
+        public Request request;
+    }
+}

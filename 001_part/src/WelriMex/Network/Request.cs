@@ -1,0 +1,8 @@
+namespace WelriMex.Network
+{
+    public class Request
+    {
+        public int type;
+        public byte[] message;
+    }
+}

@@ -1,0 +1,8 @@
+namespace WelriMex.Network
+{
+    public class RequestMetadata
+    {
+        public ulong uid;
+        public string sessionKey;
+    }
+}

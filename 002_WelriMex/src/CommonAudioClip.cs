@@ -1,0 +1,5 @@
+public enum CommonAudioClip
+{
+    bt_activeSkill,
+    bt_smallButton
+}

@@ -1,0 +1,6 @@
+public enum PlayerType
+{
+    kSlotMachine,
+    kDummy,
+    kBoss,
+}

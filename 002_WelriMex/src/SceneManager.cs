@@ -1,0 +1,30 @@
+using System;
+using PelbeLor.Library;
+
+/// <summary>
+/// Changes the Unity scene and swaps the UI data of the scene left for that of the scene entered.
+/// </summary>
+public class SceneManager : TMonoSingleton<SceneManager>
+{
+    public SceneType CurrentScene { get; private set; }
+
+    /// <summary>
+    /// onLoaded and onDone both run once the new scene's UIs are initialized, onLoaded first.
+    /// </summary>
+    public void ChangeScene(SceneType type, Action onLoaded = null, Action onDone = null)
+    {
+        UIManager.Instance.DisposeOfCurrentSceneData();
+        UnityEngine.SceneManagement.SceneManager.LoadScene(type.ToString().Substring(1));
+        CurrentScene = type;
+        UIManager.Instance.InitializeCurrentSceneData();
+
+        if (null != onLoaded)
+        {
+            onLoaded();
+        }
+        if (null != onDone)
+        {
+            onDone();
+        }
+    }
+}

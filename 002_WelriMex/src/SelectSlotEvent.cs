@@ -1,0 +1,1 @@
+public delegate void SelectSlotEvent(int index, ClientMonsterCard monsterCard);

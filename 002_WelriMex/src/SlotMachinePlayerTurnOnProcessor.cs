@@ -1,0 +1,42 @@
+using PelbeLor.Library;
+
+/// <summary>
+/// Start of the user turn: counts the turn, counts the dungeon buffs down, clears the points of the last spin and lets the user spin.
+/// </summary>
+public class SlotMachinePlayerTurnOnProcessor : IStateProcessor
+{
+    private SlotMachinePlayer m_parent;
+
+    public SlotMachinePlayerTurnOnProcessor(SlotMachinePlayer parent)
+    {
+        m_parent = parent;
+    }
+
+    public void Begin()
+    {
+        Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
+        dungeon.CurrentSlotTurnIndex++;
+        dungeon.CheckBuff();
+        m_parent.GetCreatureGroup().GetCreatures()[0].AttackFactor = 0f;
+        (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame).GetMonsterCardView().ResetSlot();
+
+        m_parent.ChangeState(PlayerState.kEnableSpin, false);
+    }
+
+    public void Update(float dt)
+    {
+    }
+
+    public void End()
+    {
+    }
+
+    public bool IsInterruptable()
+    {
+        return true;
+    }
+
+    public void Pause(float time)
+    {
+    }
+}

@@ -1,0 +1,42 @@
+using UnityEngine;
+using UnityEngine.UI;
+using WelriMex.Logic;
+
+/// <summary>
+/// Crafts one item from its materials; close reports 0, a finished craft 1.
+/// </summary>
+public class UIItemCraftPopup : UIPopupBase
+{
+    [SerializeField] private Text m_textName;
+    [SerializeField] private Image m_imageIcon;
+
+    private int m_materialId;
+
+    public void DrawPopup(int materialId)
+    {
+        m_materialId = materialId;
+        ItemData itemData = LogicDataManager.Instance.ItemDataStorage.ItemDataDict[materialId];
+        m_textName.text = LogicDataManager.Instance.StringBagStorage.GetString(itemData.name);
+        m_imageIcon.sprite = CommonDCUILogic.GetItemResourcePath(itemData.resource);
+    }
+
+    public void OnClickCraftButton()
+    {
+        UserManager.Instance.CraftItem(m_materialId, 1, (string error) =>
+        {
+            if (string.IsNullOrEmpty(error))
+            {
+                buttonClickEvent(1);
+            }
+            else
+            {
+                UIManager.Instance.PopupController.DisplayAlertPopup(string.Format("Craft item failed...\n({0})", error), false);
+            }
+        });
+    }
+
+    public void OnClickCloseButton()
+    {
+        buttonClickEvent(cancelButtonIndex);
+    }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UnityEngine.UI;
+using WelriMex.Logic;
+
+/// <summary>
+/// Name and icon of a material item; its one button closes it.
+/// </summary>
+public class UIMaterialItemPopup : UIPopupBase
+{
+    [SerializeField] private Text m_textName;
+    [SerializeField] private Image m_imageIcon;
+
+    public void DrawPopup(int materialItemId)
+    {
+        ItemData itemData = LogicDataManager.Instance.ItemDataStorage.ItemDataDict[materialItemId];
+        m_textName.text = LogicDataManager.Instance.StringBagStorage.GetString(itemData.name);
+        m_imageIcon.sprite = CommonDCUILogic.GetItemResourcePath(itemData.resource);
+    }
+
+    public void OnClickCloseButton()
+    {
+        buttonClickEvent(cancelButtonIndex);
+    }
+}
