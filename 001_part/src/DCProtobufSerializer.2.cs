@@ -898,9 +898,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.AttendanceRewardRequest __newItem = new WelriMex.Logic.AttendanceRewardRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -919,9 +916,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.AttendanceRewardResult __newItem = new WelriMex.Logic.AttendanceRewardResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -1396,9 +1390,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.BattleFieldRaidDataRequest __newItem = new WelriMex.Logic.BattleFieldRaidDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -1471,9 +1462,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.BattleInfiniteDataRequest __newItem = new WelriMex.Logic.BattleInfiniteDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -2206,9 +2194,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.BattleWeekDataRequest __newItem = new WelriMex.Logic.BattleWeekDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -2331,9 +2316,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.CBTCouponResult __newItem = new WelriMex.Logic.CBTCouponResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -2482,9 +2464,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.CharacterChangeResult __newItem = new WelriMex.Logic.CharacterChangeResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -2503,9 +2482,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.CouponUseRequest __newItem = new WelriMex.Logic.CouponUseRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -2524,9 +2500,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.CouponUseResult __newItem = new WelriMex.Logic.CouponUseResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -2545,9 +2518,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GameLandingUserDataRequest __newItem = new WelriMex.Logic.GameLandingUserDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3344,9 +3314,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.DungeonClaimTresureBoxRewardRequest __newItem = new WelriMex.Logic.DungeonClaimTresureBoxRewardRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3365,9 +3332,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.DungeonClaimTresureBoxRewardResult __newItem = new WelriMex.Logic.DungeonClaimTresureBoxRewardResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3386,9 +3350,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.DungeonRespinRequest __newItem = new WelriMex.Logic.DungeonRespinRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3407,9 +3368,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.DungeonRespinResult __newItem = new WelriMex.Logic.DungeonRespinResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3586,9 +3544,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.DungeonContinueResult __newItem = new WelriMex.Logic.DungeonContinueResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3707,9 +3662,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.EquipmentEnhanceRequest __newItem = new WelriMex.Logic.EquipmentEnhanceRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3728,9 +3680,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.EquipmentEnhanceResult __newItem = new WelriMex.Logic.EquipmentEnhanceResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3795,9 +3744,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.EquipmentEquipResult __newItem = new WelriMex.Logic.EquipmentEquipResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3816,9 +3762,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.EquipmentSellRequest __newItem = new WelriMex.Logic.EquipmentSellRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3837,9 +3780,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.EquipmentSellResult __newItem = new WelriMex.Logic.EquipmentSellResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3858,9 +3798,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.EquipmentSlotAddRequest __newItem = new WelriMex.Logic.EquipmentSlotAddRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3879,9 +3816,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.EquipmentSlotAddResult __newItem = new WelriMex.Logic.EquipmentSlotAddResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -3900,9 +3834,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.ExploreDataRequestMessage __newItem = new WelriMex.Logic.ExploreDataRequestMessage(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4281,9 +4212,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.FriendRequestResult __newItem = new WelriMex.Logic.FriendRequestResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4348,9 +4276,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.FriendAcceptResult __newItem = new WelriMex.Logic.FriendAcceptResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4403,9 +4328,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.FriendDeleteResult __newItem = new WelriMex.Logic.FriendDeleteResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4458,9 +4380,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.FriendSendPointResult __newItem = new WelriMex.Logic.FriendSendPointResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4479,9 +4398,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.FriendRecommendRequest __newItem = new WelriMex.Logic.FriendRecommendRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4616,9 +4532,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildCreateResult __newItem = new WelriMex.Logic.GuildCreateResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4637,9 +4550,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildDeleteRequest __newItem = new WelriMex.Logic.GuildDeleteRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4658,9 +4568,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildDeleteResult __newItem = new WelriMex.Logic.GuildDeleteResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4713,9 +4620,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildJoinResult __newItem = new WelriMex.Logic.GuildJoinResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4768,9 +4672,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildJoinCancelResult __newItem = new WelriMex.Logic.GuildJoinCancelResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -4835,9 +4736,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildJoinAcceptResult __newItem = new WelriMex.Logic.GuildJoinAcceptResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5056,9 +4954,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildAttendanceRequest __newItem = new WelriMex.Logic.GuildAttendanceRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5111,9 +5006,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildAttendanceRewardRequest __newItem = new WelriMex.Logic.GuildAttendanceRewardRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5170,9 +5062,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildNoticeDataRequest __newItem = new WelriMex.Logic.GuildNoticeDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5313,9 +5202,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildJoinDataRequest __newItem = new WelriMex.Logic.GuildJoinDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5388,9 +5274,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildJoinRequestDataRequest __newItem = new WelriMex.Logic.GuildJoinRequestDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5497,9 +5380,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildNameChangeResult __newItem = new WelriMex.Logic.GuildNameChangeResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5552,9 +5432,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildDeskChangeResult __newItem = new WelriMex.Logic.GuildDeskChangeResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5607,9 +5484,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildEmblemChangeResult __newItem = new WelriMex.Logic.GuildEmblemChangeResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5628,9 +5502,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildLeaveRequest __newItem = new WelriMex.Logic.GuildLeaveRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5649,9 +5520,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildLeaveResult __newItem = new WelriMex.Logic.GuildLeaveResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5704,9 +5572,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildBanResult __newItem = new WelriMex.Logic.GuildBanResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5759,9 +5624,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildAdminChangeResult __newItem = new WelriMex.Logic.GuildAdminChangeResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5826,9 +5688,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildSubAdminChangeResult __newItem = new WelriMex.Logic.GuildSubAdminChangeResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -5919,9 +5778,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildRecommendRequest __newItem = new WelriMex.Logic.GuildRecommendRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6142,9 +5998,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildRaidDataRequest __newItem = new WelriMex.Logic.GuildRaidDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6459,9 +6312,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.MonsterCardGradeUpgradeResult __newItem = new WelriMex.Logic.MonsterCardGradeUpgradeResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6514,9 +6364,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.MonsterCardActiveSkillLevelUpResult __newItem = new WelriMex.Logic.MonsterCardActiveSkillLevelUpResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6673,9 +6520,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.MonsterCardLockResult __newItem = new WelriMex.Logic.MonsterCardLockResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6694,9 +6538,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.MonsterCardSlotAddRequest __newItem = new WelriMex.Logic.MonsterCardSlotAddRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6715,9 +6556,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.MonsterCardSlotAddResult __newItem = new WelriMex.Logic.MonsterCardSlotAddResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6770,9 +6608,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.MonsterCardDeckAddResult __newItem = new WelriMex.Logic.MonsterCardDeckAddResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6791,9 +6626,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.PlatformChangeRequest __newItem = new WelriMex.Logic.PlatformChangeRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6812,9 +6644,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.PlatformChangeResult __newItem = new WelriMex.Logic.PlatformChangeResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6833,9 +6662,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.PlatformOverwriteRequest __newItem = new WelriMex.Logic.PlatformOverwriteRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6854,9 +6680,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.PlatformOverwriteResult __newItem = new WelriMex.Logic.PlatformOverwriteResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -6971,9 +6794,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.PostBoxDataRequest __newItem = new WelriMex.Logic.PostBoxDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -7158,9 +6978,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.SocialDataRequest __newItem = new WelriMex.Logic.SocialDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -7351,9 +7168,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.SpinboardEquipResult __newItem = new WelriMex.Logic.SpinboardEquipResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -7518,9 +7332,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.StoreUpdateResult __newItem = new WelriMex.Logic.StoreUpdateResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -7731,9 +7542,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.StorePackageDataRequest __newItem = new WelriMex.Logic.StorePackageDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -7806,9 +7614,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.StoreSummonDataRequest __newItem = new WelriMex.Logic.StoreSummonDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8111,9 +7916,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.TutorialClearResult __newItem = new WelriMex.Logic.TutorialClearResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8132,9 +7934,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.TutorialSkipRequest __newItem = new WelriMex.Logic.TutorialSkipRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8241,9 +8040,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.UserChangeProfileMonsterCardResult __newItem = new WelriMex.Logic.UserChangeProfileMonsterCardResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8262,9 +8058,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.UserSkillLevelUpRequest __newItem = new WelriMex.Logic.UserSkillLevelUpRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8283,9 +8076,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.UserSkillLevelUpResult __newItem = new WelriMex.Logic.UserSkillLevelUpResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8304,9 +8094,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.VipDataRequest __newItem = new WelriMex.Logic.VipDataRequest(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8425,9 +8212,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.VipBenefitUseResult __newItem = new WelriMex.Logic.VipBenefitUseResult(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8446,9 +8230,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.AttendanceInfo __newItem = new WelriMex.Logic.AttendanceInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8717,9 +8498,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.CharacterComboInfo __newItem = new WelriMex.Logic.CharacterComboInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8784,9 +8562,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.CouponGroupUsedInfo __newItem = new WelriMex.Logic.CouponGroupUsedInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -8805,9 +8580,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.CouponInfo __newItem = new WelriMex.Logic.CouponInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -9690,9 +9462,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildAttendanceInfo __newItem = new WelriMex.Logic.GuildAttendanceInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -9809,9 +9578,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.GuildRaidRewardInfo __newItem = new WelriMex.Logic.GuildRaidRewardInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -9830,9 +9596,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.HelperEncdInfo __newItem = new WelriMex.Logic.HelperEncdInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -9947,9 +9710,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.LoginEventInfo __newItem = new WelriMex.Logic.LoginEventInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -9968,9 +9728,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.LoginEventReceiveInfo __newItem = new WelriMex.Logic.LoginEventReceiveInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -9989,9 +9746,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.MissionInfo __newItem = new WelriMex.Logic.MissionInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -10606,9 +10360,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.PlayerRawInfo __newItem = new WelriMex.Logic.PlayerRawInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -10627,9 +10378,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.PackagePurchaseInfo __newItem = new WelriMex.Logic.PackagePurchaseInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -10648,9 +10396,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.PackageInstanceInfo __newItem = new WelriMex.Logic.PackageInstanceInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -10669,9 +10414,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.PurchaseTransactionInfo __newItem = new WelriMex.Logic.PurchaseTransactionInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -10748,9 +10490,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.RewardContentInfo __newItem = new WelriMex.Logic.RewardContentInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -10981,9 +10720,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.StoreSummonFreeInfo __newItem = new WelriMex.Logic.StoreSummonFreeInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -11186,9 +10922,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.TimeEventInfo __newItem = new WelriMex.Logic.TimeEventInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -11207,9 +10940,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.UserSkillInfo __newItem = new WelriMex.Logic.UserSkillInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -11340,9 +11070,6 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Logic.RewardClaimResultInfo __newItem = new WelriMex.Logic.RewardClaimResultInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }

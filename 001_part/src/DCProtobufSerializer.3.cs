@@ -749,9 +749,6 @@ public sealed partial class DCProtobufSerializer : TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Auth.RequestAuthenticationData __newItem = new WelriMex.Auth.RequestAuthenticationData(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -770,9 +767,6 @@ public sealed partial class DCProtobufSerializer : TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Auth.JoinRequestData __newItem = new WelriMex.Auth.JoinRequestData(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }
@@ -791,9 +785,6 @@ public sealed partial class DCProtobufSerializer : TypeModel
         int num;
         while ((num = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
-            {
-            }
             if (obj == null) {WelriMex.Auth.JoinResultData __newItem = new WelriMex.Auth.JoinResultData(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
             reader.SkipField();
         }

@@ -38,7 +38,7 @@ public class Dungeon : IDisposable, IStatable<DungeonState>
     public float MagSum;
     /// <summary>Number of waves cleared.</summary>
     public int Wave;
-    /// <summary>Number of the user's turns so far (1 on the first turn).</summary>
+    /// <summary>Index of the user's turn (0 on the first), so the number of turns played once a turn ends.</summary>
     public int CurrentSlotTurnIndex;
 
     public Dungeon()

@@ -16,13 +16,17 @@ public class RepeatStoryDungeonData
 
     public RepeatStoryDungeonData()
     {
-        IsPlaying = true;
         RewardDataList = new List<RewardResultInfo>();
     }
 
     public void AddRewardData(RewardResultInfo rewardResultInfo)
     {
         RewardDataList.Add(rewardResultInfo);
+    }
+
+    public void Play()
+    {
+        IsPlaying = true;
     }
 
     public void Stop()

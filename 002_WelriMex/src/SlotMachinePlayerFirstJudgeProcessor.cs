@@ -2,9 +2,10 @@ using PelbeLor.Library;
 using WelriMex.Logic;
 
 /// <summary>
-/// Judges a spin: clears the event marks, then queues the pay lines and combo icons of each weapon
-/// symbol (which score the cards) and, after them, hands over to card play (auto play goes on by
-/// itself).
+/// Judges a spin: clears the event marks, then for each weapon symbol draws its pay lines and
+/// scores them: every usable deck card of the symbol (the friend card too) gets its attack times
+/// the line's wheel count per line, added to the character's attack factor. Then card play follows
+/// (auto play goes on by itself).
 /// </summary>
 public class SlotMachinePlayerFirstJudgeProcessor : IStateProcessor
 {
@@ -22,12 +23,46 @@ public class SlotMachinePlayerFirstJudgeProcessor : IStateProcessor
         slotMachine.GetSlotMachineRenderer().GetPayLineRenderer().DisablePayLine(0);
         m_parent.SlotEffectOff();
 
-        for (int i = 1; i <= 4; ++i)
+        for (SlotType type = SlotType.kHammer; type <= SlotType.kWand; ++type)
         {
-            TMonoSingleton<RendererManager>.Instance.AddPayLineAndIconRender((SlotType)i, slotMachine);
+            SlotType lineType = type;
+            TMonoSingleton<RendererManager>.Instance.AddPayLineAndIconRender(lineType, slotMachine);
+            TMonoSingleton<RendererManager>.Instance.AddRenderer(new FuncInfo(RendererType.Func, 0, () => score(lineType)));
         }
         TMonoSingleton<RendererManager>.Instance.AddRenderer(new FuncInfo(RendererType.Func, 0, judgeEnd));
         TMonoSingleton<RendererManager>.Instance.Play();
+    }
+
+    private void score(SlotType type)
+    {
+        UIInGame gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
+        Creature user = m_parent.GetCreatureGroup().GetCreatures()[0];
+
+        foreach (PayLineInfo line in m_parent.SlotMachine.GetPayLineList())
+        {
+            if (line.slotType != type)
+            {
+                continue;
+            }
+
+            foreach (ClientMonsterCard card in TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCardListOnCurrentDeck(type, true))
+            {
+                if (card.CanNotUseCard)
+                {
+                    continue;
+                }
+
+                float point = card.Attack * line.comboValue;
+                card.AttackFactor += point;
+                user.AttackFactor += point;
+                gameUI.DrawTotalText(point);
+                MonsterCardSlot slot = gameUI.GetMonsterCardView().GetMonsterSlotForMonsterCard(card);
+                if (slot != null)
+                {
+                    slot.SetSlotMachinePoint(point);
+                }
+            }
+        }
     }
 
     private void judgeEnd()

@@ -1,7 +1,7 @@
 using PelbeLor.Library;
 
 /// <summary>
-/// End of the user turn: the character stands, fever ends, cards and attack are off and the player buff icons count down.
+/// End of the user turn: the turn is counted, the character stands, fever ends, cards and attack are off and the player buff icons count down.
 /// </summary>
 public class SlotMachinePlayerTurnFinishProcessor : IStateProcessor
 {
@@ -22,8 +22,10 @@ public class SlotMachinePlayerTurnFinishProcessor : IStateProcessor
             }
         }
 
+        Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
+        dungeon.CurrentSlotTurnIndex++;
+        dungeon.EnableAttack(false);
         TMonoSingleton<DungeonManager>.Instance.IsFever = false;
-        TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon().EnableAttack(false);
         UIInGame gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
         gameUI.GetMonsterCardView().DisableMonsterCard();
         gameUI.GetBuffMenuView().CheckPlayerTurn();

@@ -1,7 +1,7 @@
 using PelbeLor.Library;
 
 /// <summary>
-/// Start of the user turn: counts the turn, counts the dungeon buffs down, clears the points of the last spin and lets the user spin.
+/// Start of the user turn: counts the dungeon buffs down, clears the points of the last spin and lets the user spin.
 /// </summary>
 public class SlotMachinePlayerTurnOnProcessor : IStateProcessor
 {
@@ -15,10 +15,11 @@ public class SlotMachinePlayerTurnOnProcessor : IStateProcessor
     public void Begin()
     {
         Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
-        dungeon.CurrentSlotTurnIndex++;
         dungeon.CheckBuff();
         m_parent.GetCreatureGroup().GetCreatures()[0].AttackFactor = 0f;
-        (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame).GetMonsterCardView().ResetSlot();
+        UIInGame gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
+        gameUI.GetMonsterCardView().ResetSlot();
+        gameUI.ResetTotalText();
 
         m_parent.ChangeState(PlayerState.kEnableSpin, false);
     }

@@ -7,7 +7,6 @@ using Facebook.Unity;
 using PelbeLor.Library;
 using WelriMex.Logic;
 using WelriMex.Data;
-using WelriMex.Configuration;
 using WelriMex.Network;
 
 public class StoreManager : TMonoSingleton<StoreManager>

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using WelriMex.Animation;
 using PelbeLor.Library;
 using TMPro;
 

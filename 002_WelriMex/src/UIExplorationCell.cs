@@ -225,7 +225,7 @@ public class UIExplorationCell : MonoBehaviour
     /// </summary>
     public void PointerDownItem(int index)
     {
-        if (m_rewardInfoList[index].rewardType == RewardType.kItem)
+        if ((RewardType)m_rewardInfoList[index].rewardType == RewardType.kItem)
         {
             if (index < m_rewards.Count)
             {
@@ -239,7 +239,7 @@ public class UIExplorationCell : MonoBehaviour
     }
     public void PointerEnterItem(int index)
     {
-        if (m_rewardInfoList[index].rewardType == RewardType.kItem && m_description.IsEnable)
+        if ((RewardType)m_rewardInfoList[index].rewardType == RewardType.kItem && m_description.IsEnable)
         {
             if (index < m_rewards.Count)
             {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using PelbeLor.Library;
-using WelriMex.Common;
 using WelriMex.Logic;
 
 /// <summary>

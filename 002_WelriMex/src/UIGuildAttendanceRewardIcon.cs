@@ -1,5 +1,4 @@
 using WelriMex.Logic;
-using WelriMex.UserData;
 
 using PelbeLor.Library;
 using UnityEngine;

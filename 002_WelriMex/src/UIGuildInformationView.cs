@@ -1,5 +1,4 @@
 using WelriMex.Logic;
-using WelriMex.Table;
 using PelbeLor.Library;
 using System.Collections.Generic;
 using UnityEngine;

@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using PelbeLor.Library;
 using WelriMex.Logic;
-using MODEL;
 /// <summary>
 /// Guild ranking panel: shows weekly or all-time guild ranks in pages of five, can centre on the
 /// player's own guild, and shows that guild's summary at the top.

@@ -4,7 +4,6 @@ using UnityEngine.UI;
 
 using PelbeLor.Library;
 using WelriMex.Logic;
-using MODEL;
 
 /// <summary>
 /// Emblem picker: lists every emblem that has a sprite and reports the chosen one when Done is

@@ -1,5 +1,4 @@
 using UnityEngine;
-using WelriMex.Animation;
 using UnityEngine.UI;
 
 

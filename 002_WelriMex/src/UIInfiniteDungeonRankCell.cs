@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using PelbeLor.Library;
-using WelriMex.Common;
 using WelriMex.Logic;
 
 /// <summary>

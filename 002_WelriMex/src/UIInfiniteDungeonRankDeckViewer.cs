@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using WelriMex.Common;
 using WelriMex.Logic;
 
 /// <summary>

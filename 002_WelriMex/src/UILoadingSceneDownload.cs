@@ -1,5 +1,4 @@
 using WelriMex.Logic;
-using WelriMex.Logic.TblRow;
 using PelbeLor.Library;
 using System;
 using System.Collections;

@@ -1,5 +1,4 @@
 using WelriMex.Logic;
-using WelriMex.Protocol;
 using System;
 using System.Linq;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using WelriMex.Data;
 using WelriMex.Logic;
-using WelriMex.ServerTime.Data;
 using PelbeLor.Library;
 using UnityEngine;
 

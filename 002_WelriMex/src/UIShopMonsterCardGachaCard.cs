@@ -3,7 +3,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 using WelriMex.Logic;
-using Constants;
 using System;
 using DCClient.Data;
 

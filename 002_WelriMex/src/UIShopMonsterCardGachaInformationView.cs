@@ -2,7 +2,6 @@ using UnityEngine;
 
 using WelriMex.Logic;
 using UnityEngine.UI;
-using Constants;
 using System.Collections.Generic;
 using PelbeLor.Library;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DCClient.Data;
 using WelriMex.Logic;
-using WelriMex.Utility.Pattern;
 
 /// <summary>
 /// Holds the player's active buffs. Duplicates are allowed.

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 using DCClient.Data;
 using WelriMex.Logic;
-using WelriMex.Utility.Pattern;
 
 /// <summary>
 /// User inventory.

@@ -4,7 +4,6 @@ using UnityEngine;
 
 using DCClient.Data;
 using WelriMex.Logic;
-using WelriMex.Utility.Pattern;
 using WelriMex;
 using WelriMex.Network;
 

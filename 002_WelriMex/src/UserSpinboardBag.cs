@@ -92,7 +92,7 @@ public class UserSpinboardBag
                    else
                    {
                        if (spinboardUnlockResult.spinboardInfo.level == (uint)BoardType.NONE)
-                           spinboardUnlockResult.spinboardInfo.level = (uint)BoardType.BASIC;
+                           spinboardUnlockResult.spinboardInfo.level = (int)BoardType.BASIC;
 
                        AddSpinboard(spinboardUnlockResult.spinboardInfo);
                    }

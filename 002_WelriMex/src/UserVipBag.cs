@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using WelriMex.Logic;
 using WelriMex.Network;
-using WelriMex.Table;
 using PelbeLor.Library;
 
 public class UserVipBag {

@@ -5,6 +5,9 @@ using WelriMex.Auth;
 using WelriMex.Logic;
 using Xunit;
 
+// The Unity stand-in and the game singletons are process-wide: test classes run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace WelriMex.Tests
 {
     public class ProtocolTests

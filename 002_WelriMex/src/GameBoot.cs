@@ -1,0 +1,58 @@
+using PelbeLor.Library;
+using UnityEngine;
+
+/// <summary>
+/// Starts the game: makes the data tables and the managers, goes to the logo scene and shows the download
+/// slideshow there while the asset bundles download, and on its start button goes to the login scene.
+/// </summary>
+public class GameBoot : MonoBehaviour
+{
+    private const int m_kStartDownloadStoryTellingDataId = 1;
+
+    [SerializeField]
+    private UILoadingSceneDownload m_loadingSceneDownload;
+
+    private void Start()
+    {
+        // The boot and its slideshow outlive the change to the logo scene and go when the login scene comes.
+        DontDestroyOnLoad(gameObject);
+
+        // Instance makes each one and runs its Initialize; the data tables come first, the managers read them.
+        MonoBehaviour[] managers =
+        {
+            TMonoSingleton<LogicDataManager>.Instance,
+            TMonoSingleton<ResourceManager>.Instance,
+            TMonoSingleton<AssetBundleDownLoader>.Instance,
+            TMonoSingleton<SoundManager>.Instance,
+            TMonoSingleton<SystemManager>.Instance,
+            TMonoSingleton<NetworkManager>.Instance,
+            TMonoSingleton<UIManager>.Instance,
+            TMonoSingleton<UserManager>.Instance,
+            TMonoSingleton<SocialManager>.Instance,
+            TMonoSingleton<StoreManager>.Instance,
+            TMonoSingleton<RankingManager>.Instance,
+            TMonoSingleton<TutorialManager>.Instance,
+            TMonoSingleton<DungeonManager>.Instance,
+        };
+        TMonoSingleton<UIManager>.Instance.InitializeDelegate();
+
+        TMonoSingleton<SceneManager>.Instance.ChangeScene(SceneType.kLogoScene, displayDownloadUI);
+    }
+
+    private void displayDownloadUI()
+    {
+        m_loadingSceneDownload.Initialized();
+        m_loadingSceneDownload.SetTaskDoneAction(goToLoginScene);
+        m_loadingSceneDownload.DisplayDownloadUI(m_kStartDownloadStoryTellingDataId);
+        TMonoSingleton<AssetBundleDownLoader>.Instance.DownloadAll(m_loadingSceneDownload.DrawProgress, null);
+    }
+
+    private void goToLoginScene()
+    {
+        Destroy(gameObject);
+        TMonoSingleton<SceneManager>.Instance.ChangeScene(SceneType.kLoginScene, () =>
+        {
+            TMonoSingleton<UIManager>.Instance.Open(UIType.kLogin);
+        });
+    }
+}

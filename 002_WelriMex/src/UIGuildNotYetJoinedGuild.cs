@@ -1,0 +1,138 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using WelriMex.Logic;
+using PelbeLor.Library;
+
+/// <summary>
+/// The guild screen of a player without a guild: recommended or searched guilds to apply to, and
+/// the form to create one.
+/// </summary>
+public class UIGuildNotYetJoinedGuild : MonoBehaviour
+{
+    [SerializeField] private UIGuildRegisterGuildCell m_cellTemplate;
+    [SerializeField] private InputField m_inputFieldSearch;
+    [SerializeField] private GameObject m_objectCreateView;
+    [SerializeField] private InputField m_inputFieldGuildName;
+    [SerializeField] private InputField m_inputFieldGuildDescription;
+
+    private readonly List<UIGuildRegisterGuildCell> m_cells = new List<UIGuildRegisterGuildCell>();
+
+    public void Initialize()
+    {
+        m_cellTemplate.Display(false);
+        m_objectCreateView.SetActive(false);
+    }
+
+    public void Dispose()
+    {
+    }
+
+    /// <summary>
+    /// With refresh the recommended guilds are fetched again.
+    /// </summary>
+    public void Display(bool display, bool refresh, int tabIndex)
+    {
+        gameObject.SetActive(display);
+        if (display && refresh)
+        {
+            TMonoSingleton<SocialManager>.Instance.GetRecommendGuilds(drawGuilds);
+        }
+    }
+
+    public bool OnBackPressed()
+    {
+        if (gameObject.activeSelf && m_objectCreateView.activeSelf)
+        {
+            m_objectCreateView.SetActive(false);
+            return true;
+        }
+        return false;
+    }
+
+    public void ResetView()
+    {
+        m_inputFieldSearch.text = string.Empty;
+        m_inputFieldGuildName.text = string.Empty;
+        m_inputFieldGuildDescription.text = string.Empty;
+        m_objectCreateView.SetActive(false);
+    }
+
+    public void OnClickSearchButton()
+    {
+        TMonoSingleton<SocialManager>.Instance.RequestSearchGuildData(m_inputFieldSearch.text, (string error, GuildInfo guildInfo) =>
+        {
+            if (string.IsNullOrEmpty(error) && null != guildInfo)
+            {
+                drawGuilds(new List<GuildInfo> { guildInfo });
+            }
+            else
+            {
+                TMonoSingleton<UIDescriptionText>.Instance.AddMessage(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_searchguildfailed"));
+            }
+        });
+    }
+
+    public void OnClickCreateGuildButton()
+    {
+        m_objectCreateView.SetActive(true);
+    }
+
+    public void OnClickCreateViewOkayButton()
+    {
+        TMonoSingleton<SocialManager>.Instance.RequestGuildCreate(m_inputFieldGuildName.text, m_inputFieldGuildDescription.text, 1, (string error) =>
+        {
+            if (string.IsNullOrEmpty(error))
+            {
+                m_objectCreateView.SetActive(false);
+                TMonoSingleton<UIManager>.Instance.GetUI(UIType.kGuild).To<UIGuild>().Refresh();
+            }
+            else
+            {
+                TMonoSingleton<UIManager>.Instance.PopupController.DisplayAlertPopup(string.Format("RequestGuildCreate failed...\n({0})", error), false);
+            }
+        });
+    }
+
+    private void drawGuilds(List<GuildInfo> guildInfos)
+    {
+        for (int i = 0; i < guildInfos.Count; ++i)
+        {
+            if (m_cells.Count <= i)
+            {
+                UIGuildRegisterGuildCell cell = InstantiationHelper.Instantiate<UIGuildRegisterGuildCell>(m_cellTemplate.gameObject, m_cellTemplate.transform.parent, false);
+                cell.SetRegisterButtonEvent(onRegisterGuild);
+                cell.SetCancelButtonEvent(onCancelGuild);
+                m_cells.Add(cell);
+            }
+            m_cells[i].Display(true);
+            m_cells[i].SetGuildInfo(guildInfos[i]);
+        }
+        for (int i = guildInfos.Count; i < m_cells.Count; ++i)
+        {
+            m_cells[i].Display(false);
+        }
+    }
+
+    private void onRegisterGuild(GuildInfo guildInfo)
+    {
+        TMonoSingleton<SocialManager>.Instance.RequestJoinGuild(guildInfo.guildId, (string error) => showResult("RequestJoinGuild", error));
+    }
+
+    private void onCancelGuild(GuildInfo guildInfo)
+    {
+        TMonoSingleton<SocialManager>.Instance.RequestGuildCancelJoin(guildInfo.guildId, (string error) => showResult("RequestGuildCancelJoin", error));
+    }
+
+    private void showResult(string request, string error)
+    {
+        if (string.IsNullOrEmpty(error))
+        {
+            m_cells.ForEach(cell => cell.Refresh());
+        }
+        else
+        {
+            TMonoSingleton<UIManager>.Instance.PopupController.DisplayAlertPopup(string.Format("{0} failed...\n({1})", request, error), false);
+        }
+    }
+}
