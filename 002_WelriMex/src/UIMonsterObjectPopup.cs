@@ -1,4 +1,5 @@
 using UnityEngine;
+using PelbeLor.Library;
 
 /// <summary>
 /// Shows a monster's model, taken from its asset bundle; its one button closes it.

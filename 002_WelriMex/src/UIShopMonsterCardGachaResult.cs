@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
+using PelbeLor.Library;
 using WelriMex.Logic;
 
 /// <summary>

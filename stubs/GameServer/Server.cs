@@ -1,4 +1,5 @@
 // Stand-in for the game's remote server: decodes each MessagePacket and answers with an answer file or an empty result.
+// An answer file <RequestTypeName>.json holds the result message's JSON; top-level "errorCode" and "newPosts" go into the RequestResult.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -7,6 +8,7 @@ using System.Reflection;
 using System.Text.Json;
 using ProtoBuf.Meta;
 using WelriMex.Auth;
+using WelriMex.Logic;
 using WelriMex.Network;
 
 namespace GameServer
@@ -105,6 +107,10 @@ namespace GameServer
                     if (document.RootElement.TryGetProperty("errorCode", out JsonElement errorCode))
                     {
                         result.errorCode = errorCode.GetInt32();
+                    }
+                    if (document.RootElement.TryGetProperty("newPosts", out JsonElement newPosts))
+                    {
+                        result.newPosts = newPosts.Deserialize<List<PostInfo>>(s_json);
                     }
                 }
                 if (resultType != null)

@@ -1,0 +1,187 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using UnityEngine;
+using UnityEngine.UI;
+using WelriMex.Logic;
+using Xunit;
+
+namespace WelriMex.Tests
+{
+    // Screens and popups are built by the Unity stand-in: each serialized field is a child named after it.
+    [Collection("Engine")]
+    public class UITests : IDisposable
+    {
+        public UITests()
+        {
+            EngineLoop.Reset();
+            if (Resources.RootPath == null)
+            {
+                Resources.RootPath = Path.Combine(repositoryRoot(), "002_WelriMex", "Resources");
+            }
+        }
+
+        public void Dispose()
+        {
+            EngineLoop.Reset();
+        }
+
+        private static string repositoryRoot([CallerFilePath] string thisFile = "")
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(thisFile), "..", ".."));
+        }
+
+        private static T field<T>(Component owner, string name)
+        {
+            return owner.transform.Find(name).GetComponent<T>();
+        }
+
+        private static UIPopupManager makePopupManager(Transform popupCanvas)
+        {
+            UIPopupManager popups = new UIPopupManager();
+            popups.InitializePopupList();
+            popups.AddPopupDestroyedEvent();
+            popups.SetPopupUIRoot(popupCanvas);
+            return popups;
+        }
+
+        // U1: opening a screen hides the one before; closing it, or the back key, shows that one again.
+        [Fact]
+        public void OpenHidesThePreviousScreenAndCloseOrBackShowsItAgain()
+        {
+            GameObject root = new GameObject("UI Root");
+            new GameObject("Canvas").transform.SetParent(root.transform);
+            UIManager manager = UIManager.Instance;
+            List<UIType> displayed = new List<UIType>();
+            Action<UIType> onDisplayed = type => displayed.Add(type);
+            UIManager.UIDisplayedEvent += onDisplayed;
+            try
+            {
+                IUI first = manager.Open(UIType.kUserInformation);
+                IUI second = manager.Open(UIType.kCurrency);
+
+                Assert.False(first.IsActive());
+                Assert.True(second.IsActive());
+                Assert.Same(second, manager.GetCurrentUI());
+
+                second.Close();
+                Assert.True(first.IsActive());
+                Assert.Same(first, manager.GetCurrentUI());
+                Assert.Equal(new[] { UIType.kUserInformation, UIType.kCurrency, UIType.kUserInformation }, displayed);
+
+                manager.Open(UIType.kCurrency);
+                manager.OnBackPressed();
+                Assert.False(second.IsActive());
+                Assert.True(first.IsActive());
+            }
+            finally
+            {
+                UIManager.UIDisplayedEvent -= onDisplayed;
+            }
+        }
+
+        // U3: the alert shows cancel/okay labels by default and reports the pressed button, then goes away.
+        [Fact]
+        public void AlertShowsDefaultButtonsAndReportsThePressedOne()
+        {
+            GameObject popupCanvas = new GameObject("PopupCanvas");
+            UIPopupManager popups = makePopupManager(popupCanvas.transform);
+            try
+            {
+                int pressed = -1;
+                PopupViewDelegate viewDelegate = new PopupViewDelegate();
+                viewDelegate.ButtonClicked += index => pressed = index;
+
+                popups.DisplayAlertPopup("body", true, viewDelegate);
+
+                UIAlertPopup alert = popupCanvas.GetComponentInChildren<UIAlertPopup>();
+                StringBagStorage strings = LogicDataManager.Instance.StringBagStorage;
+                Assert.Equal("body", field<Text>(alert, "m_textBody").text);
+                Assert.Equal(strings.GetString("Static_cancel"), field<Text>(alert, "m_textCancelButton").text);
+                Assert.Equal(strings.GetString("Static_Okay"), field<Text>(alert, "m_textOkayButton").text);
+                Assert.True(alert.transform.Find("m_objectCancelButton").gameObject.activeSelf);
+                Assert.Equal(1, popups.GetCurrentEnablePopupCount());
+
+                alert.OkayButtonClicked();
+
+                Assert.Equal(1, pressed);
+                Assert.Equal(0, popups.GetCurrentEnablePopupCount());
+                Assert.Null(popupCanvas.GetComponentInChildren<UIAlertPopup>());
+            }
+            finally
+            {
+                popups.RemovePopupDestroyedEvent();
+            }
+        }
+
+        // U3: the back key cancels the top popup (index 0); a popup that ignores it keeps it handled but stays.
+        [Fact]
+        public void BackKeyCancelsTheTopPopupUnlessItIgnoresEsc()
+        {
+            GameObject popupCanvas = new GameObject("PopupCanvas");
+            UIPopupManager popups = makePopupManager(popupCanvas.transform);
+            try
+            {
+                List<string> pressed = new List<string>();
+                PopupViewDelegate lower = new PopupViewDelegate();
+                lower.ButtonClicked += index => pressed.Add("lower " + index);
+                PopupViewDelegate upper = new PopupViewDelegate();
+                upper.ButtonClicked += index => pressed.Add("upper " + index);
+
+                popups.DisplayAlertPopup("lower", false, lower, null, true);
+                popups.DisplayAlertPopup("upper", true, upper);
+
+                Assert.True(popups.CheckShoudCloseAPopupAndClose());
+                Assert.Equal(new[] { "upper 0" }, pressed);
+                Assert.Equal(1, popups.GetCurrentEnablePopupCount());
+
+                Assert.True(popups.CheckShoudCloseAPopupAndClose());
+                Assert.Equal(new[] { "upper 0" }, pressed);
+                Assert.Equal(1, popups.GetCurrentEnablePopupCount());
+            }
+            finally
+            {
+                popups.RemovePopupDestroyedEvent();
+            }
+        }
+
+        // U4: a toast plays on a free text; the indicator stays up until every show has its hide.
+        [Fact]
+        public void ToastPlaysAndIndicatorStaysUntilEachShowIsHidden()
+        {
+            GameObject uiRoot = new GameObject("UI Root");
+            new GameObject("PopupCanvas").transform.SetParent(uiRoot.transform);
+            UnityEngine.Object.DontDestroyOnLoad(uiRoot);
+            SceneManager.Instance.ChangeScene(SceneType.kLoginScene);
+
+            GameObject toastRoot = new GameObject("DescriptionText");
+            GameObject toastObject = new GameObject("UIDescriptionText");
+            toastObject.transform.SetParent(toastRoot.transform);
+            UIDescriptionText toast = toastObject.AddComponent<UIDescriptionText>();
+            UIDescriptionTextComponent line = new GameObject("Line").AddComponent<UIDescriptionTextComponent>();
+            line.transform.SetParent(toastObject.transform);
+            typeof(UIDescriptionText).GetField("m_textList", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(toast, new List<UIDescriptionTextComponent> { line });
+
+            UIDescriptionText.Instance.AddMessage("hello");
+            Assert.Equal("hello", field<Text>(line, "m_text").text);
+
+            GameObject indicatorRoot = new GameObject("Indicator");
+            new GameObject("BottomText", typeof(Text)).transform.SetParent(indicatorRoot.transform);
+            GameObject indicatorObject = new GameObject("UIIndicator");
+            indicatorObject.transform.SetParent(indicatorRoot.transform);
+            indicatorObject.AddComponent<UIIndicator>();
+            UIIndicator.CloseIndicator();
+
+            UIIndicator.Display(true);
+            UIIndicator.Display(true);
+            UIIndicator.Display(false);
+            Assert.True(UIIndicator.IsEnable());
+
+            UIIndicator.Display(false);
+            Assert.False(UIIndicator.IsEnable());
+        }
+    }
+}
