@@ -47,7 +47,9 @@ public static class Program
             }
             catch (Exception e)
             {
-                Console.WriteLine("! " + (e is TargetInvocationException && e.InnerException != null ? e.InnerException : e).Message);
+                Exception error = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
+                Console.WriteLine("! " + error.Message);
+                Console.Error.WriteLine(error);
             }
             Console.Write(settle());
         }

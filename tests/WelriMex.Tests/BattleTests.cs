@@ -1,0 +1,229 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PelbeLor.Library;
+using UnityEngine;
+using WelriMex.Logic;
+using Xunit;
+
+namespace WelriMex.Tests
+{
+    public class BattleTests
+    {
+        private const SlotType X = SlotType.kTreasureBox;
+
+        // Two waves of one goblin (monster 1) each.
+        private const string kTwoWaves = @"{""dungeonInfo"": {""instanceId"": 77, ""chapter"": 1, ""stage"": 1, ""waves"": [
+            {""monsters"": {""1"": {""dataId"": 1, ""atk"": 1, ""life"": 20}}}, {""monsters"": {""2"": {""dataId"": 1, ""atk"": 1, ""life"": 20}}}]}}";
+
+        // The example account of the stand-in server, with its spin board 1 equipped.
+        private const string kLanding = @"{""userInfo"": {""uid"": 10001, ""nickname"": ""Tester"", ""gameCharacter"": 1, ""level"": 5, ""gold"": 12500,
+            ""stamina"": 70, ""monstercardSlot"": 50, ""equipmentSlot"": 50, ""spinboard"": 9, ""dayOfWeekEnergy"": 3},
+            ""characterInfos"": [{""characterId"": 1, ""dataId"": 1}],
+            ""monsterCardInfos"": [{""cardId"": 101, ""dataId"": 1001, ""grade"": 1, ""level"": 1, ""skillLevel"": 1},
+                {""cardId"": 102, ""dataId"": 1002, ""grade"": 1, ""level"": 1, ""skillLevel"": 1},
+                {""cardId"": 103, ""dataId"": 1003, ""grade"": 1, ""level"": 1, ""skillLevel"": 1},
+                {""cardId"": 104, ""dataId"": 1004, ""grade"": 1, ""level"": 1, ""skillLevel"": 1}],
+            ""monsterCardDeckInfos"": [{""deckId"": 1, ""symbol"": 1, ""cardId"": 101}, {""deckId"": 1, ""symbol"": 2, ""cardId"": 102},
+                {""deckId"": 1, ""symbol"": 3, ""cardId"": 103}, {""deckId"": 1, ""symbol"": 4, ""cardId"": 104}],
+            ""spinboardInfos"": [{""spinboardId"": 9, ""dataId"": 1, ""level"": 1}],
+            ""tutorialInfos"": [{""tutorialId"": 1, ""state"": 2}]}";
+
+        private static SlotMachineSpinResult board(params SlotType[][] wheels)
+        {
+            SlotMachineSpinResult result = new SlotMachineSpinResult();
+            result.wheels = new Dictionary<int, WheelSpinResult>();
+            for (int i = 0; i < wheels.Length; ++i)
+            {
+                result.wheels[i] = new WheelSpinResult { slots = wheels[i].ToList() };
+            }
+            return result;
+        }
+
+        private static SlotType[] w(params SlotType[] slots)
+        {
+            return slots;
+        }
+
+        // Runs frames (for at most a minute of real time) until done, playing the user's side as a
+        // player would: spin when the spin is ready, attack when the judged spin allows it.
+        private static void playUntil(Func<bool> done)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(60);
+            for (int frame = 0; !done() && DateTime.UtcNow < end; ++frame)
+            {
+                Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
+                if (dungeon != null && dungeon.GetUser() != null)
+                {
+                    BottomMenuView bottomMenu = (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame).GetBottomMenuView();
+                    if (dungeon.GetUser().GetState() == PlayerState.kEnableSpin)
+                    {
+                        bottomMenu.OnClickSpinButton();
+                    }
+                    else if (dungeon.GetUser().GetState() == PlayerState.kEnablePlay && dungeon.IsAttackEnabled())
+                    {
+                        bottomMenu.OnClickAttackButton();
+                    }
+                }
+                EngineLoop.Step();
+                Assert.Null(EngineLoop.LastError);
+                if (frame % 20 == 0)
+                {
+                    System.Threading.Thread.Sleep(1);
+                }
+            }
+            Assert.True(done(), "not done within a minute");
+        }
+
+        private static T lastRequest<T>(GameHarness game)
+        {
+            lock (game.Server.Requests)
+            {
+                return game.Server.Requests.Select(r => r.request).OfType<T>().LastOrDefault();
+            }
+        }
+
+        // BA1, BA2, BA3, BA4, BA5, BA7, BA14, D6: a day-of-week stage entered from the lobby runs from the
+        // intro through spins, pay lines, attacks and enemy turns over both waves to the victory, which
+        // sends the clear request and, once it is answered, opens the result (clear camera).
+        [Fact]
+        public void DayBattleRunsToVictoryAndSendsTheClear()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("GameLandingUserDataRequest", kLanding);
+                game.Answer("BattleDayOfWeekEnterRequest", kTwoWaves);
+                game.Land();
+
+                TMonoSingleton<DungeonManager>.Instance.MakeNormalDungeon();
+                Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
+                TMonoSingleton<DungeonManager>.Instance.EnterDayDungeon(1, 1);
+                playUntil(() => TMonoSingleton<RendererManager>.Instance.EventCamera == "Camera_ClearStart");
+
+                Assert.Equal(PlayerState.kDayVictory, dungeon.GetUser().GetState());
+                Assert.Equal(2, dungeon.Wave);
+                Assert.True(dungeon.AllDamage >= 40f);
+                BattleDayOfWeekClearRequest clear = lastRequest<BattleDayOfWeekClearRequest>(game);
+                Assert.Equal(77UL, clear.instanceId);
+                Assert.True(clear.isSuccess);
+                Assert.Equal((uint)dungeon.CurrentSlotTurnIndex, clear.clearTurn);
+                Assert.True(clear.clearTurn >= 2);
+            }
+        }
+
+        // BA3/BA4: a judge reads the pay lines of a spin: lines start on the first wheel, step to a
+        // neighbouring slot, wilds count for any symbol, and lines shorter than 3 wheels do not pay.
+        [Fact]
+        public void PayLinesAreReadFromTheSpinResult()
+        {
+            using (new GameHarness())
+            {
+                SlotMachineNormal machine = (SlotMachineNormal)SlotMachineFactory.CreateSlotMachine(new SlotMachineInfo { slotMachineType = 1 });
+                machine.ChangeResult(board(
+                    w(SlotType.kHammer, X, X, SlotType.kSword),
+                    w(X, SlotType.kWild, SlotType.kSword, X),
+                    w(X, X, SlotType.kHammer, X),
+                    w(X, X, X, X),
+                    w(X, X, X, X)));
+
+                PayLineInfo line = Assert.Single(machine.GetPayLineList());
+                Assert.Equal(SlotType.kHammer, line.slotType);
+                Assert.Equal(new[] { 0, 1, 2 }, line.comboArray);
+                Assert.Equal(3, line.comboValue);
+                Assert.Equal(SlotType.kWild, machine.GetSlotMachineRenderer().GetWheelRenderer(1).GetSlot(1).GetSlotType());
+            }
+        }
+
+        // BA10 (board skill): a line of wilds pays for every symbol until duplicates are removed.
+        [Fact]
+        public void WildLinePaysOnceAfterRemovingDuplicates()
+        {
+            using (new GameHarness())
+            {
+                SlotMachineNormal machine = (SlotMachineNormal)SlotMachineFactory.CreateSlotMachine(new SlotMachineInfo { slotMachineType = 1 });
+                SlotType[] wilds = w(SlotType.kWild, X, X, X);
+                machine.ChangeResult(board(wilds, wilds, wilds, wilds, wilds));
+                Assert.Equal(4, machine.GetPayLineList().Count);
+
+                machine.RemoveDuplicatePayLine();
+
+                PayLineInfo line = Assert.Single(machine.GetPayLineList());
+                Assert.Equal(SlotType.kHammer, line.slotType);
+                Assert.Equal(5, line.comboValue);
+            }
+        }
+
+        // BA12: a slot-probability buff lasts its turns, counted down at each user turn start.
+        [Fact]
+        public void SlotProbabilityBuffExpiresAfterItsTurns()
+        {
+            using (new GameHarness())
+            {
+                TMonoSingleton<DungeonManager>.Instance.MakeNormalDungeon();
+                Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
+                dungeon.AddBuff(Dungeon.DungeonBuffType.SlotProb, 2, SlotType.kWand, 50f);
+                dungeon.AddBuff(Dungeon.DungeonBuffType.SlotProb, 1, SlotType.kWand, 10f);
+                Assert.Equal(60f, dungeon.GetSlotProbBuff(SlotType.kWand));
+                Assert.Equal(0f, dungeon.GetSlotProbBuff(SlotType.kBow));
+
+                dungeon.CheckBuff();
+                Assert.Equal(50f, dungeon.GetSlotProbBuff(SlotType.kWand));
+                dungeon.CheckBuff();
+                Assert.Equal(0f, dungeon.GetSlotProbBuff(SlotType.kWand));
+            }
+        }
+
+        private class Side : ITurnBase
+        {
+            private readonly int m_order;
+            public int Turns;
+
+            public Side(int order)
+            {
+                m_order = order;
+            }
+
+            public int TurnOrder()
+            {
+                return m_order;
+            }
+
+            public void OnTurn()
+            {
+                Turns++;
+            }
+
+            public bool IsTurnFinish()
+            {
+                return true;
+            }
+        }
+
+        // BA13: the user (order 1) plays first; one-more-spin skips the enemy's next turn once.
+        [Fact]
+        public void OneMoreSpinSkipsTheEnemyTurnOnce()
+        {
+            using (new GameHarness())
+            {
+                Side user = new Side(1);
+                Side enemy = new Side(2);
+                TurnController controller = new TurnController();
+                controller.SetTurnBases(new List<ITurnBase> { enemy, user });
+
+                controller.NextTurn();
+                Assert.Same(user, controller.GetCurrentTurn());
+
+                TMonoSingleton<DungeonManager>.Instance.IsTurnSkip = true;
+                controller.NextTurnSkip();
+                controller.NextTurn();
+                Assert.Same(user, controller.GetCurrentTurn());
+                Assert.Equal(0, enemy.Turns);
+                Assert.False(TMonoSingleton<DungeonManager>.Instance.IsTurnSkip);
+
+                controller.NextTurn();
+                Assert.Same(enemy, controller.GetCurrentTurn());
+                Assert.Equal(2, user.Turns);
+            }
+        }
+    }
+}
