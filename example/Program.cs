@@ -18,6 +18,11 @@ public static class Program
     private const int SettledMilliseconds = 300;
     private const int MaxFrames = 3000;
 
+    private sealed class InputException : Exception
+    {
+        public InputException(string message) : base(message) { }
+    }
+
     private static GameObject s_uiRoot;
     private static GameObject s_boot;
     private static Exception s_lastError;
@@ -49,27 +54,56 @@ public static class Program
             {
                 Exception error = e is TargetInvocationException && e.InnerException != null ? e.InnerException : e;
                 Console.WriteLine("! " + error.Message);
-                Console.Error.WriteLine(error);
+                if (!(error is InputException))
+                {
+                    Console.Error.WriteLine(error);
+                }
             }
             Console.Write(settle());
         }
         return 0;
     }
 
-    // The roots the game finds by name. The stand-in's LoadScene keeps only objects kept through loads, so the
-    // scenes share this UI Root. The indicator's canvas keeps itself (UIIndicator.Awake).
+    // The roots the game finds by name. Each scene has its own UI Root: the stand-in's LoadScene destroys the
+    // roots not kept through loads, and the one going builds the next scene's before the game looks for it.
+    // The indicator's and the toasts' canvases keep themselves (their Awake/Initialize).
     private static void buildSceneRoots()
     {
-        s_uiRoot = new GameObject("UI Root");
-        new GameObject("Canvas", typeof(Canvas)).transform.SetParent(s_uiRoot.transform, false);
-        new GameObject("PopupCanvas", typeof(Canvas)).transform.SetParent(s_uiRoot.transform, false);
-        UnityEngine.Object.DontDestroyOnLoad(s_uiRoot);
+        buildUIRoot();
 
         GameObject indicatorCanvas = new GameObject("IndicatorCanvas", typeof(Canvas));
         new GameObject("BottomText", typeof(Text)).transform.SetParent(indicatorCanvas.transform, false);
         GameObject indicator = new GameObject("UIIndicator");
         indicator.transform.SetParent(indicatorCanvas.transform, false);
         indicator.AddComponent<UIIndicator>();
+
+        // The message toasts: their list of text slots is filled before Awake, as the scene would have it.
+        GameObject descriptionCanvas = new GameObject("DescriptionCanvas", typeof(Canvas));
+        GameObject description = new GameObject("UIDescriptionText");
+        description.transform.SetParent(descriptionCanvas.transform, false);
+        description.SetActive(false);
+        UIDescriptionText descriptionText = description.AddComponent<UIDescriptionText>();
+        GameObject slot = new GameObject("UIDescriptionTextComponent");
+        slot.transform.SetParent(description.transform, false);
+        typeof(UIDescriptionText).GetField("m_textList", BindingFlags.Instance | BindingFlags.NonPublic)
+            .SetValue(descriptionText, new List<UIDescriptionTextComponent> { slot.AddComponent<UIDescriptionTextComponent>() });
+        description.SetActive(true);
+    }
+
+    private static void buildUIRoot()
+    {
+        s_uiRoot = new GameObject("UI Root");
+        new GameObject("Canvas", typeof(Canvas)).transform.SetParent(s_uiRoot.transform, false);
+        new GameObject("PopupCanvas", typeof(Canvas)).transform.SetParent(s_uiRoot.transform, false);
+        s_uiRoot.AddComponent<SceneRoot>();
+    }
+
+    private sealed class SceneRoot : MonoBehaviour
+    {
+        private void OnDestroy()
+        {
+            buildUIRoot();
+        }
     }
 
     private static void handle(string line)
@@ -82,12 +116,12 @@ public static class Program
             MonoBehaviour target = findActive(typeName);
             if (target == null)
             {
-                throw new InvalidOperationException("no active " + typeName);
+                throw new InputException("no active " + typeName);
             }
             MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public);
             if (method == null)
             {
-                throw new InvalidOperationException(typeName + " has no public " + methodName);
+                throw new InputException(typeName + " has no public " + methodName);
             }
             ParameterInfo[] parameters = method.GetParameters();
             object[] args = parameters.Length == 0 ? null : new object[] { Convert.ChangeType(words.Length > 2 ? words[2] : "0", parameters[0].ParameterType) };
@@ -108,13 +142,13 @@ public static class Program
             }
             if (field == null)
             {
-                throw new InvalidOperationException("no input field " + words[1]);
+                throw new InputException("no input field " + words[1]);
             }
             field.text = words.Length > 2 ? words[2] : string.Empty;
         }
         else
         {
-            throw new InvalidOperationException("use: press <Type>.<Method> [arg] | type <field> <text>");
+            throw new InputException("use: press <Type>.<Method> [arg] | type <field> <text>");
         }
     }
 
@@ -200,7 +234,7 @@ public static class Program
             text.Append("  ").AppendLine(screen.GetType().Name);
             foreach (Component c in walk(screen.transform, false))
             {
-                string shown = c is Text t ? t.text : c is TMPro.TMP_Text tmp ? tmp.text : null;
+                string shown = c is Text t ? t.text : c is TMPro.TMP_Text tmp ? tmp.text : c is InputField input ? input.text : null;
                 if (!string.IsNullOrEmpty(shown))
                 {
                     text.Append("    ").Append(c.name).Append(": ").AppendLine(shown.Replace("\n", " / "));

@@ -22,7 +22,6 @@ public class BottomMenuView : MonoBehaviour
         TMonoSingleton<DungeonManager>.Instance.AutoPlay = autoPlay;
         m_objectAutoOn.SetActive(autoPlay);
         m_objectFastOn.SetActive(Time.timeScale > 1f);
-        m_gameItemView.GetItemRespin().SetCount(TMonoSingleton<DungeonManager>.Instance.UseableFreeRespin);
     }
 
     public GameItemView GetGameItemView()

@@ -62,11 +62,6 @@ public class Dungeon : IDisposable, IStatable<DungeonState>
         return m_stateController.ChangeState(state, isForce);
     }
 
-    public DungeonState GetState()
-    {
-        return m_stateController.CurrentState;
-    }
-
     public DungeonInfo GetDungeonInfo()
     {
         return TMonoSingleton<DungeonManager>.Instance.GetDungeonInfo();
@@ -118,6 +113,7 @@ public class Dungeon : IDisposable, IStatable<DungeonState>
         }
 
         m_enemy = PlayerFactory.CreatePlayer(PlayerType.kDummy, info);
+        m_enemy.GetCreatureGroup().ChangeState(CreatureState.kIdle, true);
         m_turnController.SetTurnBases(new List<ITurnBase> { m_user, m_enemy });
     }
 

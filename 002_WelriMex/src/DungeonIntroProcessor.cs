@@ -18,7 +18,6 @@ public class DungeonIntroProcessor : IStateProcessor
     {
         m_parent.CreatePlayers();
         m_parent.GetUser().GetCreatureGroup().ChangeState(CreatureState.kRun, true);
-        m_parent.GetEnemy().GetCreatureGroup().ChangeState(CreatureState.kIdle, true);
 
         new UpdateTimer().Start(kRunInTime, delegate
         {

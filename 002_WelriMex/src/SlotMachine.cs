@@ -13,14 +13,12 @@ public abstract class SlotMachine
     public const int kSlotCount = 4;
     private const int kMinComboCount = 3;
 
-    protected SlotMachineInfo m_info;
     protected SlotMachineSpinResult m_result;
     protected SlotMachineRenderer m_renderer;
     protected List<PayLineInfo> m_payLineList = new List<PayLineInfo>();
 
     protected SlotMachine(SlotMachineInfo info)
     {
-        m_info = info;
         m_renderer = new GameObject("SlotMachine").AddComponent<SlotMachineRenderer>();
         m_renderer.Initialize();
     }

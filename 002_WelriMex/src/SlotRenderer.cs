@@ -22,11 +22,6 @@ public class SlotRenderer : MonoBehaviour
         return m_slotIndex;
     }
 
-    public SlotType GetSlotType()
-    {
-        return m_slotType;
-    }
-
     public void SetSlotType(SlotType type)
     {
         m_slotType = type;
@@ -35,11 +30,6 @@ public class SlotRenderer : MonoBehaviour
     public bool GetIsFixOrLock()
     {
         return m_isFixOrLock;
-    }
-
-    public bool IsEventOn()
-    {
-        return m_isEventOn;
     }
 
     public void PlaySlotAnimation()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using PelbeLor.Library;
+using TMPro;
 
 /// <summary>
 /// The battle screen: it hosts the bottom menu, creature info, buff menu, monster card and defeat
@@ -32,8 +33,7 @@ public class UIInGame : UIBase
     [SerializeField] private GameObject m_objectEnemySkillDesc;
     [SerializeField] private GameObject m_objectInformation;
     [SerializeField] private Text m_textInformation;
-    [SerializeField] private UIDamageText m_damageTextTemplate;
-    [SerializeField] private UIInGameText m_inGameTextTemplate;
+    [SerializeField] private Transform m_textParent;
 
     private readonly List<UIDamageText> m_damageTexts = new List<UIDamageText>();
     private readonly List<UIInGameText> m_inGameTexts = new List<UIInGameText>();
@@ -42,8 +42,6 @@ public class UIInGame : UIBase
     public override void Initialize()
     {
         m_isInitialized = true;
-        m_damageTextTemplate.gameObject.SetActive(false);
-        m_inGameTextTemplate.gameObject.SetActive(false);
         m_buffMenuView.Init();
         ResetTotalText();
     }
@@ -168,7 +166,9 @@ public class UIInGame : UIBase
         UIDamageText damageText = m_damageTexts.Find(text => false == text.gameObject.activeSelf);
         if (null == damageText)
         {
-            damageText = InstantiationHelper.Instantiate<UIDamageText>(m_damageTextTemplate.gameObject, m_damageTextTemplate.transform.parent, false);
+            GameObject textObject = makeTextObject("UIDamageText");
+            addChild(textObject, "Text", typeof(TextMeshProUGUI), typeof(Animator));
+            damageText = textObject.AddComponent<UIDamageText>();
             damageText.Initialize();
             m_damageTexts.Add(damageText);
         }
@@ -183,7 +183,9 @@ public class UIInGame : UIBase
         UIInGameText inGameText = m_inGameTexts.Find(item => false == item.gameObject.activeSelf);
         if (null == inGameText)
         {
-            inGameText = InstantiationHelper.Instantiate<UIInGameText>(m_inGameTextTemplate.gameObject, m_inGameTextTemplate.transform.parent, false);
+            GameObject textObject = makeTextObject("UIInGameText");
+            addChild(addChild(textObject, "Image", typeof(Image), typeof(Animator)), "Text", typeof(Text));
+            inGameText = textObject.AddComponent<UIInGameText>();
             inGameText.Initialize();
             m_inGameTexts.Add(inGameText);
         }
@@ -191,5 +193,23 @@ public class UIInGame : UIBase
         inGameText.SetTarget(target, adjustPosition);
         inGameText.DrawText(text);
         inGameText.Play();
+    }
+
+    /// <summary>
+    /// A floating text is built in code: a follower object with the children its text class looks up.
+    /// </summary>
+    private GameObject makeTextObject(string name)
+    {
+        GameObject textObject = new GameObject(name, typeof(RectTransform));
+        textObject.transform.SetParent(m_textParent, false);
+        textObject.AddComponent<UIFollowObject>();
+        return textObject;
+    }
+
+    private static GameObject addChild(GameObject parent, string name, params Type[] components)
+    {
+        GameObject child = new GameObject(name, components);
+        child.transform.SetParent(parent.transform, false);
+        return child;
     }
 }

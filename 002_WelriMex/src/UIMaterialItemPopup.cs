@@ -3,9 +3,10 @@ using UnityEngine.UI;
 using WelriMex.Logic;
 
 /// <summary>
-/// Name and icon of a material item; its one button closes it.
+/// Name and icon of a material item; its one button closes it. The material item prefab serves
+/// DisplayItemInformationPopup too, so this is an item information popup.
 /// </summary>
-public class UIMaterialItemPopup : UIPopupBase
+public class UIMaterialItemPopup : UIItemInformationPopup
 {
     [SerializeField] private Text m_textName;
     [SerializeField] private Image m_imageIcon;
@@ -15,10 +16,5 @@ public class UIMaterialItemPopup : UIPopupBase
         ItemData itemData = LogicDataManager.Instance.ItemDataStorage.ItemDataDict[materialItemId];
         m_textName.text = LogicDataManager.Instance.StringBagStorage.GetString(itemData.name);
         m_imageIcon.sprite = CommonDCUILogic.GetItemResourcePath(itemData.resource);
-    }
-
-    public void OnClickCloseButton()
-    {
-        buttonClickEvent(cancelButtonIndex);
     }
 }

@@ -6,7 +6,8 @@ using WelriMex.Logic;
 using PelbeLor.Library;
 
 /// <summary>
-/// The result screen of a won run: it lists the rewards, and done leaves the dungeon for the lobby.
+/// The result screen of a won run: it lists the rewards, and done leaves the dungeon for the lobby
+/// (the login scene, showing the main screen).
 /// </summary>
 public class UIResult : UIBase
 {
@@ -78,6 +79,6 @@ public class UIResult : UIBase
         TMonoSingleton<DungeonManager>.Instance.ClearDungeon();
         TMonoSingleton<RendererManager>.Instance.Clear();
         TMonoSingleton<EffectManager>.Instance.Clear();
-        SceneManager.Instance.ChangeScene(SceneType.kLoginScene);
+        SceneManager.Instance.ChangeScene(SceneType.kLoginScene, () => TMonoSingleton<UIManager>.Instance.Open(UIType.kMain));
     }
 }

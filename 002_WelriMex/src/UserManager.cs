@@ -260,10 +260,7 @@ public class UserManager : TMonoSingleton<UserManager>
 			int limitExp = TMonoSingleton<LogicDataManager>.Instance.AccountDataStorage.AccountDataDict[level].exp;
 			if (EXP >= limitExp)
 			{
-				// Assigning EXP runs the EXP setter again, which calls checkUserLevelUp
-				// recursively. The outer loop's captured level keeps counting on its own, so the
-				// nested call handles any further level-ups.
-				EXP -= limitExp;
+				m_userProperty.exp -= limitExp;
 				Level++;
             }
 			else
@@ -1353,11 +1350,11 @@ public class UserManager : TMonoSingleton<UserManager>
 		{
 			// pos is copied per iteration so each callback updates its own slot. The callback runs
 			// once per slot, so taskDone may run several times.
-			int pos = i;
+			int pos = i + 1;
 			MonsterCardEquipRequest request = new MonsterCardEquipRequest();
 			request.deckId = (uint)deckNumber;
 			request.cardId = 0;
-			request.pos = (uint)i;
+			request.pos = (uint)pos;
 
 			NetworkManager.Instance.RequestMessage<MonsterCardEquipRequest>(
 				request, 

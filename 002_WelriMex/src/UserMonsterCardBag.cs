@@ -480,7 +480,7 @@ public class UserMonsterCardBag
         request.monsterCardId = monsterCard.UniqueId;
 
         // On success the previously fitted gear is removed from ItemBag before the new one is
-        // fitted. On error nothing changes locally, and taskDone still gets an empty string.
+        // fitted. On error nothing changes locally and taskDone gets the error.
         TMonoSingleton<NetworkManager>.Instance.RequestMessage(request, () =>
             {
                 if(monsterCard.Equipment != null)
@@ -494,7 +494,7 @@ public class UserMonsterCardBag
             },
             error =>
             {
-                taskDone.Invoke(string.Empty);
+                taskDone.Invoke(error.ToString());
                 UIIndicator.Display(false);
             });
     }

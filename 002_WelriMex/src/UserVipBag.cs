@@ -101,7 +101,7 @@ public class UserVipBag {
 	/// </summary>
 	public RewardResultInfo AttachGoldBuyBonus(RewardResultInfo rewardResultInfo) {
 		// 증가분
-		int countOfIncrease = (int)(rewardResultInfo.gold * (GetBenefitValue(VipBenefitType.kGoldBuyBonus) * 0.01f));
+		int countOfIncrease = rewardResultInfo.gold * GetBenefitValue(VipBenefitType.kGoldBuyBonus) / 100;
 		// 보상에 증가분 반영
 		rewardResultInfo.gold += countOfIncrease;
 		// 유저 재화에 증가분 반영
@@ -118,7 +118,7 @@ public class UserVipBag {
 	/// </summary>
 	public int AttachMonsterCardExpBonus(int exp) {
 		// 증가분
-		int countOfIncrease = (int)(exp * (GetBenefitValue(VipBenefitType.kExpBonus) * 0.01f));
+		int countOfIncrease = exp * GetBenefitValue(VipBenefitType.kExpBonus) / 100;
 
 		return exp + countOfIncrease;
 	}

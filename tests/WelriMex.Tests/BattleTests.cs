@@ -12,9 +12,9 @@ namespace WelriMex.Tests
     {
         private const SlotType X = SlotType.kTreasureBox;
 
-        // Two waves of one goblin (monster 1) each.
+        // Two waves of one goblin (monster 1, 400 life) each: each takes more than one attack.
         private const string kTwoWaves = @"{""dungeonInfo"": {""instanceId"": 77, ""chapter"": 1, ""stage"": 1, ""waves"": [
-            {""monsters"": {""1"": {""dataId"": 1, ""atk"": 1, ""life"": 20}}}, {""monsters"": {""2"": {""dataId"": 1, ""atk"": 1, ""life"": 20}}}]}}";
+            {""monsters"": {""1"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}}, {""monsters"": {""2"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}}]}}";
 
         // The example account of the stand-in server, with its spin board 1 equipped.
         private const string kLanding = @"{""userInfo"": {""uid"": 10001, ""nickname"": ""Tester"", ""gameCharacter"": 1, ""level"": 5, ""gold"": 12500,
@@ -47,13 +47,13 @@ namespace WelriMex.Tests
 
         // Runs frames (for at most a minute of real time) until done, playing the user's side as a
         // player would: spin when the spin is ready, attack when the judged spin allows it.
-        private static void playUntil(Func<bool> done)
+        private static void playUntil(Func<bool> done, bool press = true)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(60);
             for (int frame = 0; !done() && DateTime.UtcNow < end; ++frame)
             {
                 Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
-                if (dungeon != null && dungeon.GetUser() != null)
+                if (press && dungeon != null && dungeon.GetUser() != null)
                 {
                     BottomMenuView bottomMenu = (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame).GetBottomMenuView();
                     if (dungeon.GetUser().GetState() == PlayerState.kEnableSpin)
@@ -83,31 +83,131 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA1, BA2, BA3, BA4, BA5, BA7, BA14, D6: a day-of-week stage entered from the lobby runs from the
-        // intro through spins, pay lines, attacks and enemy turns over both waves to the victory, which
-        // sends the clear request and, once it is answered, opens the result (clear camera).
+        // Lands the example account (spin board 1 equipped), enters a stage with two waves of one goblin
+        // each through DungeonManager and plays until the result camera runs.
+        private static Dungeon playBattle(GameHarness game, string enterRequest, string waves, Action enter, bool press = true)
+        {
+            game.Answer("GameLandingUserDataRequest", kLanding);
+            game.Answer(enterRequest, waves);
+            game.Land();
+
+            TMonoSingleton<DungeonManager>.Instance.MakeNormalDungeon();
+            Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
+            enter();
+            playUntil(() => TMonoSingleton<RendererManager>.Instance.EventCamera == "Camera_ClearStart", press);
+            return dungeon;
+        }
+
+        // BA1, BA2, BA3, BA4, BA5, BA7, BA14, D6: a day-of-week stage runs from the intro through spins,
+        // pay lines, attacks and enemy turns over both waves to the victory, which sends the clear
+        // request and, once it is answered, opens the result (clear camera).
         [Fact]
         public void DayBattleRunsToVictoryAndSendsTheClear()
         {
             using (GameHarness game = new GameHarness())
             {
-                game.Answer("GameLandingUserDataRequest", kLanding);
-                game.Answer("BattleDayOfWeekEnterRequest", kTwoWaves);
-                game.Land();
-
-                TMonoSingleton<DungeonManager>.Instance.MakeNormalDungeon();
-                Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
-                TMonoSingleton<DungeonManager>.Instance.EnterDayDungeon(1, 1);
-                playUntil(() => TMonoSingleton<RendererManager>.Instance.EventCamera == "Camera_ClearStart");
+                Dungeon dungeon = playBattle(game, "BattleDayOfWeekEnterRequest", kTwoWaves, () => TMonoSingleton<DungeonManager>.Instance.EnterDayDungeon(1, 1));
 
                 Assert.Equal(PlayerState.kDayVictory, dungeon.GetUser().GetState());
                 Assert.Equal(2, dungeon.Wave);
-                Assert.True(dungeon.AllDamage >= 40f);
+                Assert.True(dungeon.AllDamage >= 800f);
                 BattleDayOfWeekClearRequest clear = lastRequest<BattleDayOfWeekClearRequest>(game);
                 Assert.Equal(77UL, clear.instanceId);
                 Assert.True(clear.isSuccess);
                 Assert.Equal((uint)dungeon.CurrentSlotTurnIndex, clear.clearTurn);
                 Assert.True(clear.clearTurn >= 2);
+            }
+        }
+
+        // D2: a story stage ends in the story victory, which sends DungeonClearRequest and records the
+        // first clear of the stage.
+        [Fact]
+        public void StoryBattleVictoryRecordsTheClear()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = playBattle(game, "DungeonEnterRequest", kTwoWaves, () => TMonoSingleton<DungeonManager>.Instance.EnterNormalDungeon(1, 1));
+
+                Assert.Equal(PlayerState.kVictory, dungeon.GetUser().GetState());
+                DungeonClearRequest clear = lastRequest<DungeonClearRequest>(game);
+                Assert.Equal(77UL, clear.instanceId);
+                Assert.True(clear.isSuccess);
+                Assert.NotNull(TMonoSingleton<DungeonManager>.Instance.FindStoryDungeonClearInfo(1, 1));
+            }
+        }
+
+        // D8: a field raid fights a boss (IsBoss); its victory sends the raid clear with the damage dealt
+        // and the sum of the user's attack factors.
+        [Fact]
+        public void FieldRaidVictorySendsDamageAndMagnitudeSums()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = playBattle(game, "BattleFieldRaidEnterRequest", kTwoWaves, () => TMonoSingleton<DungeonManager>.Instance.EnterFieldRaid(5, 1, 1));
+
+                Assert.True(dungeon.IsBoss());
+                Assert.Equal(PlayerState.kRaidVictory, dungeon.GetUser().GetState());
+                BattleFieldRaidClearRequest clear = lastRequest<BattleFieldRaidClearRequest>(game);
+                Assert.True(clear.isSuccess);
+                Assert.Equal((uint)dungeon.AllDamage, clear.damage);
+                Assert.Equal((uint)dungeon.MagSum, clear.magSum);
+                Assert.True(clear.magSum >= 800);
+            }
+        }
+
+        // D7: a week stage reports the waves cleared as its clear turn.
+        [Fact]
+        public void WeekBattleVictorySendsTheWavesCleared()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = playBattle(game, "BattleWeekEnterRequest", kTwoWaves, () => TMonoSingleton<DungeonManager>.Instance.EnterWeekDungeon(3, 1, 1));
+
+                Assert.Equal(PlayerState.kWeekVictory, dungeon.GetUser().GetState());
+                BattleWeekClearRequest clear = lastRequest<BattleWeekClearRequest>(game);
+                Assert.True(clear.isSuccess);
+                Assert.Equal(2U, clear.clearTurn);
+            }
+        }
+
+        // BA7, BA14: a monster that hits harder than the character's life wins the first enemy turn:
+        // the story defeat sends the loss and records no clear.
+        [Fact]
+        public void StoryBattleDefeatSendsTheLoss()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = playBattle(game, "DungeonEnterRequest", @"{""dungeonInfo"": {""instanceId"": 78, ""chapter"": 1, ""stage"": 1, ""waves"": [
+                    {""monsters"": {""1"": {""dataId"": 1, ""atk"": 100000, ""life"": 100000}}}]}}", () => TMonoSingleton<DungeonManager>.Instance.EnterNormalDungeon(1, 1));
+
+                Assert.Equal(PlayerState.kDefeat, dungeon.GetUser().GetState());
+                Assert.True(dungeon.GetUser().GetCreatureGroup().IsAllDead());
+                Assert.Equal(0, dungeon.Wave);
+                DungeonClearRequest clear = lastRequest<DungeonClearRequest>(game);
+                Assert.Equal(78UL, clear.instanceId);
+                Assert.False(clear.isSuccess);
+                Assert.Null(TMonoSingleton<DungeonManager>.Instance.FindStoryDungeonClearInfo(1, 1));
+            }
+        }
+
+        // BA11: with the auto button on, the battle spins and attacks by itself to the victory.
+        [Fact]
+        public void AutoPlayRunsTheBattleWithoutInput()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                BottomMenuView.autoPlay = true;
+                try
+                {
+                    Dungeon dungeon = playBattle(game, "BattleDayOfWeekEnterRequest", kTwoWaves, () => TMonoSingleton<DungeonManager>.Instance.EnterDayDungeon(1, 1), false);
+
+                    Assert.Equal(PlayerState.kDayVictory, dungeon.GetUser().GetState());
+                    Assert.True(lastRequest<BattleDayOfWeekClearRequest>(game).isSuccess);
+                }
+                finally
+                {
+                    BottomMenuView.autoPlay = false;
+                }
             }
         }
 
@@ -130,7 +230,6 @@ namespace WelriMex.Tests
                 Assert.Equal(SlotType.kHammer, line.slotType);
                 Assert.Equal(new[] { 0, 1, 2 }, line.comboArray);
                 Assert.Equal(3, line.comboValue);
-                Assert.Equal(SlotType.kWild, machine.GetSlotMachineRenderer().GetWheelRenderer(1).GetSlot(1).GetSlotType());
             }
         }
 

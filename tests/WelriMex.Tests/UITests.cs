@@ -17,6 +17,7 @@ namespace WelriMex.Tests
         public UITests()
         {
             EngineLoop.Reset();
+            clearStaticEvents();
             if (Resources.RootPath == null)
             {
                 Resources.RootPath = Path.Combine(repositoryRoot(), "002_WelriMex", "Resources");
@@ -26,6 +27,16 @@ namespace WelriMex.Tests
         public void Dispose()
         {
             EngineLoop.Reset();
+            clearStaticEvents();
+        }
+
+        // A reset engine does not destroy the managers of earlier tests, so they would still hear the static events.
+        private static void clearStaticEvents()
+        {
+            const BindingFlags staticField = BindingFlags.NonPublic | BindingFlags.Static;
+            typeof(UIBase).GetField("ClosedEvent", staticField).SetValue(null, null);
+            typeof(UIPopupBase).GetField("PopupDestroyedEvent", staticField).SetValue(null, null);
+            typeof(UIManager).GetField("UIDisplayedEvent", staticField).SetValue(null, null);
         }
 
         private static string repositoryRoot([CallerFilePath] string thisFile = "")
@@ -182,6 +193,66 @@ namespace WelriMex.Tests
 
             UIIndicator.Display(false);
             Assert.False(UIIndicator.IsEnable());
+        }
+
+        // U6: the attendance book shows today's entry and the days in a row; closing it calls the caller back.
+        [Fact]
+        public void AttendanceBookShowsTheDayAndClosingCallsBack()
+        {
+            // The attendance prefab is named after the popup type, not after its class.
+            Resources.Load<GameObject>("Prefabs/PopupUI/UIAttendancePopup").AddComponent<UIAttendanceBookPopup>();
+            GameObject popupCanvas = new GameObject("PopupCanvas");
+            UIPopupManager popups = makePopupManager(popupCanvas.transform);
+            try
+            {
+                bool closed = false;
+                popups.DisplayAttendancePopup(1, new AttendanceData(), 3, 5, () => closed = true);
+
+                UIAttendanceBookPopup book = popupCanvas.GetComponentInChildren<UIAttendanceBookPopup>();
+                Assert.Equal("3", field<Text>(book, "m_textCurrentNumber").text);
+                Assert.Equal("5", field<Text>(book, "m_textContinuous").text);
+
+                book.OnClickCloseButton();
+
+                Assert.True(closed);
+                Assert.Equal(0, popups.GetCurrentEnablePopupCount());
+            }
+            finally
+            {
+                popups.RemovePopupDestroyedEvent();
+            }
+        }
+
+        // D5: the helper list is asked for the play type; the picked helper's card becomes the friend card and join runs the caller's entry.
+        [Fact]
+        public void PickedHelperBecomesTheFriendCardAndJoinEnters()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("DungeonHelperRequest", "{\"helpers\":[{\"uid\":501,\"profileMonster\":{\"cardId\":9,\"dataId\":1001,\"grade\":1,\"level\":4}}]}");
+                game.Land();
+                bool joined = false;
+
+                UIManager.Instance.OpenSelectFriendView(PlayType.kNormalDungeon, () => joined = true);
+                GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIFriendCardView);
+
+                UIFriendCardView view = (UIFriendCardView)UIManager.Instance.GetCurrentUI();
+                UIMonsterCardSlot helper = view.transform.Find("m_slotTemplate(Clone)").GetComponent<UIMonsterCardSlot>();
+                Assert.Equal("Lv.4", field<Text>(helper, "m_textLevel").text);
+                helper.OnSelectSlot();
+                view.OnClickJoinDungeonButton();
+
+                UserMonsterCardBag bag = UserManager.Instance.UserMonsterCardBag;
+                Assert.Equal(501UL, bag.FriendMonsterCardOwnerUid);
+                Assert.Equal(4, bag.FriendMonsterCard.Level);
+                Assert.True(joined);
+                lock (game.Server.Requests)
+                {
+                    DungeonHelperRequest request = (DungeonHelperRequest)game.Server.Requests.FindLast(r => r.request is DungeonHelperRequest).request;
+                    Assert.False(request.isRefresh);
+                    Assert.Equal((uint)PlayType.kNormalDungeon, request.playType);
+                }
+            }
         }
     }
 }

@@ -1,0 +1,516 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using PelbeLor.Library;
+using UnityEngine;
+using UnityEngine.UI;
+using WelriMex.Data;
+using WelriMex.Logic;
+using Xunit;
+
+namespace WelriMex.Tests
+{
+    public class AccountTests
+    {
+        private static UserManager user { get { return TMonoSingleton<UserManager>.Instance; } }
+
+        // Changes the landing answer before Land().
+        internal static void EditLanding(GameHarness game, Action<JsonObject> edit)
+        {
+            string file = Path.Combine(game.Answers, "GameLandingUserDataRequest.json");
+            JsonObject landing = JsonNode.Parse(File.ReadAllText(file)).AsObject();
+            edit(landing);
+            File.WriteAllText(file, landing.ToJsonString());
+        }
+
+        internal static string Wait(Action<Action<string>> call)
+        {
+            string result = null;
+            call(error => result = error);
+            GameHarness.StepUntil(() => result != null);
+            return result;
+        }
+
+        internal static T LastRequest<T>(GameHarness game)
+        {
+            lock (game.Server.Requests)
+            {
+                return game.Server.Requests.Select(r => r.request).OfType<T>().Last();
+            }
+        }
+
+        private static ulong[] postIds()
+        {
+            return user.PostBag.PostBox.Select(p => p.postId).ToArray();
+        }
+
+        private static void answerVipWithPosts(GameHarness game, string posts)
+        {
+            game.Answer("VipDataRequest", "{\"grade\": 0, \"vipInfos\": [{\"benefitType\": 16}]" + (posts == null ? "" : ", \"newPosts\": " + posts) + "}");
+            Assert.Equal("", Wait(done => user.VipBag.RequestVipData(done)));
+        }
+
+        // P4
+        [Fact]
+        public void NewPostsOnAnyAnswerGoFirstAndQueueOnePopupPerValue()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                List<ulong> arrived = new List<ulong>();
+                int checks = 0;
+                Action<PostInfo> onArrived = p => arrived.Add(p.postId);
+                Action onCheck = () => checks++;
+                DCEvent.ArrivedNewMailEvent += onArrived;
+                DCEvent.CheckPopupMailEvent += onCheck;
+                try
+                {
+                    answerVipWithPosts(game, "[{\"postId\": 1, \"popup\": \"event\"}, {\"postId\": 2, \"popup\": \"event\"}, {\"postId\": 3}]");
+
+                    Assert.Equal(new ulong[] { 3, 2, 1 }, postIds());
+                    Assert.Equal(1UL, Assert.Single(user.PostBag.ShoudDisplayingPopupPostList).postId);
+                    Assert.Equal(new ulong[] { 1, 2, 3 }, arrived);
+                    Assert.Equal(1, checks);
+                }
+                finally
+                {
+                    DCEvent.ArrivedNewMailEvent -= onArrived;
+                    DCEvent.CheckPopupMailEvent -= onCheck;
+                }
+            }
+        }
+
+        // P4: a known postId is replaced (moved to the end, no new-mail event); an answer without posts changes nothing.
+        [Fact]
+        public void KnownPostIsReplacedAndAnswerWithoutPostsIsIgnored()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                answerVipWithPosts(game, "[{\"postId\": 1}, {\"postId\": 2}]");
+                int checks = 0;
+                Action onCheck = () => checks++;
+                DCEvent.CheckPopupMailEvent += onCheck;
+                try
+                {
+                    answerVipWithPosts(game, "[{\"postId\": 2, \"popup\": \"event\"}]");
+                    Assert.Equal(new ulong[] { 1, 2 }, postIds());
+                    Assert.Equal("event", user.PostBag.PostBox[1].popup);
+                    Assert.Empty(user.PostBag.ShoudDisplayingPopupPostList);
+
+                    answerVipWithPosts(game, null);
+                    Assert.Equal(new ulong[] { 1, 2 }, postIds());
+                    Assert.Equal(1, checks);
+                }
+                finally
+                {
+                    DCEvent.CheckPopupMailEvent -= onCheck;
+                }
+            }
+        }
+
+        // P5: the pending purchase validation survives in PlayerPrefs under "PVR"+uid until cleared.
+        [Fact]
+        public void PendingPurchaseValidationIsKeptPerUserUntilCleared()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                StoreManager store = TMonoSingleton<StoreManager>.Instance;
+                PurchaseValidationRequest request = new PurchaseValidationRequest();
+                request.developerPayload = "payload+/";
+                request.receipt = "receipt";
+                request.iapPlatformType = 1;
+                Assert.Null(store.GetValidationRequestMessage(42));
+
+                store.SaveValidationRequestMessage(42, request);
+
+                string saved = PlayerPrefs.GetString("PVR42");
+                Assert.DoesNotContain("=", saved);
+                PurchaseValidationRequest read = store.GetValidationRequestMessage(42);
+                Assert.Equal("payload+/", read.developerPayload);
+                Assert.Equal("receipt", read.receipt);
+                Assert.Equal(1U, read.iapPlatformType);
+                Assert.Null(store.GetValidationRequestMessage(43));
+
+                store.ClearValidationRequestMessage(42);
+                Assert.False(PlayerPrefs.HasKey("PVR42"));
+                Assert.Null(store.GetValidationRequestMessage(42));
+            }
+        }
+
+        // B1
+        [Fact]
+        public void ManagersStartWithAnEmptyAccount()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Assert.Equal(1, user.Level);
+                Assert.Equal("", user.Nickname);
+                Assert.Equal(1, user.UserProperty.slotMachineInfo.slotMachineId);
+                Assert.Equal(2, user.UserProperty.feverSlotMachineInfo.slotMachineId);
+                Assert.Empty(user.PostBag.PostBox);
+                Assert.Equal(3, TMonoSingleton<RankingManager>.Instance.RankingDict.Count);
+                List<string> channels = TMonoSingleton<UIManager>.Instance.ChatChanelHierarchy;
+                Assert.Equal("LIVE", channels[0]);
+                Assert.Matches("^chanel([1-9]|10)$", channels[1]);
+            }
+        }
+
+        // B2: the boot shows the slideshow; start works only once the download is done and on the last page.
+        [Fact]
+        public void DownloadSlideshowStartsTheGameOnlyWhenDoneOnTheLastPage()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                GameObject boot = new GameObject("GameBoot");
+                boot.AddComponent<GameBoot>();
+                UILoadingSceneDownload show = boot.GetComponentInChildren<UILoadingSceneDownload>(true);
+                show.gameObject.AddComponent<Canvas>();
+                GameHarness.StepUntil(() => TMonoSingleton<SceneManager>.Instance.CurrentScene == SceneType.kLogoScene
+                    && show.transform.Find("m_textDialog").GetComponent<Text>().text != "");
+                Func<string, bool> shown = name => show.transform.Find(name).gameObject.activeSelf;
+
+                Assert.False(shown("m_sliderProgress"));
+                Assert.False(shown("m_objectLeftButton"));
+                Assert.True(shown("m_objectRightButton"));
+                Assert.True(shown("m_objectSkipButton"));
+
+                show.DrawProgress(0.5f, 5, 10);
+                Assert.Contains("(5/10)", show.transform.Find("m_textProgress").GetComponent<Text>().text);
+                show.OnClickSkipButton();
+                Assert.False(shown("m_objectRightButton"));
+                Assert.True(shown("m_objectLeftButton"));
+                Assert.False(shown("m_objectStartButton"));
+                show.OnClickStartButton();
+                show.OnClickImageButton();
+                EngineLoop.Step();
+                Assert.Equal(SceneType.kLogoScene, TMonoSingleton<SceneManager>.Instance.CurrentScene);
+
+                show.DrawProgress(1f, 10, 10);
+                Assert.False(shown("m_sliderProgress"));
+                Assert.True(shown("m_objectStartButton"));
+                show.OnClickStartButton();
+                GameHarness.StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UILogin);
+            }
+        }
+
+        // B3: AutoLogin goes back to the login scene, where the login starts without the button.
+        [Fact]
+        public void AutoLoginLogsInAgainWithoutTheButton()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                int logins = game.Server.Requests.Count(r => r.request is WelriMex.Auth.LoginRequest);
+
+                user.AutoLogin();
+
+                Assert.False(UILogin.IsDefaultLoginButtonEnabled);
+                GameHarness.StepUntil(() => TMonoSingleton<SceneManager>.Instance.CurrentScene == SceneType.kLoginScene);
+                TMonoSingleton<UIManager>.Instance.Open(UIType.kLogin);
+                GameHarness.StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UIMain);
+                Assert.Equal(logins + 1, game.Server.Requests.Count(r => r.request is WelriMex.Auth.LoginRequest));
+            }
+        }
+
+        // B4: no character yet marks a newbie; expired posts are dropped; no clear records give an empty list.
+        [Fact]
+        public void LandingDataFillsTheAccount()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                long now = TimeUtility.GetUnixTimestamp(DateTime.UtcNow);
+                EditLanding(game, landing =>
+                {
+                    landing["userInfo"]["gameCharacter"] = 0;
+                    landing["postInfos"] = JsonNode.Parse("[{\"postId\": 1, \"expireDateTimestamp\": " + (now - 10) + "}, {\"postId\": 2, \"expireDateTimestamp\": " + (now + 3600) + "}]");
+                });
+                TMonoSingleton<DungeonManager>.Instance.DungeonClearInfos = new List<DungeonClearInfo> { new DungeonClearInfo() };
+
+                Assert.Equal("", Wait(done => user.RequestUserData(done)));
+                Assert.True(user.UserProperty.isNewbie);
+                user.InitializeUserData();
+
+                Assert.Equal("Tester", user.Nickname);
+                Assert.Equal(5, user.Level);
+                Assert.Equal(2UL, Assert.Single(user.PostBag.PostBox).postId);
+                Assert.Empty(TMonoSingleton<DungeonManager>.Instance.DungeonClearInfos);
+                Assert.Single(user.CharacterBag.Characters);
+            }
+        }
+
+        [Fact]
+        public void LandingDataErrorReachesTheCaller()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("GameLandingUserDataRequest", "{\"errorCode\": 1}");
+                Assert.Equal("ServerError", Wait(done => user.RequestUserData(done)));
+            }
+        }
+
+        // B5: stamina refills by whole cycles since the server's last check; spending from the cap restarts the timer.
+        [Fact]
+        public void StaminaRefillsByWholeCyclesAndRestartsWhenSpentFromTheCap()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                long lastCheck = TimeUtility.GetUnixTimestamp(DateTime.UtcNow) - 650;
+                EditLanding(game, landing =>
+                {
+                    landing["userInfo"]["stamina"] = 60;
+                    landing["userInfo"]["staminaLastCheckTimestamp"] = lastCheck;
+                });
+                List<long> remaining = new List<long>();
+                game.Land();
+                user.UpdateNextAddStaminaRemainingTime = seconds => remaining.Add(seconds);
+                EngineLoop.Step();
+                Assert.Equal(62, user.Stamina);
+                Assert.InRange(remaining.Last(), 245, 250);
+
+                List<int> changed = new List<int>();
+                user.StaminaChanged = value => changed.Add(value);
+                user.Stamina = 70;
+                Assert.Equal(0, remaining.Last());
+                user.Stamina = 40;
+                EngineLoop.Step();
+                Assert.Equal(new[] { 70, 40 }, changed);
+                Assert.Equal(40, user.Stamina);
+                Assert.InRange(remaining.Last(), 299, 300);
+            }
+        }
+
+        // B6: a reward bundle credits the account and the server snapshot overwrites the sums.
+        [Fact]
+        public void RewardCreditsGoldItemsAndClampsFriendPoints()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                List<int> gold = new List<int>();
+                user.GoldChanged = value => gold.Add(value);
+                RewardResultInfo reward = new RewardResultInfo();
+                reward.gold = 100;
+                reward.friendPoint = 5000;
+                reward.itemList = new List<ItemInfo> { new ItemInfo(3, 2) };
+
+                user.AddReward(reward);
+                user.AddReward(null);
+
+                Assert.Equal(12600, user.Gold);
+                Assert.Equal(new[] { 12600 }, gold);
+                Assert.Equal(1000, user.FriendPoint);
+                Assert.Equal(2U, user.ItemBag.InventoryItems.Single(i => i.dataId == 3).count);
+            }
+        }
+
+        [Fact]
+        public void RewardSnapshotOverwritesTheSums()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                RewardResultInfo reward = new RewardResultInfo();
+                reward.gold = 100;
+                reward.userInfo = new UserBasicInfo { level = 5, exp = 130, gold = 20000, cash = 300, stamina = 70, friendPoint = 30 };
+
+                user.AddReward(reward);
+
+                Assert.Equal(20000, user.Gold);
+                Assert.Equal(130, user.EXP);
+                Assert.Equal(30, user.FriendPoint);
+                Assert.Empty(user.ShouldDisplayingLevelUpPopupLevels);
+            }
+        }
+
+        // PR1: a higher level in the snapshot queues one popup for it; the popup shows before/after and closes with 0.
+        [Fact]
+        public void LevelUpFromRewardQueuesAndShowsTheLevelUpPopup()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                int added = 0;
+                Action onAdded = () => added++;
+                UserManager.LevelUpPopupLevelAdded += onAdded;
+                try
+                {
+                    RewardResultInfo reward = new RewardResultInfo();
+                    reward.userInfo = new UserBasicInfo { level = 7, exp = 10, gold = 12500, cash = 300, stamina = 10, friendPoint = 20 };
+                    user.AddReward(reward);
+
+                    Assert.Equal(7, user.Level);
+                    Assert.Equal(80, user.Stamina);
+                    Assert.Equal(new[] { 7 }, user.ShouldDisplayingLevelUpPopupLevels);
+                    Assert.Equal(1, added);
+                }
+                finally
+                {
+                    UserManager.LevelUpPopupLevelAdded -= onAdded;
+                }
+
+                int pressed = -1;
+                PopupViewDelegate closed = new PopupViewDelegate();
+                closed.ButtonClicked += index =>
+                {
+                    pressed = index;
+                    user.RemoveShouldDisplayingLevelUpPopupLevel(7);
+                };
+                TMonoSingleton<UIManager>.Instance.PopupController.DisplayUserLevelUpPopup(7, closed);
+                UIUserLevelUpPopup popup = GameObject.Find("PopupCanvas").GetComponentInChildren<UIUserLevelUpPopup>();
+                Func<string, string> text = name => popup.transform.Find(name).GetComponent<Text>().text;
+                Assert.Equal("7", text("m_textUserLevel"));
+                Assert.Equal("75", text("m_textBeforeMaxEnergy"));
+                Assert.Equal("80", text("m_textCurrentMaxEnergy"));
+                Assert.Equal("45", text("m_textBeforeCardCost"));
+                Assert.Equal("50", text("m_textCurrentCardCost"));
+                popup.OnClickCloseButton();
+                Assert.Equal(0, pressed);
+                Assert.Empty(user.ShouldDisplayingLevelUpPopupLevels);
+            }
+        }
+
+        // PR1: exp pays each level's requirement in turn and keeps the rest.
+        [Fact]
+        public void ExpRaisesTheLevelOnlyAsFarAsItPays()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                user.EXP = 250;
+                Assert.Equal(2, user.Level);
+                Assert.Equal(150, user.EXP);
+                Assert.Equal("75%", user.GetCurrentExpPercent());
+
+                user.EXP = 200 + 300 + 50;
+                Assert.Equal(4, user.Level);
+                Assert.Equal(50, user.EXP);
+            }
+        }
+
+        // PR2
+        [Fact]
+        public void WalletGatesAndFriendPointRange()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                Assert.True(user.IsEnoughResource(12500, CurrencyType.kGold));
+                Assert.False(user.IsEnoughResource(12501, CurrencyType.kGold));
+                Assert.False(user.IsEnoughResource(301, CurrencyType.kCash));
+                Assert.True(user.IsEnoughResource(1000000, CurrencyType.kRealCash));
+                Assert.False(user.IsEnoughResource(21, CurrencyType.kFriendPoint));
+
+                user.AddResource(-50, CurrencyType.kFriendPoint);
+                Assert.Equal(0, user.FriendPoint);
+                user.AddResource(-500, CurrencyType.kGold);
+                Assert.Equal(12000, user.Gold);
+            }
+        }
+
+        // PR3: unlocking adds the character; changing sets the played one.
+        [Fact]
+        public void UnlockAndChangeCharacter()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                game.Answer("CharacterUnlockRequest", "{\"characterInfo\": {\"characterId\": 2, \"dataId\": 2}}");
+
+                Assert.Equal("", Wait(done => user.RequestCharacterUnlock(2, false, true, done)));
+                CharacterUnlockRequest unlock = LastRequest<CharacterUnlockRequest>(game);
+                Assert.Equal(2U, unlock.dataId);
+                Assert.True(unlock.isCash);
+                Assert.NotNull(user.CharacterBag.FindCharacter(2UL));
+
+                Assert.Equal("", Wait(done => user.RequestChangeCharacter(2, done)));
+                Assert.Equal(2UL, LastRequest<CharacterChangeRequest>(game).characterId);
+                Assert.Equal(2UL, user.UserProperty.gameCharacter);
+
+                game.Answer("CharacterChangeRequest", "{\"errorCode\": 1}");
+                Assert.Equal("ServerError", Wait(done => user.RequestChangeCharacter(1, done)));
+                Assert.Equal(2UL, user.UserProperty.gameCharacter);
+            }
+        }
+
+        // PR5
+        [Fact]
+        public void HouseOpensFromTheLobbyAndClosesBackToIt()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIMain main = game.Land();
+                main.OnClickHouseButton();
+                UIHouse house = Assert.IsType<UIHouse>(TMonoSingleton<UIManager>.Instance.GetCurrentUI());
+                house.OnClickCloseButton();
+                Assert.Same(main, TMonoSingleton<UIManager>.Instance.GetCurrentUI());
+            }
+        }
+
+        // PR6: crafting twice takes twice the materials and gold and adds the made items.
+        [Fact]
+        public void CraftTakesMaterialsAndGoldPerCount()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                EditLanding(game, landing => landing["itemInfos"] = JsonNode.Parse("[{\"dataId\": 3, \"count\": 5}]"));
+                game.Land();
+                game.Answer("ItemCraftRequest", "{\"rewardResult\": {\"itemList\": [{\"dataId\": 1, \"count\": 2}]}}");
+
+                Assert.Equal("", Wait(done => user.CraftItem(1, 2, done)));
+
+                ItemCraftRequest request = LastRequest<ItemCraftRequest>(game);
+                Assert.Equal(1, request.craftId);
+                Assert.Equal(2, request.count);
+                Assert.Equal(12300, user.Gold);
+                Assert.Equal(1U, user.ItemBag.InventoryItems.Single(i => i.dataId == 3).count);
+                Assert.Equal(2U, user.ItemBag.InventoryItems.Single(i => i.dataId == 1).count);
+            }
+        }
+
+        // PR7: a stamina item fills stamina to the level cap and is used up; selling credits the earned gold.
+        [Fact]
+        public void UseStaminaItemAndSellItems()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                EditLanding(game, landing =>
+                {
+                    landing["userInfo"]["stamina"] = 10;
+                    landing["itemInfos"] = JsonNode.Parse("[{\"dataId\": 1, \"count\": 1}, {\"dataId\": 3, \"count\": 5}]");
+                });
+                game.Land();
+
+                Assert.Equal("", Wait(done => user.UseConsumableItem(1, 0, done)));
+                Assert.Equal(70, user.Stamina);
+                Assert.DoesNotContain(user.ItemBag.InventoryItems, i => i.dataId == 1);
+
+                game.Answer("ItemSellRequest", "{\"earnedGold\": 150}");
+                string sold = null;
+                user.SellItem(3, 3, (error, earned) => sold = error);
+                GameHarness.StepUntil(() => sold != null);
+                Assert.Equal(12650, user.Gold);
+                Assert.Equal(2U, user.ItemBag.InventoryItems.Single(i => i.dataId == 3).count);
+            }
+        }
+
+        // PR7: a failed exp potion shows an alert whose button logs in again.
+        [Fact]
+        public void FailedExpItemAlertsAndLogsInAgain()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                game.Answer("ItemUseRequest", "{\"errorCode\": 1}");
+
+                Assert.Equal("ServerError", Wait(done => user.UseCharacterExpItem(2, 1, done)));
+                UIAlertPopup alert = GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>();
+                alert.OkayButtonClicked();
+
+                Assert.False(UILogin.IsDefaultLoginButtonEnabled);
+                GameHarness.StepUntil(() => TMonoSingleton<SceneManager>.Instance.CurrentScene == SceneType.kLoginScene);
+            }
+        }
+    }
+}

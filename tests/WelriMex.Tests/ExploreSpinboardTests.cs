@@ -1,0 +1,234 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PelbeLor.Library;
+using UnityEngine;
+using UnityEngine.UI;
+using WelriMex.Data;
+using WelriMex.Logic;
+using Xunit;
+
+namespace WelriMex.Tests
+{
+    public class ExploreSpinboardTests
+    {
+        // An exploration as the server lists it, ending secondsLeft from now (state 1 open, 2 in progress).
+        private static string explore(int id, int dataId, int slot, int state, int secondsLeft)
+        {
+            return $"{{ \"exploreId\": {id}, \"dataId\": {dataId}, \"slot\": {slot}, \"state\": {state}, \"expireTimstamp\": {TimeUtility.GetUnixTimestamp(DateTime.UtcNow) + secondsLeft},"
+                + " \"reward\": { \"rewardList\": [ { \"rewardType\": 1, \"amount\": 100 } ] } }";
+        }
+
+        // Lands, loads these explorations, opens the cave from the lobby and shows its first tab.
+        private static UICave openCave(GameHarness game, string cards, int cash, params string[] explores)
+        {
+            game.Answer("ExploreDataRequestMessage", "{ \"exploreList\": [ " + string.Join(", ", explores) + " ] }");
+            UserManager user = Play.Land(game, cards, cash: cash);
+            UIMain main = (UIMain)TMonoSingleton<UIManager>.Instance.GetCurrentUI();
+            string loaded = null;
+            user.ExploreBag.RequestExploreData(error => loaded = error);
+            GameHarness.StepUntil(() => loaded == "");
+            UICave cave = Play.Screen<UICave>(UIType.kCave);
+            main.OnClickCaveButton();
+            cave.Tab(0);
+            return cave;
+        }
+
+        private static List<UIExplorationCell> shownCells(UICave cave)
+        {
+            return Play.All<UIExplorationCell>(cave.transform).Where(c => c.gameObject.activeSelf).ToList();
+        }
+
+        private static string title(UIExplorationCell cell)
+        {
+            return cell.transform.Find("m_textTitle").GetComponent<Text>().text;
+        }
+
+        // E1: the first tab lists its open and running explorations by data id, drops open ones past their time, and marks a finished run.
+        [Fact]
+        public void CaveListsTheTabsExplorationsAndMarksFinishedRuns()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UICave cave = openCave(game, Play.FourCards, 300, explore(1, 2, 1, 2, -10), explore(2, 1, 2, 1, 3600), explore(3, 1, 2, 1, -10), explore(4, 1, 3, 2, 3600));
+                List<Image> badges = (List<Image>)typeof(UICave).GetField("m_imageNewList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(cave);
+
+                Assert.Equal(new[] { Play.S("explore_quest_1"), Play.S("explore_quest_2") }, shownCells(cave).Select(title));
+                Assert.True(badges[0].enabled);
+                Assert.False(badges[1].enabled);
+                Assert.Single(Play.Sent<ExploreDataRequestMessage>(game));
+            }
+        }
+
+        // E2: auto-equip picks a card of the asked symbol and grade; starting sends it and marks it as exploring.
+        [Fact]
+        public void AutoEquippedTeamStartsTheExploration()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UICave cave = openCave(game, Play.FourCards + ", " + Play.Card(105, 1002, 2), 300, explore(5, 2, 1, 1, 3600));
+                UserManager user = TMonoSingleton<UserManager>.Instance;
+                game.Answer("ExploreStartRequestMessage", "{ \"explore\": " + explore(5, 2, 1, 2, 7200) + " }");
+                shownCells(cave)[0].OnClickStartExplorationButton();
+                cave.OnClickAutoEquipButton();
+                cave.OnClickStartExplorationButton();
+                GameHarness.StepUntil(() => user.UserMonsterCardBag.FindMonsterCard(105).ExploreId == 5);
+
+                ExploreStartRequestMessage sent = Play.Sent<ExploreStartRequestMessage>(game).Single();
+                Assert.Equal((5, 105ul, 0ul, 0ul, 0ul), (sent.exploreId, sent.member1, sent.member2, sent.member3, sent.member4));
+                Assert.Equal(ExploreState.kInProgress, user.ExploreBag.ExploreList.Single().state);
+            }
+        }
+
+        // E2: with no card good enough, auto-equip says so and the start is refused.
+        [Fact]
+        public void StartNeedsTheQuestsMembers()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UICave cave = openCave(game, Play.FourCards, 300, explore(5, 2, 1, 1, 3600));
+                Text toast = Play.Toasts();
+                shownCells(cave)[0].OnClickStartExplorationButton();
+                cave.OnClickAutoEquipButton();
+                Assert.Equal(Play.S("message_explorationautoequipfailed"), toast.text);
+
+                cave.OnClickStartExplorationButton();
+                Assert.Equal(Play.S("message_startexplorefaileddescription1"), toast.text);
+                Assert.Empty(Play.Sent<ExploreStartRequestMessage>(game));
+            }
+        }
+
+        // E3: collecting a finished run credits its reward, frees its cards, drops it and shows the reward view.
+        [Fact]
+        public void CollectingAFinishedRunFreesItsCards()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                string cards = Play.FourCards + ", { \"cardId\": 105, \"dataId\": 1002, \"grade\": 1, \"level\": 1, \"exploreId\": 6 }";
+                UICave cave = openCave(game, cards, 300, explore(6, 1, 1, 2, -10));
+                UserManager user = TMonoSingleton<UserManager>.Instance;
+                game.Answer("ExploreFinishRequestMessage", "{ \"rewardResult\": { \"gold\": 500 } }");
+                game.Answer("ExploreDataRequestMessage", "{}");
+                GameObject rewardView = cave.transform.Find("m_clearRewardView").gameObject;
+                rewardView.SetActive(false);
+                shownCells(cave)[0].OnClickGetRewardButton();
+                GameHarness.StepUntil(() => rewardView.activeSelf);
+
+                ExploreFinishRequestMessage sent = Play.Sent<ExploreFinishRequestMessage>(game).Single();
+                Assert.Equal((6, false), (sent.exploreId, sent.isCash));
+                Assert.Equal(2, Play.Sent<ExploreDataRequestMessage>(game).Count);
+                Assert.Equal(13000, (int)user.Gold);
+                Assert.Equal(0, user.UserMonsterCardBag.FindMonsterCard(105).ExploreId);
+                Assert.Empty(user.ExploreBag.ExploreList);
+                Assert.Empty(shownCells(cave));
+            }
+        }
+
+        // E4: finishing now costs a cash unit per started minute left (explore_complete_cost 1): 1250 s left costs 21.
+        [Fact]
+        public void FinishingNowCostsCashPerStartedBlock()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UICave cave = openCave(game, Play.FourCards, 300, explore(7, 2, 1, 2, 1250));
+                UserManager user = TMonoSingleton<UserManager>.Instance;
+                game.Answer("ExploreDataRequestMessage", "{}");
+                shownCells(cave)[0].OnClickCompleteNowButton();
+                cave.OnClickCompleteNowButton();
+                GameHarness.StepUntil(() => user.Cash != 300);
+
+                ExploreFinishRequestMessage sent = Play.Sent<ExploreFinishRequestMessage>(game).Single();
+                Assert.Equal((7, true), (sent.exploreId, sent.isCash));
+                Assert.Equal(279, (int)user.Cash);
+            }
+        }
+
+        // E4: without the cash an alert instead of a request.
+        [Fact]
+        public void FinishingNowWithoutCashAlerts()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UICave cave = openCave(game, Play.FourCards, 20, explore(7, 2, 1, 2, 1250));
+                shownCells(cave)[0].OnClickCompleteNowButton();
+                cave.OnClickCompleteNowButton();
+
+                Assert.Equal(Play.S("message_notenoughcash"), Play.AlertBody());
+                Assert.Empty(Play.Sent<ExploreFinishRequestMessage>(game));
+            }
+        }
+
+        private const string Boards = ", \"spinboardInfos\": [ { \"spinboardId\": 11, \"dataId\": 1, \"level\": 2 }, { \"spinboardId\": 12, \"dataId\": 2, \"level\": 3 } ]";
+
+        private static UISpinboardCell cell(int dataId, SpinboardInfo info)
+        {
+            UISpinboardCell cell = new GameObject("cell").AddComponent<UISpinboardCell>();
+            cell.SetSpinboard(0, dataId, TMonoSingleton<LogicDataManager>.Instance.SpinboardDataStorage.SpinboardDataDict[dataId].spinboardLevelDataDict, info);
+            return cell;
+        }
+
+        private static string[] buttons(UISpinboardCell cell)
+        {
+            return new[] { "m_objectLevelUpButton", "m_objectCraftButton", "m_objectEquipButton", "m_objectEquippingImage" }.Where(b => cell.transform.Find(b).gameObject.activeSelf).ToArray();
+        }
+
+        // SP1: an unowned board offers crafting; an owned one below its top level offers level up and equip; the equipped top-level one shows its marker.
+        [Fact]
+        public void SpinboardCellShowsTheActionsOfItsState()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game, more: Boards);
+                user.UserProperty.spinboard = 12;
+                UserSpinboardBag bag = user.UserSpinboardBag;
+
+                Assert.Equal(new[] { "m_objectCraftButton" }, buttons(cell(1, null)));
+                UISpinboardCell owned = cell(1, bag.FindSpinboardInfo(11ul));
+                Assert.Equal(new[] { "m_objectLevelUpButton", "m_objectEquipButton" }, buttons(owned));
+                Assert.Equal("Lv.2 " + Play.S("spinboard_name_1"), owned.transform.Find("m_textSpinboardName").GetComponent<Text>().text);
+                Assert.Equal(new[] { "m_objectEquippingImage" }, buttons(cell(2, bag.FindSpinboardInfo(12ul))));
+            }
+        }
+
+        // SP2: levelling a known board raises its level by one; crafting a new one stores it at the basic level.
+        [Fact]
+        public void UnlockRaisesAKnownBoardOrAddsANewOne()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game, more: ", \"spinboardInfos\": [ { \"spinboardId\": 11, \"dataId\": 1, \"level\": 1 } ]");
+                UserSpinboardBag bag = user.UserSpinboardBag;
+                game.Answer("SpinboardUnlockRequest", "{ \"spinboardInfo\": { \"spinboardId\": 11, \"dataId\": 1, \"level\": 2 } }");
+                string result = null;
+                bag.RequestUnlockSpinboard(1, 1, error => result = error);
+                GameHarness.StepUntil(() => result != null);
+                Assert.Equal(2, bag.FindSpinboardInfo(1).level);
+
+                game.Answer("SpinboardUnlockRequest", "{ \"spinboardInfo\": { \"spinboardId\": 12, \"dataId\": 2 } }");
+                result = null;
+                bag.RequestUnlockSpinboard(2, 0, error => result = error);
+                GameHarness.StepUntil(() => result != null);
+
+                Assert.Equal(new uint[] { 1, 2 }, Play.Sent<SpinboardUnlockRequest>(game).Select(r => r.dataId));
+                Assert.Equal((12ul, (int)BoardType.BASIC), (bag.FindSpinboardInfo(2).spinboardId, bag.FindSpinboardInfo(2).level));
+            }
+        }
+
+        // SP3: the equipped board is the one the battle's slot machine is built from.
+        [Fact]
+        public void EquippedBoardDrivesTheSlotMachine()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game, more: Boards);
+                string result = null;
+                user.UserSpinboardBag.RequestEquipSpinboard(12, error => result = error);
+                GameHarness.StepUntil(() => result != null);
+
+                Assert.Equal(12ul, Play.Sent<SpinboardEquipRequest>(game).Single().spinboardId);
+                Assert.Equal(12ul, user.UserProperty.spinboard);
+                Assert.Equal((2, 3), (user.GetPlayerInfo().slotmachineInfo.slotMachineId, user.GetPlayerInfo().slotmachineInfo.slotMachineLevel));
+            }
+        }
+    }
+}

@@ -1,0 +1,329 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using PelbeLor.Library;
+using UnityEngine;
+using UnityEngine.UI;
+using WelriMex.Data;
+using WelriMex.Logic;
+using Xunit;
+
+namespace WelriMex.Tests
+{
+    // What the social tests share: requests that reached the server, the last toast and the alert on screen.
+    internal static class Social
+    {
+        // Prefabs whose component the Unity stand-in cannot guess from the field name.
+        static Social()
+        {
+            Dictionary<string, Type> types = (Dictionary<string, Type>)typeof(UnityEngine.Object).Assembly.GetType("UnityEngine.Engine")
+                .GetField("s_behaviourTypes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            types["UIAcceptanceFriendCell"] = typeof(UIAcceptFriendCell);
+            types["UIEmblemIcon"] = typeof(UIGuildSelectEmblemIcon);
+        }
+
+        public static List<T> Sent<T>(GameHarness game)
+        {
+            lock (game.Server.Requests)
+            {
+                return game.Server.Requests.Select(r => r.request).OfType<T>().ToList();
+            }
+        }
+
+        public static Text Toasts()
+        {
+            GameObject root = new GameObject("DescriptionText");
+            GameObject owner = new GameObject("UIDescriptionText");
+            owner.transform.SetParent(root.transform);
+            UIDescriptionText toast = owner.AddComponent<UIDescriptionText>();
+            UIDescriptionTextComponent line = new GameObject("Line").AddComponent<UIDescriptionTextComponent>();
+            line.transform.SetParent(owner.transform);
+            typeof(UIDescriptionText).GetField("m_textList", BindingFlags.NonPublic | BindingFlags.Instance)
+                .SetValue(toast, new List<UIDescriptionTextComponent> { line });
+            return line.transform.Find("m_text").GetComponent<Text>();
+        }
+
+        public static UIAlertPopup Alert()
+        {
+            return GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>();
+        }
+
+        public static string AlertText()
+        {
+            UIAlertPopup alert = Alert();
+            return alert == null ? null : alert.transform.Find("m_textBody").GetComponent<Text>().text;
+        }
+
+        public static string Str(string key)
+        {
+            return LogicDataManager.Instance.StringBagStorage.GetString(key);
+        }
+
+        public static void Wait()
+        {
+            GameHarness.StepUntil(() => !UIIndicator.IsEnable());
+        }
+    }
+
+    public class FriendTests
+    {
+        private const string Card = "\"level\":3,\"profileMonsterCardId\":7,\"monsterCardInfos\":[{\"cardId\":7,\"dataId\":1001,\"grade\":1,\"level\":1}]";
+        private const string Players = "{\"playerInfos\":[{\"uid\":20001,\"nickname\":\"A\",\"lastRequestTime\":3," + Card + "},{\"uid\":20002,\"nickname\":\"B\",\"lastRequestTime\":2,"
+            + Card + "},{\"uid\":20003,\"nickname\":\"C\",\"lastRequestTime\":1," + Card + "}]}";
+        private const string Friends = "{\"friendInfos\":[{\"friendUid\":20001,\"state\":3},{\"friendUid\":20002,\"state\":3},{\"friendUid\":20003,\"state\":2}]}";
+
+        private static UIFriend openFriends(GameHarness game, int tab = 0, string friends = Friends, string players = Players)
+        {
+            game.Answer("SocialDataRequest", friends);
+            game.Answer("PlayerDataRequest", players);
+            game.Land();
+            Social.Wait();
+            UIFriend view = (UIFriend)UIManager.Instance.Open(UIType.kFriend);
+            Social.Wait();
+            if (tab != 0)
+            {
+                view.OnClickTab(tab);
+                Social.Wait();
+            }
+            return view;
+        }
+
+        private static T cell<T>(UIFriend view, string scroll, int index)
+        {
+            return view.transform.Find(scroll).GetComponent<ScrollRect>().content.GetChild(index).GetComponent<T>();
+        }
+
+        private static FriendInfo friend(ulong uid)
+        {
+            return UserManager.Instance.FriendBag.FindFriendInfo(uid);
+        }
+
+        // F1
+        [Fact]
+        public void FriendListShowsTheAcceptedFriendsCount()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIFriend view = openFriends(game);
+                Assert.Equal("2 / 30", view.transform.Find("m_textNumberOfFriends").GetComponent<Text>().text);
+                Assert.Single(Social.Sent<SocialDataRequest>(game));
+            }
+        }
+
+        // F2: one gift a day per friend; the gift adds fp_gift to my friend points.
+        [Fact]
+        public void SendingAFriendPointGivesTheGiftOnceADay()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIFriend view = openFriends(game);
+                Text toast = Social.Toasts();
+                cell<UIFriendCell>(view, "m_scrollRectFriendList", 0).OnClickSendFriendPointButton();
+                Social.Wait();
+                Assert.Equal(20001UL, Assert.Single(Social.Sent<FriendSendPointRequest>(game)).friendUid);
+                Assert.Equal(30, UserManager.Instance.FriendPoint);
+
+                cell<UIFriendCell>(view, "m_scrollRectFriendList", 0).OnClickSendFriendPointButton();
+                Assert.Equal(Social.Str("message_shouldrequesttomorrow"), toast.text);
+                Assert.Single(Social.Sent<FriendSendPointRequest>(game));
+            }
+        }
+
+        [Fact]
+        public void SendToAllSendsToEachEligibleFriendThenSaysNoneIsLeft()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIFriend view = openFriends(game);
+                Text toast = Social.Toasts();
+                view.OnClickAllSendFriendPointsButton();
+                GameHarness.StepUntil(() => Social.Sent<FriendSendPointRequest>(game).Count == 2 && !UIIndicator.IsEnable());
+                Assert.Equal(40, UserManager.Instance.FriendPoint);
+
+                view.OnClickAllSendFriendPointsButton();
+                Assert.Equal(Social.Str("message_nofriendscansendfriendpoints"), toast.text);
+                Assert.Equal(2, Social.Sent<FriendSendPointRequest>(game).Count);
+            }
+        }
+
+        [Fact]
+        public void FailedSendShowsTheErrorAndGivesNothing()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIFriend view = openFriends(game);
+                game.Answer("FriendSendPointRequest", "{\"errorCode\":1}");
+                cell<UIFriendCell>(view, "m_scrollRectFriendList", 0).OnClickSendFriendPointButton();
+                Social.Wait();
+                Assert.Equal("RequestFriendSendPoint failed...\n(type: ServerError)", Social.AlertText());
+                Assert.Equal(20, UserManager.Instance.FriendPoint);
+            }
+        }
+
+        // F3
+        [Fact]
+        public void SearchedPlayerGetsAFriendRequest()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIFriend view = openFriends(game, 1);
+                game.Answer("FriendSearchRequest", "{\"uid\":20003}");
+                game.Answer("SocialDataRequest", "{}");
+                UserManager.Instance.FriendBag.Clear();
+                view.transform.Find("m_inputField").GetComponent<InputField>().text = "C";
+                view.OnClickSearchButton();
+                Social.Wait();
+                Assert.Equal("C", Assert.Single(Social.Sent<FriendSearchRequest>(game)).nickname);
+                UIRequestFriendCell searched = view.transform.Find("m_searchedFriendCell").GetComponent<UIRequestFriendCell>();
+                Assert.True(searched.gameObject.activeSelf);
+
+                searched.OnClickSendRequestFriendButton();
+                Social.Wait();
+                Assert.Equal(20003UL, Assert.Single(Social.Sent<FriendRequestRequest>(game)).friendUid);
+                Assert.Equal((int)FriendState.kRequested, friend(20003).state);
+                Assert.False(searched.gameObject.activeSelf);
+            }
+        }
+
+        [Fact]
+        public void SearchRefusesEmptyInputAndReportsUnknownNickname()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIFriend view = openFriends(game, 1);
+                Text toast = Social.Toasts();
+                view.OnClickSearchButton();
+                Assert.Equal(Social.Str("message_shouldinputtargetnickname"), toast.text);
+                Assert.Empty(Social.Sent<FriendSearchRequest>(game));
+
+                game.Answer("FriendSearchRequest", "{\"uid\":0}");
+                view.transform.Find("m_inputField").GetComponent<InputField>().text = "nobody";
+                view.OnClickSearchButton();
+                Social.Wait();
+                Assert.Equal(Social.Str("message_cannotfindfriendname"), Social.AlertText());
+            }
+        }
+
+        // F3: the request is refused for myself, an existing friend, a full list and while a cooldown runs (hours rounded up).
+        [Fact]
+        public void FriendRequestIsRefusedForSelfFriendFullListAndCooldown()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIFriend view = openFriends(game, 1);
+                Text toast = Social.Toasts();
+                UIRequestFriendCell searched = view.transform.Find("m_searchedFriendCell").GetComponent<UIRequestFriendCell>();
+                MethodInfo send = typeof(UIFriend).GetMethod("onSendRequestFriend", BindingFlags.NonPublic | BindingFlags.Instance);
+                Action<ulong> click = uid => send.Invoke(view, new object[] { 0, SocialManager.Instance.PlayerDict.TryGetValue(uid, out PlayerInfo p) ? p : new PlayerInfo { uid = uid } });
+
+                click(20001);
+                Assert.Equal(Social.Str("message_alreadyfriend"), toast.text);
+                click(10001);
+                Assert.Equal(Social.Str("message_cannotrequestfriendme"), toast.text);
+
+                long available = TimeUtility.GetUnixTimestamp(DateTime.UtcNow.AddHours(9 + 2.5));
+                UserManager.Instance.FriendBag.AddFriendInfo(new FriendInfo { friendUid = 20009, state = (int)FriendState.kRejected, friendRequestAvailableTimestamp = available });
+                click(20009);
+                Assert.Equal(string.Format(Social.Str("message_friendnotavailable"), 3), toast.text);
+
+                for (ulong uid = 30000; uid < 30028; uid++)
+                {
+                    UserManager.Instance.FriendBag.AddFriendInfo(new FriendInfo { friendUid = uid, state = (int)FriendState.kAccepted });
+                }
+                click(20009);
+                Assert.Equal(Social.Str("message_ismaxfriends"), toast.text);
+                Assert.Empty(Social.Sent<FriendRequestRequest>(game));
+            }
+        }
+
+        // F4: accepted friends are dropped, pending ones come last, five are shown.
+        [Fact]
+        public void RecommendedFriendsLeaveOutFriendsAndComeFiveAtATime()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("SocialDataRequest", "{\"friendInfos\":[{\"friendUid\":20001,\"state\":3},{\"friendUid\":20002,\"state\":1}]}");
+                game.Answer("FriendRecommendRequest", "{\"recommendFriends\":[20001,20002,20003,20004,20005,20006,20007]}");
+                game.Answer("PlayerDataRequest", "{\"playerInfos\":[" + string.Join(",", Enumerable.Range(20001, 7).Select(u => "{\"uid\":" + u + "}")) + "]}");
+                game.Land();
+                List<PlayerInfo> page = null;
+                SocialManager.Instance.RequestFriendData(error => SocialManager.Instance.GetRecommendFriends(list => page = list));
+                GameHarness.StepUntil(() => page != null);
+                Assert.Equal(new ulong[] { 20003, 20004, 20005, 20006, 20007 }, page.Select(p => p.uid).OrderBy(u => u));
+            }
+        }
+
+        [Fact]
+        public void RecommendationsGiveUpWithAnEmptyListAfterTenEmptyAnswers()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                List<PlayerInfo> page = null;
+                SocialManager.Instance.GetRecommendFriends(list => page = list);
+                GameHarness.StepUntil(() => page != null);
+                Assert.Empty(page);
+                Assert.Equal(10, Social.Sent<FriendRecommendRequest>(game).Count);
+            }
+        }
+
+        // F5
+        [Fact]
+        public void AcceptingAndRejectingSetTheStateAndTheCooldown()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIFriend view = openFriends(game, 2, "{\"friendInfos\":[{\"friendUid\":20002,\"state\":2},{\"friendUid\":20003,\"state\":2}]}");
+                cell<UIAcceptFriendCell>(view, "m_scrollRectAcceptance", 0).OnClickAcceptFriendButton(true);
+                Social.Wait();
+                FriendAcceptRequest sent = Assert.Single(Social.Sent<FriendAcceptRequest>(game));
+                Assert.Equal(20002UL, sent.friendUid);
+                Assert.True(sent.accept);
+                Assert.Equal((int)FriendState.kAccepted, friend(20002).state);
+
+                cell<UIAcceptFriendCell>(view, "m_scrollRectAcceptance", 0).OnClickAcceptFriendButton(false);
+                Social.Wait();
+                Assert.Equal((int)FriendState.kRejected, friend(20003).state);
+                Assert.False(UserManager.Instance.FriendBag.AllowRequestFriend(20003));
+                Assert.InRange(TimeUtility.GetTimeFromTimestamp(friend(20003).friendRequestAvailableTimestamp), DateTime.UtcNow.AddHours(32.9), DateTime.UtcNow.AddHours(33.1));
+            }
+        }
+
+        [Fact]
+        public void AcceptingWithAFullListIsRefused()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                string full = string.Join(",", Enumerable.Range(30000, 30).Select(u => "{\"friendUid\":" + u + ",\"state\":3}"));
+                string players = Players.Substring(0, Players.Length - 2) + "," + string.Join(",", Enumerable.Range(30000, 30).Select(u => "{\"uid\":" + u + "," + Card + "}")) + "]}";
+                UIFriend view = openFriends(game, 2, "{\"friendInfos\":[{\"friendUid\":20002,\"state\":2}," + full + "]}", players);
+                Text toast = Social.Toasts();
+                cell<UIAcceptFriendCell>(view, "m_scrollRectAcceptance", 0).OnClickAcceptFriendButton(true);
+                Assert.Equal(Social.Str("message_ismaxfriends"), toast.text);
+                Assert.Empty(Social.Sent<FriendAcceptRequest>(game));
+            }
+        }
+
+        // F6: only the confirm button deletes.
+        [Fact]
+        public void DeletingAFriendAsksFirst()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIFriend view = openFriends(game);
+                cell<UIFriendCell>(view, "m_scrollRectFriendList", 0).OnClickDeleteFriendButton();
+                Assert.Equal(Social.Str("message_deletefriendreally"), Social.AlertText());
+                Social.Alert().CancelButtonClicked();
+                Assert.Empty(Social.Sent<FriendDeleteRequest>(game));
+
+                cell<UIFriendCell>(view, "m_scrollRectFriendList", 0).OnClickDeleteFriendButton();
+                Social.Alert().OkayButtonClicked();
+                Social.Wait();
+                Assert.Equal(20001UL, Assert.Single(Social.Sent<FriendDeleteRequest>(game)).friendUid);
+                Assert.Equal((int)FriendState.kDeleted, friend(20001).state);
+                Assert.Equal("1 / 30", view.transform.Find("m_textNumberOfFriends").GetComponent<Text>().text);
+            }
+        }
+    }
+}

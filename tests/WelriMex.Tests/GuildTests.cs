@@ -1,0 +1,380 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using PelbeLor.Library;
+using UnityEngine;
+using UnityEngine.UI;
+using WelriMex.Logic;
+using Xunit;
+
+namespace WelriMex.Tests
+{
+    public class GuildTests
+    {
+        private const string Me = "{\"playerInfos\":[{\"uid\":10001,\"nickname\":\"Tester\"},{\"uid\":20001,\"nickname\":\"Boss\"}]}";
+
+        private static string guildOf(int memberType, ulong admin = 10001)
+        {
+            return "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"desc\":\"old\",\"emblem\":2,\"admin\":" + admin + ",\"member\":2,\"point\":1200}],"
+                + "\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":" + memberType + ",\"guildPoint\":7,\"guildRaidTimestamp\":4102444800}]}";
+        }
+
+        // Lands, loads my guild the game's way (GuildUserDataRequest) and opens the guild screen.
+        private static UIGuild openGuild(GameHarness game, string guildUserData)
+        {
+            game.Answer("PlayerDataRequest", Me);
+            game.Answer("GuildUserDataRequest", guildUserData);
+            game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"desc\":\"old\",\"emblem\":2,\"admin\":10001,\"member\":2,\"point\":1200}]}");
+            game.Land();
+            Social.Wait();
+            string loaded = null;
+            SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, error => loaded = error);
+            GameHarness.StepUntil(() => loaded != null && !UIIndicator.IsEnable());
+            UIGuild view = (UIGuild)UIManager.Instance.Open(UIType.kGuild);
+            Social.Wait();
+            return view;
+        }
+
+        private static T child<T>(Component owner, string name)
+        {
+            return owner.transform.Find(name).GetComponent<T>();
+        }
+
+        private static UIGuildNotYetJoinedGuild notJoined(UIGuild view)
+        {
+            return child<UIGuildNotYetJoinedGuild>(view, "m_notYetJoinedGuildView");
+        }
+
+        // G1
+        [Fact]
+        public void OpeningTheGuildShowsMyGuildAndTellsANewMemberOnce()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuild view = openGuild(game, guildOf(1));
+                Assert.Equal(500UL, SocialManager.Instance.MyGuildInfo.guildId);
+                Assert.Equal(2, SocialManager.Instance.GetMyGuildEmblemDataId());
+                Assert.Single(Social.Sent<GuildJoinRequestDataRequest>(game));
+                Assert.True(view.GetMainView().gameObject.activeSelf);
+                Assert.False(notJoined(view).gameObject.activeSelf);
+                Assert.Equal(Social.Str("message_acceptedrequestedguild"), Social.AlertText());
+            }
+        }
+
+        [Fact]
+        public void WithoutAGuildEverythingIsResetAndTheJoinScreenShows()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                openGuild(game, guildOf(3)).Close();
+                game.Answer("GuildUserDataRequest", "{\"guildInfos\":[{\"guildId\":0}],\"memberInfos\":[{\"uid\":0}]}");
+                string loaded = null;
+                SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, error => loaded = error);
+                GameHarness.StepUntil(() => loaded != null);
+                Assert.Null(SocialManager.Instance.MyGuildInfo);
+                Assert.Null(SocialManager.Instance.MyGuildMemberInfo);
+                Assert.Empty(SocialManager.Instance.TotalGuildMemberList);
+                Assert.Equal(0, SocialManager.Instance.GetMyGuildEmblemDataId());
+
+                UIGuild view = (UIGuild)UIManager.Instance.Open(UIType.kGuild);
+                Assert.True(notJoined(view).gameObject.activeSelf);
+                Assert.False(view.GetMainView().gameObject.activeSelf);
+            }
+        }
+
+        // G2
+        [Fact]
+        public void CreatingAGuildSendsTheFormAndShowsTheNewGuild()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuild view = openGuild(game, "{}");
+                game.Answer("GuildUserDataRequest", guildOf(1));
+                UIGuildNotYetJoinedGuild join = notJoined(view);
+                join.OnClickCreateGuildButton();
+                child<InputField>(join, "m_inputFieldGuildName").text = "Wolves";
+                child<InputField>(join, "m_inputFieldGuildDescription").text = "old";
+                join.OnClickCreateViewOkayButton();
+                GameHarness.StepUntil(() => SocialManager.Instance.MyGuildInfo != null);
+                Social.Wait();
+                GuildCreateRequest sent = Assert.Single(Social.Sent<GuildCreateRequest>(game));
+                Assert.Equal(("Wolves", "old", 1U), (sent.name, sent.desc, sent.emblem));
+                Assert.True(view.GetMainView().gameObject.activeSelf);
+            }
+        }
+
+        // G3
+        [Fact]
+        public void FoundGuildCanBeAppliedToAndCancelled()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuild view = openGuild(game, "{}");
+                game.Answer("GuildSearchRequest", "{\"guildInfo\":{\"guildId\":600,\"name\":\"Bears\",\"admin\":20001,\"emblem\":1}}");
+                UIGuildNotYetJoinedGuild join = notJoined(view);
+                child<InputField>(join, "m_inputFieldSearch").text = "Bears";
+                join.OnClickSearchButton();
+                Social.Wait();
+                Assert.Equal("Bears", Assert.Single(Social.Sent<GuildSearchRequest>(game)).name);
+                Transform list = child<Transform>(join, "m_cellTemplate").parent;
+                UIGuildRegisterGuildCell cell = list.GetChild(list.childCount - 1).GetComponent<UIGuildRegisterGuildCell>();
+
+                cell.OnClickRegisterButton();
+                Social.Wait();
+                Assert.Equal(600UL, Assert.Single(Social.Sent<GuildJoinRequest>(game)).guildId);
+                Assert.Equal(600UL, Assert.Single(SocialManager.Instance.MyGuildJoinInfos).guildId);
+                Assert.True(child<Transform>(cell, "m_objectCancelButton").gameObject.activeSelf);
+
+                cell.OnClickCancelButton();
+                Social.Wait();
+                Assert.Equal(600UL, Assert.Single(Social.Sent<GuildJoinCancelRequest>(game)).guildId);
+                Assert.Empty(SocialManager.Instance.MyGuildJoinInfos);
+            }
+        }
+
+        [Fact]
+        public void UnknownGuildNameIsReportedAndTenApplicationsAreTheLimit()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuild view = openGuild(game, "{}");
+                Text toast = Social.Toasts();
+                game.Answer("GuildSearchRequest", "{\"guildInfo\":{\"guildId\":0}}");
+                notJoined(view).OnClickSearchButton();
+                Social.Wait();
+                Assert.Equal(Social.Str("message_searchguildfailed"), toast.text);
+
+                game.Answer("GuildJoinDataRequest", "{\"joinInfos\":[" + string.Join(",", Enumerable.Range(601, 9).Select(g => "{\"guildId\":" + g + ",\"uid\":10001}")) + "]}");
+                game.Answer("GuildDataRequest", "{}");
+                string done = null;
+                SocialManager.Instance.RequestMyRequestedGuildList(error => done = error);
+                GameHarness.StepUntil(() => done != null);
+                Assert.True(SocialManager.Instance.CanRequestJoinGuild());
+                SocialManager.Instance.RequestJoinGuild(700, error => done = error + "joined");
+                GameHarness.StepUntil(() => done == "joined");
+                Assert.False(SocialManager.Instance.CanRequestJoinGuild());
+            }
+        }
+
+        // G4: an accepted applicant becomes a plain member (type 3) and leaves the applicant list.
+        [Fact]
+        public void AcceptingAnApplicantMakesAMemberAndBanningRemovesOne()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("GuildJoinRequestDataRequest", "{\"joinInfos\":[{\"guildId\":500,\"uid\":20005},{\"guildId\":500,\"uid\":20006}]}");
+                openGuild(game, guildOf(1));
+                Assert.Equal(2, SocialManager.Instance.GuildJoinInfoListToMyGuild.Count);
+                int changed = 0;
+                Action onChanged = () => changed++;
+                SocialManager.MyGuildJoinInfoListToMyGuildChanged += onChanged;
+                try
+                {
+                    string done = null;
+                    SocialManager.Instance.RequestGuildAppect(20005, true, error => done = error);
+                    GameHarness.StepUntil(() => done != null);
+                    GuildJoinAcceptRequest sent = Assert.Single(Social.Sent<GuildJoinAcceptRequest>(game));
+                    Assert.Equal((20005UL, true), (sent.uid, sent.accept));
+                    Assert.Equal(3U, SocialManager.Instance.TotalGuildMemberList.Single(m => m.uid == 20005).memberType);
+                    Assert.Equal(20006UL, Assert.Single(SocialManager.Instance.GuildJoinInfoListToMyGuild).uid);
+                    Assert.Equal(1, changed);
+                }
+                finally
+                {
+                    SocialManager.MyGuildJoinInfoListToMyGuildChanged -= onChanged;
+                }
+
+                game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1},{\"uid\":20007,\"guildId\":500,\"memberType\":3}]}");
+                string loaded = null;
+                SocialManager.Instance.RequestGuildMemberData(500, error => loaded = error);
+                GameHarness.StepUntil(() => loaded != null);
+                SocialManager.Instance.RequestGuildBan(20007, error => loaded = error + "banned");
+                GameHarness.StepUntil(() => loaded == "banned");
+                Assert.Equal(20007UL, Assert.Single(Social.Sent<GuildBanRequest>(game)).uid);
+                Assert.Null(SocialManager.Instance.FindGuildMemberInfo(20007));
+                Assert.DoesNotContain(SocialManager.Instance.TotalGuildMemberList, m => m.uid == 20007);
+            }
+        }
+
+        // G5: emblem from the picker (first one preselected), name for cash, description only when it changed.
+        [Fact]
+        public void MasterChangesEmblemNameAndDescription()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuildMainView main = openGuild(game, guildOf(1)).GetMainView();
+                main.OnClickChangeEmblemButton();
+                child<UIGuildSelectEmblemIconView>(main, "m_selectEmblemIconView").OnClickSelectDoneButton();
+                Social.Wait();
+                Assert.Equal(1U, Assert.Single(Social.Sent<GuildEmblemChangeRequest>(game)).emblem);
+                Assert.Equal(1, SocialManager.Instance.GetMyGuildEmblemDataId());
+
+                main.OnClickChangeGuildNameButton();
+                UIGuildChangeGuildNameView nameView = child<UIGuildChangeGuildNameView>(main, "m_changeGuildNameView");
+                child<InputField>(nameView, "m_inputFieldName").text = "Lions";
+                nameView.OnClickChangeButton();
+                Social.Wait();
+                Assert.Equal("Lions", SocialManager.Instance.MyGuildInfo.name);
+                Assert.Equal(200, (int)UserManager.Instance.Cash);
+
+                main.OnChangeGuildDescription("old");
+                Assert.Empty(Social.Sent<GuildDescChangeRequest>(game));
+                main.OnChangeGuildDescription("new");
+                Social.Wait();
+                Assert.Equal("new", Assert.Single(Social.Sent<GuildDescChangeRequest>(game)).desc);
+                Assert.Equal("new", SocialManager.Instance.MyGuildInfo.desc);
+            }
+        }
+
+        [Fact]
+        public void RenamingWithoutEnoughCashAsksToBuyCash()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuildMainView main = openGuild(game, guildOf(1)).GetMainView();
+                UserManager.Instance.Cash = 50;
+                main.OnClickChangeGuildNameButton();
+                UIGuildChangeGuildNameView nameView = child<UIGuildChangeGuildNameView>(main, "m_changeGuildNameView");
+                child<InputField>(nameView, "m_inputFieldName").text = "Lions";
+                nameView.OnClickChangeButton();
+                Assert.Equal(Social.Str("message_notenoughcash"), Social.AlertText());
+                Assert.Empty(Social.Sent<GuildNameChangeRequest>(game));
+            }
+        }
+
+        // G6: a member leaves (even from the delete button); the master disbands.
+        [Fact]
+        public void MemberLeavesAndMasterDisbandsAfterConfirming()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuild view = openGuild(game, guildOf(3, 20001));
+                Social.Alert().OkayButtonClicked();
+                view.GetMainView().OnClickDeleteGuildButton();
+                Assert.Equal(Social.Str("message_leaveguildpopup"), Social.AlertText());
+                Social.Alert().OkayButtonClicked();
+                Social.Wait();
+                Assert.Single(Social.Sent<GuildLeaveRequest>(game));
+                Assert.Empty(Social.Sent<GuildDeleteRequest>(game));
+                Assert.Null(SocialManager.Instance.MyGuildInfo);
+                Assert.Equal(0, SocialManager.Instance.GetMyGuildEmblemDataId());
+                Assert.False(view.gameObject.activeSelf);
+            }
+        }
+
+        [Fact]
+        public void MasterDisbandsTheGuild()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1}]}");
+                UIGuild view = openGuild(game, guildOf(1));
+                string loaded = null;
+                SocialManager.Instance.RequestGuildMemberData(500, error => loaded = error);
+                GameHarness.StepUntil(() => loaded != null);
+                Social.Alert().OkayButtonClicked();
+                view.GetMainView().OnClickDeleteGuildButton();
+                Assert.Equal(Social.Str("message_deleteguildpopup"), Social.AlertText());
+                Social.Alert().OkayButtonClicked();
+                Social.Wait();
+                Assert.Single(Social.Sent<GuildDeleteRequest>(game));
+                Assert.Null(SocialManager.Instance.MyGuildInfo);
+            }
+        }
+
+        // G7: 1200 points = level 2 with 200 in it; the master's nickname and my points.
+        [Fact]
+        public void InformationTabShowsLevelMasterAndMyPoints()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuild view = openGuild(game, guildOf(3, 20001));
+                UIGuildInformationView info = child<UIGuildInformationView>(view.GetMainView(), "m_informationView");
+                Assert.Single(Social.Sent<GuildRankingRequest>(game));
+                Assert.True(Social.Sent<GuildDataRequest>(game).Count >= 1);
+                Assert.Equal("<color=#FFB005FF>Lv.2</color> Wolves", child<Text>(info, "m_textGuildName").text);
+                Assert.Equal("Boss", child<Text>(info, "m_textGuildMasterNickname").text);
+                Assert.Equal("7", child<Text>(info, "m_textMyGuildPoints").text);
+            }
+        }
+
+        // G8: my notice is added locally and listed first (newest first).
+        [Fact]
+        public void WrittenNoticeComesFirst()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("GuildNoticeDataRequest", "{\"noticeInfos\":[{\"noticeId\":1,\"uid\":20001,\"writer\":\"Boss\",\"notice\":\"hi\",\"writeTimestamp\":1000}]}");
+                game.Answer("GuildNoticeRequest", "{\"noticeId\":2}");
+                UIGuildMainView main = openGuild(game, guildOf(3, 20001)).GetMainView();
+                main.Tab((int)UIGuildMainView.TabType.Notice);
+                Social.Wait();
+                UIGuildNoticeView notices = child<UIGuildNoticeView>(main, "m_noticeView");
+                child<InputField>(notices, "m_inputFieldNotice").text = "raid at 9";
+                notices.OnClickWriteButton();
+                GameHarness.StepUntil(() => SocialManager.Instance.MyGuildNoticeInfos.Count == 2 && !UIIndicator.IsEnable());
+                Assert.Equal("raid at 9", Assert.Single(Social.Sent<GuildNoticeRequest>(game)).notice);
+                GuildNoticeInfo first = SocialManager.Instance.MyGuildNoticeInfos[0];
+                Assert.Equal(("raid at 9", 2UL, 1), (first.notice, first.noticeId, first.writerType));
+            }
+        }
+
+        // G9, G10: the first check-in of the day adds gp_attendance to my guild points, a repeat adds nothing.
+        [Fact]
+        public void AttendanceGivesGuildPointsOnlyWhenNew()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuildMainView main = openGuild(game, guildOf(3, 20001)).GetMainView();
+                main.OnClickAttendanceRewardButton();
+                UIGuildAttendanceView attendance = child<UIGuildAttendanceView>(main, "m_attendanceView");
+                game.Answer("GuildAttendanceRequest", "{\"isNew\":true}");
+                attendance.OnClickAttendanceButton();
+                Social.Wait();
+                Assert.Equal(17U, SocialManager.Instance.MyGuildMemberInfo.guildPoint);
+                Assert.True(child<Transform>(attendance, "m_objectAttended").gameObject.activeSelf);
+
+                game.Answer("GuildAttendanceRequest", "{\"isNew\":false}");
+                attendance.OnClickAttendanceButton();
+                Social.Wait();
+                Assert.Equal(2, Social.Sent<GuildAttendanceRequest>(game).Count);
+                Assert.Equal(17U, SocialManager.Instance.MyGuildMemberInfo.guildPoint);
+
+                game.Answer("GuildAttendanceRewardRequest", "{\"resultInfo\":{\"gold\":50}}");
+                GuildAttendanceRewardResult reward = null;
+                SocialManager.Instance.RequestGuildAttendanceReward(SocialManager.Instance.MyGuildMemberInfo, (error, result) => reward = result);
+                GameHarness.StepUntil(() => reward != null);
+                Assert.Equal(12550, (int)UserManager.Instance.Gold);
+                Assert.NotEqual(0L, SocialManager.Instance.MyGuildMemberInfo.attendanceRewardTimestamp);
+            }
+        }
+
+        [Fact]
+        public void GuildPointsNeedAMembership()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                SocialManager.Instance.AddGuildPoints(5);
+                Assert.Null(SocialManager.Instance.MyGuildMemberInfo);
+            }
+        }
+
+        // G11: a guild level-up that opens more store slots fetches the guild store again.
+        [Fact]
+        public void GuildLevelUpWithMoreStoreSlotsRefetchesTheGuildStore()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                openGuild(game, guildOf(3, 20001));
+                int before = Social.Sent<StoreDataRequest>(game).Count;
+                game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"emblem\":2,\"admin\":20001,\"point\":3100}]}");
+                string done = null;
+                SocialManager.Instance.RequestMyGuildData(error => done = error);
+                GameHarness.StepUntil(() => done != null && Social.Sent<StoreDataRequest>(game).Count > before);
+                Assert.Equal(3, CommonDCUILogic.CalculateGuildLevel(SocialManager.Instance.MyGuildInfo.point));
+            }
+        }
+    }
+}

@@ -1,0 +1,137 @@
+using System.Linq;
+using System.Text.Json.Nodes;
+using PelbeLor.Library;
+using WelriMex.Logic;
+using Xunit;
+
+namespace WelriMex.Tests
+{
+    public class TutorialTests
+    {
+        private static TutorialManager tutorials { get { return TMonoSingleton<TutorialManager>.Instance; } }
+
+        private static TutorialData data(TutorialType type)
+        {
+            return LogicDataManager.Instance.TutorialDataStorage.TutorialDataDict[(int)type];
+        }
+
+        private static TutorialInfo record(TutorialType type)
+        {
+            return UserManager.Instance.TutorialInfos.Find(info => info.tutorialId == (uint)type);
+        }
+
+        private static void landWithTutorials(GameHarness game, string infos)
+        {
+            AccountTests.EditLanding(game, landing => landing["tutorialInfos"] = JsonNode.Parse(infos));
+            game.Land();
+        }
+
+        // T1: a screen whose tutorial data starts on it (ui_index % 100) asks the server to start it, then plays it.
+        [Fact]
+        public void OpeningAScreenStartsItsTutorial()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}]");
+                data(TutorialType.kMail).start = 1;
+                data(TutorialType.kMail).ui_index = 100 + (int)UIType.kCurrency;
+                game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 9, \"state\": 1}, \"material\": {\"gold\": 100}}");
+
+                UIManager.Instance.Open(UIType.kCurrency);
+                GameHarness.StepUntil(() => tutorials.IsTutorial());
+
+                Assert.Equal(9U, AccountTests.LastRequest<TutorialStartRequest>(game).tutorialId);
+                Assert.Equal(TutorialType.kMail, tutorials.GetCurrentTutorial());
+                Assert.True(tutorials.isPlayingTutorial);
+                Assert.Equal(12600, UserManager.Instance.Gold);
+            }
+        }
+
+        // T1: a cheat-user refusal still records the tutorial as started and plays it; a cleared one does not start.
+        [Fact]
+        public void RefusedStartPlaysLocallyAndClearedTutorialStaysOff()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}, {\"tutorialId\": 9, \"state\": 2}]");
+                data(TutorialType.kMail).start = 1;
+                data(TutorialType.kMail).ui_index = (int)UIType.kCurrency;
+                data(TutorialType.kExplore).start = 1;
+                data(TutorialType.kExplore).ui_index = (int)UIType.kUserInformation;
+                Assert.Equal(TutorialType.kInvalid, tutorials.CheckUIOpenTutorial(UIType.kCurrency));
+                game.Answer("TutorialStartRequest", "{\"errorCode\": 2}");
+
+                UIManager.Instance.Open(UIType.kUserInformation);
+                GameHarness.StepUntil(() => tutorials.IsTutorial());
+
+                Assert.Equal(1, record(TutorialType.kExplore).state);
+                Assert.Equal(TutorialType.kExplore, tutorials.GetCurrentTutorial());
+            }
+        }
+
+        // T2: a new player gets the first stage tutorial from the lobby.
+        [Fact]
+        public void NewPlayerStartsTheFirstTutorialInTheLobby()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 1, \"state\": 1}}");
+                landWithTutorials(game, "[]");
+                GameHarness.StepUntil(() => tutorials.IsTutorial());
+
+                Assert.Equal(1U, AccountTests.LastRequest<TutorialStartRequest>(game).tutorialId);
+                Assert.Equal(TutorialType.kStageStart, tutorials.GetCurrentTutorial());
+            }
+        }
+
+        // T2: the next main tutorial follows the last cleared one when the level allows; a started one comes first.
+        [Fact]
+        public void NextMainTutorialFollowsTheRecords()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}]");
+                Assert.Equal(TutorialType.kInvalid, tutorials.CheckMainTutorial());
+
+                data(TutorialType.kStage1_end).player_level = 5;
+                Assert.Equal(TutorialType.kStage1_end, tutorials.CheckMainTutorial());
+
+                data(TutorialType.kStage2_end).player_level = 5;
+                UserManager.Instance.TutorialInfos.Add(new TutorialInfo { tutorialId = 4, state = 1 });
+                Assert.Equal(TutorialType.kStage2_end, tutorials.CheckMainTutorial());
+            }
+        }
+
+        // T3: clearing records state 2; a TutorialState refusal counts as cleared; another error changes nothing.
+        [Fact]
+        public void ClearingRecordsTheTutorial()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 1, \"state\": 1}}");
+                landWithTutorials(game, "[]");
+                GameHarness.StepUntil(() => tutorials.IsTutorial());
+                bool after = false;
+
+                game.Answer("TutorialClearRequest", "{\"errorCode\": 1}");
+                tutorials.RequestTutorialResult();
+                GameHarness.StepUntil(() => game.Server.Requests.Any(r => r.request is TutorialClearRequest));
+                WelriMex.Tests.GameHarness.StepUntil(() => !UIIndicator.IsDisplaying());
+                Assert.Null(record(TutorialType.kStageStart));
+
+                game.Answer("TutorialClearRequest", "{}");
+                tutorials.RequestTutorialResult(() => after = true);
+                GameHarness.StepUntil(() => after);
+                Assert.Equal(1U, AccountTests.LastRequest<TutorialClearRequest>(game).tutorialId);
+                Assert.Equal(2, record(TutorialType.kStageStart).state);
+                Assert.Single(UserManager.Instance.TutorialInfos);
+
+                UserManager.Instance.TutorialInfos.Clear();
+                game.Answer("TutorialClearRequest", "{\"errorCode\": 3}");
+                tutorials.RequestTutorialResult();
+                GameHarness.StepUntil(() => record(TutorialType.kStageStart) != null);
+                Assert.Equal(2, record(TutorialType.kStageStart).state);
+            }
+        }
+    }
+}
