@@ -1,8 +1,8 @@
 /// <summary>
-/// Monster card deck ids: the week dungeon's deck, then the normal decks from 1.
+/// Monster card deck ids: the normal decks from 1, and the week dungeon's deck 11.
 /// </summary>
 public enum DeckType
 {
-    DUNGEON = 0,
+    DUNGEON = 11,
     NORMAL_FIRST = 1,
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using PelbeLor.Library;
 
 /// <summary>
@@ -9,10 +10,17 @@ public class SceneManager : TMonoSingleton<SceneManager>
     public SceneType CurrentScene { get; private set; }
 
     /// <summary>
-    /// onLoaded and onDone both run once the new scene's UIs are initialized, onLoaded first.
+    /// onLoaded and onDone both run once the new scene's UIs are initialized, onLoaded first. As in Unity, the
+    /// scene loads on the next frame, so the caller's code after ChangeScene runs before them.
     /// </summary>
     public void ChangeScene(SceneType type, Action onLoaded = null, Action onDone = null)
     {
+        StartCoroutine(changeScene(type, onLoaded, onDone));
+    }
+
+    private IEnumerator changeScene(SceneType type, Action onLoaded, Action onDone)
+    {
+        yield return null;
         UIManager.Instance.DisposeOfCurrentSceneData();
         UnityEngine.SceneManagement.SceneManager.LoadScene(type.ToString().Substring(1));
         CurrentScene = type;

@@ -660,9 +660,9 @@ public partial class SocialManager : TMonoSingleton<SocialManager>
 
     private void checkGuildStoreData(int beforeLevel, int currentLevel) {
 
-        // The slot count for the new level is read first. The loop below asks for new store data
-        // when any level in between has more slots than that.
-        int openStoreCount = LogicDataManager.Instance.GuildDataStorage.GuildLevelDataDict[currentLevel].store_slot_num;
+        // The slot count of the old level is read first. The loop below asks for new store data
+        // when any level gained up to the new one has more slots than that.
+        int openStoreCount = LogicDataManager.Instance.GuildDataStorage.GuildLevelDataDict[beforeLevel].store_slot_num;
 
         // This is empty when the level has not risen, so a level drop or no change fetches
         // nothing. Each GuildLevelDataDict key in the range has to exist, or the indexer throws.

@@ -4,6 +4,7 @@ using UnityEngine;
 /// The overlay a tutorial runs on: it knows which tutorial plays and shows the touch guide until
 /// the delayed step is done.
 /// </summary>
+[RequireComponent(typeof(Canvas))]
 public class TutorialCanvas : MonoBehaviour
 {
     [SerializeField] private GameObject m_objectTouchGuide;

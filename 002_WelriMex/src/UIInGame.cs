@@ -42,6 +42,15 @@ public class UIInGame : UIBase
     public override void Initialize()
     {
         m_isInitialized = true;
+        // The game scene makes the run's dungeon before DungeonManager's initializeDungeon starts it.
+        if (DungeonManager.Instance.playType == WelriMex.Logic.PlayType.kBattleInfinite)
+        {
+            DungeonManager.Instance.MakeInfiniteDungeon();
+        }
+        else
+        {
+            DungeonManager.Instance.MakeNormalDungeon();
+        }
         m_buffMenuView.Init();
         ResetTotalText();
     }

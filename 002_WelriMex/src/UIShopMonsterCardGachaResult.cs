@@ -41,7 +41,6 @@ public class UIShopMonsterCardGachaResult : UIBase
 
     public void SetResult(RewardResultInfo rewardResult, StoreSummonInfo storeSummonInfo, StoreSummonStockInfo storeSummonStockInfo, bool isFree)
     {
-        checkInitialize();
         List<MonsterCardInfo> cards = rewardResult.monsterCardList;
         for (int i = 0; i < cards.Count; ++i)
         {

@@ -1034,7 +1034,7 @@ public class UserManager : TMonoSingleton<UserManager>
 			sendUpdateNextAddBattleInfiniteStaminaRemainingTimeEvent( battleInfiniteStaminaRefillCycleSeconds - (passSeconds - (battleInfiniteStaminaRefillCycleSeconds * m_addedBattleInfiniteStaminaFromCurrentTimerBegginningUntilNow)));
 			yield return null;
 		}
-		sendUpdateNextAddStaminaRemainingTimeEvent(0);
+		sendUpdateNextAddBattleInfiniteStaminaRemainingTimeEvent(0);
 	}
 	private void sendUpdateNextAddBattleInfiniteStaminaRemainingTimeEvent(long remainingSeconds)
 	{

@@ -108,6 +108,11 @@ namespace GameServer
                     {
                         result.errorCode = errorCode.GetInt32();
                     }
+                    // A request whose caller reads another result message than its name gives (StoreUpdateRequest) names it.
+                    if (document.RootElement.TryGetProperty("resultType", out JsonElement resultTypeName))
+                    {
+                        resultType = requestType.Assembly.GetType(requestType.Namespace + "." + resultTypeName.GetString());
+                    }
                     if (document.RootElement.TryGetProperty("newPosts", out JsonElement newPosts))
                     {
                         result.newPosts = newPosts.Deserialize<List<PostInfo>>(s_json);

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine attributes (Unity engine): markers only; SerializeField also tells AddComponent which private fields a scene fills.
+// Stand-in for UnityEngine attributes (Unity engine): markers only; SerializeField also tells AddComponent which private fields a scene fills; RequireComponent makes AddComponent add the required one first.
 using System;
 
 namespace UnityEngine
@@ -8,6 +8,7 @@ namespace UnityEngine
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public sealed class RequireComponent : Attribute
     {
-        public RequireComponent(Type requiredComponent) { }
+        public readonly Type m_Type0;
+        public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
     }
 }

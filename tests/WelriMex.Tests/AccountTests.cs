@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text.Json.Nodes;
 using PelbeLor.Library;
 using UnityEngine;
@@ -282,6 +283,35 @@ namespace WelriMex.Tests
             }
         }
 
+        // B5: infinite-dungeon energy refills on its own cycle and reports to its own countdown, not stamina's.
+        [Fact]
+        public void InfiniteEnergyRefillsOnItsOwnCountdown()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                long now = TimeUtility.GetUnixTimestamp(DateTime.UtcNow);
+                EditLanding(game, landing => landing["userInfo"]["stamina"] = 60);
+                game.Land();
+                List<long> stamina = new List<long>();
+                List<long> infinite = new List<long>();
+                user.UpdateNextAddStaminaRemainingTime = seconds => stamina.Add(seconds);
+                user.UpdateNextAddBattleInfiniteStaminaRemainingTime = seconds => infinite.Add(seconds);
+
+                game.Answer("BattleInfiniteDataRequest", "{\"battleInfiniteInfo\": {\"stamina\": 3, \"lastStaminaUpdateTimestamp\": " + (now - 1900) + "}}");
+                Assert.Equal("", Wait(done => user.RequestBattleInfiniteData(done)));
+                EngineLoop.Step();
+                Assert.Equal(4, user.BattleInfiniteEnergy);
+                Assert.InRange(infinite.Last(), 1695, 1700);
+
+                game.Answer("BattleInfiniteDataRequest", "{\"battleInfiniteInfo\": {\"stamina\": 5, \"lastStaminaUpdateTimestamp\": " + now + "}}");
+                Assert.Equal("", Wait(done => user.RequestBattleInfiniteData(done)));
+                stamina.Clear();
+                EngineLoop.Step(2);
+                Assert.Equal(0, infinite.Last());
+                Assert.DoesNotContain(0L, stamina);
+            }
+        }
+
         // B6: a reward bundle credits the account and the server snapshot overwrites the sums.
         [Fact]
         public void RewardCreditsGoldItemsAndClampsFriendPoints()
@@ -382,6 +412,7 @@ namespace WelriMex.Tests
                 Assert.Equal(2, user.Level);
                 Assert.Equal(150, user.EXP);
                 Assert.Equal("75%", user.GetCurrentExpPercent());
+                Assert.Equal(162.5f, user.GetWillIncreasedExpPercent(500), 3);
 
                 user.EXP = 200 + 300 + 50;
                 Assert.Equal(4, user.Level);
@@ -431,6 +462,107 @@ namespace WelriMex.Tests
                 game.Answer("CharacterChangeRequest", "{\"errorCode\": 1}");
                 Assert.Equal("ServerError", Wait(done => user.RequestChangeCharacter(1, done)));
                 Assert.Equal(2UL, user.UserProperty.gameCharacter);
+            }
+        }
+
+        // Opens the profile of uid, reads which of the buttons are shown and closes it again.
+        private static string[] profileButtons(ulong uid, string[] buttons)
+        {
+            PlayerInfo player = new PlayerInfo
+            {
+                uid = uid, nickname = "Other", level = 3, profileMonsterCardId = 1,
+                monsterCardInfos = new List<MonsterCardInfo> { new MonsterCardInfo { cardId = 1, dataId = 1001, grade = 1, level = 1, skillLevel = 1 } }, monsterCardDeckInfos = new List<MonsterCardDeckInfo>(),
+                characterInfos = new List<CharacterInfo> { new CharacterInfo { characterId = 7 } }, currentCharacterId = 7, spinboardInfos = new List<SpinboardInfo>()
+            };
+            TMonoSingleton<UIManager>.Instance.PopupController.DisplayUserProfilePopup(player);
+            UIUserProfilePopup popup = GameObject.Find("PopupCanvas").GetComponentInChildren<UIUserProfilePopup>();
+            string[] shown = buttons.Where(name => popup.transform.Find(name).gameObject.activeSelf).ToArray();
+            popup.CancelButtonClicked();
+            return shown;
+        }
+
+        private static GameObject child(Transform parent, string name, params Type[] components)
+        {
+            GameObject go = new GameObject(name, components);
+            go.transform.SetParent(parent, false);
+            return go;
+        }
+
+        // The character selection as its prefab has it: a slot per character with the children the slot looks up.
+        private static UICharacterSelection makeCharacterSelection()
+        {
+            UICharacterSelection selection = new GameObject("UICharacterSelection").AddComponent<UICharacterSelection>();
+            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
+            List<UICharacterSelectionCharacterSlot> slots = (List<UICharacterSelectionCharacterSlot>)typeof(UICharacterSelection).GetField("m_characterSlots", flags).GetValue(selection);
+            List<Transform> parents = (List<Transform>)typeof(UICharacterSelection).GetField("m_characterObjectsParents", flags).GetValue(selection);
+            for (int i = 0; i < 2; ++i)
+            {
+                Transform slot = child(selection.transform, "Slot" + i, typeof(Image)).transform;
+                child(slot, "Image Character Face", typeof(Image));
+                child(slot, "Image Enable Border", typeof(Image));
+                foreach (string side in new[] { "Enable Slot Objects", "Disable Slot Objects" })
+                {
+                    child(child(child(slot, side).transform, "Text Shadow", typeof(Text)).transform, "Text", typeof(Text));
+                }
+                UICharacterSelectionCharacterSlot component = slot.gameObject.AddComponent<UICharacterSelectionCharacterSlot>();
+                List<Sprite> sprites = (List<Sprite>)typeof(UICharacterSelectionCharacterSlot).GetField("m_backgroundSprites", flags).GetValue(component);
+                sprites.Add(null);
+                sprites.Add(null);
+                slots.Add(component);
+                parents.Add(child(selection.transform, "Parent" + i).transform);
+            }
+            return selection;
+        }
+
+        // PR3: changing character: owned ones can be selected; another offers purchase, the gold one only from its level.
+        [Fact]
+        public void CharacterSelectionOffersOwnedOrPurchasableCharacters()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                UICharacterSelection selection = makeCharacterSelection();
+                Func<string, GameObject> part = name => selection.transform.Find(name).gameObject;
+
+                selection.Initailize();
+                Assert.Equal(1, selection.GetCurrentCharacterDataId());
+                Assert.True(part("m_selectButton").activeSelf);
+                Assert.False(part("m_purchaseButtonGold").activeSelf);
+
+                selection.OnClickCharacterSlot(1);
+                Assert.Equal(2, selection.GetCurrentCharacterDataId());
+                Assert.False(part("m_selectButton").activeSelf);
+                Assert.True(part("m_purchaseButtonGold").activeSelf);
+                Assert.Equal("5,000", part("m_goldPrice").GetComponent<Text>().text);
+                Assert.True(part("m_purchaseButtonGold").transform.Find("m_button").GetComponent<Button>().interactable);
+
+                user.UserProperty.level = 4;
+                selection.Refresh();
+                Assert.False(part("m_purchaseButtonGold").transform.Find("m_button").GetComponent<Button>().interactable);
+                Assert.Equal("Lv.5", part("m_unlockLevel").GetComponent<Text>().text);
+            }
+        }
+
+        // PR4: the profile offers the friend action that fits: none on one's own or a pending request, else by state.
+        [Fact]
+        public void ProfileOffersTheFriendActionThatFits()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                string[] buttons = { "m_objectRequestFriendButton", "m_objectAcceptFriendButton", "m_objectRejectFriendButton", "m_objectRemoveFriendButton" };
+                Func<ulong, string[]> shown = uid => profileButtons(uid, buttons);
+                user.FriendBag.AddFriendInfo(new FriendInfo { friendUid = 2, state = (int)FriendState.kWaitAccept });
+                user.FriendBag.AddFriendInfo(new FriendInfo { friendUid = 3, state = (int)FriendState.kAccepted });
+                user.FriendBag.AddFriendInfo(new FriendInfo { friendUid = 4, state = (int)FriendState.kRequested });
+                user.FriendBag.AddFriendInfo(new FriendInfo { friendUid = 5, state = (int)FriendState.kDeleted });
+
+                Assert.Empty(shown(10001));
+                Assert.Equal(new[] { "m_objectRequestFriendButton" }, shown(99));
+                Assert.Equal(new[] { "m_objectAcceptFriendButton", "m_objectRejectFriendButton" }, shown(2));
+                Assert.Equal(new[] { "m_objectRemoveFriendButton" }, shown(3));
+                Assert.Empty(shown(4));
+                Assert.Equal(new[] { "m_objectRequestFriendButton" }, shown(5));
             }
         }
 

@@ -8,6 +8,9 @@ using Xunit;
 
 namespace WelriMex.Tests
 {
+    // Every test makes its own GameHarness (fresh engine, stand-in server); the engine is shared by the
+    // process, so these run in the engine collection, one at a time.
+    [Collection("Engine")]
     public class BattleTests
     {
         private const SlotType X = SlotType.kTreasureBox;
@@ -91,11 +94,9 @@ namespace WelriMex.Tests
             game.Answer(enterRequest, waves);
             game.Land();
 
-            TMonoSingleton<DungeonManager>.Instance.MakeNormalDungeon();
-            Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
             enter();
             playUntil(() => TMonoSingleton<RendererManager>.Instance.EventCamera == "Camera_ClearStart", press);
-            return dungeon;
+            return TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
         }
 
         // BA1, BA2, BA3, BA4, BA5, BA7, BA14, D6: a day-of-week stage runs from the intro through spins,

@@ -60,6 +60,23 @@ namespace WelriMex.Tests
             }
         }
 
+        // E1: the list is asked for again when a level up reaches an exploration's open level, not before.
+        [Fact]
+        public void LevelUpToAnOpenLevelReloadsExplorations()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game, level: 6);
+                user.Level = 7;
+                user.Level = 9;
+                GameHarness.StepUntil(() => true);
+                Assert.Empty(Play.Sent<ExploreDataRequestMessage>(game));
+
+                user.Level = 10;
+                GameHarness.StepUntil(() => Play.Sent<ExploreDataRequestMessage>(game).Count == 1);
+            }
+        }
+
         // E2: auto-equip picks a card of the asked symbol and grade; starting sends it and marks it as exploring.
         [Fact]
         public void AutoEquippedTeamStartsTheExploration()

@@ -14,13 +14,14 @@ namespace WelriMex.Tests
     // What the social tests share: requests that reached the server, the last toast and the alert on screen.
     internal static class Social
     {
-        // Prefabs whose component the Unity stand-in cannot guess from the field name.
+        // Prefabs whose component the Unity stand-in cannot guess from the field or prefab name.
         static Social()
         {
             Dictionary<string, Type> types = (Dictionary<string, Type>)typeof(UnityEngine.Object).Assembly.GetType("UnityEngine.Engine")
                 .GetField("s_behaviourTypes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
             types["UIAcceptanceFriendCell"] = typeof(UIAcceptFriendCell);
             types["UIEmblemIcon"] = typeof(UIGuildSelectEmblemIcon);
+            types["UIRepeatStoryDungeonHistoriesPopup"] = typeof(UIRepeatStortDungeonHistoriesPopup);
         }
 
         public static List<T> Sent<T>(GameHarness game)
@@ -60,6 +61,20 @@ namespace WelriMex.Tests
             return LogicDataManager.Instance.StringBagStorage.GetString(key);
         }
 
+        // The lobby as the game reaches it, once the landing's requests have settled, with the indicator it left on cleared.
+        public static UIMain Land(GameHarness game)
+        {
+            UIMain main = game.Land();
+            for (int seen = -1; seen != game.Server.Requests.Count;)
+            {
+                seen = game.Server.Requests.Count;
+                DateTime end = DateTime.UtcNow.AddMilliseconds(150);
+                GameHarness.StepUntil(() => DateTime.UtcNow > end);
+            }
+            UIIndicator.CloseIndicator();
+            return main;
+        }
+
         public static void Wait()
         {
             GameHarness.StepUntil(() => !UIIndicator.IsEnable());
@@ -77,8 +92,7 @@ namespace WelriMex.Tests
         {
             game.Answer("SocialDataRequest", friends);
             game.Answer("PlayerDataRequest", players);
-            game.Land();
-            Social.Wait();
+            Social.Land(game);
             UIFriend view = (UIFriend)UIManager.Instance.Open(UIType.kFriend);
             Social.Wait();
             if (tab != 0)
@@ -205,33 +219,40 @@ namespace WelriMex.Tests
             }
         }
 
-        // F3: the request is refused for myself, an existing friend, a full list and while a cooldown runs (hours rounded up).
+        // F3: the request is refused for an existing friend, myself, while a cooldown runs (hours rounded up) and with a full list.
         [Fact]
-        public void FriendRequestIsRefusedForSelfFriendFullListAndCooldown()
+        public void FriendRequestIsRefusedForFriendSelfCooldownAndFullList()
         {
             using (GameHarness game = new GameHarness())
             {
-                UIFriend view = openFriends(game, 1);
+                string players = Players.Substring(0, Players.Length - 2) + ",{\"uid\":10001," + Card + "},{\"uid\":20009," + Card + "}]}";
+                UIFriend view = openFriends(game, 1, Friends, players);
                 Text toast = Social.Toasts();
                 UIRequestFriendCell searched = view.transform.Find("m_searchedFriendCell").GetComponent<UIRequestFriendCell>();
-                MethodInfo send = typeof(UIFriend).GetMethod("onSendRequestFriend", BindingFlags.NonPublic | BindingFlags.Instance);
-                Action<ulong> click = uid => send.Invoke(view, new object[] { 0, SocialManager.Instance.PlayerDict.TryGetValue(uid, out PlayerInfo p) ? p : new PlayerInfo { uid = uid } });
+                Action<ulong> request = uid =>
+                {
+                    game.Answer("FriendSearchRequest", "{\"uid\":" + uid + "}");
+                    view.transform.Find("m_inputField").GetComponent<InputField>().text = "someone";
+                    view.OnClickSearchButton();
+                    Social.Wait();
+                    searched.OnClickSendRequestFriendButton();
+                };
 
-                click(20001);
+                request(20001);
                 Assert.Equal(Social.Str("message_alreadyfriend"), toast.text);
-                click(10001);
+                request(10001);
                 Assert.Equal(Social.Str("message_cannotrequestfriendme"), toast.text);
 
                 long available = TimeUtility.GetUnixTimestamp(DateTime.UtcNow.AddHours(9 + 2.5));
                 UserManager.Instance.FriendBag.AddFriendInfo(new FriendInfo { friendUid = 20009, state = (int)FriendState.kRejected, friendRequestAvailableTimestamp = available });
-                click(20009);
+                request(20009);
                 Assert.Equal(string.Format(Social.Str("message_friendnotavailable"), 3), toast.text);
 
                 for (ulong uid = 30000; uid < 30028; uid++)
                 {
                     UserManager.Instance.FriendBag.AddFriendInfo(new FriendInfo { friendUid = uid, state = (int)FriendState.kAccepted });
                 }
-                click(20009);
+                request(20009);
                 Assert.Equal(Social.Str("message_ismaxfriends"), toast.text);
                 Assert.Empty(Social.Sent<FriendRequestRequest>(game));
             }
@@ -246,7 +267,7 @@ namespace WelriMex.Tests
                 game.Answer("SocialDataRequest", "{\"friendInfos\":[{\"friendUid\":20001,\"state\":3},{\"friendUid\":20002,\"state\":1}]}");
                 game.Answer("FriendRecommendRequest", "{\"recommendFriends\":[20001,20002,20003,20004,20005,20006,20007]}");
                 game.Answer("PlayerDataRequest", "{\"playerInfos\":[" + string.Join(",", Enumerable.Range(20001, 7).Select(u => "{\"uid\":" + u + "}")) + "]}");
-                game.Land();
+                Social.Land(game);
                 List<PlayerInfo> page = null;
                 SocialManager.Instance.RequestFriendData(error => SocialManager.Instance.GetRecommendFriends(list => page = list));
                 GameHarness.StepUntil(() => page != null);
@@ -259,7 +280,7 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                game.Land();
+                Social.Land(game);
                 List<PlayerInfo> page = null;
                 SocialManager.Instance.GetRecommendFriends(list => page = list);
                 GameHarness.StepUntil(() => page != null);

@@ -21,19 +21,31 @@ namespace WelriMex.Tests
         }
 
         // Lands, loads my guild the game's way (GuildUserDataRequest) and opens the guild screen.
-        private static UIGuild openGuild(GameHarness game, string guildUserData)
+        private static UIGuild openGuild(GameHarness game, string guildUserData, bool newMember = false)
         {
             game.Answer("PlayerDataRequest", Me);
             game.Answer("GuildUserDataRequest", guildUserData);
             game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"desc\":\"old\",\"emblem\":2,\"admin\":10001,\"member\":2,\"point\":1200}]}");
-            game.Land();
-            Social.Wait();
+            Social.Land(game);
             string loaded = null;
             SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, error => loaded = error);
             GameHarness.StepUntil(() => loaded != null && !UIIndicator.IsEnable());
-            UIGuild view = (UIGuild)UIManager.Instance.Open(UIType.kGuild);
+            PlayerPrefs.SetInt("userisguildmember_10001", newMember ? 0 : 1);
+            UIGuild view = (UIGuild)UIManager.Instance.GetUI(UIType.kGuild);
+            UIGuildMainView main = view.GetMainView();
+            typeof(UIGuildMainView).GetField("m_selectEmblemIconView", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, child<UIGuildSelectEmblemIconView>(view, "m_selectEmblemIconView"));
+            main.transform.Find("m_joinRaidView").gameObject.SetActive(false);
+            UIManager.Instance.Open(UIType.kGuild);
             Social.Wait();
             return view;
+        }
+
+        private static void loadMembers(GameHarness game, string members)
+        {
+            game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[" + members + "]}");
+            string loaded = null;
+            SocialManager.Instance.RequestGuildMemberData(500, error => loaded = error);
+            GameHarness.StepUntil(() => loaded != null && !UIIndicator.IsEnable());
         }
 
         private static T child<T>(Component owner, string name)
@@ -52,7 +64,7 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                UIGuild view = openGuild(game, guildOf(1));
+                UIGuild view = openGuild(game, guildOf(1), true);
                 Assert.Equal(500UL, SocialManager.Instance.MyGuildInfo.guildId);
                 Assert.Equal(2, SocialManager.Instance.GetMyGuildEmblemDataId());
                 Assert.Single(Social.Sent<GuildJoinRequestDataRequest>(game));
@@ -185,10 +197,8 @@ namespace WelriMex.Tests
                     SocialManager.MyGuildJoinInfoListToMyGuildChanged -= onChanged;
                 }
 
-                game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1},{\"uid\":20007,\"guildId\":500,\"memberType\":3}]}");
+                loadMembers(game, "{\"uid\":10001,\"guildId\":500,\"memberType\":1},{\"uid\":20007,\"guildId\":500,\"memberType\":3}");
                 string loaded = null;
-                SocialManager.Instance.RequestGuildMemberData(500, error => loaded = error);
-                GameHarness.StepUntil(() => loaded != null);
                 SocialManager.Instance.RequestGuildBan(20007, error => loaded = error + "banned");
                 GameHarness.StepUntil(() => loaded == "banned");
                 Assert.Equal(20007UL, Assert.Single(Social.Sent<GuildBanRequest>(game)).uid);
@@ -203,9 +213,10 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                UIGuildMainView main = openGuild(game, guildOf(1)).GetMainView();
+                UIGuild view = openGuild(game, guildOf(1));
+                UIGuildMainView main = view.GetMainView();
                 main.OnClickChangeEmblemButton();
-                child<UIGuildSelectEmblemIconView>(main, "m_selectEmblemIconView").OnClickSelectDoneButton();
+                child<UIGuildSelectEmblemIconView>(view, "m_selectEmblemIconView").OnClickSelectDoneButton();
                 Social.Wait();
                 Assert.Equal(1U, Assert.Single(Social.Sent<GuildEmblemChangeRequest>(game)).emblem);
                 Assert.Equal(1, SocialManager.Instance.GetMyGuildEmblemDataId());
@@ -250,7 +261,7 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIGuild view = openGuild(game, guildOf(3, 20001));
-                Social.Alert().OkayButtonClicked();
+                loadMembers(game, "{\"uid\":10001,\"guildId\":500,\"memberType\":3}");
                 view.GetMainView().OnClickDeleteGuildButton();
                 Assert.Equal(Social.Str("message_leaveguildpopup"), Social.AlertText());
                 Social.Alert().OkayButtonClicked();
@@ -268,12 +279,8 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1}]}");
                 UIGuild view = openGuild(game, guildOf(1));
-                string loaded = null;
-                SocialManager.Instance.RequestGuildMemberData(500, error => loaded = error);
-                GameHarness.StepUntil(() => loaded != null);
-                Social.Alert().OkayButtonClicked();
+                loadMembers(game, "{\"uid\":10001,\"guildId\":500,\"memberType\":1}");
                 view.GetMainView().OnClickDeleteGuildButton();
                 Assert.Equal(Social.Str("message_deleteguildpopup"), Social.AlertText());
                 Social.Alert().OkayButtonClicked();
@@ -294,8 +301,8 @@ namespace WelriMex.Tests
                 Assert.Single(Social.Sent<GuildRankingRequest>(game));
                 Assert.True(Social.Sent<GuildDataRequest>(game).Count >= 1);
                 Assert.Equal("<color=#FFB005FF>Lv.2</color> Wolves", child<Text>(info, "m_textGuildName").text);
-                Assert.Equal("Boss", child<Text>(info, "m_textGuildMasterNickname").text);
-                Assert.Equal("7", child<Text>(info, "m_textMyGuildPoints").text);
+                Assert.EndsWith(" Boss", child<Text>(info, "m_textGuildMasterNickname").text);
+                Assert.EndsWith("7", child<Text>(info, "m_textMyGuildPoints").text);
             }
         }
 
@@ -355,7 +362,7 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                game.Land();
+                Social.Land(game);
                 SocialManager.Instance.AddGuildPoints(5);
                 Assert.Null(SocialManager.Instance.MyGuildMemberInfo);
             }

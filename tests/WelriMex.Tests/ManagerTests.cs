@@ -51,6 +51,8 @@ namespace WelriMex.Tests
             SceneManager.Instance.ChangeScene(SceneType.kLoginScene,
                 () => calls.Add("loaded " + SceneManager.Instance.CurrentScene + " " + ReferenceEquals(house, UIManager.Instance.GetUI(UIType.kHouse))),
                 () => calls.Add("done"));
+            Assert.Empty(calls);
+            EngineLoop.Step();
 
             Assert.Equal(new[] { "loaded kLoginScene True", "done" }, calls);
             Assert.Equal("LoginScene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
@@ -68,10 +70,12 @@ namespace WelriMex.Tests
             UIIndicator.CloseIndicator();
 
             SceneManager.Instance.ChangeScene(SceneType.kLogoScene);
+            EngineLoop.Step();
             UIIndicator.Display(true);
             Assert.False(UIIndicator.IsEnable());
 
             SceneManager.Instance.ChangeScene(SceneType.kLoginScene);
+            EngineLoop.Step();
             UIIndicator.Display(true);
             Assert.True(UIIndicator.IsEnable());
             UIIndicator.CloseIndicator();

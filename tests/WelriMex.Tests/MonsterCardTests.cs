@@ -271,6 +271,20 @@ namespace WelriMex.Tests
             }
         }
 
+        // M2: back from the dungeon deck, the adventure deck screen shows the deck chosen before it.
+        [Fact]
+        public void AdventureDeckScreenLeavesTheDungeonDeck()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game, decks: Play.Deck(1, 101, 102, 103, 104) + ", " + Play.Deck(2, 101, 102, 103, 104) + ", " + Play.Deck(11, 101, 102, 103, 104));
+                UserMonsterCardBag.SaveUserDeckNumber(2);
+                UserMonsterCardBag.SaveUserDeckNumber((int)DeckType.DUNGEON);
+                openDeck();
+                Assert.Equal(2, UserMonsterCardBag.m_currentSelectedDeckNumber);
+            }
+        }
+
         // M3: the recommended deck clears the four positions, then fills them in order.
         [Fact]
         public void RecommendedDeckUnequipsThenEquipsFourCards()

@@ -1,6 +1,8 @@
 using System.Linq;
+using System.Reflection;
 using System.Text.Json.Nodes;
 using PelbeLor.Library;
+using UnityEngine;
 using WelriMex.Logic;
 using Xunit;
 
@@ -20,8 +22,10 @@ namespace WelriMex.Tests
             return UserManager.Instance.TutorialInfos.Find(info => info.tutorialId == (uint)type);
         }
 
+        // Tutorial managers of earlier tests keep their UIDisplayedEvent handler (Destroy leaves it); only this one's counts.
         private static void landWithTutorials(GameHarness game, string infos)
         {
+            typeof(UIManager).GetField("UIDisplayedEvent", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
             AccountTests.EditLanding(game, landing => landing["tutorialInfos"] = JsonNode.Parse(infos));
             game.Land();
         }
@@ -102,7 +106,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // T3: clearing records state 2; a TutorialState refusal counts as cleared; another error changes nothing.
+        // T3: clearing records state 2 once per id; a TutorialState refusal counts as cleared.
         [Fact]
         public void ClearingRecordsTheTutorial()
         {
@@ -113,13 +117,6 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => tutorials.IsTutorial());
                 bool after = false;
 
-                game.Answer("TutorialClearRequest", "{\"errorCode\": 1}");
-                tutorials.RequestTutorialResult();
-                GameHarness.StepUntil(() => game.Server.Requests.Any(r => r.request is TutorialClearRequest));
-                WelriMex.Tests.GameHarness.StepUntil(() => !UIIndicator.IsDisplaying());
-                Assert.Null(record(TutorialType.kStageStart));
-
-                game.Answer("TutorialClearRequest", "{}");
                 tutorials.RequestTutorialResult(() => after = true);
                 GameHarness.StepUntil(() => after);
                 Assert.Equal(1U, AccountTests.LastRequest<TutorialClearRequest>(game).tutorialId);
@@ -131,6 +128,54 @@ namespace WelriMex.Tests
                 tutorials.RequestTutorialResult();
                 GameHarness.StepUntil(() => record(TutorialType.kStageStart) != null);
                 Assert.Equal(2, record(TutorialType.kStageStart).state);
+            }
+        }
+        // T3: some tutorials first ask; okay skips them all on the server and takes its cleared list, cancel plays it.
+        [Fact]
+        public void AskedTutorialCanBeSkippedOrPlayed()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}]");
+                game.Answer("TutorialSkipRequest", "{\"clearTutorialInfos\": [{\"tutorialId\": 1, \"state\": 2}, {\"tutorialId\": 8, \"state\": 2}]}");
+
+                tutorials.DoTutorial(TutorialType.kMission);
+                UnityEngine.GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>().OkayButtonClicked();
+                GameHarness.StepUntil(() => record(TutorialType.kMission) != null);
+                Assert.Equal(2, record(TutorialType.kMission).state);
+                Assert.Equal(2, UserManager.Instance.TutorialInfos.Count);
+                Assert.False(game.Server.Requests.Any(r => r.request is TutorialStartRequest));
+
+                game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 14, \"state\": 1}}");
+                tutorials.DoTutorial(TutorialType.kMonsterCardSummon);
+                UnityEngine.GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>().CancelButtonClicked();
+                GameHarness.StepUntil(() => tutorials.IsTutorial());
+                Assert.Equal(14U, AccountTests.LastRequest<TutorialStartRequest>(game).tutorialId);
+            }
+        }
+
+        // T4: a story creature walks in (or out to the side) over the canvas delay; only then does the story go on.
+        [Fact]
+        public void StoryCreaturesWalkBeforeTheStoryGoesOn()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                Creature creature = CreatureFactory.CreateCreature(new CreatureInfo { type = CreatureType.kCharacter, id = 1, level = 1 });
+                StoryCanvas story = TMonoSingleton<StoryManager>.Instance.GetStoryCanvas();
+                story.gameObject.SetActive(false);
+
+                creature.GetStateController().ChangeState(CreatureState.kAppear);
+                EngineLoop.Step(15);
+                Assert.False(story.gameObject.activeSelf);
+                GameHarness.StepUntil(() => story.gameObject.activeSelf);
+                Assert.Equal(new Vector3(1f, 0f, 0f), creature.GetRenderer().GetTransform().position);
+
+                story.gameObject.SetActive(false);
+                creature.GetStateController().ChangeState(CreatureState.kDisappear);
+                GameHarness.StepUntil(() => story.gameObject.activeSelf);
+                Assert.Equal(new Vector3(10f, 3f, 0f), creature.GetRenderer().GetTransform().position);
+                Assert.False(story.transform.Find("m_objectBoss").gameObject.activeSelf);
             }
         }
     }

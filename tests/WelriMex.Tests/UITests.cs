@@ -166,6 +166,7 @@ namespace WelriMex.Tests
             new GameObject("PopupCanvas").transform.SetParent(uiRoot.transform);
             UnityEngine.Object.DontDestroyOnLoad(uiRoot);
             SceneManager.Instance.ChangeScene(SceneType.kLoginScene);
+            EngineLoop.Step();
 
             GameObject toastRoot = new GameObject("DescriptionText");
             GameObject toastObject = new GameObject("UIDescriptionText");
@@ -223,35 +224,66 @@ namespace WelriMex.Tests
             }
         }
 
-        // D5: the helper list is asked for the play type; the picked helper's card becomes the friend card and join runs the caller's entry.
+        // SP1-SP3: the spinboard list shows every board; equip sends the owned board, craft an unowned one at the first level.
         [Fact]
-        public void PickedHelperBecomesTheFriendCardAndJoinEnters()
+        public void SpinboardListEquipsOwnedBoardsAndCraftsOthers()
         {
             using (GameHarness game = new GameHarness())
             {
-                game.Answer("DungeonHelperRequest", "{\"helpers\":[{\"uid\":501,\"profileMonster\":{\"cardId\":9,\"dataId\":1001,\"grade\":1,\"level\":4}}]}");
+                string landing = File.ReadAllText(Path.Combine(game.Answers, "GameLandingUserDataRequest.json"));
+                game.Answer("GameLandingUserDataRequest", landing.Replace("\"tutorialInfos\"", "\"spinboardInfos\": [ { \"spinboardId\": 11, \"dataId\": 1, \"level\": 1 } ], \"tutorialInfos\""));
+                game.Answer("SpinboardUnlockRequest", "{ \"spinboardInfo\": { \"spinboardId\": 12, \"dataId\": 2, \"level\": 1 } }");
                 game.Land();
-                bool joined = false;
 
-                UIManager.Instance.OpenSelectFriendView(PlayType.kNormalDungeon, () => joined = true);
-                GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIFriendCardView);
+                UIUserInformationView view = (UIUserInformationView)UIManager.Instance.Open(UIType.kUserInformation, (int)UIUserInformationView.ScreenType.spinboardList);
+                List<int> dataIds = new List<int>(LogicDataManager.Instance.SpinboardDataStorage.SpinboardDataDict.Keys);
+                List<UISpinboardCell> cells = new List<UISpinboardCell>();
+                foreach (Transform child in view.transform)
+                {
+                    if (child.gameObject.activeSelf && child.GetComponent<UISpinboardCell>() != null)
+                    {
+                        cells.Add(child.GetComponent<UISpinboardCell>());
+                    }
+                }
+                Assert.Equal(dataIds.Count, cells.Count);
 
-                UIFriendCardView view = (UIFriendCardView)UIManager.Instance.GetCurrentUI();
-                UIMonsterCardSlot helper = view.transform.Find("m_slotTemplate(Clone)").GetComponent<UIMonsterCardSlot>();
-                Assert.Equal("Lv.4", field<Text>(helper, "m_textLevel").text);
-                helper.OnSelectSlot();
-                view.OnClickJoinDungeonButton();
+                cells[dataIds.IndexOf(1)].OnClickEquipButton();
+                cells[dataIds.IndexOf(2)].OnClickCraftButton();
+                GameHarness.StepUntil(() => !UIIndicator.IsEnable());
 
-                UserMonsterCardBag bag = UserManager.Instance.UserMonsterCardBag;
-                Assert.Equal(501UL, bag.FriendMonsterCardOwnerUid);
-                Assert.Equal(4, bag.FriendMonsterCard.Level);
-                Assert.True(joined);
                 lock (game.Server.Requests)
                 {
-                    DungeonHelperRequest request = (DungeonHelperRequest)game.Server.Requests.FindLast(r => r.request is DungeonHelperRequest).request;
-                    Assert.False(request.isRefresh);
-                    Assert.Equal((uint)PlayType.kNormalDungeon, request.playType);
+                    Assert.Equal(11UL, ((SpinboardEquipRequest)game.Server.Requests.FindLast(r => r.request is SpinboardEquipRequest).request).spinboardId);
+                    SpinboardUnlockRequest unlock = (SpinboardUnlockRequest)game.Server.Requests.FindLast(r => r.request is SpinboardUnlockRequest).request;
+                    Assert.Equal((2U, 1U), (unlock.dataId, unlock.level));
                 }
+            }
+        }
+
+        // BA14: the result screen lists the run's rewards; done tears the run down and goes back to the lobby.
+        [Fact]
+        public void ResultListsTheRewardsAndDoneGoesBackToTheLobby()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                UserMonsterCardBag bag = UserManager.Instance.UserMonsterCardBag;
+                bag.SetFriendMonsterCard(bag.GetCurrentDeckCards()[0], 501);
+                RewardInfo gold = new RewardInfo();
+                gold.rewardType = (int)RewardType.kGold;
+                gold.amount = 250;
+                DungeonManager.Instance.GetRewardInfoList().Add(gold);
+
+                UIResult result = (UIResult)UIManager.Instance.Open(UIType.kResult);
+                Assert.Equal(string.Format("{0} x250", CommonDCUILogic.GetRewardName(gold)), field<Text>(result, "m_textRewards").text.Trim());
+
+                result.OnClickDoneButton();
+                GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIMain);
+
+                Assert.Empty(DungeonManager.Instance.GetRewardInfoList());
+                Assert.Null(bag.FriendMonsterCard);
+                Assert.IsType<UIMain>(UIManager.Instance.GetCurrentUI());
+                Assert.Equal("LoginScene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             }
         }
     }

@@ -3,8 +3,7 @@ using System.Collections.Generic;
 namespace PelbeLor.Library
 {
     /// <summary>
-    /// Holds one processor per state. ChangeState ends the current processor and begins the new one;
-    /// a current processor that is not interruptable refuses a change that is not forced.
+    /// Holds one processor per state. ChangeState ends the current processor and begins the new one.
     /// </summary>
     public class TStateController<T>
     {
@@ -19,15 +18,11 @@ namespace PelbeLor.Library
         }
 
         /// <summary>
-        /// Returns the processor of the new state, or null when the change is refused or the state has none.
+        /// Returns the processor of the new state, or null when the state has none. Processors change their own
+        /// state from Begin and End whether or not they are interruptable, so a change is never refused.
         /// </summary>
         public IStateProcessor ChangeState(T state, bool isForce = false)
         {
-            if (m_currentProcessor != null && isForce == false && m_currentProcessor.IsInterruptable() == false)
-            {
-                return null;
-            }
-
             IStateProcessor leaving = m_currentProcessor;
             m_currentProcessor = null;
             if (leaving != null)

@@ -1,0 +1,485 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using PelbeLor.Library;
+using UnityEngine;
+using UnityEngine.Purchasing;
+using UnityEngine.UI;
+using WelriMex.Data;
+using WelriMex.Logic;
+using Xunit;
+
+namespace WelriMex.Tests
+{
+    public class ShopTests
+    {
+        private static long now(int seconds)
+        {
+            return TimeUtility.GetUnixTimestamp(DateTime.UtcNow) + seconds;
+        }
+
+        private static string text(Component owner, string field)
+        {
+            return owner.transform.Find(field).GetComponent<Text>().text;
+        }
+
+        private static StoreManager store
+        {
+            get { return TMonoSingleton<StoreManager>.Instance; }
+        }
+
+        private static T popup<T>()
+        {
+            return GameObject.Find("UI Root").transform.Find("PopupCanvas").GetComponentInChildren<T>();
+        }
+
+        // S1: the shop's buttons lead to the currency shop, and back returns to the shop.
+        [Fact]
+        public void ShopButtonsLeadToTheCurrencyShop()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                UIManager ui = TMonoSingleton<UIManager>.Instance;
+                ((UIMain)ui.GetCurrentUI()).OnClickShopButton();
+                UIShop shop = Assert.IsType<UIShop>(ui.GetCurrentUI());
+
+                shop.OnClickMainViewCurrencyShopButton();
+                Assert.IsType<UIShopCurrency>(ui.GetCurrentUI());
+                Assert.False(shop.IsActive());
+                ui.OnBackPressed();
+                Assert.Same(shop, ui.GetCurrentUI());
+
+                shop.OnClickMainViewPackageShopButton();
+                Assert.IsType<UIShopCurrency>(ui.GetCurrentUI());
+            }
+        }
+
+        // S2: a real-money tile shows the store price of its IAP row; an in-game one its price and bonus.
+        [Fact]
+        public void ProductTilesShowRealMoneyOrInGamePrices()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                ProductDataStorage products = TMonoSingleton<LogicDataManager>.Instance.ProductDataStorage;
+                UICurrencyProduct cash = new GameObject("cash").AddComponent<UICurrencyProduct>();
+                cash.SetProductData(2, products.ProductDataDict[2]);
+                UICurrencyProduct gold = new GameObject("gold").AddComponent<UICurrencyProduct>();
+                gold.SetProductData(1, products.ProductDataDict[1]);
+
+                Assert.Equal("1,100 원", text(cash, "m_textProductRealCashPrice"));
+                Assert.False(cash.transform.Find("m_imageCurrencyIcon").gameObject.activeSelf);
+                Assert.StartsWith("100\n", text(cash, "m_textProductBonus"));
+                Assert.Contains("+10 bonus", text(cash, "m_textProductBonus"));
+                Assert.Equal("10", text(gold, "m_textProductPrice"));
+                Assert.Equal("10,000", text(gold, "m_textProductBonus"));
+                Assert.True(gold.transform.Find("m_imageCurrencyIcon").gameObject.activeSelf);
+            }
+        }
+
+        // S2: packages come sorted by priority, and each buy type has its own rule.
+        [Fact]
+        public void PackagesAreSortedAndKeepTheirBuyLimits()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                game.Answer("StorePackageDataRequest", "{ \"storePackageList\": [ "
+                    + "{ \"packageId\": 1, \"priority\": 5, \"buyType\": 1, \"buyCount\": 0 }, { \"packageId\": 2, \"priority\": 1, \"buyType\": 1, \"buyCount\": 1 }, "
+                    + "{ \"packageId\": 3, \"priority\": 3, \"buyType\": 11, \"buyValue\": 5, \"buyCount\": 3 }, { \"packageId\": 4, \"priority\": 4, \"buyType\": 12, \"buyValue\": 5, \"buyCount\": 5 }, "
+                    + $"{{ \"packageId\": 5, \"priority\": 2, \"buyType\": 21, \"startTimestamp\": {now(-100)}, \"endTimestamp\": {now(-10)} }}, "
+                    + $"{{ \"packageId\": 6, \"priority\": 6, \"buyType\": 21, \"startTimestamp\": {now(-100)}, \"endTimestamp\": {now(100)} }} ] }}");
+                string result = null;
+                store.RequestPackageStoreData(error => result = error);
+                GameHarness.StepUntil(() => result != null);
+
+                Assert.Equal(new uint[] { 2, 5, 3, 4, 1, 6 }, store.PackageStoreList.Select(p => p.packageId));
+                Assert.Equal(new[] { false, false, true, false, true, true }, store.PackageStoreList.Select(store.CanPurchasePackage));
+                store.AddBuyCount(store.PackageStoreList[4], 1);
+                Assert.False(store.CanPurchasePackage(store.PackageStoreList[4]));
+            }
+        }
+
+        private static string buy(GameHarness game, int iapId)
+        {
+            game.Answer("PurchaseReadyRequest", "{ \"developerPayload\": \"P-7\" }");
+            string result = null;
+            store.PurchaseReadyRequest(iapId, PurchasePlatformType.kGoogle, error => result = error);
+            GameHarness.StepUntil(() => result != null);
+            return result;
+        }
+
+        // S3: the store stand-in declines: the ready step reached the server, nothing is validated, cached or credited, and the caller hears the failure.
+        [Fact]
+        public void UnpaidPurchaseCreditsNothing()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game);
+                string result = buy(game, 1);
+
+                PurchaseReadyRequest ready = Play.Sent<PurchaseReadyRequest>(game).Single();
+                Assert.Equal((1u, (uint)PurchasePlatformType.kGoogle), (ready.iapId, ready.iapPlatformType));
+                Assert.Equal(PurchaseFailureReason.PaymentDeclined.ToString(), result);
+                Assert.Empty(Play.Sent<PurchaseValidationRequest>(game));
+                Assert.Null(store.GetValidationRequestMessage(10001));
+                Assert.Equal(300, (int)user.Cash);
+            }
+        }
+
+        // S3: a paid purchase sends the ready payload and the store receipt for validation; once validated the cached request is dropped.
+        [Fact]
+        public void PaidPurchaseIsValidatedByTheServer()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                FakeStore.Pays = true;
+                try
+                {
+                    Assert.Equal("", buy(game, 1));
+                }
+                finally
+                {
+                    FakeStore.Pays = false;
+                }
+
+                PurchaseValidationRequest sent = Play.Sent<PurchaseValidationRequest>(game).Single();
+                Assert.Equal(("P-7", (uint)PurchasePlatformType.kGoogle), (sent.developerPayload, sent.iapPlatformType));
+                Assert.Contains("\"Payload\":\"P-7\"", sent.receipt);
+                Assert.Null(store.GetValidationRequestMessage(10001));
+            }
+        }
+
+        // S3: a refused validation is reported and stays cached for a later re-send.
+        [Fact]
+        public void RefusedValidationStaysCached()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                game.Answer("PurchaseValidationRequest", "{ \"errorCode\": 1 }");
+                FakeStore.Pays = true;
+                string result;
+                try
+                {
+                    result = buy(game, 2);
+                }
+                finally
+                {
+                    FakeStore.Pays = false;
+                }
+
+                Assert.NotEqual("", result);
+                Assert.Equal("P-7", store.GetValidationRequestMessage(10001).developerPayload);
+            }
+        }
+
+        // S4: a cached validation is sent again as it was; success clears it, an error keeps it.
+        [Fact]
+        public void CachedValidationIsResent()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                store.SaveValidationRequestMessage(10001, new PurchaseValidationRequest { developerPayload = "P-1", receipt = "R", iapPlatformType = 1 });
+                game.Answer("PurchaseValidationRequest", "{ \"errorCode\": 1 }");
+                string result = null;
+                store.RequestPurchaseValidation(store.GetValidationRequestMessage(10001), error => result = error);
+                GameHarness.StepUntil(() => result != null);
+                Assert.NotNull(store.GetValidationRequestMessage(10001));
+
+                game.Answer("PurchaseValidationRequest", "{}");
+                result = null;
+                store.RequestPurchaseValidation(store.GetValidationRequestMessage(10001), error => result = error);
+                GameHarness.StepUntil(() => result != null);
+
+                Assert.Equal("", result);
+                Assert.Equal(new[] { ("P-1", "R"), ("P-1", "R") }, Play.Sent<PurchaseValidationRequest>(game).Select(r => (r.developerPayload, r.receipt)));
+                Assert.Null(store.GetValidationRequestMessage(10001));
+            }
+        }
+
+        // S5: buying a product takes its table cost (10 cash) and credits the server's reward.
+        [Fact]
+        public void ShopItemCostsItsTablePriceAndCreditsTheReward()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game);
+                game.Answer("StoreStockBuyRequest", "{ \"rewardResult\": { \"gold\": 10000 } }");
+                string result = null;
+                store.RequestPurchaseShopItem(1, StoreManager.StoreIDType.Currency_Gold, (error, buyResult) => result = error);
+                GameHarness.StepUntil(() => result != null);
+
+                StoreStockBuyRequest sent = Play.Sent<StoreStockBuyRequest>(game).Single();
+                Assert.Equal((1u, 1u, false), (sent.storeId, sent.productId, sent.isCoupon));
+                Assert.Equal(290, (int)user.Cash);
+                Assert.Equal(22500, (int)user.Gold);
+
+                Assert.Throws<KeyNotFoundException>(() => store.RequestPurchaseShopItem(99, StoreManager.StoreIDType.Currency_Gold, (error, buyResult) => { }));
+                GameHarness.StepUntil(() => true);
+                Assert.Single(Play.Sent<StoreStockBuyRequest>(game));
+            }
+        }
+
+        private static string stock(uint productId, uint cost, int count)
+        {
+            return $"{{ \"productId\": {productId}, \"costType\": 3, \"costValue\": {cost}, \"stock\": {count}, \"rewardBox\": {{ \"rewardList\": [ {{ \"rewardType\": 1, \"amount\": 100 }} ] }} }}";
+        }
+
+        private static string storeInfo(int storeId, int renewCostId, int renewCostValue, int secondsLeft, params string[] stocks)
+        {
+            return $"{{ \"storeId\": {storeId}, \"renewCostId\": {renewCostId}, \"renewCostValue\": {renewCostValue}, \"expireTimestamp\": {now(secondsLeft)}, \"stockBoxInfo\": {{ \"stockList\": [ {string.Join(", ", stocks)} ] }} }}";
+        }
+
+        private static void loadStore(GameHarness game, StoreType type, params string[] stores)
+        {
+            game.Answer("StoreDataRequest", "{ \"storeList\": [ " + string.Join(", ", stores) + " ] }");
+            string result = null;
+            store.RequestShopData(type, error => result = error);
+            GameHarness.StepUntil(() => result != null);
+        }
+
+        // S6: only an expired listing with a renew cost is refreshed; the refreshed listing replaces the old one and is announced.
+        [Fact]
+        public void ExpiredRenewableListingsAreRefreshed()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                loadStore(game, StoreType.kBlackMarket, storeInfo(5, 1, 100, -10, stock(1, 10, 1)), storeInfo(8, 0, 0, -10, stock(1, 10, 1)),
+                    storeInfo(104, 1, 100, -10, stock(1, 10, 1)), storeInfo(9, 1, 100, 3600, stock(1, 10, 1)));
+                game.Answer("StoreUpdateRequest", "{ \"resultType\": \"StoreDataResult\", \"storeList\": [ " + storeInfo(5, 1, 100, 3600, stock(2, 10, 1)) + " ] }");
+                List<StoreManager.StoreIDType> updated = new List<StoreManager.StoreIDType>();
+                Action<StoreManager.StoreIDType> onUpdated = id => updated.Add(id);
+                StoreManager.StoreDataUpdated += onUpdated;
+                try
+                {
+                    int done = 0;
+                    store.CheckShouldRefreshStoreData(() => done++);
+                    GameHarness.StepUntil(() => done > 0);
+
+                    StoreUpdateRequest sent = Play.Sent<StoreUpdateRequest>(game).Single();
+                    Assert.Equal((5u, false, false), (sent.storeId, sent.isForce, sent.isVip));
+                    Assert.Equal(new[] { StoreManager.StoreIDType.BlackMarket }, updated);
+                    Assert.Equal(2u, store.GetStoreInfoData(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket).stockBoxInfo.stockList.Single().productId);
+                }
+                finally
+                {
+                    StoreManager.StoreDataUpdated -= onUpdated;
+                }
+            }
+        }
+
+        // S6: with nothing to refresh the caller goes on at once.
+        [Fact]
+        public void NothingToRefreshGoesOnAtOnce()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                loadStore(game, StoreType.kBlackMarket, storeInfo(8, 0, 0, -10, stock(1, 10, 1)), storeInfo(5, 1, 100, 3600, stock(1, 10, 1)));
+                bool done = false;
+                store.CheckShouldRefreshStoreData(() => done = true);
+                Assert.True(done);
+                Assert.Empty(Play.Sent<StoreUpdateRequest>(game));
+            }
+        }
+
+        // S6: unlocking a slot with cash adds its stock and takes the next cash step of blackmarket_add_price (three are open at landing: 80).
+        [Fact]
+        public void UnlockingASlotAddsStockAndTakesThePriceStep()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game);
+                loadStore(game, StoreType.kBlackMarket, storeInfo(5, 1, 100, 3600, stock(1, 10, 1)));
+                game.Answer("StoreSlotUnlockRequest", "{ \"storeStock\": " + stock(2, 10, 1) + " }");
+                string result = null;
+                store.RequestUnlockStoreSlot(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket, 2, true, error => result = error);
+                GameHarness.StepUntil(() => result != null);
+
+                StoreSlotUnlockRequest sent = Play.Sent<StoreSlotUnlockRequest>(game).Single();
+                Assert.Equal((5u, 2u, true), (sent.storeId, sent.slotPos, sent.isCash));
+                Assert.Equal(2, store.GetStoreInfoData(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket).stockBoxInfo.stockList.Count);
+                Assert.Equal(220, (int)user.Cash);
+                Assert.Equal(4, user.UserProperty.blackmarketAddCash);
+            }
+        }
+
+        private static UIFriendShop friendShop(GameHarness game, int cost)
+        {
+            game.Answer("StoreDataRequest", "{ \"storeList\": [ " + storeInfo(8, 3, 10, 3600, stock(1, (uint)cost, 1)) + " ] }");
+            UIFriendShop shop = new GameObject("friendshop").AddComponent<UIFriendShop>();
+            Play.Prefab(shop);
+            shop.Refresh();
+            GameHarness.StepUntil(() => Play.Sent<StoreDataRequest>(game).Count == 1 && store.GetStoreInfoData(StoreType.kSocial, StoreManager.StoreIDType.Friend_Random) != null);
+            shop.transform.Find("m_slots0").GetComponent<UIBlackMarketSlot>().OnSelectedSlot();
+            return shop;
+        }
+
+        // S7: friend points short of the item's cost: a toast and no request.
+        [Fact]
+        public void FriendShopNeedsTheFriendPoints()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                Text toast = Play.Toasts();
+                UIFriendShop shop = friendShop(game, 50);
+                Assert.Equal("20<color=#F9B402FF>/1000</color>", text(shop, "m_textFriendPoint"));
+
+                shop.OnClickDetailPopupPurchaseButton();
+                Assert.Equal(Play.S("message_notenoughfriendpoints"), toast.text);
+                Assert.Empty(Play.Sent<StoreStockBuyRequest>(game));
+            }
+        }
+
+        // S7: a bought item leaves the stock; the last one sold out asks for a new listing.
+        [Fact]
+        public void FriendShopPurchaseUsesUpTheStock()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                UIFriendShop shop = friendShop(game, 10);
+                game.Answer("StoreUpdateRequest", "{ \"resultType\": \"StoreDataResult\", \"storeList\": [ " + storeInfo(8, 3, 10, 3600, stock(2, 10, 1)) + " ] }");
+                shop.OnClickDetailPopupPurchaseButton();
+                GameHarness.StepUntil(() => Play.Sent<StoreUpdateRequest>(game).Count == 1);
+
+                Assert.Equal((8u, 1u), (Play.Sent<StoreStockBuyRequest>(game).Single().storeId, Play.Sent<StoreStockBuyRequest>(game).Single().productId));
+                Assert.Equal(8u, Play.Sent<StoreUpdateRequest>(game).Single().storeId);
+            }
+        }
+
+        // S7: a paid refresh of the friend shop forces a new listing and takes its renew cost in friend points.
+        [Fact]
+        public void FriendShopPaidRefreshTakesFriendPoints()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game);
+                UIFriendShop shop = friendShop(game, 10);
+                game.Answer("StoreUpdateRequest", "{ \"resultType\": \"StoreDataResult\", \"storeList\": [ " + storeInfo(8, 3, 10, 3600, stock(2, 10, 1)) + " ] }");
+                shop.OnClickRefreshListButton();
+                GameHarness.StepUntil(() => user.FriendPoint != 20);
+
+                StoreUpdateRequest sent = Play.Sent<StoreUpdateRequest>(game).Single();
+                Assert.Equal((8u, true, false), (sent.storeId, sent.isForce, sent.isVip));
+                Assert.Equal(10, (int)user.FriendPoint);
+                Assert.Equal(2u, store.GetStoreInfoData(StoreType.kSocial, StoreManager.StoreIDType.Friend_Random).stockBoxInfo.stockList[0].productId);
+            }
+        }
+
+        // The gacha screen with one store component holding a free, a single and a ten-draw button, as its prefab holds them.
+        private static UIShopMonsterCardGacha gacha(GameHarness game, long freeAt)
+        {
+            game.Answer("StoreSummonDataRequest", "{ \"storeSummonList\": [ { \"storeId\": 1, \"priority\": 1, \"endTimestamp\": " + now(86400) + ", \"stockList\": [ "
+                + "{ \"button\": 1, \"freeable\": true, \"freeAvaialableTimestamp\": " + freeAt + " }, { \"button\": 2, \"costType\": 2, \"costValue\": 100 } ] } ] }");
+            string result = null;
+            store.RequestSummonStoreData(error => result = error);
+            GameHarness.StepUntil(() => result != null);
+
+            UIShopMonsterCardGacha screen = (UIShopMonsterCardGacha)TMonoSingleton<UIManager>.Instance.GetUI(UIType.kMonsterGacha);
+            UIGachaShopComponent component = new GameObject("store1").AddComponent<UIGachaShopComponent>();
+            component.transform.SetParent(screen.transform, false);
+            Play.SetField(component, "m_storeId", 1);
+            List<UIGachaButton> buttons = new List<UIGachaButton>();
+            foreach (UIGachaButton.ButtonType type in new[] { UIGachaButton.ButtonType.free, UIGachaButton.ButtonType.one, UIGachaButton.ButtonType.tenPlusOne })
+            {
+                UIGachaButton button = new GameObject(type.ToString()).AddComponent<UIGachaButton>();
+                button.transform.SetParent(component.transform, false);
+                Play.SetField(button, "m_buttonType", type);
+                button.transform.Find("m_button").gameObject.AddComponent<Image>();
+                buttons.Add(button);
+            }
+            Play.SetField(component, "m_buttons", buttons);
+            Play.SetField(screen, "m_components", new List<UIGachaShopComponent> { component });
+            screen.Initialize();
+            new GameObject("normalshop").AddComponent<UINormalShop>().OnClickMainViewNormalShopButton();
+            Assert.Same(screen, TMonoSingleton<UIManager>.Instance.GetCurrentUI());
+            return screen;
+        }
+
+        private static void press(UIShopMonsterCardGacha screen, UIGachaButton.ButtonType type)
+        {
+            screen.transform.Find("store1/" + type).GetComponent<UIGachaButton>().OnClickButton();
+        }
+
+        // S8: the free draw before its time only says so.
+        [Fact]
+        public void FreeDrawWaitsForItsTime()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                Text toast = Play.Toasts();
+                UIShopMonsterCardGacha screen = gacha(game, now(3600));
+                press(screen, UIGachaButton.ButtonType.free);
+
+                Assert.Equal(Play.S("message_freegachafaileddescription_1"), toast.text);
+                Assert.Empty(Play.Sent<StoreSummonStockBuyRequest>(game));
+            }
+        }
+
+        // S8: a confirmed paid draw takes its cost, credits the cards and shows them.
+        [Fact]
+        public void PaidDrawTakesTheCostAndShowsTheCards()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game);
+                UIShopMonsterCardGacha screen = gacha(game, now(-10));
+                game.Answer("StoreSummonStockBuyRequest", "{ \"rewardResult\": { \"monsterCardList\": [ " + Play.Card(201, 1001, 2) + ", " + Play.Card(202, 1002) + " ] } }");
+                press(screen, UIGachaButton.ButtonType.one);
+                popup<UIPurchasePopup>().OkayButtonClicked();
+                GameHarness.StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UIShopMonsterCardGachaResult);
+
+                StoreSummonStockBuyRequest sent = Play.Sent<StoreSummonStockBuyRequest>(game).Single();
+                Assert.Equal((1u, 2u, false), (sent.storeSummonId, sent.button, sent.isFree));
+                Assert.Equal(200, (int)user.Cash);
+                Assert.NotNull(user.UserMonsterCardBag.FindMonsterCard(202));
+                UIShopMonsterCardGachaResult shown = (UIShopMonsterCardGachaResult)TMonoSingleton<UIManager>.Instance.GetCurrentUI();
+                Assert.Equal(new ulong[] { 201, 202 }, Play.All<UIMonsterCardSlot>(shown.transform).Where(s => s.gameObject.activeSelf).Select(s => s.GetCurrentMonsterCard().UniqueId));
+            }
+        }
+
+        // S8: a free draw takes the server's next free time and puts a high-grade (4+) prize first.
+        [Fact]
+        public void FreeDrawTakesTheCooldownAndPutsTheHighGradeFirst()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game);
+                gacha(game, now(-10));
+                long next = now(3600);
+                game.Answer("StoreSummonStockBuyRequest", "{ \"coolTime\": " + next + ", \"rewardResult\": { \"equipmentList\": [ { \"equipId\": 7, \"dataId\": 1 }, { \"equipId\": 8, \"dataId\": 2 } ] } }");
+                StoreSummonStockBuyResult bought = null;
+                store.RequestSummon(1, 1, true, (error, result) => bought = result);
+                GameHarness.StepUntil(() => bought != null);
+
+                Assert.Equal(new[] { 8, 7 }, bought.rewardResult.equipmentList.Select(e => e.equipId));
+                Assert.Equal(next, store.SummonStoreList[0].stockList.Single(s => s.button == 1).freeAvaialableTimestamp);
+                Assert.Equal(300, (int)user.Cash);
+                Assert.NotNull(user.ItemBag.FindEquipment(8));
+            }
+        }
+
+        // S8: a paid draw without the cash alerts instead.
+        [Fact]
+        public void PaidDrawWithoutCashAlerts()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game, cash: 99);
+                UIShopMonsterCardGacha screen = gacha(game, now(-10));
+                press(screen, UIGachaButton.ButtonType.one);
+
+                Assert.Equal(Play.S("message_notenoughcash"), Play.AlertBody());
+                Assert.Empty(Play.Sent<StoreSummonStockBuyRequest>(game));
+            }
+        }
+    }
+}
