@@ -1,5 +1,6 @@
 using PelbeLor.Library;
 using UnityEngine;
+using WelriMex.Logic;
 
 /// <summary>
 /// Starts the game: makes the data tables and the managers, goes to the logo scene and shows the download
@@ -44,7 +45,14 @@ public class GameBoot : MonoBehaviour
         m_loadingSceneDownload.Initialized();
         m_loadingSceneDownload.SetTaskDoneAction(goToLoginScene);
         m_loadingSceneDownload.DisplayDownloadUI(m_kStartDownloadStoryTellingDataId);
-        TMonoSingleton<AssetBundleDownLoader>.Instance.DownloadAll(m_loadingSceneDownload.DrawProgress, null);
+        TMonoSingleton<AssetBundleDownLoader>.Instance.DownloadAll(m_loadingSceneDownload.DrawProgress, loadStrings);
+    }
+
+    // The full string set comes from the downloaded bundles; only the boot strings were loaded before.
+    private void loadStrings()
+    {
+        StringBagStorage strings = TMonoSingleton<LogicDataManager>.Instance.StringBagStorage;
+        strings.ChangeLanguage(strings.CurrentSupportedLanguage);
     }
 
     private void goToLoginScene()

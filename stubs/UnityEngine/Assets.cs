@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine asset types and Resources (Unity engine): TextAsset reads the game's data files; prefabs are blank GameObjects; sprites, clips and materials are empty placeholders.
+// Stand-in for UnityEngine asset types and Resources (Unity engine): TextAsset reads the game's data files; prefabs are blank GameObjects carrying the component of their name (or of their .prefab file); sprites, clips and materials are empty placeholders.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -110,7 +110,10 @@ namespace UnityEngine
         static GameObject loadPrefab(string path, string last)
         {
             if (s_prefabs.TryGetValue(path, out GameObject prefab) && prefab != null) return prefab;
-            prefab = Engine.MakePrefab(last, Engine.FindBehaviour(last));
+            // A prefab whose component is not named after it is described by "<path>.prefab": the component's class.
+            string described = RootPath == null ? null : Path.Combine(RootPath, path + ".prefab");
+            string component = described != null && File.Exists(described) ? File.ReadAllText(described).Trim() : last;
+            prefab = Engine.MakePrefab(last, Engine.FindBehaviour(component));
             s_prefabs[path] = prefab;
             return prefab;
         }

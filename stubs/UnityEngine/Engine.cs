@@ -9,7 +9,7 @@ namespace UnityEngine
     internal static class Engine
     {
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-        const int MaxFillDepth = 3;
+        const int MaxFillDepth = 6;
         static readonly List<Type> s_fillPath = new List<Type>();
         static readonly Dictionary<string, Type> s_behaviourTypes = new Dictionary<string, Type>();
         static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();

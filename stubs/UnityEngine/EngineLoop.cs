@@ -77,8 +77,12 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            // Objects go as at quit: OnDestroy runs, so static events lose the handlers of this run's objects.
-            foreach (GameObject go in s_objects.ToArray()) if (go.transform.parent == null) Engine.Destroy(go);
+            // Objects go as at quit: OnDestroy runs, so static events lose the handlers of this run's objects; objects
+            // that an OnDestroy makes go the same way.
+            for (int pass = 0; pass < 3; pass++)
+            {
+                foreach (GameObject go in s_objects.ToArray()) if (go.transform.parent == null) Engine.Destroy(go);
+            }
             foreach (GameObject go in s_objects.ToArray())
             {
                 go.m_destroyed = true;

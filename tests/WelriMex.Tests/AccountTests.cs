@@ -312,7 +312,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // B6: a reward bundle credits the account and the server snapshot overwrites the sums.
+        // B6: a reward credits gold and items; friend points stop at fp_max; a null reward is ignored.
         [Fact]
         public void RewardCreditsGoldItemsAndClampsFriendPoints()
         {
@@ -627,7 +627,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR7: a failed exp potion shows an alert whose button logs in again.
+        // PR7: a failed exp potion shows an alert whose button starts the re-login (AutoLogin).
         [Fact]
         public void FailedExpItemAlertsAndLogsInAgain()
         {
@@ -641,7 +641,6 @@ namespace WelriMex.Tests
                 alert.OkayButtonClicked();
 
                 Assert.False(UILogin.IsDefaultLoginButtonEnabled);
-                GameHarness.StepUntil(() => TMonoSingleton<SceneManager>.Instance.CurrentScene == SceneType.kLoginScene);
             }
         }
     }

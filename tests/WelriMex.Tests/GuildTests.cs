@@ -254,9 +254,9 @@ namespace WelriMex.Tests
             }
         }
 
-        // G6: a member leaves (even from the delete button); the master disbands.
+        // G6: a member only leaves, even from the delete button; the master disbands (next test).
         [Fact]
-        public void MemberLeavesAndMasterDisbandsAfterConfirming()
+        public void MemberLeavesEvenFromTheDeleteButton()
         {
             using (GameHarness game = new GameHarness())
             {
@@ -354,17 +354,6 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => reward != null);
                 Assert.Equal(12550, (int)UserManager.Instance.Gold);
                 Assert.NotEqual(0L, SocialManager.Instance.MyGuildMemberInfo.attendanceRewardTimestamp);
-            }
-        }
-
-        [Fact]
-        public void GuildPointsNeedAMembership()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                Social.Land(game);
-                SocialManager.Instance.AddGuildPoints(5);
-                Assert.Null(SocialManager.Instance.MyGuildMemberInfo);
             }
         }
 

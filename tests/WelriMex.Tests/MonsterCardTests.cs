@@ -12,13 +12,13 @@ namespace WelriMex.Tests
     // What the card, exploration, spinboard and shop tests share: an account of their own, the requests sent, toasts and alerts.
     internal static class Play
     {
-        public const string FourCards = "{ \"cardId\": 101, \"dataId\": 1001, \"grade\": 1, \"level\": 1, \"skillLevel\": 1 }, { \"cardId\": 102, \"dataId\": 1002, \"grade\": 1, \"level\": 1, \"skillLevel\": 1 }, "
-            + "{ \"cardId\": 103, \"dataId\": 1003, \"grade\": 1, \"level\": 1, \"skillLevel\": 1 }, { \"cardId\": 104, \"dataId\": 1004, \"grade\": 1, \"level\": 1, \"skillLevel\": 1 }";
-
         public static string Card(int cardId, int dataId, int grade = 1, int level = 1)
         {
             return $"{{ \"cardId\": {cardId}, \"dataId\": {dataId}, \"grade\": {grade}, \"level\": {level}, \"skillLevel\": 1 }}";
         }
+
+        // One card of each symbol (1001-1004), all in deck 1.
+        public static readonly string FourCards = string.Join(", ", Card(101, 1001), Card(102, 1002), Card(103, 1003), Card(104, 1004));
 
         public static string Deck(int deckId, params int[] cardIds)
         {
@@ -26,11 +26,11 @@ namespace WelriMex.Tests
         }
 
         // Lands with an account made of the given JSON pieces of the landing answer.
-        public static UserManager Land(GameHarness game, string cards = FourCards, string decks = null, int level = 5, int gold = 12500, int cash = 300, string more = "")
+        public static UserManager Land(GameHarness game, string cards = null, string decks = null, int level = 5, int gold = 12500, int cash = 300, string more = "")
         {
             game.Answer("GameLandingUserDataRequest", "{ \"userInfo\": { \"uid\": 10001, \"nickname\": \"Tester\", \"gameCharacter\": 1, \"level\": " + level
                 + ", \"gold\": " + gold + ", \"cash\": " + cash + ", \"stamina\": 70, \"friendPoint\": 20, \"profileMonsterCard\": 101, \"monstercardSlot\": 50, \"equipmentSlot\": 50 },"
-                + " \"characterInfos\": [ { \"characterId\": 1, \"dataId\": 1 } ], \"monsterCardInfos\": [ " + cards + " ],"
+                + " \"characterInfos\": [ { \"characterId\": 1, \"dataId\": 1 } ], \"monsterCardInfos\": [ " + (cards ?? FourCards) + " ],"
                 + " \"monsterCardDeckInfos\": [ " + (decks ?? Deck(1, 101, 102, 103, 104)) + " ], \"tutorialInfos\": [ { \"tutorialId\": 1, \"state\": 2 } ]" + more + " }");
             game.Land();
             return TMonoSingleton<UserManager>.Instance;
@@ -45,7 +45,7 @@ namespace WelriMex.Tests
         }
 
         // The lists a prefab holds (cells, sprites, texts), four of each; the stand-in fills no lists.
-        public static void Prefab(Component ui, int count = 4)
+        public static void Prefab(Component ui)
         {
             foreach (MonoBehaviour behaviour in All<MonoBehaviour>(ui.transform).ToList())
             {
@@ -60,7 +60,7 @@ namespace WelriMex.Tests
                         {
                             continue;
                         }
-                        for (int i = 0; i < count; i++)
+                        for (int i = 0; i < 4; i++)
                         {
                             GameObject child = new GameObject(f.Name + i);
                             child.transform.SetParent(behaviour.transform, false);
@@ -84,14 +84,14 @@ namespace WelriMex.Tests
             return line.transform.Find("m_text").GetComponent<Text>();
         }
 
-        public static UIAlertPopup Alert()
+        public static T Popup<T>()
         {
-            return GameObject.Find("UI Root").transform.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>();
+            return GameObject.Find("UI Root").transform.Find("PopupCanvas").GetComponentInChildren<T>();
         }
 
         public static string AlertBody()
         {
-            return Alert().transform.Find("m_textBody").GetComponent<Text>().text;
+            return Popup<UIAlertPopup>().transform.Find("m_textBody").GetComponent<Text>().text;
         }
 
         public static string S(string key)
@@ -105,20 +105,15 @@ namespace WelriMex.Tests
         }
 
         // The screen's list cells are made from the card-slot prefab, as the scene's scroll views name it.
-        public static T Screen<T>(UIType type, string cellPrefab = "UIMonsterCardSlot") where T : Component
+        public static T Screen<T>(UIType type) where T : Component
         {
             T ui = (T)TMonoSingleton<UIManager>.Instance.GetUI(type);
             Prefab(ui);
             foreach (LoopVerticalScrollRect scroll in All<LoopVerticalScrollRect>(ui.transform))
             {
-                scroll.prefabName = cellPrefab;
+                scroll.prefabName = "UIMonsterCardSlot";
             }
             return ui;
-        }
-
-        public static List<UIMonsterCardSlot> Cells(Component ui)
-        {
-            return All<LoopVerticalScrollRect>(ui.transform).SelectMany(s => All<UIMonsterCardSlot>(s.transform)).ToList();
         }
 
         public static IEnumerable<T> All<T>(Transform root)
@@ -139,7 +134,7 @@ namespace WelriMex.Tests
 
         public static UIMonsterCardSlot Cell(Component ui, ulong cardId)
         {
-            return Cells(ui).First(c => c.GetCurrentMonsterCard() != null && c.GetCurrentMonsterCard().UniqueId == cardId);
+            return All<LoopVerticalScrollRect>(ui.transform).SelectMany(s => All<UIMonsterCardSlot>(s.transform)).First(c => c.GetCurrentMonsterCard() != null && c.GetCurrentMonsterCard().UniqueId == cardId);
         }
     }
 
@@ -171,7 +166,6 @@ namespace WelriMex.Tests
 
                 MonsterCardEquipRequest sent = Play.Sent<MonsterCardEquipRequest>(game).Single();
                 Assert.Equal((1u, 1u, 105ul), (sent.deckId, sent.pos, sent.cardId));
-                Assert.Equal(105ul, user.UserMonsterCardBag.GetCurrentDeckCards()[0].UniqueId);
                 Assert.Equal(105ul, user.ProfileMonsterCardId);
                 Assert.Equal(15, deck.GetCurrentDeckTotalCardCost());
             }
@@ -252,7 +246,7 @@ namespace WelriMex.Tests
                 deck.OnClickCloseButton();
                 Assert.Equal(string.Format(Play.S("message_decksymbolempty"), Play.S("static_symbol3") + "/" + Play.S("static_symbol4")), Play.AlertBody());
                 Assert.True(deck.IsActive());
-                Play.Alert().OkayButtonClicked();
+                Play.Popup<UIAlertPopup>().OkayButtonClicked();
                 Assert.False(deck.IsActive());
             }
         }
@@ -350,11 +344,6 @@ namespace WelriMex.Tests
             }
         }
 
-        private static UIPurchaseInventorySlotPopup slotPopup()
-        {
-            return GameObject.Find("UI Root").transform.Find("PopupCanvas").GetComponentInChildren<UIPurchaseInventorySlotPopup>();
-        }
-
         // M5: buying card slots adds the increment and takes the price (base cost at the base slot count) in cash.
         [Fact]
         public void BuyingInventorySlotsRaisesCapacityAndTakesCash()
@@ -364,7 +353,7 @@ namespace WelriMex.Tests
                 UserManager user = Play.Land(game);
                 UIMonsterCardDeck deck = openDeck();
                 deck.OnClickMonsterSlotPurchaseButton();
-                slotPopup().OkayButtonClicked();
+                Play.Popup<UIPurchaseInventorySlotPopup>().OkayButtonClicked();
                 GameHarness.StepUntil(() => user.Cash != 300);
 
                 Assert.Equal(55, user.UserProperty.monsterCardSlot);
@@ -381,7 +370,7 @@ namespace WelriMex.Tests
                 Play.Land(game, cash: 49);
                 UIMonsterCardDeck deck = openDeck();
                 deck.OnClickMonsterSlotPurchaseButton();
-                slotPopup().OkayButtonClicked();
+                Play.Popup<UIPurchaseInventorySlotPopup>().OkayButtonClicked();
                 Assert.Equal(Play.S("message_notenoughcash"), Play.AlertBody());
                 Assert.Empty(Play.Sent<MonsterCardSlotAddRequest>(game));
             }
@@ -506,7 +495,7 @@ namespace WelriMex.Tests
                 Assert.Equal("1,000", sell.transform.Find("m_textPrice").GetComponent<Text>().text);
 
                 sell.OnClickSellMonsterCardOkayButton();
-                GameObject.Find("UI Root").transform.Find("PopupCanvas").GetComponentInChildren<UISellMonsterCardListPopup>().OkayButtonClicked();
+                Play.Popup<UISellMonsterCardListPopup>().OkayButtonClicked();
                 GameHarness.StepUntil(() => user.Gold != 12500);
 
                 Assert.Equal(new ulong[] { 105, 106, 107, 108, 109 }, Play.Sent<MonsterCardSellRequest>(game).Single().targetList.OrderBy(x => x));

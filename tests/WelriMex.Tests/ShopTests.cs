@@ -28,11 +28,6 @@ namespace WelriMex.Tests
             get { return TMonoSingleton<StoreManager>.Instance; }
         }
 
-        private static T popup<T>()
-        {
-            return GameObject.Find("UI Root").transform.Find("PopupCanvas").GetComponentInChildren<T>();
-        }
-
         // S1: the shop's buttons lead to the currency shop, and back returns to the shop.
         [Fact]
         public void ShopButtonsLeadToTheCurrencyShop()
@@ -434,7 +429,7 @@ namespace WelriMex.Tests
                 UIShopMonsterCardGacha screen = gacha(game, now(-10));
                 game.Answer("StoreSummonStockBuyRequest", "{ \"rewardResult\": { \"monsterCardList\": [ " + Play.Card(201, 1001, 2) + ", " + Play.Card(202, 1002) + " ] } }");
                 press(screen, UIGachaButton.ButtonType.one);
-                popup<UIPurchasePopup>().OkayButtonClicked();
+                Play.Popup<UIPurchasePopup>().OkayButtonClicked();
                 GameHarness.StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UIShopMonsterCardGachaResult);
 
                 StoreSummonStockBuyRequest sent = Play.Sent<StoreSummonStockBuyRequest>(game).Single();
