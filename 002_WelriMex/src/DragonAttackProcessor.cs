@@ -54,15 +54,15 @@ public class DragonAttackProcessor : IStateProcessor
 
 	private void init()
 	{
+		if (m_gameUI == null)
+		{
+			m_gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
+		}
+
 		if (false == TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon().CheckExistEnemy())
 		{
 			stop();
 			return;
-		}
-
-		if (m_gameUI == null)
-		{
-			m_gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
 		}
 	}
 
@@ -209,9 +209,6 @@ public class DragonAttackProcessor : IStateProcessor
 
 	}
 		
-	/// <summary>
-	/// Also called before init() has set m_gameUI when Begin() finds no enemy.
-	/// </summary>
 	public void stop()
 	{
 		m_gameUI.GetCreatureInfoView().GetMonsterView().EnableAttackTurn();

@@ -12,5 +12,6 @@ public enum InGameAudioClipType
     fx_swordHit,
     fx_DrakeStrikec1,
     fx_DrakeStrikec2,
-    fx_DrakeStrikec3
+    fx_DrakeStrikec3,
+    boss_dragon_die
 }

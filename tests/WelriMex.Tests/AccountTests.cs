@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.Json.Nodes;
@@ -17,31 +16,6 @@ namespace WelriMex.Tests
     {
         private static UserManager user { get { return TMonoSingleton<UserManager>.Instance; } }
 
-        // Changes the landing answer before Land().
-        internal static void EditLanding(GameHarness game, Action<JsonObject> edit)
-        {
-            string file = Path.Combine(game.Answers, "GameLandingUserDataRequest.json");
-            JsonObject landing = JsonNode.Parse(File.ReadAllText(file)).AsObject();
-            edit(landing);
-            File.WriteAllText(file, landing.ToJsonString());
-        }
-
-        internal static string Wait(Action<Action<string>> call)
-        {
-            string result = null;
-            call(error => result = error);
-            GameHarness.StepUntil(() => result != null);
-            return result;
-        }
-
-        internal static T LastRequest<T>(GameHarness game)
-        {
-            lock (game.Server.Requests)
-            {
-                return game.Server.Requests.Select(r => r.request).OfType<T>().Last();
-            }
-        }
-
         private static ulong[] postIds()
         {
             return user.PostBag.PostBox.Select(p => p.postId).ToArray();
@@ -50,7 +24,7 @@ namespace WelriMex.Tests
         private static void answerVipWithPosts(GameHarness game, string posts)
         {
             game.Answer("VipDataRequest", "{\"grade\": 0, \"vipInfos\": [{\"benefitType\": 16}]" + (posts == null ? "" : ", \"newPosts\": " + posts) + "}");
-            Assert.Equal("", Wait(done => user.VipBag.RequestVipData(done)));
+            Assert.Equal("", GameHarness.Wait(done => user.VipBag.RequestVipData(done)));
         }
 
         // P4
@@ -204,7 +178,7 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 game.Land();
-                int logins = game.Server.Requests.Count(r => r.request is WelriMex.Auth.LoginRequest);
+                int logins = game.Sent<WelriMex.Auth.LoginRequest>().Count;
 
                 user.AutoLogin();
 
@@ -212,7 +186,7 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => TMonoSingleton<SceneManager>.Instance.CurrentScene == SceneType.kLoginScene);
                 TMonoSingleton<UIManager>.Instance.Open(UIType.kLogin);
                 GameHarness.StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UIMain);
-                Assert.Equal(logins + 1, game.Server.Requests.Count(r => r.request is WelriMex.Auth.LoginRequest));
+                Assert.Equal(logins + 1, game.Sent<WelriMex.Auth.LoginRequest>().Count);
             }
         }
 
@@ -223,14 +197,14 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 long now = TimeUtility.GetUnixTimestamp(DateTime.UtcNow);
-                EditLanding(game, landing =>
+                game.EditLanding(landing =>
                 {
                     landing["userInfo"]["gameCharacter"] = 0;
                     landing["postInfos"] = JsonNode.Parse("[{\"postId\": 1, \"expireDateTimestamp\": " + (now - 10) + "}, {\"postId\": 2, \"expireDateTimestamp\": " + (now + 3600) + "}]");
                 });
                 TMonoSingleton<DungeonManager>.Instance.DungeonClearInfos = new List<DungeonClearInfo> { new DungeonClearInfo() };
 
-                Assert.Equal("", Wait(done => user.RequestUserData(done)));
+                Assert.Equal("", GameHarness.Wait(done => user.RequestUserData(done)));
                 Assert.True(user.UserProperty.isNewbie);
                 user.InitializeUserData();
 
@@ -248,7 +222,7 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 game.Answer("GameLandingUserDataRequest", "{\"errorCode\": 1}");
-                Assert.Equal("ServerError", Wait(done => user.RequestUserData(done)));
+                Assert.Equal("ServerError", GameHarness.Wait(done => user.RequestUserData(done)));
             }
         }
 
@@ -259,7 +233,7 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 long lastCheck = TimeUtility.GetUnixTimestamp(DateTime.UtcNow) - 650;
-                EditLanding(game, landing =>
+                game.EditLanding(landing =>
                 {
                     landing["userInfo"]["stamina"] = 60;
                     landing["userInfo"]["staminaLastCheckTimestamp"] = lastCheck;
@@ -290,7 +264,7 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 long now = TimeUtility.GetUnixTimestamp(DateTime.UtcNow);
-                EditLanding(game, landing => landing["userInfo"]["stamina"] = 60);
+                game.EditLanding(landing => landing["userInfo"]["stamina"] = 60);
                 game.Land();
                 List<long> stamina = new List<long>();
                 List<long> infinite = new List<long>();
@@ -298,13 +272,13 @@ namespace WelriMex.Tests
                 user.UpdateNextAddBattleInfiniteStaminaRemainingTime = seconds => infinite.Add(seconds);
 
                 game.Answer("BattleInfiniteDataRequest", "{\"battleInfiniteInfo\": {\"stamina\": 3, \"lastStaminaUpdateTimestamp\": " + (now - 1900) + "}}");
-                Assert.Equal("", Wait(done => user.RequestBattleInfiniteData(done)));
+                Assert.Equal("", GameHarness.Wait(done => user.RequestBattleInfiniteData(done)));
                 EngineLoop.Step();
                 Assert.Equal(4, user.BattleInfiniteEnergy);
                 Assert.InRange(infinite.Last(), 1695, 1700);
 
                 game.Answer("BattleInfiniteDataRequest", "{\"battleInfiniteInfo\": {\"stamina\": 5, \"lastStaminaUpdateTimestamp\": " + now + "}}");
-                Assert.Equal("", Wait(done => user.RequestBattleInfiniteData(done)));
+                Assert.Equal("", GameHarness.Wait(done => user.RequestBattleInfiniteData(done)));
                 stamina.Clear();
                 EngineLoop.Step(2);
                 Assert.Equal(0, infinite.Last());
@@ -389,7 +363,7 @@ namespace WelriMex.Tests
                     user.RemoveShouldDisplayingLevelUpPopupLevel(7);
                 };
                 TMonoSingleton<UIManager>.Instance.PopupController.DisplayUserLevelUpPopup(7, closed);
-                UIUserLevelUpPopup popup = GameObject.Find("PopupCanvas").GetComponentInChildren<UIUserLevelUpPopup>();
+                UIUserLevelUpPopup popup = GameHarness.Popup<UIUserLevelUpPopup>();
                 Func<string, string> text = name => popup.transform.Find(name).GetComponent<Text>().text;
                 Assert.Equal("7", text("m_textUserLevel"));
                 Assert.Equal("75", text("m_textBeforeMaxEnergy"));
@@ -449,18 +423,18 @@ namespace WelriMex.Tests
                 game.Land();
                 game.Answer("CharacterUnlockRequest", "{\"characterInfo\": {\"characterId\": 2, \"dataId\": 2}}");
 
-                Assert.Equal("", Wait(done => user.RequestCharacterUnlock(2, false, true, done)));
-                CharacterUnlockRequest unlock = LastRequest<CharacterUnlockRequest>(game);
+                Assert.Equal("", GameHarness.Wait(done => user.RequestCharacterUnlock(2, false, true, done)));
+                CharacterUnlockRequest unlock = game.Sent<CharacterUnlockRequest>().Last();
                 Assert.Equal(2U, unlock.dataId);
                 Assert.True(unlock.isCash);
                 Assert.NotNull(user.CharacterBag.FindCharacter(2UL));
 
-                Assert.Equal("", Wait(done => user.RequestChangeCharacter(2, done)));
-                Assert.Equal(2UL, LastRequest<CharacterChangeRequest>(game).characterId);
+                Assert.Equal("", GameHarness.Wait(done => user.RequestChangeCharacter(2, done)));
+                Assert.Equal(2UL, game.Sent<CharacterChangeRequest>().Last().characterId);
                 Assert.Equal(2UL, user.UserProperty.gameCharacter);
 
                 game.Answer("CharacterChangeRequest", "{\"errorCode\": 1}");
-                Assert.Equal("ServerError", Wait(done => user.RequestChangeCharacter(1, done)));
+                Assert.Equal("ServerError", GameHarness.Wait(done => user.RequestChangeCharacter(1, done)));
                 Assert.Equal(2UL, user.UserProperty.gameCharacter);
             }
         }
@@ -475,7 +449,7 @@ namespace WelriMex.Tests
                 characterInfos = new List<CharacterInfo> { new CharacterInfo { characterId = 7 } }, currentCharacterId = 7, spinboardInfos = new List<SpinboardInfo>()
             };
             TMonoSingleton<UIManager>.Instance.PopupController.DisplayUserProfilePopup(player);
-            UIUserProfilePopup popup = GameObject.Find("PopupCanvas").GetComponentInChildren<UIUserProfilePopup>();
+            UIUserProfilePopup popup = GameHarness.Popup<UIUserProfilePopup>();
             string[] shown = buttons.Where(name => popup.transform.Find(name).gameObject.activeSelf).ToArray();
             popup.CancelButtonClicked();
             return shown;
@@ -586,13 +560,13 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                EditLanding(game, landing => landing["itemInfos"] = JsonNode.Parse("[{\"dataId\": 3, \"count\": 5}]"));
+                game.EditLanding(landing => landing["itemInfos"] = JsonNode.Parse("[{\"dataId\": 3, \"count\": 5}]"));
                 game.Land();
                 game.Answer("ItemCraftRequest", "{\"rewardResult\": {\"itemList\": [{\"dataId\": 1, \"count\": 2}]}}");
 
-                Assert.Equal("", Wait(done => user.CraftItem(1, 2, done)));
+                Assert.Equal("", GameHarness.Wait(done => user.CraftItem(1, 2, done)));
 
-                ItemCraftRequest request = LastRequest<ItemCraftRequest>(game);
+                ItemCraftRequest request = game.Sent<ItemCraftRequest>().Last();
                 Assert.Equal(1, request.craftId);
                 Assert.Equal(2, request.count);
                 Assert.Equal(12300, user.Gold);
@@ -607,14 +581,14 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                EditLanding(game, landing =>
+                game.EditLanding(landing =>
                 {
                     landing["userInfo"]["stamina"] = 10;
                     landing["itemInfos"] = JsonNode.Parse("[{\"dataId\": 1, \"count\": 1}, {\"dataId\": 3, \"count\": 5}]");
                 });
                 game.Land();
 
-                Assert.Equal("", Wait(done => user.UseConsumableItem(1, 0, done)));
+                Assert.Equal("", GameHarness.Wait(done => user.UseConsumableItem(1, 0, done)));
                 Assert.Equal(70, user.Stamina);
                 Assert.DoesNotContain(user.ItemBag.InventoryItems, i => i.dataId == 1);
 
@@ -636,8 +610,8 @@ namespace WelriMex.Tests
                 game.Land();
                 game.Answer("ItemUseRequest", "{\"errorCode\": 1}");
 
-                Assert.Equal("ServerError", Wait(done => user.UseCharacterExpItem(2, 1, done)));
-                UIAlertPopup alert = GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>();
+                Assert.Equal("ServerError", GameHarness.Wait(done => user.UseCharacterExpItem(2, 1, done)));
+                UIAlertPopup alert = GameHarness.Popup<UIAlertPopup>();
                 alert.OkayButtonClicked();
 
                 Assert.False(UILogin.IsDefaultLoginButtonEnabled);

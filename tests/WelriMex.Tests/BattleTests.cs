@@ -78,14 +78,6 @@ namespace WelriMex.Tests
             Assert.True(done(), "not done within a minute");
         }
 
-        private static T lastRequest<T>(GameHarness game)
-        {
-            lock (game.Server.Requests)
-            {
-                return game.Server.Requests.Select(r => r.request).OfType<T>().LastOrDefault();
-            }
-        }
-
         // Lands the example account (spin board 1 equipped), enters a stage with two waves of one goblin
         // each through DungeonManager and plays until the result camera runs.
         private static Dungeon playBattle(GameHarness game, string enterRequest, string waves, Action enter, bool press = true)
@@ -112,7 +104,7 @@ namespace WelriMex.Tests
                 Assert.Equal(PlayerState.kDayVictory, dungeon.GetUser().GetState());
                 Assert.Equal(2, dungeon.Wave);
                 Assert.True(dungeon.AllDamage >= 800f);
-                BattleDayOfWeekClearRequest clear = lastRequest<BattleDayOfWeekClearRequest>(game);
+                BattleDayOfWeekClearRequest clear = game.Sent<BattleDayOfWeekClearRequest>().LastOrDefault();
                 Assert.Equal(77UL, clear.instanceId);
                 Assert.True(clear.isSuccess);
                 Assert.Equal((uint)dungeon.CurrentSlotTurnIndex, clear.clearTurn);
@@ -130,7 +122,7 @@ namespace WelriMex.Tests
                 Dungeon dungeon = playBattle(game, "DungeonEnterRequest", kTwoWaves, () => TMonoSingleton<DungeonManager>.Instance.EnterNormalDungeon(1, 1));
 
                 Assert.Equal(PlayerState.kVictory, dungeon.GetUser().GetState());
-                DungeonClearRequest clear = lastRequest<DungeonClearRequest>(game);
+                DungeonClearRequest clear = game.Sent<DungeonClearRequest>().LastOrDefault();
                 Assert.Equal(77UL, clear.instanceId);
                 Assert.True(clear.isSuccess);
                 Assert.NotNull(TMonoSingleton<DungeonManager>.Instance.FindStoryDungeonClearInfo(1, 1));
@@ -148,7 +140,7 @@ namespace WelriMex.Tests
 
                 Assert.True(dungeon.IsBoss());
                 Assert.Equal(PlayerState.kRaidVictory, dungeon.GetUser().GetState());
-                BattleFieldRaidClearRequest clear = lastRequest<BattleFieldRaidClearRequest>(game);
+                BattleFieldRaidClearRequest clear = game.Sent<BattleFieldRaidClearRequest>().LastOrDefault();
                 Assert.True(clear.isSuccess);
                 Assert.Equal((uint)dungeon.AllDamage, clear.damage);
                 Assert.Equal((uint)dungeon.MagSum, clear.magSum);
@@ -165,9 +157,75 @@ namespace WelriMex.Tests
                 Dungeon dungeon = playBattle(game, "BattleWeekEnterRequest", kTwoWaves, () => TMonoSingleton<DungeonManager>.Instance.EnterWeekDungeon(3, 1, 1));
 
                 Assert.Equal(PlayerState.kWeekVictory, dungeon.GetUser().GetState());
-                BattleWeekClearRequest clear = lastRequest<BattleWeekClearRequest>(game);
+                BattleWeekClearRequest clear = game.Sent<BattleWeekClearRequest>().LastOrDefault();
                 Assert.True(clear.isSuccess);
                 Assert.Equal(2U, clear.clearTurn);
+            }
+        }
+
+        // D9: with its energy and last clear loaded the game's way, an infinite run wins the floor: the
+        // clear carries the turns used, the floor becomes the last clear and the ranking is the result's.
+        [Fact]
+        public void InfiniteRunVictoryClimbsAFloorAndTakesTheRanking()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("BattleInfiniteDataRequest", @"{""battleInfiniteInfo"": {""stamina"": 5, ""lastClearLevel"": 4, ""cumulativeUseTurn"": 10}, ""myRanking"": 30, ""rankLength"": 100}");
+                game.Answer("BattleInfiniteClearRequest", @"{""ranking"": 12}");
+                Dungeon dungeon = playBattle(game, "BattleInfiniteEnterRequest", kTwoWaves, () =>
+                {
+                    string loaded = null;
+                    UserManager.Instance.RequestBattleInfiniteData(error => loaded = error);
+                    GameHarness.StepUntil(() => loaded != null);
+                    TMonoSingleton<DungeonManager>.Instance.EnterInifiniteDungeon();
+                });
+
+                Assert.Equal(PlayerState.kInfiniteVictory, dungeon.GetUser().GetState());
+                BattleInfiniteClearRequest clear = game.Sent<BattleInfiniteClearRequest>().LastOrDefault();
+                Assert.Equal(77UL, clear.instanceId);
+                Assert.True(clear.isSuccess);
+                Assert.Equal((uint)dungeon.CurrentSlotTurnIndex, clear.clearTurn);
+                BattleInfiniteInfo info = UserManager.Instance.BattleInfiniteInfo;
+                Assert.Equal(5U, info.lastClearLevel);
+                Assert.Equal(clear.clearTurn, info.lastClearTurn);
+                Assert.Equal(10 + clear.clearTurn, info.cumulativeUseTurn);
+                Assert.Equal(4, UserManager.Instance.BattleInfiniteEnergy);
+                Assert.Equal(12L, RankingManager.Instance.BattleInfiniteMyRanking);
+            }
+        }
+
+        // D10: with my guild member and raid loaded the game's way, a win on the last stage of the last
+        // chapter sends waves and damage, clears the raid and spends energy for guild points.
+        [Fact]
+        public void GuildRaidWinOnTheLastStageClearsTheRaid()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("PlayerDataRequest", @"{""playerInfos"": [{""uid"": 10001, ""nickname"": ""Tester""}]}");
+                game.Answer("GuildUserDataRequest", @"{""guildInfos"": [{""guildId"": 500, ""admin"": 10001, ""point"": 1200}],
+                    ""memberInfos"": [{""uid"": 10001, ""guildId"": 500, ""memberType"": 3, ""guildPoint"": 7, ""guildRaidEnergy"": 2, ""guildRaidTimestamp"": 4102444800}]}");
+                game.Answer("GuildRaidDataRequest", @"{""raidInfo"": {""chapter"": 3, ""stage"": 3, ""clearWave"": 1, ""lastWaveDamage"": 50}}");
+                Dungeon dungeon = playBattle(game, "GuildRaidEnterRequest", kTwoWaves.Replace("400", "600"), () =>
+                {
+                    string loaded = null;
+                    SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, error => SocialManager.Instance.RequestGuildRaidData(e => loaded = e));
+                    GameHarness.StepUntil(() => loaded != null);
+                    TMonoSingleton<DungeonManager>.Instance.EnterGuildRaidDungeon(3, 3);
+                });
+
+                Assert.Equal(PlayerState.kGuildRaidVictory, dungeon.GetUser().GetState());
+                Assert.Equal(3U, game.Sent<GuildRaidEnterRequest>().LastOrDefault().stage);
+                GuildRaidClearRequest clear = game.Sent<GuildRaidClearRequest>().LastOrDefault();
+                Assert.Equal(77UL, clear.instanceId);
+                Assert.Equal(2U, clear.clearWave);
+                Assert.Equal((uint)dungeon.AllDamage, clear.allDamage);
+                Assert.Equal((uint)dungeon.LastWaveDamage, clear.lastWaveDamage);
+                GuildRaidInfo raid = SocialManager.Instance.MyGuildRaidInfo;
+                Assert.True(raid.isClear);
+                Assert.Equal(0U, raid.clearWave + raid.lastWaveDamage);
+                Assert.Equal(1U, SocialManager.Instance.MyGuildMemberInfo.guildRaidEnergy);
+                Assert.True(clear.allDamage >= 1200);
+                Assert.Equal(7U + 5U + clear.allDamage / 1000, SocialManager.Instance.MyGuildMemberInfo.guildPoint);
             }
         }
 
@@ -184,7 +242,7 @@ namespace WelriMex.Tests
                 Assert.Equal(PlayerState.kDefeat, dungeon.GetUser().GetState());
                 Assert.True(dungeon.GetUser().GetCreatureGroup().IsAllDead());
                 Assert.Equal(0, dungeon.Wave);
-                DungeonClearRequest clear = lastRequest<DungeonClearRequest>(game);
+                DungeonClearRequest clear = game.Sent<DungeonClearRequest>().LastOrDefault();
                 Assert.Equal(78UL, clear.instanceId);
                 Assert.False(clear.isSuccess);
                 Assert.Null(TMonoSingleton<DungeonManager>.Instance.FindStoryDungeonClearInfo(1, 1));
@@ -203,7 +261,7 @@ namespace WelriMex.Tests
                     Dungeon dungeon = playBattle(game, "BattleDayOfWeekEnterRequest", kTwoWaves, () => TMonoSingleton<DungeonManager>.Instance.EnterDayDungeon(1, 1), false);
 
                     Assert.Equal(PlayerState.kDayVictory, dungeon.GetUser().GetState());
-                    Assert.True(lastRequest<BattleDayOfWeekClearRequest>(game).isSuccess);
+                    Assert.True(game.Sent<BattleDayOfWeekClearRequest>().LastOrDefault().isSuccess);
                 }
                 finally
                 {

@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.Linq;
-using PelbeLor.Library;
 using UnityEngine;
 using UnityEngine.UI;
 using WelriMex.Logic;
@@ -30,7 +28,7 @@ namespace WelriMex.Tests
         private static UIMain land(GameHarness game)
         {
             ((System.Collections.IList)typeof(FirebaseChatting<ChatEntity>).GetField("s_listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
-            UIMain main = Social.Land(game);
+            UIMain main = game.LandSettled();
             UIMain.recentChatEntityList.Clear();
             return main;
         }
@@ -41,20 +39,15 @@ namespace WelriMex.Tests
             return (UIChat)UIManager.Instance.GetCurrentUI();
         }
 
-        private static T child<T>(Component owner, string name)
-        {
-            return owner.transform.Find(name).GetComponent<T>();
-        }
-
         private static List<UIChatCell> cells(UIChat chat)
         {
-            Transform content = child<ScrollRect>(chat, "m_scrollRect").content;
+            Transform content = GameHarness.Child<ScrollRect>(chat, "m_scrollRect").content;
             return Enumerable.Range(0, content.childCount).Select(i => content.GetChild(i).GetComponent<UIChatCell>()).ToList();
         }
 
         private static void type(UIChat chat, string text)
         {
-            child<InputField>(chat, "m_inputField").text = text;
+            GameHarness.Child<InputField>(chat, "m_inputField").text = text;
             chat.endEditText();
         }
 
@@ -87,7 +80,7 @@ namespace WelriMex.Tests
                 listen(channel(), out other);
                 other.sendChat(channel(), new ChatEntity { chatType = ChatType.kUserChat, uid = 20001, nickName = "A", message = "hi" });
                 UIChat chat = openChat(main);
-                Assert.Equal("채널 : " + UIManager.Instance.CurrentChatChanelIndex, child<Text>(chat, "m_textChanel").text);
+                Assert.Equal("채널 : " + UIManager.Instance.CurrentChatChanelIndex, GameHarness.Child<Text>(chat, "m_textChanel").text);
                 Assert.Empty(UIMain.recentChatEntityList);
 
                 other.sendChat(channel(), new ChatEntity { chatType = ChatType.kNotice, message = "maintenance" });
@@ -114,7 +107,7 @@ namespace WelriMex.Tests
                 Assert.Equal((ChatType.kUserChat, 10001UL, "hello", 1001), (sent.chatType, sent.uid, sent.message, sent.dataId));
                 Assert.Equal(UserManager.Instance.UserProperty.name, sent.nickName);
                 Assert.True(cells(chat).Single(c => c.chatEntity == sent).transform.Find("m_objectMyChat").gameObject.activeSelf);
-                Assert.Equal("", child<InputField>(chat, "m_inputField").text);
+                Assert.Equal("", GameHarness.Child<InputField>(chat, "m_inputField").text);
             }
         }
 
@@ -125,13 +118,13 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIChat chat = openChat(land(game));
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 FirebaseChatting<ChatEntity> other;
                 List<ChatEntity> heard = listen(channel(), out other);
                 chat.OnClickChatEnter();
                 type(chat, new string('a', 61));
                 chat.OnClickChatEnter();
-                Assert.Equal(Social.Str("message_chattoolong"), toast.text);
+                Assert.Equal(GameHarness.Str("message_chattoolong"), toast.text);
                 type(chat, "first");
                 chat.OnClickChatEnter();
                 type(chat, "second");
@@ -147,22 +140,22 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIChat chat = openChat(land(game));
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 List<string> before = channel();
                 int target = UIManager.Instance.CurrentChatChanelIndex % 10 + 1;
                 chat.OnClickChanelChangeButton();
-                child<InputField>(chat, "m_chanelInputField").text = "12";
+                GameHarness.Child<InputField>(chat, "m_chanelInputField").text = "12";
                 chat.endEventChanelChange();
                 chat.OnClickChangeChanel();
-                Assert.Equal(Social.Str("message_notcorrectchanelnumber"), toast.text);
+                Assert.Equal(GameHarness.Str("message_notcorrectchanelnumber"), toast.text);
                 Assert.Equal(before, channel());
 
-                child<InputField>(chat, "m_chanelInputField").text = target.ToString();
+                GameHarness.Child<InputField>(chat, "m_chanelInputField").text = target.ToString();
                 chat.endEventChanelChange();
                 chat.OnClickChangeChanel();
                 Assert.Equal(new[] { "LIVE", "chanel" + target }, channel());
-                Assert.Equal("채널 : " + target, child<Text>(chat, "m_textChanel").text);
-                Assert.False(child<Transform>(chat, "m_popupChangeChanel").gameObject.activeSelf);
+                Assert.Equal("채널 : " + target, GameHarness.Child<Text>(chat, "m_textChanel").text);
+                Assert.False(GameHarness.Child<Transform>(chat, "m_popupChangeChanel").gameObject.activeSelf);
                 Assert.Empty(cells(chat));
 
                 UIMain.recentChatEntityList.Clear();
@@ -178,13 +171,13 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                Social.Land(game);
+                game.LandSettled();
                 RankingManager ranking = RankingManager.Instance;
                 game.Answer("BattleInfiniteRankingRequest", "{\"rankingInfos\":[{\"uid\":20001,\"ranking\":1,\"score\":30},{\"uid\":20002,\"ranking\":2,\"score\":20}]}");
                 string error = null;
                 ranking.RequestBattleInfiniteRanking(1, 3, e => error = e);
                 GameHarness.StepUntil(() => error != null);
-                BattleInfiniteRankingRequest sent = Assert.Single(Social.Sent<BattleInfiniteRankingRequest>(game));
+                BattleInfiniteRankingRequest sent = Assert.Single(game.Sent<BattleInfiniteRankingRequest>());
                 Assert.Equal((1L, 3L), ((long)sent.start, (long)sent.stop));
                 Assert.Equal("", error);
                 Assert.Equal(2L, ranking.FindPlayerInfiniteDungeonRanking(20002));
@@ -220,21 +213,21 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                Social.Land(game);
+                game.LandSettled();
                 game.Answer("BattleInfiniteUserRankingRequest", "{\"rankingInfos\":[{\"uid\":20001,\"ranking\":7,\"score\":30}]}");
                 game.Answer("GuildUserDataRequest", "{}");
-                string expected = string.Format("{0} : 7{1}", Social.Str("static_infiniteranking"), Social.Str("static_rankingunit"));
-                Text label = child<Text>(showProfile(game, 20001), "m_textInfiniteDungeonRanking");
+                string expected = string.Format("{0} : 7{1}", GameHarness.Str("static_infiniteranking"), GameHarness.Str("static_rankingunit"));
+                Text label = GameHarness.Child<Text>(showProfile(game, 20001), "m_textInfiniteDungeonRanking");
                 GameHarness.StepUntil(() => label.text == expected);
-                Assert.Equal(new ulong[] { 20001 }, Assert.Single(Social.Sent<BattleInfiniteUserRankingRequest>(game)).uids);
+                Assert.Equal(new ulong[] { 20001 }, Assert.Single(game.Sent<BattleInfiniteUserRankingRequest>()).uids);
 
-                label = child<Text>(showProfile(game, 20001), "m_textInfiniteDungeonRanking");
+                label = GameHarness.Child<Text>(showProfile(game, 20001), "m_textInfiniteDungeonRanking");
                 GameHarness.StepUntil(() => label.text == expected);
-                Assert.Single(Social.Sent<BattleInfiniteUserRankingRequest>(game));
+                Assert.Single(game.Sent<BattleInfiniteUserRankingRequest>());
 
                 game.Answer("BattleInfiniteUserRankingRequest", "{\"rankingInfos\":[{\"uid\":0}]}");
-                label = child<Text>(showProfile(game, 20002), "m_textInfiniteDungeonRanking");
-                GameHarness.StepUntil(() => label.text == Social.Str("static_nothing"));
+                label = GameHarness.Child<Text>(showProfile(game, 20002), "m_textInfiniteDungeonRanking");
+                GameHarness.StepUntil(() => label.text == GameHarness.Str("static_nothing"));
             }
         }
 
@@ -247,35 +240,35 @@ namespace WelriMex.Tests
                 game.Answer("GuildRankingRangeRequest", "{\"rankingInfos\":[" + string.Join(",", Enumerable.Range(1, 50).Select(r => "{\"uid\":" + (600 + r) + ",\"ranking\":" + r + "}")) + "]}");
                 game.Answer("PlayerDataRequest", "{\"playerInfos\":[{\"uid\":10001,\"nickname\":\"Tester\"}]}");
                 game.Answer("GuildUserDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"emblem\":2,\"admin\":10001}],\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":3}]}");
-                Social.Land(game);
+                game.LandSettled();
                 string loaded = null;
                 SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, e => loaded = e);
                 GameHarness.StepUntil(() => loaded != null);
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 UIGuildRankingView view = new GameObject("m_rankingView").AddComponent<UIGuildRankingView>();
                 view.Reset();
-                Social.Wait();
-                GuildRankingRangeRequest first = Social.Sent<GuildRankingRangeRequest>(game).Last();
+                GameHarness.Wait();
+                GuildRankingRangeRequest first = game.Sent<GuildRankingRangeRequest>().Last();
                 Assert.Equal((1L, 5L, (uint)GuildRankingType.kWeekly), (first.start, first.stop, first.rankingType));
                 view.DisplayBeforeRank();
-                Assert.Equal(Social.Str("message_firstpage"), toast.text);
+                Assert.Equal(GameHarness.Str("message_firstpage"), toast.text);
 
                 for (int page = 2; page <= 10; page++)
                 {
                     view.DisplayNextRank();
-                    Social.Wait();
-                    Assert.Equal(page + " " + Social.Str("static_page"), child<Text>(view, "m_textCurrentPage").text);
+                    GameHarness.Wait();
+                    Assert.Equal(page + " " + GameHarness.Str("static_page"), GameHarness.Child<Text>(view, "m_textCurrentPage").text);
                 }
-                GuildRankingRangeRequest last = Social.Sent<GuildRankingRangeRequest>(game).Last();
+                GuildRankingRangeRequest last = game.Sent<GuildRankingRangeRequest>().Last();
                 Assert.Equal((46L, 50L), (last.start, last.stop));
-                int sent = Social.Sent<GuildRankingRangeRequest>(game).Count;
+                int sent = game.Sent<GuildRankingRangeRequest>().Count;
                 view.DisplayNextRank();
-                Assert.Equal(Social.Str("message_lastpage"), toast.text);
-                Assert.Equal(sent, Social.Sent<GuildRankingRangeRequest>(game).Count);
+                Assert.Equal(GameHarness.Str("message_lastpage"), toast.text);
+                Assert.Equal(sent, game.Sent<GuildRankingRangeRequest>().Count);
 
                 view.OnSelectRankingTypeButton((int)UIGuildRankingView.UIRankingType.Total);
-                Social.Wait();
-                GuildRankingRangeRequest total = Social.Sent<GuildRankingRangeRequest>(game).Last();
+                GameHarness.Wait();
+                GuildRankingRangeRequest total = game.Sent<GuildRankingRangeRequest>().Last();
                 Assert.Equal((1L, 5L, (uint)GuildRankingType.kAlltime), (total.start, total.stop, total.rankingType));
             }
         }

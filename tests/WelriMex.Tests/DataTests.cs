@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using WelriMex.Data;
 using WelriMex.Logic;
@@ -18,21 +17,13 @@ namespace WelriMex.Tests
         public DataTests()
         {
             EngineLoop.Reset();
-            if (Resources.RootPath == null)
-            {
-                Resources.RootPath = Path.Combine(repositoryRoot(), "002_WelriMex", "Resources");
-            }
+            Resources.RootPath = GameHarness.GameResources;
         }
 
         public void Dispose()
         {
             StringBagStorage.LanguageChanged = null;
             EngineLoop.Reset();
-        }
-
-        private static string repositoryRoot([CallerFilePath] string thisFile = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(thisFile), "..", ".."));
         }
 
         // L1: the boot strings load from Resources, the language saved is Korean, keys are looked up.

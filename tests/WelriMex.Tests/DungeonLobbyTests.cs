@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json.Nodes;
-using PelbeLor.Library;
 using UnityEngine;
 using UnityEngine.UI;
 using WelriMex.Data;
@@ -20,12 +17,9 @@ namespace WelriMex.Tests
         {
             if (field != null)
             {
-                string file = Path.Combine(game.Answers, "GameLandingUserDataRequest.json");
-                JsonNode landing = JsonNode.Parse(File.ReadAllText(file));
-                landing[field] = JsonNode.Parse(json);
-                File.WriteAllText(file, landing.ToJsonString());
+                game.EditLanding(landing => landing[field] = JsonNode.Parse(json));
             }
-            return Social.Land(game);
+            return game.LandSettled();
         }
 
         private const string ClearedStage1 = "[{\"playType\":1,\"chapter\":1,\"stage\":1,\"clearCount\":1}]";
@@ -35,7 +29,7 @@ namespace WelriMex.Tests
         {
             UITower tower = (UITower)UIManager.Instance.GetUI(UIType.kTower);
             List<UIDungeonIcon> icons = Enumerable.Range(0, 10).Select(i => new GameObject("icon" + i).AddComponent<UIDungeonIcon>()).ToList();
-            typeof(UIStoryDungeonMap).GetField("m_dungeonIcons", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tower.GetDungeonMap(), icons);
+            GameHarness.SetField(tower.GetDungeonMap(), "m_dungeonIcons", icons);
             main.OnClickTowerButton();
             Assert.Same(tower, UIManager.Instance.GetCurrentUI());
             return tower;
@@ -53,10 +47,10 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UITower tower = openTower(land(game, "dungeonClearInfos", ClearedStage1));
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 UIStoryDungeonMap map = tower.GetDungeonMap();
                 map.Selected(3);
-                Assert.Equal(Social.Str("message_storybattledisablestageselected"), toast.text);
+                Assert.Equal(GameHarness.Str("message_storybattledisablestageselected"), toast.text);
                 Assert.False(joinView(tower).activeSelf);
 
                 map.Selected(2);
@@ -65,7 +59,7 @@ namespace WelriMex.Tests
 
                 tower.OnClickJoinViewBackButton();
                 map.OnClickLevelTypeButton((int)UIStoryDungeonMap.LevelType.Hard);
-                Assert.Equal(Social.Str("message_clearbeforelevelfirst"), toast.text);
+                Assert.Equal(GameHarness.Str("message_clearbeforelevelfirst"), toast.text);
                 Assert.Equal(UIStoryDungeonMap.LevelType.Easy, map.GetCurrentLevelType());
             }
         }
@@ -95,12 +89,12 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UITower tower = openTower(land(game, "dungeonClearInfos", ClearedStage1));
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 GameObject repeatView = tower.transform.Find("m_joinView/m_repeatJoinView").gameObject;
                 repeatView.SetActive(false);
                 tower.GetDungeonMap().Selected(2);
                 tower.OnClickJoinViewRepeatJoinButton();
-                Assert.Equal(Social.Str("message_useclearticketfailed1"), toast.text);
+                Assert.Equal(GameHarness.Str("message_useclearticketfailed1"), toast.text);
                 Assert.False(repeatView.activeSelf);
                 tower.OnClickJoinViewBackButton();
                 tower.GetDungeonMap().Selected(1);
@@ -113,22 +107,22 @@ namespace WelriMex.Tests
                 dungeons.CheckRepeatStoryDungeonEnergyCondition(false);
                 dungeons.CheckRepeatStoryDungeonDefeatCondition(true);
                 Assert.True(dungeons.IsRepeatMode());
-                Assert.Null(Social.Alert());
+                Assert.Null(GameHarness.Popup<UIAlertPopup>());
 
                 dungeons.repeatStoryDungeonData.EnergyCondition = RepeatStoryDungeonCondition_Energy.End;
                 dungeons.CheckRepeatStoryDungeonEnergyCondition(true);
                 Assert.True(dungeons.IsRepeatMode());
                 dungeons.CheckRepeatStoryDungeonEnergyCondition(false);
                 Assert.False(dungeons.IsRepeatMode());
-                Assert.Equal(Social.Str("message_repeatenergyoption2"), Social.AlertText());
-                Assert.NotNull(GameObject.Find("PopupCanvas").GetComponentInChildren<UIRepeatStortDungeonHistoriesPopup>());
+                Assert.Equal(GameHarness.Str("message_repeatenergyoption2"), GameHarness.AlertText());
+                Assert.NotNull(GameHarness.Popup<UIRepeatStortDungeonHistoriesPopup>());
 
-                Social.Alert().OkayButtonClicked();
+                GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
                 dungeons.repeatStoryDungeonData.DefeatCondition = RepeatStoryDungeonCondition_Defeat.End;
                 dungeons.repeatStoryDungeonData.Play();
                 dungeons.CheckRepeatStoryDungeonDefeatCondition(true);
                 Assert.False(dungeons.IsRepeatMode());
-                Assert.Equal(Social.Str("message_repeatdefeatoption2"), Social.AlertText());
+                Assert.Equal(GameHarness.Str("message_repeatdefeatoption2"), GameHarness.AlertText());
             }
         }
 
@@ -144,7 +138,7 @@ namespace WelriMex.Tests
                 List<RewardResultInfo> rewards = null;
                 DungeonManager.Instance.RequestUseClearTicket(1, 2, 3, (e, r) => { error = e; rewards = r; });
                 GameHarness.StepUntil(() => error != null);
-                DungeonUseClearTicketRequest sent = Assert.Single(Social.Sent<DungeonUseClearTicketRequest>(game));
+                DungeonUseClearTicketRequest sent = Assert.Single(game.Sent<DungeonUseClearTicketRequest>());
                 Assert.Equal((1U, 2U, 3U), (sent.chapter, sent.stage, sent.count));
                 Assert.Equal(("", 3), (error, rewards.Count));
                 Assert.Equal(12530, (int)UserManager.Instance.Gold);
@@ -169,12 +163,12 @@ namespace WelriMex.Tests
                 int joined = 0;
                 UIManager.Instance.OpenSelectFriendView(PlayType.kNormalDungeon, () => joined++);
                 GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIFriendCardView);
-                DungeonHelperRequest sent = Assert.Single(Social.Sent<DungeonHelperRequest>(game));
+                DungeonHelperRequest sent = Assert.Single(game.Sent<DungeonHelperRequest>());
                 Assert.Equal((false, (uint)PlayType.kNormalDungeon), (sent.isRefresh, sent.playType));
                 UIFriendCardView view = (UIFriendCardView)UIManager.Instance.GetCurrentUI();
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 view.OnClickJoinDungeonButton();
-                Assert.Equal(Social.Str("message_selectfriendcard"), toast.text);
+                Assert.Equal(GameHarness.Str("message_selectfriendcard"), toast.text);
 
                 Transform slots = view.transform.Find("m_slotTemplate").parent;
                 slots.GetChild(slots.childCount - 1).GetComponent<UIMonsterCardSlot>().OnSelectSlot();
@@ -184,7 +178,7 @@ namespace WelriMex.Tests
 
                 view.OnClickRefreshButton();
                 GameHarness.StepUntil(() => UserManager.Instance.UserMonsterCardBag.FriendMonsterCard == null);
-                Assert.True(Social.Sent<DungeonHelperRequest>(game)[1].isRefresh);
+                Assert.True(game.Sent<DungeonHelperRequest>()[1].isRefresh);
                 Assert.Equal(12400, (int)UserManager.Instance.Gold);
 
                 game.Answer("DungeonHelperRequest", "{\"errorCode\":1}");
@@ -206,10 +200,10 @@ namespace WelriMex.Tests
                 game.Answer("BattleInfiniteDataRequest", "{\"battleInfiniteInfo\":{\"lastClearLevel\":1}}");
                 game.Answer("BattleWeekDataRequest", "{\"startDate\":" + TimeUtility.GetUnixTimestamp(DateTime.UtcNow.AddDays(-1)) + "}");
                 UIManager.Instance.OpenAdventureGuild(null);
-                GameHarness.StepUntil(() => Social.Sent<MonsterCardEquipRequest>(game).Count == 4);
+                GameHarness.StepUntil(() => game.Sent<MonsterCardEquipRequest>().Count == 4);
                 Assert.Equal(new[] { "BattleInfiniteDataRequest", "BattleFieldRaidDataRequest", "BattleWeekDataRequest" },
                     game.Server.Requests.Select(r => r.request.GetType().Name).Where(n => n.StartsWith("Battle")).Take(3));
-                List<MonsterCardEquipRequest> unequips = Social.Sent<MonsterCardEquipRequest>(game);
+                List<MonsterCardEquipRequest> unequips = game.Sent<MonsterCardEquipRequest>();
                 Assert.All(unequips, u => Assert.Equal((11U, 0UL), (u.deckId, u.cardId)));
                 Assert.Equal(new uint[] { 1, 2, 3, 4 }, unequips.Select(u => u.pos));
             }

@@ -36,7 +36,7 @@ namespace WelriMex.Tests
 
         private static List<UIExplorationCell> shownCells(UICave cave)
         {
-            return Play.All<UIExplorationCell>(cave.transform).Where(c => c.gameObject.activeSelf).ToList();
+            return GameHarness.All<UIExplorationCell>(cave.transform).Where(c => c.gameObject.activeSelf).ToList();
         }
 
         private static string title(UIExplorationCell cell)
@@ -53,10 +53,10 @@ namespace WelriMex.Tests
                 UICave cave = openCave(game, Play.FourCards, 300, explore(1, 2, 1, 2, -10), explore(2, 1, 2, 1, 3600), explore(3, 1, 2, 1, -10), explore(4, 1, 3, 2, 3600));
                 List<Image> badges = (List<Image>)typeof(UICave).GetField("m_imageNewList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(cave);
 
-                Assert.Equal(new[] { Play.S("explore_quest_1"), Play.S("explore_quest_2") }, shownCells(cave).Select(title));
+                Assert.Equal(new[] { GameHarness.Str("explore_quest_1"), GameHarness.Str("explore_quest_2") }, shownCells(cave).Select(title));
                 Assert.True(badges[0].enabled);
                 Assert.False(badges[1].enabled);
-                Assert.Single(Play.Sent<ExploreDataRequestMessage>(game));
+                Assert.Single(game.Sent<ExploreDataRequestMessage>());
             }
         }
 
@@ -70,10 +70,10 @@ namespace WelriMex.Tests
                 user.Level = 7;
                 user.Level = 9;
                 GameHarness.StepUntil(() => true);
-                Assert.Empty(Play.Sent<ExploreDataRequestMessage>(game));
+                Assert.Empty(game.Sent<ExploreDataRequestMessage>());
 
                 user.Level = 10;
-                GameHarness.StepUntil(() => Play.Sent<ExploreDataRequestMessage>(game).Count == 1);
+                GameHarness.StepUntil(() => game.Sent<ExploreDataRequestMessage>().Count == 1);
             }
         }
 
@@ -91,7 +91,7 @@ namespace WelriMex.Tests
                 cave.OnClickStartExplorationButton();
                 GameHarness.StepUntil(() => user.UserMonsterCardBag.FindMonsterCard(105).ExploreId == 5);
 
-                ExploreStartRequestMessage sent = Play.Sent<ExploreStartRequestMessage>(game).Single();
+                ExploreStartRequestMessage sent = game.Sent<ExploreStartRequestMessage>().Single();
                 Assert.Equal((5, 105ul, 0ul, 0ul, 0ul), (sent.exploreId, sent.member1, sent.member2, sent.member3, sent.member4));
                 Assert.Equal(ExploreState.kInProgress, user.ExploreBag.ExploreList.Single().state);
             }
@@ -104,14 +104,14 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UICave cave = openCave(game, Play.FourCards, 300, explore(5, 2, 1, 1, 3600));
-                Text toast = Play.Toasts();
+                Text toast = GameHarness.Toasts();
                 shownCells(cave)[0].OnClickStartExplorationButton();
                 cave.OnClickAutoEquipButton();
-                Assert.Equal(Play.S("message_explorationautoequipfailed"), toast.text);
+                Assert.Equal(GameHarness.Str("message_explorationautoequipfailed"), toast.text);
 
                 cave.OnClickStartExplorationButton();
-                Assert.Equal(Play.S("message_startexplorefaileddescription1"), toast.text);
-                Assert.Empty(Play.Sent<ExploreStartRequestMessage>(game));
+                Assert.Equal(GameHarness.Str("message_startexplorefaileddescription1"), toast.text);
+                Assert.Empty(game.Sent<ExploreStartRequestMessage>());
             }
         }
 
@@ -131,9 +131,9 @@ namespace WelriMex.Tests
                 shownCells(cave)[0].OnClickGetRewardButton();
                 GameHarness.StepUntil(() => rewardView.activeSelf);
 
-                ExploreFinishRequestMessage sent = Play.Sent<ExploreFinishRequestMessage>(game).Single();
+                ExploreFinishRequestMessage sent = game.Sent<ExploreFinishRequestMessage>().Single();
                 Assert.Equal((6, false), (sent.exploreId, sent.isCash));
-                Assert.Equal(2, Play.Sent<ExploreDataRequestMessage>(game).Count);
+                Assert.Equal(2, game.Sent<ExploreDataRequestMessage>().Count);
                 Assert.Equal(13000, (int)user.Gold);
                 Assert.Equal(0, user.UserMonsterCardBag.FindMonsterCard(105).ExploreId);
                 Assert.Empty(user.ExploreBag.ExploreList);
@@ -154,7 +154,7 @@ namespace WelriMex.Tests
                 cave.OnClickCompleteNowButton();
                 GameHarness.StepUntil(() => user.Cash != 300);
 
-                ExploreFinishRequestMessage sent = Play.Sent<ExploreFinishRequestMessage>(game).Single();
+                ExploreFinishRequestMessage sent = game.Sent<ExploreFinishRequestMessage>().Single();
                 Assert.Equal((7, true), (sent.exploreId, sent.isCash));
                 Assert.Equal(279, (int)user.Cash);
             }
@@ -170,8 +170,8 @@ namespace WelriMex.Tests
                 shownCells(cave)[0].OnClickCompleteNowButton();
                 cave.OnClickCompleteNowButton();
 
-                Assert.Equal(Play.S("message_notenoughcash"), Play.AlertBody());
-                Assert.Empty(Play.Sent<ExploreFinishRequestMessage>(game));
+                Assert.Equal(GameHarness.Str("message_notenoughcash"), GameHarness.AlertText());
+                Assert.Empty(game.Sent<ExploreFinishRequestMessage>());
             }
         }
 
@@ -202,7 +202,7 @@ namespace WelriMex.Tests
                 Assert.Equal(new[] { "m_objectCraftButton" }, buttons(cell(1, null)));
                 UISpinboardCell owned = cell(1, bag.FindSpinboardInfo(11ul));
                 Assert.Equal(new[] { "m_objectLevelUpButton", "m_objectEquipButton" }, buttons(owned));
-                Assert.Equal("Lv.2 " + Play.S("spinboard_name_1"), owned.transform.Find("m_textSpinboardName").GetComponent<Text>().text);
+                Assert.Equal("Lv.2 " + GameHarness.Str("spinboard_name_1"), owned.transform.Find("m_textSpinboardName").GetComponent<Text>().text);
                 Assert.Equal(new[] { "m_objectEquippingImage" }, buttons(cell(2, bag.FindSpinboardInfo(12ul))));
             }
         }
@@ -226,7 +226,7 @@ namespace WelriMex.Tests
                 bag.RequestUnlockSpinboard(2, 0, error => result = error);
                 GameHarness.StepUntil(() => result != null);
 
-                Assert.Equal(new uint[] { 1, 2 }, Play.Sent<SpinboardUnlockRequest>(game).Select(r => r.dataId));
+                Assert.Equal(new uint[] { 1, 2 }, game.Sent<SpinboardUnlockRequest>().Select(r => r.dataId));
                 Assert.Equal((12ul, (int)BoardType.BASIC), (bag.FindSpinboardInfo(2).spinboardId, bag.FindSpinboardInfo(2).level));
             }
         }
@@ -242,7 +242,7 @@ namespace WelriMex.Tests
                 user.UserSpinboardBag.RequestEquipSpinboard(12, error => result = error);
                 GameHarness.StepUntil(() => result != null);
 
-                Assert.Equal(12ul, Play.Sent<SpinboardEquipRequest>(game).Single().spinboardId);
+                Assert.Equal(12ul, game.Sent<SpinboardEquipRequest>().Single().spinboardId);
                 Assert.Equal(12ul, user.UserProperty.spinboard);
                 Assert.Equal((2, 3), (user.GetPlayerInfo().slotmachineInfo.slotMachineId, user.GetPlayerInfo().slotmachineInfo.slotMachineLevel));
             }

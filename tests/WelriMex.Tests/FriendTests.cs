@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using PelbeLor.Library;
-using UnityEngine;
 using UnityEngine.UI;
 using WelriMex.Data;
 using WelriMex.Logic;
@@ -11,76 +8,6 @@ using Xunit;
 
 namespace WelriMex.Tests
 {
-    // What the social tests share: requests that reached the server, the last toast and the alert on screen.
-    internal static class Social
-    {
-        // Prefabs whose component the Unity stand-in cannot guess from the field or prefab name.
-        static Social()
-        {
-            Dictionary<string, Type> types = (Dictionary<string, Type>)typeof(UnityEngine.Object).Assembly.GetType("UnityEngine.Engine")
-                .GetField("s_behaviourTypes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            types["UIAcceptanceFriendCell"] = typeof(UIAcceptFriendCell);
-            types["UIEmblemIcon"] = typeof(UIGuildSelectEmblemIcon);
-            types["UIRepeatStoryDungeonHistoriesPopup"] = typeof(UIRepeatStortDungeonHistoriesPopup);
-        }
-
-        public static List<T> Sent<T>(GameHarness game)
-        {
-            lock (game.Server.Requests)
-            {
-                return game.Server.Requests.Select(r => r.request).OfType<T>().ToList();
-            }
-        }
-
-        public static Text Toasts()
-        {
-            GameObject root = new GameObject("DescriptionText");
-            GameObject owner = new GameObject("UIDescriptionText");
-            owner.transform.SetParent(root.transform);
-            UIDescriptionText toast = owner.AddComponent<UIDescriptionText>();
-            UIDescriptionTextComponent line = new GameObject("Line").AddComponent<UIDescriptionTextComponent>();
-            line.transform.SetParent(owner.transform);
-            typeof(UIDescriptionText).GetField("m_textList", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(toast, new List<UIDescriptionTextComponent> { line });
-            return line.transform.Find("m_text").GetComponent<Text>();
-        }
-
-        public static UIAlertPopup Alert()
-        {
-            return GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>();
-        }
-
-        public static string AlertText()
-        {
-            UIAlertPopup alert = Alert();
-            return alert == null ? null : alert.transform.Find("m_textBody").GetComponent<Text>().text;
-        }
-
-        public static string Str(string key)
-        {
-            return LogicDataManager.Instance.StringBagStorage.GetString(key);
-        }
-
-        // The lobby as the game reaches it, once the landing's requests have settled, with the indicator it left on cleared.
-        public static UIMain Land(GameHarness game)
-        {
-            UIMain main = game.Land();
-            for (int seen = -1; seen != game.Server.Requests.Count;)
-            {
-                seen = game.Server.Requests.Count;
-                DateTime end = DateTime.UtcNow.AddMilliseconds(150);
-                GameHarness.StepUntil(() => DateTime.UtcNow > end);
-            }
-            UIIndicator.CloseIndicator();
-            return main;
-        }
-
-        public static void Wait()
-        {
-            GameHarness.StepUntil(() => !UIIndicator.IsEnable());
-        }
-    }
-
     public class FriendTests
     {
         private const string Card = "\"level\":3,\"profileMonsterCardId\":7,\"monsterCardInfos\":[{\"cardId\":7,\"dataId\":1001,\"grade\":1,\"level\":1}]";
@@ -92,13 +19,13 @@ namespace WelriMex.Tests
         {
             game.Answer("SocialDataRequest", friends);
             game.Answer("PlayerDataRequest", players);
-            Social.Land(game);
+            game.LandSettled();
             UIFriend view = (UIFriend)UIManager.Instance.Open(UIType.kFriend);
-            Social.Wait();
+            GameHarness.Wait();
             if (tab != 0)
             {
                 view.OnClickTab(tab);
-                Social.Wait();
+                GameHarness.Wait();
             }
             return view;
         }
@@ -121,7 +48,7 @@ namespace WelriMex.Tests
             {
                 UIFriend view = openFriends(game);
                 Assert.Equal("2 / 30", view.transform.Find("m_textNumberOfFriends").GetComponent<Text>().text);
-                Assert.Single(Social.Sent<SocialDataRequest>(game));
+                Assert.Single(game.Sent<SocialDataRequest>());
             }
         }
 
@@ -132,15 +59,15 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIFriend view = openFriends(game);
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 cell<UIFriendCell>(view, "m_scrollRectFriendList", 0).OnClickSendFriendPointButton();
-                Social.Wait();
-                Assert.Equal(20001UL, Assert.Single(Social.Sent<FriendSendPointRequest>(game)).friendUid);
+                GameHarness.Wait();
+                Assert.Equal(20001UL, Assert.Single(game.Sent<FriendSendPointRequest>()).friendUid);
                 Assert.Equal(30, UserManager.Instance.FriendPoint);
 
                 cell<UIFriendCell>(view, "m_scrollRectFriendList", 0).OnClickSendFriendPointButton();
-                Assert.Equal(Social.Str("message_shouldrequesttomorrow"), toast.text);
-                Assert.Single(Social.Sent<FriendSendPointRequest>(game));
+                Assert.Equal(GameHarness.Str("message_shouldrequesttomorrow"), toast.text);
+                Assert.Single(game.Sent<FriendSendPointRequest>());
             }
         }
 
@@ -150,14 +77,14 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIFriend view = openFriends(game);
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 view.OnClickAllSendFriendPointsButton();
-                GameHarness.StepUntil(() => Social.Sent<FriendSendPointRequest>(game).Count == 2 && !UIIndicator.IsEnable());
+                GameHarness.StepUntil(() => game.Sent<FriendSendPointRequest>().Count == 2 && !UIIndicator.IsEnable());
                 Assert.Equal(40, UserManager.Instance.FriendPoint);
 
                 view.OnClickAllSendFriendPointsButton();
-                Assert.Equal(Social.Str("message_nofriendscansendfriendpoints"), toast.text);
-                Assert.Equal(2, Social.Sent<FriendSendPointRequest>(game).Count);
+                Assert.Equal(GameHarness.Str("message_nofriendscansendfriendpoints"), toast.text);
+                Assert.Equal(2, game.Sent<FriendSendPointRequest>().Count);
             }
         }
 
@@ -169,8 +96,8 @@ namespace WelriMex.Tests
                 UIFriend view = openFriends(game);
                 game.Answer("FriendSendPointRequest", "{\"errorCode\":1}");
                 cell<UIFriendCell>(view, "m_scrollRectFriendList", 0).OnClickSendFriendPointButton();
-                Social.Wait();
-                Assert.Equal("RequestFriendSendPoint failed...\n(type: ServerError)", Social.AlertText());
+                GameHarness.Wait();
+                Assert.Equal("RequestFriendSendPoint failed...\n(type: ServerError)", GameHarness.AlertText());
                 Assert.Equal(20, UserManager.Instance.FriendPoint);
             }
         }
@@ -187,14 +114,14 @@ namespace WelriMex.Tests
                 UserManager.Instance.FriendBag.Clear();
                 view.transform.Find("m_inputField").GetComponent<InputField>().text = "C";
                 view.OnClickSearchButton();
-                Social.Wait();
-                Assert.Equal("C", Assert.Single(Social.Sent<FriendSearchRequest>(game)).nickname);
+                GameHarness.Wait();
+                Assert.Equal("C", Assert.Single(game.Sent<FriendSearchRequest>()).nickname);
                 UIRequestFriendCell searched = view.transform.Find("m_searchedFriendCell").GetComponent<UIRequestFriendCell>();
                 Assert.True(searched.gameObject.activeSelf);
 
                 searched.OnClickSendRequestFriendButton();
-                Social.Wait();
-                Assert.Equal(20003UL, Assert.Single(Social.Sent<FriendRequestRequest>(game)).friendUid);
+                GameHarness.Wait();
+                Assert.Equal(20003UL, Assert.Single(game.Sent<FriendRequestRequest>()).friendUid);
                 Assert.Equal((int)FriendState.kRequested, friend(20003).state);
                 Assert.False(searched.gameObject.activeSelf);
             }
@@ -206,16 +133,16 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIFriend view = openFriends(game, 1);
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 view.OnClickSearchButton();
-                Assert.Equal(Social.Str("message_shouldinputtargetnickname"), toast.text);
-                Assert.Empty(Social.Sent<FriendSearchRequest>(game));
+                Assert.Equal(GameHarness.Str("message_shouldinputtargetnickname"), toast.text);
+                Assert.Empty(game.Sent<FriendSearchRequest>());
 
                 game.Answer("FriendSearchRequest", "{\"uid\":0}");
                 view.transform.Find("m_inputField").GetComponent<InputField>().text = "nobody";
                 view.OnClickSearchButton();
-                Social.Wait();
-                Assert.Equal(Social.Str("message_cannotfindfriendname"), Social.AlertText());
+                GameHarness.Wait();
+                Assert.Equal(GameHarness.Str("message_cannotfindfriendname"), GameHarness.AlertText());
             }
         }
 
@@ -227,34 +154,34 @@ namespace WelriMex.Tests
             {
                 string players = Players.Substring(0, Players.Length - 2) + ",{\"uid\":10001," + Card + "},{\"uid\":20009," + Card + "}]}";
                 UIFriend view = openFriends(game, 1, Friends, players);
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 UIRequestFriendCell searched = view.transform.Find("m_searchedFriendCell").GetComponent<UIRequestFriendCell>();
                 Action<ulong> request = uid =>
                 {
                     game.Answer("FriendSearchRequest", "{\"uid\":" + uid + "}");
                     view.transform.Find("m_inputField").GetComponent<InputField>().text = "someone";
                     view.OnClickSearchButton();
-                    Social.Wait();
+                    GameHarness.Wait();
                     searched.OnClickSendRequestFriendButton();
                 };
 
                 request(20001);
-                Assert.Equal(Social.Str("message_alreadyfriend"), toast.text);
+                Assert.Equal(GameHarness.Str("message_alreadyfriend"), toast.text);
                 request(10001);
-                Assert.Equal(Social.Str("message_cannotrequestfriendme"), toast.text);
+                Assert.Equal(GameHarness.Str("message_cannotrequestfriendme"), toast.text);
 
                 long available = TimeUtility.GetUnixTimestamp(DateTime.UtcNow.AddHours(9 + 2.5));
                 UserManager.Instance.FriendBag.AddFriendInfo(new FriendInfo { friendUid = 20009, state = (int)FriendState.kRejected, friendRequestAvailableTimestamp = available });
                 request(20009);
-                Assert.Equal(string.Format(Social.Str("message_friendnotavailable"), 3), toast.text);
+                Assert.Equal(string.Format(GameHarness.Str("message_friendnotavailable"), 3), toast.text);
 
                 for (ulong uid = 30000; uid < 30028; uid++)
                 {
                     UserManager.Instance.FriendBag.AddFriendInfo(new FriendInfo { friendUid = uid, state = (int)FriendState.kAccepted });
                 }
                 request(20009);
-                Assert.Equal(Social.Str("message_ismaxfriends"), toast.text);
-                Assert.Empty(Social.Sent<FriendRequestRequest>(game));
+                Assert.Equal(GameHarness.Str("message_ismaxfriends"), toast.text);
+                Assert.Empty(game.Sent<FriendRequestRequest>());
             }
         }
 
@@ -267,7 +194,7 @@ namespace WelriMex.Tests
                 game.Answer("SocialDataRequest", "{\"friendInfos\":[{\"friendUid\":20001,\"state\":3},{\"friendUid\":20002,\"state\":1}]}");
                 game.Answer("FriendRecommendRequest", "{\"recommendFriends\":[20001,20002,20003,20004,20005,20006,20007]}");
                 game.Answer("PlayerDataRequest", "{\"playerInfos\":[" + string.Join(",", Enumerable.Range(20001, 7).Select(u => "{\"uid\":" + u + "}")) + "]}");
-                Social.Land(game);
+                game.LandSettled();
                 List<PlayerInfo> page = null;
                 SocialManager.Instance.RequestFriendData(error => SocialManager.Instance.GetRecommendFriends(list => page = list));
                 GameHarness.StepUntil(() => page != null);
@@ -280,12 +207,12 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                Social.Land(game);
+                game.LandSettled();
                 List<PlayerInfo> page = null;
                 SocialManager.Instance.GetRecommendFriends(list => page = list);
                 GameHarness.StepUntil(() => page != null);
                 Assert.Empty(page);
-                Assert.Equal(10, Social.Sent<FriendRecommendRequest>(game).Count);
+                Assert.Equal(10, game.Sent<FriendRecommendRequest>().Count);
             }
         }
 
@@ -297,14 +224,14 @@ namespace WelriMex.Tests
             {
                 UIFriend view = openFriends(game, 2, "{\"friendInfos\":[{\"friendUid\":20002,\"state\":2},{\"friendUid\":20003,\"state\":2}]}");
                 cell<UIAcceptFriendCell>(view, "m_scrollRectAcceptance", 0).OnClickAcceptFriendButton(true);
-                Social.Wait();
-                FriendAcceptRequest sent = Assert.Single(Social.Sent<FriendAcceptRequest>(game));
+                GameHarness.Wait();
+                FriendAcceptRequest sent = Assert.Single(game.Sent<FriendAcceptRequest>());
                 Assert.Equal(20002UL, sent.friendUid);
                 Assert.True(sent.accept);
                 Assert.Equal((int)FriendState.kAccepted, friend(20002).state);
 
                 cell<UIAcceptFriendCell>(view, "m_scrollRectAcceptance", 0).OnClickAcceptFriendButton(false);
-                Social.Wait();
+                GameHarness.Wait();
                 Assert.Equal((int)FriendState.kRejected, friend(20003).state);
                 Assert.False(UserManager.Instance.FriendBag.AllowRequestFriend(20003));
                 Assert.InRange(TimeUtility.GetTimeFromTimestamp(friend(20003).friendRequestAvailableTimestamp), DateTime.UtcNow.AddHours(32.9), DateTime.UtcNow.AddHours(33.1));
@@ -319,10 +246,10 @@ namespace WelriMex.Tests
                 string full = string.Join(",", Enumerable.Range(30000, 30).Select(u => "{\"friendUid\":" + u + ",\"state\":3}"));
                 string players = Players.Substring(0, Players.Length - 2) + "," + string.Join(",", Enumerable.Range(30000, 30).Select(u => "{\"uid\":" + u + "," + Card + "}")) + "]}";
                 UIFriend view = openFriends(game, 2, "{\"friendInfos\":[{\"friendUid\":20002,\"state\":2}," + full + "]}", players);
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 cell<UIAcceptFriendCell>(view, "m_scrollRectAcceptance", 0).OnClickAcceptFriendButton(true);
-                Assert.Equal(Social.Str("message_ismaxfriends"), toast.text);
-                Assert.Empty(Social.Sent<FriendAcceptRequest>(game));
+                Assert.Equal(GameHarness.Str("message_ismaxfriends"), toast.text);
+                Assert.Empty(game.Sent<FriendAcceptRequest>());
             }
         }
 
@@ -334,14 +261,14 @@ namespace WelriMex.Tests
             {
                 UIFriend view = openFriends(game);
                 cell<UIFriendCell>(view, "m_scrollRectFriendList", 0).OnClickDeleteFriendButton();
-                Assert.Equal(Social.Str("message_deletefriendreally"), Social.AlertText());
-                Social.Alert().CancelButtonClicked();
-                Assert.Empty(Social.Sent<FriendDeleteRequest>(game));
+                Assert.Equal(GameHarness.Str("message_deletefriendreally"), GameHarness.AlertText());
+                GameHarness.Popup<UIAlertPopup>().CancelButtonClicked();
+                Assert.Empty(game.Sent<FriendDeleteRequest>());
 
                 cell<UIFriendCell>(view, "m_scrollRectFriendList", 0).OnClickDeleteFriendButton();
-                Social.Alert().OkayButtonClicked();
-                Social.Wait();
-                Assert.Equal(20001UL, Assert.Single(Social.Sent<FriendDeleteRequest>(game)).friendUid);
+                GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
+                GameHarness.Wait();
+                Assert.Equal(20001UL, Assert.Single(game.Sent<FriendDeleteRequest>()).friendUid);
                 Assert.Equal((int)FriendState.kDeleted, friend(20001).state);
                 Assert.Equal("1 / 30", view.transform.Find("m_textNumberOfFriends").GetComponent<Text>().text);
             }

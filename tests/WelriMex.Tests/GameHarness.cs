@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
+using System.Text.Json.Nodes;
 using PelbeLor.Library;
 using UnityEngine;
 using UnityEngine.UI;
@@ -15,19 +19,31 @@ namespace WelriMex.Tests
     // the lobby that the game itself takes (login scene, login button, landing data, UIMain).
     public sealed class GameHarness : IDisposable
     {
+        // The checkout this file was built from, and the game's resources in it.
+        public static readonly string Root = findRoot();
+        public static readonly string GameResources = Path.Combine(Root, "002_WelriMex", "Resources");
         public readonly string Answers = Directory.CreateTempSubdirectory("welrimex-answers").FullName;
         public readonly GameServer.Server Server;
+
+        // Prefab fields whose component the Unity stand-in cannot guess from the field name.
+        static GameHarness()
+        {
+            Dictionary<string, Type> types = (Dictionary<string, Type>)typeof(UnityEngine.Object).Assembly.GetType("UnityEngine.Engine")
+                .GetField("s_behaviourTypes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            types["UIAcceptanceFriendCell"] = typeof(UIAcceptFriendCell);
+            types["UIEmblemIcon"] = typeof(UIGuildSelectEmblemIcon);
+        }
 
         public GameHarness()
         {
             EngineLoop.Reset();
             UILogin.IsDefaultLoginButtonEnabled = true;
-            Resources.RootPath = Path.Combine(findRoot(), "002_WelriMex", "Resources");
-            foreach (string file in Directory.GetFiles(Path.Combine(findRoot(), "stubs", "GameServer", "answers")))
+            Resources.RootPath = GameResources;
+            foreach (string file in Directory.GetFiles(Path.Combine(Root, "stubs", "GameServer", "answers")))
             {
                 File.Copy(file, Path.Combine(Answers, Path.GetFileName(file)));
             }
-            int port = freePort();
+            int port = FreePort();
             Server = new GameServer.Server(port, Answers);
             NetworkManager.ServerAddress = "http://127.0.0.1:" + port + "/";
 
@@ -90,7 +106,110 @@ namespace WelriMex.Tests
             return (UIMain)TMonoSingleton<UIManager>.Instance.GetCurrentUI();
         }
 
-        private static int freePort()
+        // Changes the landing answer before Land().
+        public void EditLanding(Action<JsonObject> edit)
+        {
+            string file = Path.Combine(Answers, "GameLandingUserDataRequest.json");
+            JsonObject landing = JsonNode.Parse(File.ReadAllText(file)).AsObject();
+            edit(landing);
+            File.WriteAllText(file, landing.ToJsonString());
+        }
+
+        // The lobby once the landing's requests have settled, with the indicator they left on cleared.
+        public UIMain LandSettled()
+        {
+            UIMain main = Land();
+            for (int seen = -1; seen != Server.Requests.Count;)
+            {
+                seen = Server.Requests.Count;
+                DateTime end = DateTime.UtcNow.AddMilliseconds(150);
+                StepUntil(() => DateTime.UtcNow > end);
+            }
+            UIIndicator.CloseIndicator();
+            return main;
+        }
+
+        // The requests of a type that reached the server, in order.
+        public List<T> Sent<T>()
+        {
+            lock (Server.Requests)
+            {
+                return Server.Requests.Select(r => r.request).OfType<T>().ToList();
+            }
+        }
+
+        // Calls with a callback for the error string and waits for it.
+        public static string Wait(Action<Action<string>> call)
+        {
+            string result = null;
+            call(error => result = error);
+            StepUntil(() => result != null);
+            return result;
+        }
+
+        // Waits until the indicator is down.
+        public static void Wait()
+        {
+            StepUntil(() => !UIIndicator.IsEnable());
+        }
+
+        // A toast line as the scene holds it; returns its text.
+        public static Text Toasts()
+        {
+            GameObject root = new GameObject("DescriptionText");
+            GameObject owner = new GameObject("UIDescriptionText");
+            owner.transform.SetParent(root.transform);
+            UIDescriptionText toast = owner.AddComponent<UIDescriptionText>();
+            UIDescriptionTextComponent line = new GameObject("Line").AddComponent<UIDescriptionTextComponent>();
+            line.transform.SetParent(owner.transform);
+            SetField(toast, "m_textList", new List<UIDescriptionTextComponent> { line });
+            return line.transform.Find("m_text").GetComponent<Text>();
+        }
+
+        public static T Popup<T>()
+        {
+            return GameObject.Find("PopupCanvas").GetComponentInChildren<T>();
+        }
+
+        // The body of the alert on screen, null when none is.
+        public static string AlertText()
+        {
+            UIAlertPopup alert = Popup<UIAlertPopup>();
+            return alert == null ? null : Child<Text>(alert, "m_textBody").text;
+        }
+
+        public static string Str(string key)
+        {
+            return TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(key);
+        }
+
+        public static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(owner, value);
+        }
+
+        public static T Child<T>(Component owner, string name)
+        {
+            return owner.transform.Find(name).GetComponent<T>();
+        }
+
+        public static IEnumerable<T> All<T>(Transform root)
+        {
+            T own = root.GetComponent<T>();
+            if (own != null)
+            {
+                yield return own;
+            }
+            foreach (Transform child in root)
+            {
+                foreach (T found in All<T>(child))
+                {
+                    yield return found;
+                }
+            }
+        }
+
+        internal static int FreePort()
         {
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -99,7 +218,6 @@ namespace WelriMex.Tests
             return port;
         }
 
-        // The checkout this file was built from.
         private static string findRoot([System.Runtime.CompilerServices.CallerFilePath] string source = "")
         {
             return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(source), "..", ".."));

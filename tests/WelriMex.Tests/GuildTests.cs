@@ -1,8 +1,5 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
-using PelbeLor.Library;
 using UnityEngine;
 using UnityEngine.UI;
 using WelriMex.Logic;
@@ -26,17 +23,17 @@ namespace WelriMex.Tests
             game.Answer("PlayerDataRequest", Me);
             game.Answer("GuildUserDataRequest", guildUserData);
             game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"desc\":\"old\",\"emblem\":2,\"admin\":10001,\"member\":2,\"point\":1200}]}");
-            Social.Land(game);
+            game.LandSettled();
             string loaded = null;
             SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, error => loaded = error);
             GameHarness.StepUntil(() => loaded != null && !UIIndicator.IsEnable());
             PlayerPrefs.SetInt("userisguildmember_10001", newMember ? 0 : 1);
             UIGuild view = (UIGuild)UIManager.Instance.GetUI(UIType.kGuild);
             UIGuildMainView main = view.GetMainView();
-            typeof(UIGuildMainView).GetField("m_selectEmblemIconView", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(main, child<UIGuildSelectEmblemIconView>(view, "m_selectEmblemIconView"));
+            GameHarness.SetField(main, "m_selectEmblemIconView", GameHarness.Child<UIGuildSelectEmblemIconView>(view, "m_selectEmblemIconView"));
             main.transform.Find("m_joinRaidView").gameObject.SetActive(false);
             UIManager.Instance.Open(UIType.kGuild);
-            Social.Wait();
+            GameHarness.Wait();
             return view;
         }
 
@@ -48,14 +45,9 @@ namespace WelriMex.Tests
             GameHarness.StepUntil(() => loaded != null && !UIIndicator.IsEnable());
         }
 
-        private static T child<T>(Component owner, string name)
-        {
-            return owner.transform.Find(name).GetComponent<T>();
-        }
-
         private static UIGuildNotYetJoinedGuild notJoined(UIGuild view)
         {
-            return child<UIGuildNotYetJoinedGuild>(view, "m_notYetJoinedGuildView");
+            return GameHarness.Child<UIGuildNotYetJoinedGuild>(view, "m_notYetJoinedGuildView");
         }
 
         // G1
@@ -67,10 +59,10 @@ namespace WelriMex.Tests
                 UIGuild view = openGuild(game, guildOf(1), true);
                 Assert.Equal(500UL, SocialManager.Instance.MyGuildInfo.guildId);
                 Assert.Equal(2, SocialManager.Instance.GetMyGuildEmblemDataId());
-                Assert.Single(Social.Sent<GuildJoinRequestDataRequest>(game));
+                Assert.Single(game.Sent<GuildJoinRequestDataRequest>());
                 Assert.True(view.GetMainView().gameObject.activeSelf);
                 Assert.False(notJoined(view).gameObject.activeSelf);
-                Assert.Equal(Social.Str("message_acceptedrequestedguild"), Social.AlertText());
+                Assert.Equal(GameHarness.Str("message_acceptedrequestedguild"), GameHarness.AlertText());
             }
         }
 
@@ -105,12 +97,12 @@ namespace WelriMex.Tests
                 game.Answer("GuildUserDataRequest", guildOf(1));
                 UIGuildNotYetJoinedGuild join = notJoined(view);
                 join.OnClickCreateGuildButton();
-                child<InputField>(join, "m_inputFieldGuildName").text = "Wolves";
-                child<InputField>(join, "m_inputFieldGuildDescription").text = "old";
+                GameHarness.Child<InputField>(join, "m_inputFieldGuildName").text = "Wolves";
+                GameHarness.Child<InputField>(join, "m_inputFieldGuildDescription").text = "old";
                 join.OnClickCreateViewOkayButton();
                 GameHarness.StepUntil(() => SocialManager.Instance.MyGuildInfo != null);
-                Social.Wait();
-                GuildCreateRequest sent = Assert.Single(Social.Sent<GuildCreateRequest>(game));
+                GameHarness.Wait();
+                GuildCreateRequest sent = Assert.Single(game.Sent<GuildCreateRequest>());
                 Assert.Equal(("Wolves", "old", 1U), (sent.name, sent.desc, sent.emblem));
                 Assert.True(view.GetMainView().gameObject.activeSelf);
             }
@@ -125,22 +117,22 @@ namespace WelriMex.Tests
                 UIGuild view = openGuild(game, "{}");
                 game.Answer("GuildSearchRequest", "{\"guildInfo\":{\"guildId\":600,\"name\":\"Bears\",\"admin\":20001,\"emblem\":1}}");
                 UIGuildNotYetJoinedGuild join = notJoined(view);
-                child<InputField>(join, "m_inputFieldSearch").text = "Bears";
+                GameHarness.Child<InputField>(join, "m_inputFieldSearch").text = "Bears";
                 join.OnClickSearchButton();
-                Social.Wait();
-                Assert.Equal("Bears", Assert.Single(Social.Sent<GuildSearchRequest>(game)).name);
-                Transform list = child<Transform>(join, "m_cellTemplate").parent;
+                GameHarness.Wait();
+                Assert.Equal("Bears", Assert.Single(game.Sent<GuildSearchRequest>()).name);
+                Transform list = GameHarness.Child<Transform>(join, "m_cellTemplate").parent;
                 UIGuildRegisterGuildCell cell = list.GetChild(list.childCount - 1).GetComponent<UIGuildRegisterGuildCell>();
 
                 cell.OnClickRegisterButton();
-                Social.Wait();
-                Assert.Equal(600UL, Assert.Single(Social.Sent<GuildJoinRequest>(game)).guildId);
+                GameHarness.Wait();
+                Assert.Equal(600UL, Assert.Single(game.Sent<GuildJoinRequest>()).guildId);
                 Assert.Equal(600UL, Assert.Single(SocialManager.Instance.MyGuildJoinInfos).guildId);
-                Assert.True(child<Transform>(cell, "m_objectCancelButton").gameObject.activeSelf);
+                Assert.True(GameHarness.Child<Transform>(cell, "m_objectCancelButton").gameObject.activeSelf);
 
                 cell.OnClickCancelButton();
-                Social.Wait();
-                Assert.Equal(600UL, Assert.Single(Social.Sent<GuildJoinCancelRequest>(game)).guildId);
+                GameHarness.Wait();
+                Assert.Equal(600UL, Assert.Single(game.Sent<GuildJoinCancelRequest>()).guildId);
                 Assert.Empty(SocialManager.Instance.MyGuildJoinInfos);
             }
         }
@@ -151,11 +143,11 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIGuild view = openGuild(game, "{}");
-                Text toast = Social.Toasts();
+                Text toast = GameHarness.Toasts();
                 game.Answer("GuildSearchRequest", "{\"guildInfo\":{\"guildId\":0}}");
                 notJoined(view).OnClickSearchButton();
-                Social.Wait();
-                Assert.Equal(Social.Str("message_searchguildfailed"), toast.text);
+                GameHarness.Wait();
+                Assert.Equal(GameHarness.Str("message_searchguildfailed"), toast.text);
 
                 game.Answer("GuildJoinDataRequest", "{\"joinInfos\":[" + string.Join(",", Enumerable.Range(601, 9).Select(g => "{\"guildId\":" + g + ",\"uid\":10001}")) + "]}");
                 game.Answer("GuildDataRequest", "{}");
@@ -186,7 +178,7 @@ namespace WelriMex.Tests
                     string done = null;
                     SocialManager.Instance.RequestGuildAppect(20005, true, error => done = error);
                     GameHarness.StepUntil(() => done != null);
-                    GuildJoinAcceptRequest sent = Assert.Single(Social.Sent<GuildJoinAcceptRequest>(game));
+                    GuildJoinAcceptRequest sent = Assert.Single(game.Sent<GuildJoinAcceptRequest>());
                     Assert.Equal((20005UL, true), (sent.uid, sent.accept));
                     Assert.Equal(3U, SocialManager.Instance.TotalGuildMemberList.Single(m => m.uid == 20005).memberType);
                     Assert.Equal(20006UL, Assert.Single(SocialManager.Instance.GuildJoinInfoListToMyGuild).uid);
@@ -201,7 +193,7 @@ namespace WelriMex.Tests
                 string loaded = null;
                 SocialManager.Instance.RequestGuildBan(20007, error => loaded = error + "banned");
                 GameHarness.StepUntil(() => loaded == "banned");
-                Assert.Equal(20007UL, Assert.Single(Social.Sent<GuildBanRequest>(game)).uid);
+                Assert.Equal(20007UL, Assert.Single(game.Sent<GuildBanRequest>()).uid);
                 Assert.Null(SocialManager.Instance.FindGuildMemberInfo(20007));
                 Assert.DoesNotContain(SocialManager.Instance.TotalGuildMemberList, m => m.uid == 20007);
             }
@@ -216,24 +208,24 @@ namespace WelriMex.Tests
                 UIGuild view = openGuild(game, guildOf(1));
                 UIGuildMainView main = view.GetMainView();
                 main.OnClickChangeEmblemButton();
-                child<UIGuildSelectEmblemIconView>(view, "m_selectEmblemIconView").OnClickSelectDoneButton();
-                Social.Wait();
-                Assert.Equal(1U, Assert.Single(Social.Sent<GuildEmblemChangeRequest>(game)).emblem);
+                GameHarness.Child<UIGuildSelectEmblemIconView>(view, "m_selectEmblemIconView").OnClickSelectDoneButton();
+                GameHarness.Wait();
+                Assert.Equal(1U, Assert.Single(game.Sent<GuildEmblemChangeRequest>()).emblem);
                 Assert.Equal(1, SocialManager.Instance.GetMyGuildEmblemDataId());
 
                 main.OnClickChangeGuildNameButton();
-                UIGuildChangeGuildNameView nameView = child<UIGuildChangeGuildNameView>(main, "m_changeGuildNameView");
-                child<InputField>(nameView, "m_inputFieldName").text = "Lions";
+                UIGuildChangeGuildNameView nameView = GameHarness.Child<UIGuildChangeGuildNameView>(main, "m_changeGuildNameView");
+                GameHarness.Child<InputField>(nameView, "m_inputFieldName").text = "Lions";
                 nameView.OnClickChangeButton();
-                Social.Wait();
+                GameHarness.Wait();
                 Assert.Equal("Lions", SocialManager.Instance.MyGuildInfo.name);
                 Assert.Equal(200, (int)UserManager.Instance.Cash);
 
                 main.OnChangeGuildDescription("old");
-                Assert.Empty(Social.Sent<GuildDescChangeRequest>(game));
+                Assert.Empty(game.Sent<GuildDescChangeRequest>());
                 main.OnChangeGuildDescription("new");
-                Social.Wait();
-                Assert.Equal("new", Assert.Single(Social.Sent<GuildDescChangeRequest>(game)).desc);
+                GameHarness.Wait();
+                Assert.Equal("new", Assert.Single(game.Sent<GuildDescChangeRequest>()).desc);
                 Assert.Equal("new", SocialManager.Instance.MyGuildInfo.desc);
             }
         }
@@ -246,11 +238,11 @@ namespace WelriMex.Tests
                 UIGuildMainView main = openGuild(game, guildOf(1)).GetMainView();
                 UserManager.Instance.Cash = 50;
                 main.OnClickChangeGuildNameButton();
-                UIGuildChangeGuildNameView nameView = child<UIGuildChangeGuildNameView>(main, "m_changeGuildNameView");
-                child<InputField>(nameView, "m_inputFieldName").text = "Lions";
+                UIGuildChangeGuildNameView nameView = GameHarness.Child<UIGuildChangeGuildNameView>(main, "m_changeGuildNameView");
+                GameHarness.Child<InputField>(nameView, "m_inputFieldName").text = "Lions";
                 nameView.OnClickChangeButton();
-                Assert.Equal(Social.Str("message_notenoughcash"), Social.AlertText());
-                Assert.Empty(Social.Sent<GuildNameChangeRequest>(game));
+                Assert.Equal(GameHarness.Str("message_notenoughcash"), GameHarness.AlertText());
+                Assert.Empty(game.Sent<GuildNameChangeRequest>());
             }
         }
 
@@ -263,11 +255,11 @@ namespace WelriMex.Tests
                 UIGuild view = openGuild(game, guildOf(3, 20001));
                 loadMembers(game, "{\"uid\":10001,\"guildId\":500,\"memberType\":3}");
                 view.GetMainView().OnClickDeleteGuildButton();
-                Assert.Equal(Social.Str("message_leaveguildpopup"), Social.AlertText());
-                Social.Alert().OkayButtonClicked();
-                Social.Wait();
-                Assert.Single(Social.Sent<GuildLeaveRequest>(game));
-                Assert.Empty(Social.Sent<GuildDeleteRequest>(game));
+                Assert.Equal(GameHarness.Str("message_leaveguildpopup"), GameHarness.AlertText());
+                GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
+                GameHarness.Wait();
+                Assert.Single(game.Sent<GuildLeaveRequest>());
+                Assert.Empty(game.Sent<GuildDeleteRequest>());
                 Assert.Null(SocialManager.Instance.MyGuildInfo);
                 Assert.Equal(0, SocialManager.Instance.GetMyGuildEmblemDataId());
                 Assert.False(view.gameObject.activeSelf);
@@ -282,10 +274,10 @@ namespace WelriMex.Tests
                 UIGuild view = openGuild(game, guildOf(1));
                 loadMembers(game, "{\"uid\":10001,\"guildId\":500,\"memberType\":1}");
                 view.GetMainView().OnClickDeleteGuildButton();
-                Assert.Equal(Social.Str("message_deleteguildpopup"), Social.AlertText());
-                Social.Alert().OkayButtonClicked();
-                Social.Wait();
-                Assert.Single(Social.Sent<GuildDeleteRequest>(game));
+                Assert.Equal(GameHarness.Str("message_deleteguildpopup"), GameHarness.AlertText());
+                GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
+                GameHarness.Wait();
+                Assert.Single(game.Sent<GuildDeleteRequest>());
                 Assert.Null(SocialManager.Instance.MyGuildInfo);
             }
         }
@@ -297,12 +289,12 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIGuild view = openGuild(game, guildOf(3, 20001));
-                UIGuildInformationView info = child<UIGuildInformationView>(view.GetMainView(), "m_informationView");
-                Assert.Single(Social.Sent<GuildRankingRequest>(game));
-                Assert.True(Social.Sent<GuildDataRequest>(game).Count >= 1);
-                Assert.Equal("<color=#FFB005FF>Lv.2</color> Wolves", child<Text>(info, "m_textGuildName").text);
-                Assert.EndsWith(" Boss", child<Text>(info, "m_textGuildMasterNickname").text);
-                Assert.EndsWith("7", child<Text>(info, "m_textMyGuildPoints").text);
+                UIGuildInformationView info = GameHarness.Child<UIGuildInformationView>(view.GetMainView(), "m_informationView");
+                Assert.Single(game.Sent<GuildRankingRequest>());
+                Assert.True(game.Sent<GuildDataRequest>().Count >= 1);
+                Assert.Equal("<color=#FFB005FF>Lv.2</color> Wolves", GameHarness.Child<Text>(info, "m_textGuildName").text);
+                Assert.EndsWith(" Boss", GameHarness.Child<Text>(info, "m_textGuildMasterNickname").text);
+                Assert.EndsWith("7", GameHarness.Child<Text>(info, "m_textMyGuildPoints").text);
             }
         }
 
@@ -316,12 +308,12 @@ namespace WelriMex.Tests
                 game.Answer("GuildNoticeRequest", "{\"noticeId\":2}");
                 UIGuildMainView main = openGuild(game, guildOf(3, 20001)).GetMainView();
                 main.Tab((int)UIGuildMainView.TabType.Notice);
-                Social.Wait();
-                UIGuildNoticeView notices = child<UIGuildNoticeView>(main, "m_noticeView");
-                child<InputField>(notices, "m_inputFieldNotice").text = "raid at 9";
+                GameHarness.Wait();
+                UIGuildNoticeView notices = GameHarness.Child<UIGuildNoticeView>(main, "m_noticeView");
+                GameHarness.Child<InputField>(notices, "m_inputFieldNotice").text = "raid at 9";
                 notices.OnClickWriteButton();
                 GameHarness.StepUntil(() => SocialManager.Instance.MyGuildNoticeInfos.Count == 2 && !UIIndicator.IsEnable());
-                Assert.Equal("raid at 9", Assert.Single(Social.Sent<GuildNoticeRequest>(game)).notice);
+                Assert.Equal("raid at 9", Assert.Single(game.Sent<GuildNoticeRequest>()).notice);
                 GuildNoticeInfo first = SocialManager.Instance.MyGuildNoticeInfos[0];
                 Assert.Equal(("raid at 9", 2UL, 1), (first.notice, first.noticeId, first.writerType));
             }
@@ -335,17 +327,17 @@ namespace WelriMex.Tests
             {
                 UIGuildMainView main = openGuild(game, guildOf(3, 20001)).GetMainView();
                 main.OnClickAttendanceRewardButton();
-                UIGuildAttendanceView attendance = child<UIGuildAttendanceView>(main, "m_attendanceView");
+                UIGuildAttendanceView attendance = GameHarness.Child<UIGuildAttendanceView>(main, "m_attendanceView");
                 game.Answer("GuildAttendanceRequest", "{\"isNew\":true}");
                 attendance.OnClickAttendanceButton();
-                Social.Wait();
+                GameHarness.Wait();
                 Assert.Equal(17U, SocialManager.Instance.MyGuildMemberInfo.guildPoint);
-                Assert.True(child<Transform>(attendance, "m_objectAttended").gameObject.activeSelf);
+                Assert.True(GameHarness.Child<Transform>(attendance, "m_objectAttended").gameObject.activeSelf);
 
                 game.Answer("GuildAttendanceRequest", "{\"isNew\":false}");
                 attendance.OnClickAttendanceButton();
-                Social.Wait();
-                Assert.Equal(2, Social.Sent<GuildAttendanceRequest>(game).Count);
+                GameHarness.Wait();
+                Assert.Equal(2, game.Sent<GuildAttendanceRequest>().Count);
                 Assert.Equal(17U, SocialManager.Instance.MyGuildMemberInfo.guildPoint);
 
                 game.Answer("GuildAttendanceRewardRequest", "{\"resultInfo\":{\"gold\":50}}");
@@ -364,11 +356,11 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 openGuild(game, guildOf(3, 20001));
-                int before = Social.Sent<StoreDataRequest>(game).Count;
+                int before = game.Sent<StoreDataRequest>().Count;
                 game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"emblem\":2,\"admin\":20001,\"point\":3100}]}");
                 string done = null;
                 SocialManager.Instance.RequestMyGuildData(error => done = error);
-                GameHarness.StepUntil(() => done != null && Social.Sent<StoreDataRequest>(game).Count > before);
+                GameHarness.StepUntil(() => done != null && game.Sent<StoreDataRequest>().Count > before);
                 Assert.Equal(3, CommonDCUILogic.CalculateGuildLevel(SocialManager.Instance.MyGuildInfo.point));
             }
         }

@@ -18,7 +18,7 @@ namespace WelriMex.Tests
         private static void landWithPosts(GameHarness game, params ulong[] ids)
         {
             long expire = TimeUtility.GetUnixTimestamp(DateTime.UtcNow) + 3600;
-            AccountTests.EditLanding(game, landing => landing["postInfos"] = JsonNode.Parse(
+            game.EditLanding(landing => landing["postInfos"] = JsonNode.Parse(
                 "[" + string.Join(",", ids.Select(id => "{\"postId\": " + id + ", \"expireDateTimestamp\": " + expire + "}")) + "]"));
             game.Land();
         }
@@ -30,10 +30,7 @@ namespace WelriMex.Tests
 
         private static int vipRequests(GameHarness game)
         {
-            lock (game.Server.Requests)
-            {
-                return game.Server.Requests.Count(r => r.request is VipDataRequest);
-            }
+            return game.Sent<VipDataRequest>().Count;
         }
 
         private static void benefit(VipBenefitType type, uint value)
@@ -50,7 +47,7 @@ namespace WelriMex.Tests
                 landWithPosts(game, 1);
                 game.Answer("PostBoxDataRequest", "{\"postList\": [{\"postId\": 1, \"popup\": \"new\"}, {\"postId\": 5}]}");
 
-                Assert.Equal("", AccountTests.Wait(done => user.PostBag.RequestPostData(done)));
+                Assert.Equal("", GameHarness.Wait(done => user.PostBag.RequestPostData(done)));
 
                 Assert.Equal(new ulong[] { 5, 1 }, postIds());
                 Assert.Equal("new", user.PostBag.PostBox[1].popup);
@@ -73,7 +70,7 @@ namespace WelriMex.Tests
 
                 Assert.Equal("", result);
                 Assert.Equal(500, reward.gold);
-                Assert.Equal(new ulong[] { 1 }, AccountTests.LastRequest<PostBoxReceiveRequest>(game).posts);
+                Assert.Equal(new ulong[] { 1 }, game.Sent<PostBoxReceiveRequest>().Last().posts);
                 Assert.Equal(new ulong[] { 2 }, postIds());
                 Assert.Equal(13000, user.Gold);
                 Assert.Equal(1U, user.ItemBag.InventoryItems.Single(i => i.dataId == 3).count);
@@ -94,7 +91,7 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                AccountTests.EditLanding(game, landing =>
+                game.EditLanding(landing =>
                 {
                     landing["userInfo"]["cash"] = 1000;
                     landing["userInfo"]["cashCumulative"] = 9900;
@@ -128,15 +125,15 @@ namespace WelriMex.Tests
                 game.Land();
                 benefit(VipBenefitType.kDungeonClearTicket, 3);
 
-                Assert.Equal("", AccountTests.Wait(done => user.VipBag.RequestUseVipBenefit(VipBenefitType.kDungeonClearTicket, done)));
+                Assert.Equal("", GameHarness.Wait(done => user.VipBag.RequestUseVipBenefit(VipBenefitType.kDungeonClearTicket, done)));
 
-                Assert.Equal((uint)VipBenefitType.kDungeonClearTicket, AccountTests.LastRequest<VipBenefitUseRequest>(game).benefitType);
+                Assert.Equal((uint)VipBenefitType.kDungeonClearTicket, game.Sent<VipBenefitUseRequest>().Last().benefitType);
                 Assert.Equal(2, user.VipBag.GetBenefitValue(VipBenefitType.kDungeonClearTicket));
                 user.VipBag.UseBenefit(VipBenefitType.kDungeonContinue, 1);
                 Assert.Null(user.VipBag.GetBenefitInfo(VipBenefitType.kDungeonContinue));
 
                 game.Answer("VipBenefitUseRequest", "{\"errorCode\": 1}");
-                Assert.Equal("ServerError", AccountTests.Wait(done => user.VipBag.RequestUseVipBenefit(VipBenefitType.kDungeonClearTicket, done)));
+                Assert.Equal("ServerError", GameHarness.Wait(done => user.VipBag.RequestUseVipBenefit(VipBenefitType.kDungeonClearTicket, done)));
                 Assert.Equal(2, user.VipBag.GetBenefitValue(VipBenefitType.kDungeonClearTicket));
             }
         }

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -17,10 +15,7 @@ namespace WelriMex.Tests
         public ManagerTests()
         {
             EngineLoop.Reset();
-            if (Resources.RootPath == null)
-            {
-                Resources.RootPath = Path.Combine(repositoryRoot(), "002_WelriMex", "Resources");
-            }
+            Resources.RootPath = GameHarness.GameResources;
             GameObject uiRoot = new GameObject("UI Root");
             m_canvas = new GameObject("Canvas").transform;
             m_canvas.SetParent(uiRoot.transform, false);
@@ -31,11 +26,6 @@ namespace WelriMex.Tests
         public void Dispose()
         {
             EngineLoop.Reset();
-        }
-
-        private static string repositoryRoot([CallerFilePath] string thisFile = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(thisFile), "..", ".."));
         }
 
         // U2: the new scene's listed screens are found and set up before the callbacks run, in their order;

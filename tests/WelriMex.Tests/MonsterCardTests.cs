@@ -9,7 +9,7 @@ using Xunit;
 
 namespace WelriMex.Tests
 {
-    // What the card, exploration, spinboard and shop tests share: an account of their own, the requests sent, toasts and alerts.
+    // What the card, exploration, spinboard and shop tests share: an account of their own and the prefab lists.
     internal static class Play
     {
         public static string Card(int cardId, int dataId, int grade = 1, int level = 1)
@@ -36,18 +36,10 @@ namespace WelriMex.Tests
             return TMonoSingleton<UserManager>.Instance;
         }
 
-        public static List<T> Sent<T>(GameHarness game)
-        {
-            lock (game.Server.Requests)
-            {
-                return game.Server.Requests.Select(r => r.request).OfType<T>().ToList();
-            }
-        }
-
         // The lists a prefab holds (cells, sprites, texts), four of each; the stand-in fills no lists.
         public static void Prefab(Component ui)
         {
-            foreach (MonoBehaviour behaviour in All<MonoBehaviour>(ui.transform).ToList())
+            foreach (MonoBehaviour behaviour in GameHarness.All<MonoBehaviour>(ui.transform).ToList())
             {
                 for (System.Type t = behaviour.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
                 {
@@ -71,70 +63,21 @@ namespace WelriMex.Tests
             }
         }
 
-        // A toast line as the scene holds it; returns its text.
-        public static Text Toasts()
-        {
-            GameObject root = new GameObject("DescriptionText");
-            GameObject toastObject = new GameObject("UIDescriptionText");
-            toastObject.transform.SetParent(root.transform);
-            UIDescriptionText toast = toastObject.AddComponent<UIDescriptionText>();
-            UIDescriptionTextComponent line = new GameObject("Line").AddComponent<UIDescriptionTextComponent>();
-            line.transform.SetParent(toastObject.transform);
-            SetField(toast, "m_textList", new List<UIDescriptionTextComponent> { line });
-            return line.transform.Find("m_text").GetComponent<Text>();
-        }
-
-        public static T Popup<T>()
-        {
-            return GameObject.Find("UI Root").transform.Find("PopupCanvas").GetComponentInChildren<T>();
-        }
-
-        public static string AlertBody()
-        {
-            return Popup<UIAlertPopup>().transform.Find("m_textBody").GetComponent<Text>().text;
-        }
-
-        public static string S(string key)
-        {
-            return TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(key);
-        }
-
-        public static void SetField(object owner, string name, object value)
-        {
-            owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(owner, value);
-        }
-
         // The screen's list cells are made from the card-slot prefab, as the scene's scroll views name it.
         public static T Screen<T>(UIType type) where T : Component
         {
             T ui = (T)TMonoSingleton<UIManager>.Instance.GetUI(type);
             Prefab(ui);
-            foreach (LoopVerticalScrollRect scroll in All<LoopVerticalScrollRect>(ui.transform))
+            foreach (LoopVerticalScrollRect scroll in GameHarness.All<LoopVerticalScrollRect>(ui.transform))
             {
                 scroll.prefabName = "UIMonsterCardSlot";
             }
             return ui;
         }
 
-        public static IEnumerable<T> All<T>(Transform root)
-        {
-            T own = root.GetComponent<T>();
-            if (own != null)
-            {
-                yield return own;
-            }
-            foreach (Transform child in root)
-            {
-                foreach (T found in All<T>(child))
-                {
-                    yield return found;
-                }
-            }
-        }
-
         public static UIMonsterCardSlot Cell(Component ui, ulong cardId)
         {
-            return All<LoopVerticalScrollRect>(ui.transform).SelectMany(s => All<UIMonsterCardSlot>(s.transform)).First(c => c.GetCurrentMonsterCard() != null && c.GetCurrentMonsterCard().UniqueId == cardId);
+            return GameHarness.All<LoopVerticalScrollRect>(ui.transform).SelectMany(s => GameHarness.All<UIMonsterCardSlot>(s.transform)).First(c => c.GetCurrentMonsterCard() != null && c.GetCurrentMonsterCard().UniqueId == cardId);
         }
     }
 
@@ -164,7 +107,7 @@ namespace WelriMex.Tests
                 deck.OnClickDeckViewChangeButton();
                 GameHarness.StepUntil(() => user.UserMonsterCardBag.GetCurrentDeckCards()[0].UniqueId == 105);
 
-                MonsterCardEquipRequest sent = Play.Sent<MonsterCardEquipRequest>(game).Single();
+                MonsterCardEquipRequest sent = game.Sent<MonsterCardEquipRequest>().Single();
                 Assert.Equal((1u, 1u, 105ul), (sent.deckId, sent.pos, sent.cardId));
                 Assert.Equal(105ul, user.ProfileMonsterCardId);
                 Assert.Equal(15, deck.GetCurrentDeckTotalCardCost());
@@ -179,22 +122,22 @@ namespace WelriMex.Tests
             {
                 Play.Land(game, Play.Card(101, 1001, 2) + ", " + Play.Card(102, 1002, 2) + ", " + Play.Card(103, 1003) + ", " + Play.Card(104, 1004)
                     + ", " + Play.Card(105, 1003, 2) + ", " + Play.Card(106, 1002), level: 1);
-                Text toast = Play.Toasts();
+                Text toast = GameHarness.Toasts();
                 UIMonsterCardDeck deck = openDeck();
 
                 selectDeckSlot(deck, 3);
                 Play.Cell(deck, 105).OnSelectSlot();
                 deck.OnClickDeckViewChangeButton();
-                Assert.Equal(Play.S("message_notenoughmaxcardcost"), toast.text);
+                Assert.Equal(GameHarness.Str("message_notenoughmaxcardcost"), toast.text);
 
                 Play.Cell(deck, 106).OnSelectSlot();
                 deck.OnClickDeckViewChangeButton();
-                Assert.Equal(Play.S("message_changemonstercarddeckfailedduplication"), toast.text);
+                Assert.Equal(GameHarness.Str("message_changemonstercarddeckfailedduplication"), toast.text);
 
                 selectDeckSlot(deck, 1);
                 deck.OnClickCurrentDeckSelectMonsterCardUnequipButton();
-                Assert.Equal(Play.S("message_donotunequipleader"), toast.text);
-                Assert.Empty(Play.Sent<MonsterCardEquipRequest>(game));
+                Assert.Equal(GameHarness.Str("message_donotunequipleader"), toast.text);
+                Assert.Empty(game.Sent<MonsterCardEquipRequest>());
             }
         }
 
@@ -210,7 +153,7 @@ namespace WelriMex.Tests
                 deck.OnClickCurrentDeckSelectMonsterCardUnequipButton();
                 GameHarness.StepUntil(() => user.UserMonsterCardBag.MonsterCardDecks[1][2] == null);
 
-                MonsterCardEquipRequest sent = Play.Sent<MonsterCardEquipRequest>(game).Single();
+                MonsterCardEquipRequest sent = game.Sent<MonsterCardEquipRequest>().Single();
                 Assert.Equal((1u, 2u, 0ul), (sent.deckId, sent.pos, sent.cardId));
             }
         }
@@ -226,7 +169,7 @@ namespace WelriMex.Tests
                 user.AllUnEquipMonsterCard(1, error => done++);
                 GameHarness.StepUntil(() => done == 4);
 
-                Assert.Equal(new uint[] { 1, 2, 3, 4 }, Play.Sent<MonsterCardEquipRequest>(game).Select(r => r.pos).OrderBy(p => p));
+                Assert.Equal(new uint[] { 1, 2, 3, 4 }, game.Sent<MonsterCardEquipRequest>().Select(r => r.pos).OrderBy(p => p));
                 Assert.All(user.UserMonsterCardBag.GetDeckNumberCards(1), Assert.Null);
             }
         }
@@ -244,9 +187,9 @@ namespace WelriMex.Tests
                 Assert.Equal(2, PlayerPrefs.GetInt("Tester_userdecknumber"));
 
                 deck.OnClickCloseButton();
-                Assert.Equal(string.Format(Play.S("message_decksymbolempty"), Play.S("static_symbol3") + "/" + Play.S("static_symbol4")), Play.AlertBody());
+                Assert.Equal(string.Format(GameHarness.Str("message_decksymbolempty"), GameHarness.Str("static_symbol3") + "/" + GameHarness.Str("static_symbol4")), GameHarness.AlertText());
                 Assert.True(deck.IsActive());
-                Play.Popup<UIAlertPopup>().OkayButtonClicked();
+                GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
                 Assert.False(deck.IsActive());
             }
         }
@@ -261,7 +204,7 @@ namespace WelriMex.Tests
                 UIMonsterCardDeck deck = openDeck();
                 deck.OnClickDeckNumberButton(2);
                 deck.OnClickCloseButton();
-                Assert.Equal(Play.S("message_deckcountnotenough"), Play.AlertBody());
+                Assert.Equal(GameHarness.Str("message_deckcountnotenough"), GameHarness.AlertText());
             }
         }
 
@@ -288,9 +231,9 @@ namespace WelriMex.Tests
                 UserManager user = Play.Land(game);
                 UIMonsterCardDeck deck = openDeck();
                 deck.OnClickMonsterCardRecommendDeck();
-                GameHarness.StepUntil(() => Play.Sent<MonsterCardEquipRequest>(game).Count == 8 && !user.UserMonsterCardBag.GetCurrentDeckCards().Contains(null));
+                GameHarness.StepUntil(() => game.Sent<MonsterCardEquipRequest>().Count == 8 && !user.UserMonsterCardBag.GetCurrentDeckCards().Contains(null));
 
-                List<MonsterCardEquipRequest> sent = Play.Sent<MonsterCardEquipRequest>(game);
+                List<MonsterCardEquipRequest> sent = game.Sent<MonsterCardEquipRequest>();
                 Assert.Equal(new ulong[] { 0, 0, 0, 0 }, sent.Take(4).Select(r => r.cardId));
                 Assert.Equal(new uint[] { 1, 2, 3, 4, 1, 2, 3, 4 }, sent.Select(r => r.pos));
                 Assert.Equal(new ulong[] { 101, 102, 103, 104 }.OrderBy(x => x), sent.Skip(4).Select(r => r.cardId).OrderBy(x => x));
@@ -305,11 +248,11 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 Play.Land(game, Play.Card(101, 1001) + ", " + Play.Card(102, 1002) + ", " + Play.Card(103, 1003), Play.Deck(1, 101, 102, 103, 0));
-                Text toast = Play.Toasts();
+                Text toast = GameHarness.Toasts();
                 UIMonsterCardDeck deck = openDeck();
                 deck.OnClickMonsterCardRecommendDeck();
-                Assert.Equal(Play.S("message_notenoughtrecommendcard"), toast.text);
-                Assert.Empty(Play.Sent<MonsterCardEquipRequest>(game));
+                Assert.Equal(GameHarness.Str("message_notenoughtrecommendcard"), toast.text);
+                Assert.Empty(game.Sent<MonsterCardEquipRequest>());
             }
         }
 
@@ -324,7 +267,7 @@ namespace WelriMex.Tests
                 deck.OnClickDeckBuyButton();
                 GameHarness.StepUntil(() => user.UserMonsterCardBag.MonsterCardDecks.ContainsKey(2));
 
-                Assert.Equal(2u, Play.Sent<MonsterCardDeckAddRequest>(game).Single().deckId);
+                Assert.Equal(2u, game.Sent<MonsterCardDeckAddRequest>().Single().deckId);
                 Assert.Equal(2, UserMonsterCardBag.m_currentSelectedDeckNumber);
                 Assert.Equal(new ClientMonsterCard[4], user.UserMonsterCardBag.GetCurrentDeckCards());
             }
@@ -339,8 +282,8 @@ namespace WelriMex.Tests
                 Play.Land(game, gold: 999);
                 UIMonsterCardDeck deck = openDeck();
                 deck.OnClickDeckBuyButton();
-                Assert.Equal(Play.S("message_notenoughgold"), Play.AlertBody());
-                Assert.Empty(Play.Sent<MonsterCardDeckAddRequest>(game));
+                Assert.Equal(GameHarness.Str("message_notenoughgold"), GameHarness.AlertText());
+                Assert.Empty(game.Sent<MonsterCardDeckAddRequest>());
             }
         }
 
@@ -353,7 +296,7 @@ namespace WelriMex.Tests
                 UserManager user = Play.Land(game);
                 UIMonsterCardDeck deck = openDeck();
                 deck.OnClickMonsterSlotPurchaseButton();
-                Play.Popup<UIPurchaseInventorySlotPopup>().OkayButtonClicked();
+                GameHarness.Popup<UIPurchaseInventorySlotPopup>().OkayButtonClicked();
                 GameHarness.StepUntil(() => user.Cash != 300);
 
                 Assert.Equal(55, user.UserProperty.monsterCardSlot);
@@ -370,9 +313,9 @@ namespace WelriMex.Tests
                 Play.Land(game, cash: 49);
                 UIMonsterCardDeck deck = openDeck();
                 deck.OnClickMonsterSlotPurchaseButton();
-                Play.Popup<UIPurchaseInventorySlotPopup>().OkayButtonClicked();
-                Assert.Equal(Play.S("message_notenoughcash"), Play.AlertBody());
-                Assert.Empty(Play.Sent<MonsterCardSlotAddRequest>(game));
+                GameHarness.Popup<UIPurchaseInventorySlotPopup>().OkayButtonClicked();
+                Assert.Equal(GameHarness.Str("message_notenoughcash"), GameHarness.AlertText());
+                Assert.Empty(game.Sent<MonsterCardSlotAddRequest>());
             }
         }
 
@@ -406,7 +349,7 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => result != null);
 
                 Assert.Equal("", result);
-                Assert.Equal(new ulong[] { 105, 106 }, Play.Sent<MonsterCardLevelUpRequest>(game).Single().materialList);
+                Assert.Equal(new ulong[] { 105, 106 }, game.Sent<MonsterCardLevelUpRequest>().Single().materialList);
                 Assert.Equal(12300, (int)user.Gold);
                 Assert.Null(user.UserMonsterCardBag.FindMonsterCard(105));
                 Assert.Equal(2u, user.ItemBag.InventoryItems.Find(i => i.dataId == 2).count);
@@ -426,7 +369,7 @@ namespace WelriMex.Tests
                 user.GradeupMonsterCard(target, user.UserMonsterCardBag.FindMonsterCard(105), error => result = error);
                 GameHarness.StepUntil(() => result != null);
 
-                MonsterCardGradeUpgradeRequest sent = Play.Sent<MonsterCardGradeUpgradeRequest>(game).Single();
+                MonsterCardGradeUpgradeRequest sent = game.Sent<MonsterCardGradeUpgradeRequest>().Single();
                 Assert.Equal((101ul, 105ul), (sent.cardId, sent.material));
                 Assert.Equal(2, target.Grade);
                 Assert.Equal(11500, (int)user.Gold);
@@ -447,8 +390,8 @@ namespace WelriMex.Tests
                 view.SetMaterialMonsterCard(user.UserMonsterCardBag.FindMonsterCard(105));
                 screen.OnClickGradeupMonsterCardViewGradeupButton();
 
-                Assert.Equal(Play.S("message_notenoughgold"), Play.AlertBody());
-                Assert.Empty(Play.Sent<MonsterCardGradeUpgradeRequest>(game));
+                Assert.Equal(GameHarness.Str("message_notenoughgold"), GameHarness.AlertText());
+                Assert.Empty(game.Sent<MonsterCardGradeUpgradeRequest>());
             }
         }
 
@@ -464,7 +407,7 @@ namespace WelriMex.Tests
                 user.GrowupMonsterCardActiveSkill(card, error => result = error);
                 GameHarness.StepUntil(() => result != null);
 
-                Assert.Equal(102ul, Play.Sent<MonsterCardActiveSkillLevelUpRequest>(game).Single().cardId);
+                Assert.Equal(102ul, game.Sent<MonsterCardActiveSkillLevelUpRequest>().Single().cardId);
                 Assert.Equal(2, card.skillActive.level);
                 Assert.Equal(12000, (int)user.Gold);
                 Assert.Equal(4u, user.ItemBag.InventoryItems.Find(i => i.dataId == 3).count);
@@ -479,26 +422,26 @@ namespace WelriMex.Tests
             {
                 UserManager user = Play.Land(game, Play.FourCards + string.Concat(Enumerable.Range(105, 6).Select(id => ", " + Play.Card(id, 1001))));
                 game.Answer("MonsterCardSellRequest", "{ \"earnedGold\": 1000 }");
-                Text toast = Play.Toasts();
+                Text toast = GameHarness.Toasts();
                 Play.Screen<UIMonsterCardDeck>(UIType.kMonsterCardDeck);
                 UIMonsterCardSellView sell = Play.Screen<UIMonsterCardSellView>(UIType.kSellMonsterCard);
                 TMonoSingleton<UIManager>.Instance.Open(UIType.kSellMonsterCard, 0, true);
 
                 sell.OnClickSellMonsterCardOkayButton();
-                Assert.Equal(Play.S("message_sellmonstercardlistdescription"), toast.text);
+                Assert.Equal(GameHarness.Str("message_sellmonstercardlistdescription"), toast.text);
 
                 for (ulong id = 105; id <= 110; id++)
                 {
                     Play.Cell(sell, id).OnSelectSlot();
                 }
-                Assert.Equal(Play.S("message_cannotselectionmore"), toast.text);
+                Assert.Equal(GameHarness.Str("message_cannotselectionmore"), toast.text);
                 Assert.Equal("1,000", sell.transform.Find("m_textPrice").GetComponent<Text>().text);
 
                 sell.OnClickSellMonsterCardOkayButton();
-                Play.Popup<UISellMonsterCardListPopup>().OkayButtonClicked();
+                GameHarness.Popup<UISellMonsterCardListPopup>().OkayButtonClicked();
                 GameHarness.StepUntil(() => user.Gold != 12500);
 
-                Assert.Equal(new ulong[] { 105, 106, 107, 108, 109 }, Play.Sent<MonsterCardSellRequest>(game).Single().targetList.OrderBy(x => x));
+                Assert.Equal(new ulong[] { 105, 106, 107, 108, 109 }, game.Sent<MonsterCardSellRequest>().Single().targetList.OrderBy(x => x));
                 Assert.Equal(5, user.UserMonsterCardBag.MonsterCards.Count);
                 Assert.Equal(13500, (int)user.Gold);
             }
@@ -519,10 +462,10 @@ namespace WelriMex.Tests
                 user.ChangeProfileMonsterCard(103, error => done++);
                 GameHarness.StepUntil(() => done == 2);
 
-                MonsterCardLockRequest locked = Play.Sent<MonsterCardLockRequest>(game).Single();
+                MonsterCardLockRequest locked = game.Sent<MonsterCardLockRequest>().Single();
                 Assert.Equal((103ul, true), (locked.cardId, locked.isLock));
                 Assert.True(card.IsLocked);
-                Assert.Equal(103ul, Play.Sent<UserChangeProfileMonsterCardRequest>(game).Single().monsterCardId);
+                Assert.Equal(103ul, game.Sent<UserChangeProfileMonsterCardRequest>().Single().monsterCardId);
                 Assert.Equal(new ulong[] { 103 }, changed);
             }
         }
@@ -546,7 +489,7 @@ namespace WelriMex.Tests
                 user.UserMonsterCardBag.ReqeustEquipEquipment(card, second, error => result = error);
                 GameHarness.StepUntil(() => result != null);
 
-                EquipmentEquipRequest sent = Play.Sent<EquipmentEquipRequest>(game).Last();
+                EquipmentEquipRequest sent = game.Sent<EquipmentEquipRequest>().Last();
                 Assert.Equal((8, 101ul), (sent.equipId, sent.monsterCardId));
                 Assert.Same(second, card.Equipment);
                 Assert.True(second.Equipped);
@@ -585,11 +528,11 @@ namespace WelriMex.Tests
                 Text title = view.transform.Find("m_textRewardTitle").GetComponent<Text>();
 
                 view.SetMonsterCard(cards.MonsterCardDataDict[1002], 1);
-                Assert.Equal(Play.S("static_monstergetreward"), title.text);
+                Assert.Equal(GameHarness.Str("static_monstergetreward"), title.text);
                 Assert.Equal("10", view.transform.Find("m_textGetRewardDia").GetComponent<Text>().text);
 
                 view.SetMonsterCard(cards.MonsterCardDataDict[1001], 1);
-                Assert.Equal(Play.S("static_monsterlevelreward"), title.text);
+                Assert.Equal(GameHarness.Str("static_monsterlevelreward"), title.text);
                 Assert.True(view.transform.Find("m_objectLevelReward").gameObject.activeSelf);
             }
         }

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using UnityEngine;
 using WelriMex.Auth;
@@ -17,7 +15,7 @@ namespace WelriMex.Tests
     public class NetworkTests : IDisposable
     {
         private readonly string m_answers = Directory.CreateTempSubdirectory("welrimex-answers").FullName;
-        private readonly int m_port = freePort();
+        private readonly int m_port = GameHarness.FreePort();
         private readonly GameServer.Server m_server;
 
         public NetworkTests()
@@ -30,15 +28,6 @@ namespace WelriMex.Tests
         {
             m_server.Dispose();
             Directory.Delete(m_answers, true);
-        }
-
-        private static int freePort()
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
         }
 
         // Runs frames (the main thread's Update) until done, for at most ten seconds.

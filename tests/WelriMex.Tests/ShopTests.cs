@@ -114,10 +114,10 @@ namespace WelriMex.Tests
                 UserManager user = Play.Land(game);
                 string result = buy(game, 1);
 
-                PurchaseReadyRequest ready = Play.Sent<PurchaseReadyRequest>(game).Single();
+                PurchaseReadyRequest ready = game.Sent<PurchaseReadyRequest>().Single();
                 Assert.Equal((1u, (uint)PurchasePlatformType.kGoogle), (ready.iapId, ready.iapPlatformType));
                 Assert.Equal(PurchaseFailureReason.PaymentDeclined.ToString(), result);
-                Assert.Empty(Play.Sent<PurchaseValidationRequest>(game));
+                Assert.Empty(game.Sent<PurchaseValidationRequest>());
                 Assert.Null(store.GetValidationRequestMessage(10001));
                 Assert.Equal(300, (int)user.Cash);
             }
@@ -140,7 +140,7 @@ namespace WelriMex.Tests
                     FakeStore.Pays = false;
                 }
 
-                PurchaseValidationRequest sent = Play.Sent<PurchaseValidationRequest>(game).Single();
+                PurchaseValidationRequest sent = game.Sent<PurchaseValidationRequest>().Single();
                 Assert.Equal(("P-7", (uint)PurchasePlatformType.kGoogle), (sent.developerPayload, sent.iapPlatformType));
                 Assert.Contains("\"Payload\":\"P-7\"", sent.receipt);
                 Assert.Null(store.GetValidationRequestMessage(10001));
@@ -191,7 +191,7 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => result != null);
 
                 Assert.Equal("", result);
-                Assert.Equal(new[] { ("P-1", "R"), ("P-1", "R") }, Play.Sent<PurchaseValidationRequest>(game).Select(r => (r.developerPayload, r.receipt)));
+                Assert.Equal(new[] { ("P-1", "R"), ("P-1", "R") }, game.Sent<PurchaseValidationRequest>().Select(r => (r.developerPayload, r.receipt)));
                 Assert.Null(store.GetValidationRequestMessage(10001));
             }
         }
@@ -208,14 +208,14 @@ namespace WelriMex.Tests
                 store.RequestPurchaseShopItem(1, StoreManager.StoreIDType.Currency_Gold, (error, buyResult) => result = error);
                 GameHarness.StepUntil(() => result != null);
 
-                StoreStockBuyRequest sent = Play.Sent<StoreStockBuyRequest>(game).Single();
+                StoreStockBuyRequest sent = game.Sent<StoreStockBuyRequest>().Single();
                 Assert.Equal((1u, 1u, false), (sent.storeId, sent.productId, sent.isCoupon));
                 Assert.Equal(290, (int)user.Cash);
                 Assert.Equal(22500, (int)user.Gold);
 
                 Assert.Throws<KeyNotFoundException>(() => store.RequestPurchaseShopItem(99, StoreManager.StoreIDType.Currency_Gold, (error, buyResult) => { }));
                 GameHarness.StepUntil(() => true);
-                Assert.Single(Play.Sent<StoreStockBuyRequest>(game));
+                Assert.Single(game.Sent<StoreStockBuyRequest>());
             }
         }
 
@@ -256,7 +256,7 @@ namespace WelriMex.Tests
                     store.CheckShouldRefreshStoreData(() => done++);
                     GameHarness.StepUntil(() => done > 0);
 
-                    StoreUpdateRequest sent = Play.Sent<StoreUpdateRequest>(game).Single();
+                    StoreUpdateRequest sent = game.Sent<StoreUpdateRequest>().Single();
                     Assert.Equal((5u, false, false), (sent.storeId, sent.isForce, sent.isVip));
                     Assert.Equal(new[] { StoreManager.StoreIDType.BlackMarket }, updated);
                     Assert.Equal(2u, store.GetStoreInfoData(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket).stockBoxInfo.stockList.Single().productId);
@@ -279,7 +279,7 @@ namespace WelriMex.Tests
                 bool done = false;
                 store.CheckShouldRefreshStoreData(() => done = true);
                 Assert.True(done);
-                Assert.Empty(Play.Sent<StoreUpdateRequest>(game));
+                Assert.Empty(game.Sent<StoreUpdateRequest>());
             }
         }
 
@@ -296,7 +296,7 @@ namespace WelriMex.Tests
                 store.RequestUnlockStoreSlot(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket, 2, true, error => result = error);
                 GameHarness.StepUntil(() => result != null);
 
-                StoreSlotUnlockRequest sent = Play.Sent<StoreSlotUnlockRequest>(game).Single();
+                StoreSlotUnlockRequest sent = game.Sent<StoreSlotUnlockRequest>().Single();
                 Assert.Equal((5u, 2u, true), (sent.storeId, sent.slotPos, sent.isCash));
                 Assert.Equal(2, store.GetStoreInfoData(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket).stockBoxInfo.stockList.Count);
                 Assert.Equal(220, (int)user.Cash);
@@ -310,7 +310,7 @@ namespace WelriMex.Tests
             UIFriendShop shop = new GameObject("friendshop").AddComponent<UIFriendShop>();
             Play.Prefab(shop);
             shop.Refresh();
-            GameHarness.StepUntil(() => Play.Sent<StoreDataRequest>(game).Count == 1 && store.GetStoreInfoData(StoreType.kSocial, StoreManager.StoreIDType.Friend_Random) != null);
+            GameHarness.StepUntil(() => game.Sent<StoreDataRequest>().Count == 1 && store.GetStoreInfoData(StoreType.kSocial, StoreManager.StoreIDType.Friend_Random) != null);
             shop.transform.Find("m_slots0").GetComponent<UIBlackMarketSlot>().OnSelectedSlot();
             return shop;
         }
@@ -322,13 +322,13 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 Play.Land(game);
-                Text toast = Play.Toasts();
+                Text toast = GameHarness.Toasts();
                 UIFriendShop shop = friendShop(game, 50);
                 Assert.Equal("20<color=#F9B402FF>/1000</color>", text(shop, "m_textFriendPoint"));
 
                 shop.OnClickDetailPopupPurchaseButton();
-                Assert.Equal(Play.S("message_notenoughfriendpoints"), toast.text);
-                Assert.Empty(Play.Sent<StoreStockBuyRequest>(game));
+                Assert.Equal(GameHarness.Str("message_notenoughfriendpoints"), toast.text);
+                Assert.Empty(game.Sent<StoreStockBuyRequest>());
             }
         }
 
@@ -342,10 +342,10 @@ namespace WelriMex.Tests
                 UIFriendShop shop = friendShop(game, 10);
                 game.Answer("StoreUpdateRequest", "{ \"resultType\": \"StoreDataResult\", \"storeList\": [ " + storeInfo(8, 3, 10, 3600, stock(2, 10, 1)) + " ] }");
                 shop.OnClickDetailPopupPurchaseButton();
-                GameHarness.StepUntil(() => Play.Sent<StoreUpdateRequest>(game).Count == 1);
+                GameHarness.StepUntil(() => game.Sent<StoreUpdateRequest>().Count == 1);
 
-                Assert.Equal((8u, 1u), (Play.Sent<StoreStockBuyRequest>(game).Single().storeId, Play.Sent<StoreStockBuyRequest>(game).Single().productId));
-                Assert.Equal(8u, Play.Sent<StoreUpdateRequest>(game).Single().storeId);
+                Assert.Equal((8u, 1u), (game.Sent<StoreStockBuyRequest>().Single().storeId, game.Sent<StoreStockBuyRequest>().Single().productId));
+                Assert.Equal(8u, game.Sent<StoreUpdateRequest>().Single().storeId);
             }
         }
 
@@ -361,7 +361,7 @@ namespace WelriMex.Tests
                 shop.OnClickRefreshListButton();
                 GameHarness.StepUntil(() => user.FriendPoint != 20);
 
-                StoreUpdateRequest sent = Play.Sent<StoreUpdateRequest>(game).Single();
+                StoreUpdateRequest sent = game.Sent<StoreUpdateRequest>().Single();
                 Assert.Equal((8u, true, false), (sent.storeId, sent.isForce, sent.isVip));
                 Assert.Equal(10, (int)user.FriendPoint);
                 Assert.Equal(2u, store.GetStoreInfoData(StoreType.kSocial, StoreManager.StoreIDType.Friend_Random).stockBoxInfo.stockList[0].productId);
@@ -380,18 +380,18 @@ namespace WelriMex.Tests
             UIShopMonsterCardGacha screen = (UIShopMonsterCardGacha)TMonoSingleton<UIManager>.Instance.GetUI(UIType.kMonsterGacha);
             UIGachaShopComponent component = new GameObject("store1").AddComponent<UIGachaShopComponent>();
             component.transform.SetParent(screen.transform, false);
-            Play.SetField(component, "m_storeId", 1);
+            GameHarness.SetField(component, "m_storeId", 1);
             List<UIGachaButton> buttons = new List<UIGachaButton>();
             foreach (UIGachaButton.ButtonType type in new[] { UIGachaButton.ButtonType.free, UIGachaButton.ButtonType.one, UIGachaButton.ButtonType.tenPlusOne })
             {
                 UIGachaButton button = new GameObject(type.ToString()).AddComponent<UIGachaButton>();
                 button.transform.SetParent(component.transform, false);
-                Play.SetField(button, "m_buttonType", type);
+                GameHarness.SetField(button, "m_buttonType", type);
                 button.transform.Find("m_button").gameObject.AddComponent<Image>();
                 buttons.Add(button);
             }
-            Play.SetField(component, "m_buttons", buttons);
-            Play.SetField(screen, "m_components", new List<UIGachaShopComponent> { component });
+            GameHarness.SetField(component, "m_buttons", buttons);
+            GameHarness.SetField(screen, "m_components", new List<UIGachaShopComponent> { component });
             screen.Initialize();
             new GameObject("normalshop").AddComponent<UINormalShop>().OnClickMainViewNormalShopButton();
             Assert.Same(screen, TMonoSingleton<UIManager>.Instance.GetCurrentUI());
@@ -410,12 +410,12 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 Play.Land(game);
-                Text toast = Play.Toasts();
+                Text toast = GameHarness.Toasts();
                 UIShopMonsterCardGacha screen = gacha(game, now(3600));
                 press(screen, UIGachaButton.ButtonType.free);
 
-                Assert.Equal(Play.S("message_freegachafaileddescription_1"), toast.text);
-                Assert.Empty(Play.Sent<StoreSummonStockBuyRequest>(game));
+                Assert.Equal(GameHarness.Str("message_freegachafaileddescription_1"), toast.text);
+                Assert.Empty(game.Sent<StoreSummonStockBuyRequest>());
             }
         }
 
@@ -429,15 +429,15 @@ namespace WelriMex.Tests
                 UIShopMonsterCardGacha screen = gacha(game, now(-10));
                 game.Answer("StoreSummonStockBuyRequest", "{ \"rewardResult\": { \"monsterCardList\": [ " + Play.Card(201, 1001, 2) + ", " + Play.Card(202, 1002) + " ] } }");
                 press(screen, UIGachaButton.ButtonType.one);
-                Play.Popup<UIPurchasePopup>().OkayButtonClicked();
+                GameHarness.Popup<UIPurchasePopup>().OkayButtonClicked();
                 GameHarness.StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UIShopMonsterCardGachaResult);
 
-                StoreSummonStockBuyRequest sent = Play.Sent<StoreSummonStockBuyRequest>(game).Single();
+                StoreSummonStockBuyRequest sent = game.Sent<StoreSummonStockBuyRequest>().Single();
                 Assert.Equal((1u, 2u, false), (sent.storeSummonId, sent.button, sent.isFree));
                 Assert.Equal(200, (int)user.Cash);
                 Assert.NotNull(user.UserMonsterCardBag.FindMonsterCard(202));
                 UIShopMonsterCardGachaResult shown = (UIShopMonsterCardGachaResult)TMonoSingleton<UIManager>.Instance.GetCurrentUI();
-                Assert.Equal(new ulong[] { 201, 202 }, Play.All<UIMonsterCardSlot>(shown.transform).Where(s => s.gameObject.activeSelf).Select(s => s.GetCurrentMonsterCard().UniqueId));
+                Assert.Equal(new ulong[] { 201, 202 }, GameHarness.All<UIMonsterCardSlot>(shown.transform).Where(s => s.gameObject.activeSelf).Select(s => s.GetCurrentMonsterCard().UniqueId));
             }
         }
 
@@ -472,8 +472,8 @@ namespace WelriMex.Tests
                 UIShopMonsterCardGacha screen = gacha(game, now(-10));
                 press(screen, UIGachaButton.ButtonType.one);
 
-                Assert.Equal(Play.S("message_notenoughcash"), Play.AlertBody());
-                Assert.Empty(Play.Sent<StoreSummonStockBuyRequest>(game));
+                Assert.Equal(GameHarness.Str("message_notenoughcash"), GameHarness.AlertText());
+                Assert.Empty(game.Sent<StoreSummonStockBuyRequest>());
             }
         }
     }

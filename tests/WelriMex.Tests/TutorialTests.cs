@@ -26,7 +26,7 @@ namespace WelriMex.Tests
         private static void landWithTutorials(GameHarness game, string infos)
         {
             typeof(UIManager).GetField("UIDisplayedEvent", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-            AccountTests.EditLanding(game, landing => landing["tutorialInfos"] = JsonNode.Parse(infos));
+            game.EditLanding(landing => landing["tutorialInfos"] = JsonNode.Parse(infos));
             game.Land();
         }
 
@@ -44,7 +44,7 @@ namespace WelriMex.Tests
                 UIManager.Instance.Open(UIType.kCurrency);
                 GameHarness.StepUntil(() => tutorials.IsTutorial());
 
-                Assert.Equal(9U, AccountTests.LastRequest<TutorialStartRequest>(game).tutorialId);
+                Assert.Equal(9U, game.Sent<TutorialStartRequest>().Last().tutorialId);
                 Assert.Equal(TutorialType.kMail, tutorials.GetCurrentTutorial());
                 Assert.True(tutorials.isPlayingTutorial);
                 Assert.Equal(12600, UserManager.Instance.Gold);
@@ -83,7 +83,7 @@ namespace WelriMex.Tests
                 landWithTutorials(game, "[]");
                 GameHarness.StepUntil(() => tutorials.IsTutorial());
 
-                Assert.Equal(1U, AccountTests.LastRequest<TutorialStartRequest>(game).tutorialId);
+                Assert.Equal(1U, game.Sent<TutorialStartRequest>().Last().tutorialId);
                 Assert.Equal(TutorialType.kStageStart, tutorials.GetCurrentTutorial());
             }
         }
@@ -119,7 +119,7 @@ namespace WelriMex.Tests
 
                 tutorials.RequestTutorialResult(() => after = true);
                 GameHarness.StepUntil(() => after);
-                Assert.Equal(1U, AccountTests.LastRequest<TutorialClearRequest>(game).tutorialId);
+                Assert.Equal(1U, game.Sent<TutorialClearRequest>().Last().tutorialId);
                 Assert.Equal(2, record(TutorialType.kStageStart).state);
                 Assert.Single(UserManager.Instance.TutorialInfos);
 
@@ -140,17 +140,17 @@ namespace WelriMex.Tests
                 game.Answer("TutorialSkipRequest", "{\"clearTutorialInfos\": [{\"tutorialId\": 1, \"state\": 2}, {\"tutorialId\": 8, \"state\": 2}]}");
 
                 tutorials.DoTutorial(TutorialType.kMission);
-                UnityEngine.GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>().OkayButtonClicked();
+                GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
                 GameHarness.StepUntil(() => record(TutorialType.kMission) != null);
                 Assert.Equal(2, record(TutorialType.kMission).state);
                 Assert.Equal(2, UserManager.Instance.TutorialInfos.Count);
-                Assert.False(game.Server.Requests.Any(r => r.request is TutorialStartRequest));
+                Assert.Empty(game.Sent<TutorialStartRequest>());
 
                 game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 14, \"state\": 1}}");
                 tutorials.DoTutorial(TutorialType.kMonsterCardSummon);
-                UnityEngine.GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>().CancelButtonClicked();
+                GameHarness.Popup<UIAlertPopup>().CancelButtonClicked();
                 GameHarness.StepUntil(() => tutorials.IsTutorial());
-                Assert.Equal(14U, AccountTests.LastRequest<TutorialStartRequest>(game).tutorialId);
+                Assert.Equal(14U, game.Sent<TutorialStartRequest>().Last().tutorialId);
             }
         }
 

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
-using System.Runtime.CompilerServices;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using WelriMex.Logic;
@@ -17,36 +16,12 @@ namespace WelriMex.Tests
         public UITests()
         {
             EngineLoop.Reset();
-            clearStaticEvents();
-            if (Resources.RootPath == null)
-            {
-                Resources.RootPath = Path.Combine(repositoryRoot(), "002_WelriMex", "Resources");
-            }
+            Resources.RootPath = GameHarness.GameResources;
         }
 
         public void Dispose()
         {
             EngineLoop.Reset();
-            clearStaticEvents();
-        }
-
-        // A reset engine does not destroy the managers of earlier tests, so they would still hear the static events.
-        private static void clearStaticEvents()
-        {
-            const BindingFlags staticField = BindingFlags.NonPublic | BindingFlags.Static;
-            typeof(UIBase).GetField("ClosedEvent", staticField).SetValue(null, null);
-            typeof(UIPopupBase).GetField("PopupDestroyedEvent", staticField).SetValue(null, null);
-            typeof(UIManager).GetField("UIDisplayedEvent", staticField).SetValue(null, null);
-        }
-
-        private static string repositoryRoot([CallerFilePath] string thisFile = "")
-        {
-            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(thisFile), "..", ".."));
-        }
-
-        private static T field<T>(Component owner, string name)
-        {
-            return owner.transform.Find(name).GetComponent<T>();
         }
 
         private static UIPopupManager makePopupManager(Transform popupCanvas)
@@ -109,9 +84,9 @@ namespace WelriMex.Tests
 
                 UIAlertPopup alert = popupCanvas.GetComponentInChildren<UIAlertPopup>();
                 StringBagStorage strings = LogicDataManager.Instance.StringBagStorage;
-                Assert.Equal("body", field<Text>(alert, "m_textBody").text);
-                Assert.Equal(strings.GetString("Static_cancel"), field<Text>(alert, "m_textCancelButton").text);
-                Assert.Equal(strings.GetString("Static_Okay"), field<Text>(alert, "m_textOkayButton").text);
+                Assert.Equal("body", GameHarness.Child<Text>(alert, "m_textBody").text);
+                Assert.Equal(strings.GetString("Static_cancel"), GameHarness.Child<Text>(alert, "m_textCancelButton").text);
+                Assert.Equal(strings.GetString("Static_Okay"), GameHarness.Child<Text>(alert, "m_textOkayButton").text);
                 Assert.True(alert.transform.Find("m_objectCancelButton").gameObject.activeSelf);
                 Assert.Equal(1, popups.GetCurrentEnablePopupCount());
 
@@ -168,17 +143,9 @@ namespace WelriMex.Tests
             SceneManager.Instance.ChangeScene(SceneType.kLoginScene);
             EngineLoop.Step();
 
-            GameObject toastRoot = new GameObject("DescriptionText");
-            GameObject toastObject = new GameObject("UIDescriptionText");
-            toastObject.transform.SetParent(toastRoot.transform);
-            UIDescriptionText toast = toastObject.AddComponent<UIDescriptionText>();
-            UIDescriptionTextComponent line = new GameObject("Line").AddComponent<UIDescriptionTextComponent>();
-            line.transform.SetParent(toastObject.transform);
-            typeof(UIDescriptionText).GetField("m_textList", BindingFlags.NonPublic | BindingFlags.Instance)
-                .SetValue(toast, new List<UIDescriptionTextComponent> { line });
-
+            Text toast = GameHarness.Toasts();
             UIDescriptionText.Instance.AddMessage("hello");
-            Assert.Equal("hello", field<Text>(line, "m_text").text);
+            Assert.Equal("hello", toast.text);
 
             GameObject indicatorRoot = new GameObject("Indicator");
             new GameObject("BottomText", typeof(Text)).transform.SetParent(indicatorRoot.transform);
@@ -200,8 +167,6 @@ namespace WelriMex.Tests
         [Fact]
         public void AttendanceBookShowsTheDayAndClosingCallsBack()
         {
-            // The attendance prefab is named after the popup type, not after its class.
-            Resources.Load<GameObject>("Prefabs/PopupUI/UIAttendancePopup").AddComponent<UIAttendanceBookPopup>();
             GameObject popupCanvas = new GameObject("PopupCanvas");
             UIPopupManager popups = makePopupManager(popupCanvas.transform);
             try
@@ -210,8 +175,8 @@ namespace WelriMex.Tests
                 popups.DisplayAttendancePopup(1, new AttendanceData(), 3, 5, () => closed = true);
 
                 UIAttendanceBookPopup book = popupCanvas.GetComponentInChildren<UIAttendanceBookPopup>();
-                Assert.Equal("3", field<Text>(book, "m_textCurrentNumber").text);
-                Assert.Equal("5", field<Text>(book, "m_textContinuous").text);
+                Assert.Equal("3", GameHarness.Child<Text>(book, "m_textCurrentNumber").text);
+                Assert.Equal("5", GameHarness.Child<Text>(book, "m_textContinuous").text);
 
                 book.OnClickCloseButton();
 
@@ -251,12 +216,9 @@ namespace WelriMex.Tests
                 cells[dataIds.IndexOf(2)].OnClickCraftButton();
                 GameHarness.StepUntil(() => !UIIndicator.IsEnable());
 
-                lock (game.Server.Requests)
-                {
-                    Assert.Equal(11UL, ((SpinboardEquipRequest)game.Server.Requests.FindLast(r => r.request is SpinboardEquipRequest).request).spinboardId);
-                    SpinboardUnlockRequest unlock = (SpinboardUnlockRequest)game.Server.Requests.FindLast(r => r.request is SpinboardUnlockRequest).request;
-                    Assert.Equal((2U, 1U), (unlock.dataId, unlock.level));
-                }
+                Assert.Equal(11UL, game.Sent<SpinboardEquipRequest>().Last().spinboardId);
+                SpinboardUnlockRequest unlock = game.Sent<SpinboardUnlockRequest>().Last();
+                Assert.Equal((2U, 1U), (unlock.dataId, unlock.level));
             }
         }
 
@@ -275,7 +237,7 @@ namespace WelriMex.Tests
                 DungeonManager.Instance.GetRewardInfoList().Add(gold);
 
                 UIResult result = (UIResult)UIManager.Instance.Open(UIType.kResult);
-                Assert.Equal(string.Format("{0} x250", CommonDCUILogic.GetRewardName(gold)), field<Text>(result, "m_textRewards").text.Trim());
+                Assert.Equal(string.Format("{0} x250", CommonDCUILogic.GetRewardName(gold)), GameHarness.Child<Text>(result, "m_textRewards").text.Trim());
 
                 result.OnClickDoneButton();
                 GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIMain);

@@ -1,0 +1,283 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.Json.Nodes;
+using PelbeLor.Library;
+using UnityEngine;
+using WelriMex.Logic;
+using Xunit;
+
+namespace WelriMex.Tests
+{
+    [Collection("Engine")]
+    public class BattleRulesTests
+    {
+        private static DungeonManager dungeons { get { return TMonoSingleton<DungeonManager>.Instance; } }
+
+        // Lands the example account with its spin board equipped, enters a day stage of one wave with the given
+        // monsters (JSON of the wave's "monsters") and runs frames until the first spin waits for the user.
+        private static Dungeon enter(GameHarness game, string monsters)
+        {
+            string file = Path.Combine(game.Answers, "GameLandingUserDataRequest.json");
+            JsonObject landing = JsonNode.Parse(File.ReadAllText(file)).AsObject();
+            landing["userInfo"]["spinboard"] = 9;
+            landing["spinboardInfos"] = JsonNode.Parse(@"[{""spinboardId"": 9, ""dataId"": 1, ""level"": 1}]");
+            File.WriteAllText(file, landing.ToJsonString());
+            game.Answer("BattleDayOfWeekEnterRequest", @"{""dungeonInfo"": {""instanceId"": 78, ""chapter"": 1, ""stage"": 1, ""waves"": [{""monsters"": " + monsters + "}]}}");
+            game.Land();
+            dungeons.EnterDayDungeon(1, 1);
+            GameHarness.StepUntil(() => dungeons.GetCurrentDungeon() != null && dungeons.GetCurrentDungeon().GetUser() != null
+                && dungeons.GetCurrentDungeon().GetUser().GetState() == PlayerState.kEnableSpin);
+            return dungeons.GetCurrentDungeon();
+        }
+
+        private static Creature character(Dungeon dungeon)
+        {
+            return dungeon.GetUser().GetCreatureGroup().GetCreatures().First(c => c.GetCreatureType() == CreatureType.kCharacter);
+        }
+
+        // BA8: with every enemy already dead the dragon attack hits nothing and just shows the attack turns again.
+        [Fact]
+        public void DragonAttackWithoutLivingEnemiesStops()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = enter(game, @"{""1"": {""dataId"": 1, ""atk"": 1, ""life"": 30}}");
+                Creature dragon = character(dungeon);
+                hit(dragon, dungeon.GetEnemy().GetCreatureGroup().GetCreatures()[0], 100f);
+                float damage = dungeon.AllDamage;
+                GameObject attackTurn = GameObject.Find("m_objectAttackTurn");
+                attackTurn.SetActive(false);
+
+                dragon.ChangeState(CreatureState.kDragonAttack);
+                EngineLoop.Step(120);
+
+                Assert.Equal(damage, dungeon.AllDamage);
+                Assert.True(attackTurn.activeSelf);
+            }
+        }
+
+        // One hit through the game's attack batch: sound, damage, kill check.
+        private static void hit(Creature attacker, Creature target, float skillDamage, bool dead = true)
+        {
+            TMonoSingleton<ProcessManager>.Instance.StartProcess(CreatureBatchProcessHelper.GenerateAttackSet(attacker, target, dead, EffectType.None, skillDamage), null);
+            EngineLoop.Step(2);
+        }
+
+        private static T lastRequest<T>(GameHarness game)
+        {
+            lock (game.Server.Requests)
+            {
+                return game.Server.Requests.Select(r => r.request).OfType<T>().LastOrDefault();
+            }
+        }
+
+        // BA8: the dragon attack shares the attack factor over the living monsters in order (30, 50, then the
+        // rest 20), as ten hits of a tenth plus one: the first two die, the last keeps 80 - 10 x 3.
+        [Fact]
+        public void DragonAttackSpreadsTheFactorOverTheLivingEnemies()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = enter(game, @"{""1"": {""dataId"": 1, ""atk"": 1, ""life"": 30}, ""2"": {""dataId"": 1, ""atk"": 1, ""life"": 50},
+                    ""3"": {""dataId"": 1, ""atk"": 1, ""life"": 80}}");
+                Creature dragon = character(dungeon);
+                dragon.AttackFactor = 100f;
+
+                dragon.ChangeState(CreatureState.kDragonAttack);
+                EngineLoop.Step(120);
+
+                Creature[] monsters = dungeon.GetEnemy().GetCreatureGroup().GetCreatures().OrderBy(c => c.pos).ToArray();
+                Assert.True(monsters[0].IsDie());
+                Assert.True(monsters[1].IsDie());
+                Assert.Equal(50f, monsters[2].Hp);
+                Assert.Equal(32f + 54f + 30f, dungeon.AllDamage);
+            }
+        }
+
+        // BA6: a monster hits the character for 150% of its attack less the character's defence (def 1000 takes
+        // 37% off: 100 x 1.5 x 0.63) less 20% of the defence of each usable deck card whose passive (301: 20%
+        // against type 3) fits the attacker; the character's hit on a monster with 20% reflect sends 60 back.
+        [Fact]
+        public void HitsGoThroughDefenceAndReflect()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = enter(game, @"{""1"": {""dataId"": 3, ""atk"": 100, ""life"": 400}}");
+                Creature player = character(dungeon);
+                Monster monster = (Monster)dungeon.GetEnemy().GetCreatureGroup().GetCreatures()[0];
+                player.Dodge = 0f;
+                player.DefenseFactor = 1000f;
+                List<ClientMonsterCard> deck = UserManager.Instance.UserMonsterCardBag.GetCurrentDeckCards();
+                deck[0].skillPassive = new SkillPassive(301);
+                deck[1].skillPassive = new SkillPassive(301);
+                deck[1].CanNotUseCard = true;
+
+                hit(monster, player, 150f);
+                Assert.Equal(player.MaxHp - (94.5f - 0.2f * deck[0].Defence), player.Hp, 3);
+                Assert.Equal(CreatureState.kDamaged, player.GetState());
+
+                float before = player.Hp;
+                monster.AddBuff(2, Monster.MonsterBuffType.Reflect, 0.2f, true);
+                hit(player, monster, 300f);
+                Assert.Equal(100f, monster.Hp);
+                Assert.Equal(before - 60f, player.Hp, 3);
+                Assert.Equal(300f, dungeon.AllDamage);
+            }
+        }
+
+        // BA6: a sure dodge takes nothing; a hit that may not kill leaves 1 HP; a queued auto-revive turns a
+        // lethal hit into a heal of its share of the life; a heal at full life is nothing; revive caps at 100;
+        // defence cuts at most 90% and never below 1.
+        [Fact]
+        public void HealthAndDefenceLimits()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = enter(game, @"{""1"": {""dataId"": 1, ""atk"": 100000, ""life"": 400}}");
+                Creature player = character(dungeon);
+                Creature monster = dungeon.GetEnemy().GetCreatureGroup().GetCreatures()[0];
+
+                player.Dodge = 100f;
+                hit(monster, player, 100f);
+                Assert.Equal(player.MaxHp, player.Hp);
+
+                hit(player, monster, 1000f, false);
+                Assert.Equal(1f, monster.Hp);
+                Assert.False(monster.IsDie());
+
+                monster.SetAutoReviveHealthPointPercent(0.5f);
+                hit(player, monster, 1000f);
+                Assert.False(monster.IsDie());
+                Assert.Equal(200f, monster.Hp);
+                hit(player, monster, 1000f);
+                Assert.True(monster.IsDie());
+
+                int heals = 0;
+                player.HPChanged += hp => heals++;
+                Assert.Equal(0f, player.Recover(50f));
+                Assert.Equal(0, heals);
+                player.UpdateRevive(150);
+                Assert.Equal(100, player.Revive);
+
+                player.DefenseFactor = 1e9f;
+                Assert.Equal(10f, player.DecreaseDefence(100f), 3);
+                player.DefenseFactor = 0f;
+                Assert.Equal(100f, player.DecreaseDefence(100f));
+                Assert.Equal(1f, player.DecreaseDefence(-5f));
+            }
+        }
+
+        // BA9: a killed monster (3: the dragon, with its own die sound) goes dying, then dead and hidden after its
+        // clip; its HP bar follows its life and frees itself when disabled. A killed character stays in sight.
+        [Fact]
+        public void KilledMonsterDiesAndItsHealthBarFollows()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = enter(game, @"{""1"": {""dataId"": 3, ""atk"": 1, ""life"": 400}, ""2"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}");
+                Creature player = character(dungeon);
+                Creature monster = dungeon.GetEnemy().GetCreatureGroup().GetCreatures().First(c => c.pos == 1);
+                UIHealthpointBar bar = new GameObject("bar").AddComponent<UIHealthpointBar>();
+                UnityEngine.UI.Slider slider = bar.transform.Find("m_slider").GetComponent<UnityEngine.UI.Slider>();
+                bar.SetCreature(monster);
+                Assert.False(bar.isReusable());
+
+                hit(player, monster, 100f);
+                Assert.Equal(0.75f, slider.value, 3);
+                Assert.Equal(CreatureState.kDamaged, monster.GetState());
+
+                hit(player, monster, 500f);
+                Assert.Equal(0f, slider.value);
+                Assert.Equal(CreatureState.kDying, monster.GetState());
+                GameHarness.StepUntil(() => monster.GetState() == CreatureState.kDie);
+                Assert.False(monster.GetRenderer().GetRootObject().activeSelf);
+                Assert.False(dungeon.GetEnemy().GetCreatureGroup().IsAllDead());
+
+                bar.gameObject.SetActive(false);
+                Assert.True(bar.isReusable());
+                monster.RefillHp();
+                Assert.Equal(0f, slider.value);
+
+                player.Dodge = 0f;
+                hit(monster, player, 100000f);
+                Assert.True(player.IsDie());
+                Assert.Equal(CreatureState.kDying, player.GetState());
+                Assert.True(player.GetRenderer().GetRootObject().activeSelf);
+            }
+        }
+
+        // T2: the tutorial battle enters chapter 1001 without asking the server and starts the tutorial. No data
+        // holds its waves, so it plays on the dungeon info of the stage entered before. With a slot story, its reels
+        // highlight the scripted slots (story 1, turn 0: 1, 2, 3, 1, 2) wherever the chase would go.
+        [Fact]
+        public void TutorialBattleStartsWithoutTheServer()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                enter(game, @"{""1"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}");
+                dungeons.EnterTutorial();
+                GameHarness.StepUntil(() => TMonoSingleton<TutorialManager>.Instance.GetCurrentTutorial() == TutorialType.kTutorial);
+
+                dungeons.GetCurrentDungeonID(out int chapter, out int stage);
+                Assert.Equal(1001, chapter);
+                Assert.Equal(1, stage);
+                lock (game.Server.Requests)
+                {
+                    Assert.Single(game.Server.Requests, r => r.request is BattleDayOfWeekEnterRequest || r.request is DungeonEnterRequest);
+                }
+
+                LogicDataManager.Instance.TutorialDataStorage.TutorialDataDict[(int)TutorialType.kTutorial].slot_story = 1;
+                GameHarness.StepUntil(() => dungeons.GetCurrentDungeon().GetUser() != null && dungeons.GetCurrentDungeon().GetUser().GetState() == PlayerState.kEnableSpin);
+                SlotMachinePlayer user = (SlotMachinePlayer)dungeons.GetCurrentDungeon().GetUser();
+                for (int wheel = 0; wheel < 5; ++wheel)
+                {
+                    user.SetCurrentWheelIndex(wheel);
+                    user.MakeSlotIndex(wheel == 0);
+                }
+                Assert.Equal(new[] { 0, 1, 2, 0, 1 }, user.GetEventSlotIndexList());
+            }
+        }
+
+        // BA15: a continue on the VIP benefit sends the flag and the run's instance and calls back when answered.
+        [Fact]
+        public void ContinueSendsTheVipFlagAndTheRun()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                enter(game, @"{""1"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}");
+                bool done = false;
+
+                dungeons.RequestDungeonContinueData(true, () => done = true);
+                GameHarness.StepUntil(() => done);
+
+                DungeonContinueRequest request = lastRequest<DungeonContinueRequest>(game);
+                Assert.True(request.isVip);
+                Assert.Equal(78UL, request.instanceId);
+            }
+        }
+
+        // BA15: a refused continue (paid with cash) raises the send-failure alert; cancel ends the run and goes
+        // back to the login scene without calling the continue back.
+        [Fact]
+        public void RefusedContinueCancelEndsTheRun()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                enter(game, @"{""1"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}");
+                game.Answer("DungeonContinueRequest", "{\"errorCode\": 1}");
+                bool done = false;
+
+                dungeons.RequestDungeonContinueData(false, () => done = true);
+                GameHarness.StepUntil(() => GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>() != null);
+                Assert.False(lastRequest<DungeonContinueRequest>(game).isVip);
+                GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>().CancelButtonClicked();
+                GameHarness.StepUntil(() => TMonoSingleton<SceneManager>.Instance.CurrentScene == SceneType.kLoginScene);
+
+                Assert.Null(dungeons.GetCurrentDungeon());
+                Assert.False(done);
+            }
+        }
+    }
+}
