@@ -54,16 +54,16 @@ public class CreatureAttackProcessor : IStateProcessor
     /// </summary>
     private void init()
     {
+        if (m_gameUI == null)
+        { 
+            m_gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
+        }
+
         if (!TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon().CheckExistEnemy())
         {
             // 혹시 모를 메모리 릭 방지 
             stop();
             return;
-        }
-
-        if (m_gameUI == null)
-        { 
-            m_gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
         }
         
         // ComboFactor * 100 is mapped to an animation number, whose value is then cast directly to
