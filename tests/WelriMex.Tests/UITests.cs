@@ -248,5 +248,67 @@ namespace WelriMex.Tests
                 Assert.Equal("LoginScene", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             }
         }
+
+        // U5: a menu the account level locks turns grey with its direct children; the level that opens it clears
+        // the grey.
+        [Fact]
+        public void LobbyMenusFollowTheAccountLevel()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.EditLanding(landing => landing["userInfo"]["level"] = 1);
+                game.Land();
+                Material grey = new Material();
+                GameHarness.SetField(UIManager.Instance, "m_grayscaleMaterial", grey);
+                GameObject guild = new GameObject("ButtonGuild", typeof(Image));
+                new GameObject("Icon", typeof(Image)).transform.SetParent(guild.transform, false);
+
+                UIManager.Instance.ActiveMenu();
+                Assert.Same(grey, guild.GetComponent<Image>().material);
+                Assert.Same(grey, guild.transform.GetChild(0).GetComponent<Image>().material);
+
+                UserManager.Instance.Level = 5;
+                UIManager.Instance.ActiveMenu();
+                Assert.Null(guild.GetComponent<Image>().material);
+                Assert.Null(guild.transform.GetChild(0).GetComponent<Image>().material);
+            }
+        }
+
+        // U7: the CBT coupon needs a mobile number of 11 digits and the consent tick; then the device id without
+        // hyphens and the number reach the server, the done flag is kept and the popup makes way for the notice.
+        [Fact]
+        public void CbtCouponNeedsANumberAndConsentThenRegisters()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Land();
+                UIManager.Instance.PopupController.DisplayCBTCouponPopup();
+                UICBTCouponPopup popup = GameHarness.Popup<UICBTCouponPopup>();
+                InputField phone = GameHarness.Child<InputField>(popup, "m_inputFieldPhoneNumber");
+
+                foreach (string wrong in new[] { "02012345678", "010123456789" })
+                {
+                    phone.text = wrong;
+                    popup.OkayButtonClicked();
+                    Assert.Equal("정확한 핸드폰 번호를 입력해주세요.", GameHarness.AlertText());
+                    GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
+                }
+                phone.text = "01012345678";
+                popup.OkayButtonClicked();
+                Assert.Equal("쿠폰 수령 관련 개인정보 이용에 동의 해주세요.", GameHarness.AlertText());
+                GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
+                Assert.Empty(game.Sent<CBTCouponRequest>());
+
+                popup.OnClickCheckboxButton();
+                popup.OkayButtonClicked();
+                GameHarness.StepUntil(() => GameHarness.Popup<UICBTCouponPopup>() == null);
+
+                CBTCouponRequest sent = Assert.Single(game.Sent<CBTCouponRequest>());
+                Assert.Equal("01012345678", sent.phone);
+                Assert.Equal(SystemInfo.deviceUniqueIdentifier.Replace("-", string.Empty), sent.deviceId);
+                Assert.Equal("done", PlayerPrefs.GetString("inputcbtcouponfinished"));
+                Assert.Equal("정상적으로 CBT쿠폰 신청이 완료되었습니다.", GameHarness.AlertText());
+            }
+        }
     }
 }
