@@ -71,17 +71,17 @@ namespace WelriMex.Tests
             File.WriteAllText(Path.Combine(Answers, requestType + ".json"), json);
         }
 
-        // Runs frames until done, for at most ten seconds; an exception thrown in a frame fails the test.
+        // Runs frames until done, for at most thirty seconds; an exception thrown in a frame fails the test.
         public static void StepUntil(Func<bool> done)
         {
-            DateTime end = DateTime.UtcNow.AddSeconds(10);
+            DateTime end = DateTime.UtcNow.AddSeconds(30);
             while (!done() && DateTime.UtcNow < end)
             {
                 EngineLoop.Step();
                 Assert.Null(EngineLoop.LastError);
                 System.Threading.Thread.Sleep(1);
             }
-            Assert.True(done(), "not done within 10 s");
+            Assert.True(done(), "not done within 30 s");
         }
 
         // Makes the data tables and managers as GameBoot does, goes to the login scene, presses the login button

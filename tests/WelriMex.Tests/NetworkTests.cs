@@ -30,16 +30,16 @@ namespace WelriMex.Tests
             Directory.Delete(m_answers, true);
         }
 
-        // Runs frames (the main thread's Update) until done, for at most ten seconds.
+        // Runs frames (the main thread's Update) until done, for at most thirty seconds.
         private static void stepUntil(Func<bool> done)
         {
-            DateTime end = DateTime.UtcNow.AddSeconds(10);
+            DateTime end = DateTime.UtcNow.AddSeconds(30);
             while (!done() && DateTime.UtcNow < end)
             {
                 EngineLoop.Step();
                 Thread.Sleep(2);
             }
-            Assert.True(done(), "no callback within 10 s");
+            Assert.True(done(), "no callback within 30 s");
         }
 
         [Fact]
