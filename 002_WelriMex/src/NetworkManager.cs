@@ -82,7 +82,7 @@ public class NetworkManager : TMonoSingleton<NetworkManager>
         }
         catch (Exception e)
         {
-            Console.WriteLine("[Network] " + request.GetType().Name + " failed: " + e.Message);
+            UnityEngine.Debug.Log("[Network] " + request.GetType().Name + " failed: " + e.Message);
         }
 
         lock (m_completions)
