@@ -1,40 +1,10 @@
-using UnityEngine;
-using UnityEngine.UI;
-using WelriMex.Logic;
-
 /// <summary>
-/// The detail screen of one of the player's monster cards: name, level and stats.
+/// The detail screen of one of the player's monster cards: the card view of another player's card, keeping
+/// the card it shows.
 /// </summary>
-public class UIMonsterCardDetailInformationView : UIBase
+public class UIMonsterCardDetailInformationView : UIOtherMonsterCardInformationView
 {
-    [SerializeField] private UIMonsterCardSlot m_slot;
-    [SerializeField] private Text m_textName;
-    [SerializeField] private Text m_textAttack;
-    [SerializeField] private Text m_textDefence;
-    [SerializeField] private Text m_textHealth;
-
     private ClientMonsterCard m_monsterCard;
-
-    public override void Initialize()
-    {
-        m_isInitialized = true;
-    }
-
-    public override void Dispose()
-    {
-    }
-
-    public override void Open()
-    {
-        checkInitialize();
-        gameObject.SetActive(true);
-    }
-
-    public override void Close()
-    {
-        gameObject.SetActive(false);
-        SendClosedEvent();
-    }
 
     public override UIType GetUIType()
     {
@@ -49,12 +19,7 @@ public class UIMonsterCardDetailInformationView : UIBase
     public void SetCurrentMonsterCard(ClientMonsterCard monsterCard)
     {
         m_monsterCard = monsterCard;
-        m_slot.SetMonsterCard(monsterCard);
-        m_slot.SetSelectSlotEvent(0, null);
-        m_textName.text = LogicDataManager.Instance.StringBagStorage.GetString(monsterCard.Data.name);
-        m_textAttack.text = ((int)monsterCard.Attack).ToString();
-        m_textDefence.text = ((int)monsterCard.Defence).ToString();
-        m_textHealth.text = ((int)monsterCard.Health).ToString();
+        SetMonsterCard(monsterCard);
     }
 
     /// <summary>
@@ -63,10 +28,5 @@ public class UIMonsterCardDetailInformationView : UIBase
     public void SetMonsterCardForGradeupAnimation(ClientMonsterCard monsterCard)
     {
         SetCurrentMonsterCard(monsterCard);
-    }
-
-    public void OnClickCloseButton()
-    {
-        Close();
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using WelriMex.Logic;
 
 /// <summary>
-/// Shows another player's monster card: name, level and stats.
+/// Shows a monster card: name, level and stats (another player's, or the base of the player's own detail screen).
 /// </summary>
 public class UIOtherMonsterCardInformationView : UIBase
 {
