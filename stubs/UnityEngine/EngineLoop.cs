@@ -31,17 +31,6 @@ namespace UnityEngine
             for (int i = 0; i < frames; i++) Step();
         }
 
-        public static bool StepUntil(Func<bool> done, int maxFrames = 3000)
-        {
-            for (int i = 0; i < maxFrames; i++)
-            {
-                if (done()) return true;
-                Step();
-                System.Threading.Thread.Sleep(1);
-            }
-            return done();
-        }
-
         public static void Step()
         {
             Frame++;

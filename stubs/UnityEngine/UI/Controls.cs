@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.UI controls (Unity UI): Button, Toggle, Slider, InputField and ScrollRect keep their values and fire their events.
+// Stand-in for UnityEngine.UI controls (Unity UI): Toggle, Slider, InputField and ScrollRect keep their values and fire their events; a Button is pressed by calling its handler.
 using System;
 using UnityEngine.Events;
 using UnityEngine.EventSystems;
@@ -13,8 +13,6 @@ namespace UnityEngine.UI
 
     public class Button : Selectable
     {
-        [Serializable] public class ButtonClickedEvent : UnityEvent { }
-        public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
     }
 
     public class Toggle : Selectable
