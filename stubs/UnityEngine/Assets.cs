@@ -107,13 +107,17 @@ namespace UnityEngine
             return null;
         }
 
+        // A prefab whose component is not named after it is described by "<path>.prefab": the component's class.
+        internal static string DescribedComponent(string path)
+        {
+            string described = RootPath == null ? null : Path.Combine(RootPath, path + ".prefab");
+            return described != null && File.Exists(described) ? File.ReadAllText(described).Trim() : null;
+        }
+
         static GameObject loadPrefab(string path, string last)
         {
             if (s_prefabs.TryGetValue(path, out GameObject prefab) && prefab != null) return prefab;
-            // A prefab whose component is not named after it is described by "<path>.prefab": the component's class.
-            string described = RootPath == null ? null : Path.Combine(RootPath, path + ".prefab");
-            string component = described != null && File.Exists(described) ? File.ReadAllText(described).Trim() : last;
-            prefab = Engine.MakePrefab(last, Engine.FindBehaviour(component));
+            prefab = Engine.MakePrefab(last, Engine.FindBehaviour(DescribedComponent(path) ?? last));
             s_prefabs[path] = prefab;
             return prefab;
         }

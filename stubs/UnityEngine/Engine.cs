@@ -215,7 +215,8 @@ namespace UnityEngine
                     string core = name.Substring(0, name.Length - 6);
                     core = core.StartsWith("m_") ? core.Substring(2) : core;
                     core = core.StartsWith("object") ? core.Substring(6) : core;
-                    return MakePrefab(name, FindBehaviour("UI" + core) ?? FindBehaviour(core));
+                    string described = Resources.DescribedComponent("Prefabs/" + name);
+                    return MakePrefab(name, described != null ? FindBehaviour(described) : FindBehaviour("UI" + core) ?? FindBehaviour(core));
                 }
                 GameObject child = new GameObject(name);
                 child.transform.SetParent(owner, false);

@@ -25,15 +25,6 @@ namespace WelriMex.Tests
         public readonly string Answers = Directory.CreateTempSubdirectory("welrimex-answers").FullName;
         public readonly GameServer.Server Server;
 
-        // Prefab fields whose component the Unity stand-in cannot guess from the field name.
-        static GameHarness()
-        {
-            Dictionary<string, Type> types = (Dictionary<string, Type>)typeof(UnityEngine.Object).Assembly.GetType("UnityEngine.Engine")
-                .GetField("s_behaviourTypes", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            types["UIAcceptanceFriendCell"] = typeof(UIAcceptFriendCell);
-            types["UIEmblemIcon"] = typeof(UIGuildSelectEmblemIcon);
-        }
-
         public GameHarness()
         {
             EngineLoop.Reset();
