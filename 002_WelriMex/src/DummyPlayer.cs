@@ -24,8 +24,12 @@ public class DummyPlayer : Player
         ChangeState(PlayerState.kTurnOn, false);
     }
 
+    /// <summary>
+    /// The turn is over once its steps have played and every hit the monsters threw has landed.
+    /// </summary>
     public override bool IsTurnFinish()
     {
-        return PlayerState.kTurnFinish == GetState();
+        return PlayerState.kTurnFinish == GetState()
+            && m_creatureGroup.GetCreatures().TrueForAll(creature => !(creature is Monster) || (creature as Monster).PendingHitCount == 0);
     }
 }

@@ -19,6 +19,9 @@ public class Monster : Creature
     
     public Action<int> RemainAttackTurnAction;
 
+    /// <summary>Hits of the running attack that have not landed yet; the enemy turn ends after them.</summary>
+    public int PendingHitCount;
+
     private readonly MonsterData m_data;
 
     private MonsterPatternData m_currentPattern;

@@ -231,9 +231,11 @@ public class MonsterAttackProcessor : IStateProcessor
 		for (int i = 0; i < timeList.Count; i++)
 		{
 			int index = i;
+			m_parent.PendingHitCount++;
 			timerList[index].Start(timeList[index],
 			() =>
 			{	
+				m_parent.PendingHitCount--;
 				TMonoSingleton<SoundManager>.Instance.PlaySFX(DCAudioClipBox.GetAudioClip(audioClipTypeList[index]), null);
 				TMonoSingleton<ProcessManager>.Instance.StartProcess(CreatureBatchProcessHelper.GenerateAttackSet(m_parent, m_target, true, EffectType.None, attackDamageList[index]), null);	
 			});
