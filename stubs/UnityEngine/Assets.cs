@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine asset types and Resources (Unity engine): TextAsset reads the game's data files; prefabs are blank GameObjects carrying the component of their name (or of their .prefab file); sprites, clips and materials are empty placeholders.
+// Stand-in for UnityEngine asset types and Resources (Unity engine): TextAsset reads the game's data files; prefabs are GameObjects carrying the component of their name, or as their .prefab description says (PrefabDescription.cs); sprites, clips and materials are empty placeholders.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,6 +46,7 @@ namespace UnityEngine
     {
         static string s_root;
         static readonly Dictionary<string, GameObject> s_prefabs = new Dictionary<string, GameObject>();
+        static readonly Dictionary<string, PrefabDescription> s_descriptions = new Dictionary<string, PrefabDescription>();
         static readonly string[] s_extensions = { ".txt", ".plist", ".xml", ".json", ".bytes", "" };
 
         public static string RootPath
@@ -70,6 +71,7 @@ namespace UnityEngine
         internal static void ClearCache()
         {
             s_prefabs.Clear();
+            s_descriptions.Clear();
         }
 
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
@@ -107,17 +109,19 @@ namespace UnityEngine
             return null;
         }
 
-        // A prefab whose component is not named after it is described by "<path>.prefab": the component's class.
-        internal static string DescribedComponent(string path)
+        // The description of the prefab at path ("<path>.prefab"), null when it has none.
+        internal static PrefabDescription Describe(string path)
         {
-            string described = RootPath == null ? null : Path.Combine(RootPath, path + ".prefab");
-            return described != null && File.Exists(described) ? File.ReadAllText(described).Trim() : null;
+            if (s_descriptions.TryGetValue(path, out PrefabDescription found)) return found;
+            string file = RootPath == null ? null : Path.Combine(RootPath, path + ".prefab");
+            return s_descriptions[path] = file != null && File.Exists(file) ? new PrefabDescription(path + ".prefab", File.ReadAllText(file)) : null;
         }
 
         static GameObject loadPrefab(string path, string last)
         {
             if (s_prefabs.TryGetValue(path, out GameObject prefab) && prefab != null) return prefab;
-            prefab = Engine.MakePrefab(last, Engine.FindBehaviour(DescribedComponent(path) ?? last));
+            PrefabDescription description = Describe(path);
+            prefab = Engine.MakePrefab(last, Engine.FindComponent(description?.m_component ?? last), description);
             s_prefabs[path] = prefab;
             return prefab;
         }

@@ -119,16 +119,17 @@ namespace UnityEngine
             if (mb.m_awoken) Send(mb, "OnDestroy");
         }
 
-        internal static GameObject MakePrefab(string name, Type component)
+        internal static GameObject MakePrefab(string name, Type component, PrefabDescription description)
         {
             GameObject prefab = new GameObject(name);
             prefab.m_isAsset = true;
             prefab.m_dontDestroy = true;
+            prefab.m_description = description;
             if (component != null) prefab.AddComponent(component);
             return prefab;
         }
 
-        internal static Type FindBehaviour(string name)
+        internal static Type FindComponent(string name)
         {
             if (s_behaviourTypes.TryGetValue(name, out Type found)) return found;
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
@@ -139,11 +140,10 @@ namespace UnityEngine
                 catch (ReflectionTypeLoadException e) { types = e.Types; }
                 foreach (Type t in types)
                 {
-                    if (t != null && string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) && !t.IsAbstract
-                        && !t.ContainsGenericParameters && typeof(MonoBehaviour).IsAssignableFrom(t)) return s_behaviourTypes[name] = t;
+                    if (t != null && string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) && !t.IsAbstract && !t.ContainsGenericParameters && typeof(Object).IsAssignableFrom(t)) return s_behaviourTypes[name] = t;
                 }
             }
-            return null;
+            return s_behaviourTypes[name] = null;
         }
 
         internal static Object Clone(Object original, Transform parent)
@@ -164,6 +164,8 @@ namespace UnityEngine
             GameObject go = new GameObject(src.name + "(Clone)");
             go.m_activeSelf = src.m_activeSelf;
             go.layer = src.layer;
+            go.m_description = src.m_description;
+            go.m_descriptionPath = src.m_descriptionPath;
             go.transform.SetParent(parent, false);
             go.transform.localPosition = src.transform.localPosition;
             go.transform.localScale = src.transform.localScale;
@@ -177,20 +179,25 @@ namespace UnityEngine
             return go;
         }
 
-        internal static void FillFields(object target, Transform owner)
+        // Fills the serialized fields of target, a component (or serializable object) on owner, as the prefab would:
+        // a field the owner's description names is made as described, any other null one as a blank default.
+        internal static void FillFields(object target, Transform owner, string prefix)
         {
-            if (s_fillPath.Count >= MaxFillDepth) return;
+            PrefabDescription description = owner.gameObject.m_description;
+            bool deep = s_fillPath.Count >= MaxFillDepth;
             s_fillPath.Add(target.GetType());
             try
             {
-                for (Type t = target.GetType(); t != null && t.Assembly != typeof(Object).Assembly && t != typeof(object); t = t.BaseType)
+                for (Type t = target.GetType(); t != null && t != typeof(Object) && t != typeof(object); t = t.BaseType)
                 {
+                    bool unity = t.Assembly == typeof(Object).Assembly;
                     foreach (FieldInfo f in t.GetFields(Members))
                     {
-                        if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) continue;
-                        if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
-                        if (f.GetValue(target) != null) continue;
-                        object value = makeValue(f.FieldType, f.Name, owner);
+                        if (f.IsInitOnly || f.IsLiteral) continue;
+                        PrefabDescription.Statement s = description?.Find(prefix + f.Name);
+                        if (s == null && (deep || unity || f.IsDefined(typeof(NonSerializedAttribute), false) || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)
+                            || f.GetValue(target) != null)) continue;
+                        object value = makeValue(f.FieldType, f.Name, owner, prefix + f.Name, s);
                         if (value != null) f.SetValue(target, value);
                     }
                 }
@@ -201,36 +208,75 @@ namespace UnityEngine
             }
         }
 
-        static object makeValue(Type ft, string name, Transform owner)
+        static object makeValue(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
         {
+            if (s != null && s.m_value != null) return parse(ft, s.m_value, owner, path);
+            bool list = ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>);
+            if (s != null && s.m_count >= 0 && (ft.IsArray || list)) return makeList(ft, name, owner, path, s);
             if (ft == typeof(string)) return "";
             if (ft.IsArray) return Array.CreateInstance(ft.GetElementType(), 0);
-            if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) return Activator.CreateInstance(ft);
+            if (list) return Activator.CreateInstance(ft);
             if (ft.IsAbstract || ft.IsInterface || ft.ContainsGenericParameters) return null;
             if (ft == typeof(GameObject) || typeof(Component).IsAssignableFrom(ft))
             {
-                if (s_fillPath.Contains(ft)) return null;
-                if (ft == typeof(GameObject) && name.EndsWith("Prefab"))
-                {
-                    string core = name.Substring(0, name.Length - 6);
-                    core = core.StartsWith("m_") ? core.Substring(2) : core;
-                    core = core.StartsWith("object") ? core.Substring(6) : core;
-                    string described = Resources.DescribedComponent("Prefabs/" + name);
-                    return MakePrefab(name, described != null ? FindBehaviour(described) : FindBehaviour("UI" + core) ?? FindBehaviour(core));
-                }
-                GameObject child = new GameObject(name);
-                child.transform.SetParent(owner, false);
-                if (ft == typeof(GameObject)) return child;
-                return child.AddComponent(ft);
+                if (s == null && s_fillPath.Contains(ft)) return null;
+                if (s == null && ft == typeof(GameObject) && name.EndsWith("Prefab")) return MakePrefab(name, null, null);
+                return makeChild(ft, name, owner, path, s);
             }
             if (ft.IsClass && ft.IsDefined(typeof(SerializableAttribute), false) && !typeof(Delegate).IsAssignableFrom(ft) && !typeof(Object).IsAssignableFrom(ft)
-                && ft.Assembly != typeof(object).Assembly && ft.GetConstructor(Type.EmptyTypes) != null && !s_fillPath.Contains(ft))
+                && ft.Assembly != typeof(object).Assembly && ft.GetConstructor(Type.EmptyTypes) != null && (s != null || !s_fillPath.Contains(ft)))
             {
                 object o = Activator.CreateInstance(ft);
-                FillFields(o, owner);
+                FillFields(o, owner, path + ".");
                 return o;
             }
             return null;
+        }
+
+        // A new child object of owner for the field at path; it carries the described class, else the field's type.
+        static object makeChild(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
+        {
+            Type type = s?.m_class == null ? ft : FindComponent(s.m_class);
+            if (type == null || !(ft.IsAssignableFrom(type) || ft == typeof(GameObject) && typeof(Component).IsAssignableFrom(type)))
+                throw new InvalidOperationException(owner.gameObject.m_description.m_file + ": " + path + ": no component " + s.m_class + " fits " + ft.Name);
+            GameObject child = new GameObject(name);
+            child.m_description = owner.gameObject.m_description;
+            child.m_descriptionPath = path + ".";
+            if (s != null && s.m_hidden) child.m_activeSelf = false;
+            child.transform.SetParent(owner, false);
+            Component c = type == typeof(GameObject) ? null : child.AddComponent(type);
+            return ft == typeof(GameObject) ? child : (object)c;
+        }
+
+        static object makeList(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
+        {
+            Type et = ft.IsArray ? ft.GetElementType() : ft.GetGenericArguments()[0];
+            System.Collections.IList list = ft.IsArray ? Array.CreateInstance(et, s.m_count) : (System.Collections.IList)Activator.CreateInstance(ft);
+            for (int i = 0; i < s.m_count; i++)
+            {
+                object e;
+                if (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) e = makeChild(et, name + "[" + i + "]", owner, path, s);
+                else if (typeof(Object).IsAssignableFrom(et))
+                {
+                    e = Activator.CreateInstance(s.m_class == null ? et : FindComponent(s.m_class));
+                    ((Object)e).name = name + "[" + i + "]";
+                }
+                else e = et == typeof(string) ? "" : makeValue(et, name, owner, path, null) ?? (et.IsValueType ? Activator.CreateInstance(et) : null);
+                if (ft.IsArray) list[i] = e;
+                else list.Add(e);
+            }
+            return list;
+        }
+
+        // A described value: a string, number, bool or enum, else the asset loaded from that Resources path.
+        static object parse(Type ft, string value, Transform owner, string path)
+        {
+            if (ft == typeof(string)) return value;
+            if (ft.IsEnum) return Enum.Parse(ft, value, true);
+            if (ft.IsPrimitive || ft == typeof(decimal)) return Convert.ChangeType(value, ft, System.Globalization.CultureInfo.InvariantCulture);
+            Object asset = typeof(Object).IsAssignableFrom(ft) ? Resources.Load(value, ft) : null;
+            if (asset == null) throw new InvalidOperationException(owner.gameObject.m_description.m_file + ": " + path + ": no " + ft.Name + " at " + value);
+            return asset;
         }
     }
 }

@@ -10,6 +10,9 @@ namespace UnityEngine
         internal bool m_activeSelf = true;
         internal bool m_dontDestroy;
         internal bool m_isAsset;
+        // The prefab description this object was made from, and its own field path in it ("" for the root, else "m_view.").
+        internal PrefabDescription m_description;
+        internal string m_descriptionPath = "";
         readonly Transform m_transform;
 
         public GameObject() : this("New Game Object") { }
@@ -48,7 +51,7 @@ namespace UnityEngine
             Component c = (Component)Activator.CreateInstance(type, true);
             c.m_gameObject = this;
             m_components.Add(c);
-            Engine.FillFields(c, m_transform);
+            Engine.FillFields(c, m_transform, m_descriptionPath);
             if (c is MonoBehaviour mb)
             {
                 EngineLoop.s_behaviours.Add(mb);

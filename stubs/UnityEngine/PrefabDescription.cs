@@ -1,0 +1,77 @@
+// Stand-in for what a Unity prefab or scene file holds (Unity engine): read from "<path>.prefab" under the game's
+// Resources, one statement a line, '#' starts a comment:
+//   <Class>                        (a bare word, first line) the component the root carries
+//   <field path>: x<N>             the list/array holds N elements: new child objects carrying the element type,
+//   <field path>: <Class> x<N>     or <Class>; blank placeholders for sprites, materials and clips
+//   <field path>: hidden           the field's object starts inactive
+//   <field path>: <Class>          the field's object carries <Class>
+//   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
+// A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+    internal sealed class PrefabDescription
+    {
+        internal sealed class Statement
+        {
+            internal string m_class;
+            internal int m_count = -1;
+            internal bool m_hidden;
+            internal string m_value;
+        }
+
+        internal readonly string m_file;
+        internal string m_component;
+        readonly Dictionary<string, Statement> m_statements = new Dictionary<string, Statement>();
+
+        internal PrefabDescription(string file, string text)
+        {
+            m_file = file;
+            string[] lines = text.Split('\n');
+            for (int i = 0; i < lines.Length; i++)
+            {
+                string line = lines[i];
+                int comment = line.IndexOf('#');
+                line = (comment >= 0 ? line.Substring(0, comment) : line).Trim();
+                if (line.Length == 0) continue;
+                int equals = line.IndexOf('=');
+                int colon = line.IndexOf(':');
+                if (equals > 0 && (colon < 0 || equals < colon))
+                {
+                    at(line.Substring(0, equals).Trim()).m_value = line.Substring(equals + 1).Trim();
+                }
+                else if (colon > 0)
+                {
+                    Statement s = at(line.Substring(0, colon).Trim());
+                    foreach (string word in line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        if (word == "hidden") s.m_hidden = true;
+                        else if (word.Length > 1 && word[0] == 'x' && int.TryParse(word.Substring(1), out int n)) s.m_count = n;
+                        else s.m_class = word;
+                    }
+                }
+                else if (m_component == null && m_statements.Count == 0 && line.IndexOf(' ') < 0)
+                {
+                    m_component = line;
+                }
+                else
+                {
+                    throw new FormatException(file + ":" + (i + 1) + ": not a statement: " + line);
+                }
+            }
+        }
+
+        Statement at(string path)
+        {
+            if (!m_statements.TryGetValue(path, out Statement s)) m_statements[path] = s = new Statement();
+            return s;
+        }
+
+        internal Statement Find(string path)
+        {
+            return m_statements.TryGetValue(path, out Statement s) ? s : null;
+        }
+    }
+}
