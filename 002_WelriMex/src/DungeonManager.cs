@@ -614,6 +614,7 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
         UIInGame uiInGame = (UIManager.Instance.GetUI(UIType.kInGame)) as UIInGame;
         uiInGame.GetCreatureInfoView().DisplayCharacters();
         uiInGame.GetBottomMenuView().Initialize();
+        uiInGame.GetMonsterCardView().Init();
 
         UpdateManager.Instance.Start();
     }

@@ -1,10 +1,12 @@
+using System.Collections.Generic;
 using PelbeLor.Library;
 using WelriMex.Logic;
 
 /// <summary>
 /// Judges a spin: clears the event marks, then for each weapon symbol draws its pay lines and
 /// scores them: every usable deck card of the symbol (the friend card too) gets its attack times
-/// the line's wheel count per line, added to the character's attack factor. Then card play follows
+/// the line's wheel count per line, added to the character's attack factor, and each card that scored
+/// counts its skill's cooldown down by one. Then card play follows
 /// (auto play goes on by itself).
 /// </summary>
 public class SlotMachinePlayerFirstJudgeProcessor : IStateProcessor
@@ -37,6 +39,7 @@ public class SlotMachinePlayerFirstJudgeProcessor : IStateProcessor
     {
         UIInGame gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
         Creature user = m_parent.GetCreatureGroup().GetCreatures()[0];
+        List<MonsterCardSlot> scoredSlots = new List<MonsterCardSlot>();
 
         foreach (PayLineInfo line in m_parent.SlotMachine.GetPayLineList())
         {
@@ -60,8 +63,18 @@ public class SlotMachinePlayerFirstJudgeProcessor : IStateProcessor
                 if (slot != null)
                 {
                     slot.SetSlotMachinePoint(point);
+                    if (!scoredSlots.Contains(slot))
+                    {
+                        scoredSlots.Add(slot);
+                    }
                 }
             }
+        }
+
+        // A card whose symbol paid in this spin comes one turn closer to its skill.
+        foreach (MonsterCardSlot slot in scoredSlots)
+        {
+            gameUI.GetMonsterCardView().SetMonsterCardValue(slot);
         }
     }
 

@@ -206,6 +206,13 @@ namespace UnityEngine
             {
                 s_fillPath.RemoveAt(s_fillPath.Count - 1);
             }
+            if (string.IsNullOrEmpty(prefix) && description != null && target is Component)
+            {
+                foreach (KeyValuePair<string, PrefabDescription.Statement> named in description.Named())
+                {
+                    if (owner.Find(named.Key.Substring(1)) == null) makeChild(typeof(GameObject), named.Key.Substring(1), owner, named.Key, named.Value);
+                }
+            }
         }
 
         static object makeValue(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
@@ -244,6 +251,7 @@ namespace UnityEngine
             child.m_descriptionPath = path + ".";
             if (s != null && s.m_hidden) child.m_activeSelf = false;
             child.transform.SetParent(owner, false);
+            if (s != null) foreach (string also in s.m_also) child.AddComponent(FindComponent(also));
             Component c = type == typeof(GameObject) ? null : child.AddComponent(type);
             return ft == typeof(GameObject) ? child : (object)c;
         }

@@ -5,7 +5,9 @@
 //   <field path>: <Class> x<N>     or <Class>; blank placeholders for sprites, materials and clips
 //   <field path>: hidden           the field's object starts inactive
 //   <field path>: <Class>          the field's object carries <Class>
+//   ... <Class> + <Other> ...      (after the class) the object also carries <Other>, added before <Class>
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
+//   /<name>: <Class>               the root holds a child object of that name carrying <Class> (code finds it by name)
 // A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path.
 using System;
 using System.Collections.Generic;
@@ -20,6 +22,7 @@ namespace UnityEngine
             internal int m_count = -1;
             internal bool m_hidden;
             internal string m_value;
+            internal readonly List<string> m_also = new List<string>();
         }
 
         internal readonly string m_file;
@@ -45,9 +48,12 @@ namespace UnityEngine
                 else if (colon > 0)
                 {
                     Statement s = at(line.Substring(0, colon).Trim());
+                    bool also = false;
                     foreach (string word in line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
                     {
-                        if (word == "hidden") s.m_hidden = true;
+                        if (word == "+") also = true;
+                        else if (also) { s.m_also.Add(word); also = false; }
+                        else if (word == "hidden") s.m_hidden = true;
                         else if (word.Length > 1 && word[0] == 'x' && int.TryParse(word.Substring(1), out int n)) s.m_count = n;
                         else s.m_class = word;
                     }
@@ -67,6 +73,12 @@ namespace UnityEngine
         {
             if (!m_statements.TryGetValue(path, out Statement s)) m_statements[path] = s = new Statement();
             return s;
+        }
+
+        // The children the root holds by name ("/<name>"), with their statements.
+        internal IEnumerable<KeyValuePair<string, Statement>> Named()
+        {
+            foreach (KeyValuePair<string, Statement> pair in m_statements) if (pair.Key.StartsWith("/") && pair.Key.IndexOf('.') < 0) yield return pair;
         }
 
         internal Statement Find(string path)
