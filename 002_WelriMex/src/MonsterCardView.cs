@@ -109,7 +109,7 @@ public class MonsterCardView : MonoBehaviour
         }
         else
         {
-            var player = (SlotMachinePlayer)DungeonManager.Instance.GetCurrentDungeon().GetUser();System.Console.Error.WriteLine("DBG up " + m_slots[index].IsUsable + " " + player.GetState() + " " + m_slots[index].GetMonsterCard().CanNotUseSkill+ m_slots[index].GetMonsterCard().CanNotUseCard + m_slots[index].IsExpect);
+            var player = (SlotMachinePlayer)DungeonManager.Instance.GetCurrentDungeon().GetUser();
 
             if (m_slots[index].IsUsable && 
                 (player.GetState() == PlayerState.kEnablePlay || player.GetState() == PlayerState.kDisablePlay) 
