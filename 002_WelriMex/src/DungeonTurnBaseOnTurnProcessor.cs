@@ -53,10 +53,14 @@ public class DungeonTurnBaseOnTurnProcessor : IStateProcessor
             return;
         }
 
-        if (m_parent.GetEnemy().GetCreatureGroup().IsAllDead() && m_parent.NextWave() == false)
+        if (m_parent.GetEnemy().GetCreatureGroup().IsAllDead())
         {
-            m_parent.ChangeState(DungeonState.kCleared, true);
-            return;
+            if (m_parent.NextWave() == false)
+            {
+                m_parent.ChangeState(DungeonState.kCleared, true);
+                return;
+            }
+            (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame).GetCreatureInfoView().DisplayEnemies();
         }
 
         m_parent.GetTurnController().NextTurn();

@@ -47,9 +47,14 @@ public class EnemyInfoView : MonoBehaviour
         m_objectAttackTurn.SetActive(enable);
         if (enable)
         {
-            Monster monster = getEnemies().Find(creature => !creature.IsDie()) as Monster;
-            m_textRemainAttackTurn.text = null == monster ? string.Empty : monster.RemainAttackTurn.ToString();
+            RefreshAttackTurn();
         }
+    }
+
+    public void RefreshAttackTurn()
+    {
+        Monster monster = getEnemies().Find(creature => !creature.IsDie()) as Monster;
+        m_textRemainAttackTurn.text = null == monster ? string.Empty : monster.RemainAttackTurn.ToString();
     }
 
     public void ResetRemainAttackTurn()
