@@ -117,6 +117,27 @@ public class Dungeon : IDisposable, IStatable<DungeonState>
         m_turnController.SetTurnBases(new List<ITurnBase> { m_user, m_enemy });
     }
 
+    /// <summary>
+    /// After a continue: the user's side stands again with full life, the living enemies of the wave
+    /// come back into sight and the turns go on.
+    /// </summary>
+    public void Continue()
+    {
+        foreach (Creature creature in m_user.GetCreatureGroup().GetCreatures())
+        {
+            creature.RefillHp();
+            creature.ChangeState(CreatureState.kBattleIdle, true);
+        }
+        foreach (Creature creature in m_enemy.GetCreatureGroup().GetCreatures())
+        {
+            if (creature.IsDie() == false)
+            {
+                creature.GetRenderer().GetObject().SetActive(true);
+            }
+        }
+        ChangeState(DungeonState.kPlaying, true);
+    }
+
     public Player GetUser()
     {
         return m_user;

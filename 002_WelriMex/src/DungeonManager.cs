@@ -606,6 +606,8 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
         // Three reward picks are offered each run, matching the treasure box key sent with the
         // story result.
         RewardCount = 3;
+        UseableFreeRespin = 0;
+        NumberOfFreeRespinUsed = 0;
 
         // m_dungeon has to be created first with MakeNormalDungeon or MakeInfiniteDungeon, or this
         // call fails on null.

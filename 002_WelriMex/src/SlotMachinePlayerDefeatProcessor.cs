@@ -1,10 +1,12 @@
 using System;
 using PelbeLor.Library;
+using WelriMex.Logic;
 
 /// <summary>
 /// Story dungeon defeat: the defeat sequence runs once the loss has been sent (a repeat run first
 /// checks its stop-on-defeat condition); it hides the surviving enemies and opens the defeat panel
-/// after the ending effect. The other modes send their own clear request.
+/// after the ending effect, which offers a story run played by hand to continue. The other modes
+/// send their own clear request.
 /// </summary>
 public class SlotMachinePlayerDefeatProcessor : IStateProcessor
 {
@@ -62,7 +64,9 @@ public class SlotMachinePlayerDefeatProcessor : IStateProcessor
             TMonoSingleton<SoundManager>.Instance.PlaySFX(DCAudioClipBox.GetAudioClip(InGameAudioClipType.fx_lose));
             gameUI.PlayEndingSpriteEffect(delegate
             {
-                gameUI.GetInGameDefeat().Init(false);
+                // A story run played by hand may go on after its loss.
+                DungeonManager dungeonManager = TMonoSingleton<DungeonManager>.Instance;
+                gameUI.GetInGameDefeat().Init(false, dungeonManager.playType == PlayType.kNormalDungeon && dungeonManager.IsRepeatMode() == false);
             });
         });
     }

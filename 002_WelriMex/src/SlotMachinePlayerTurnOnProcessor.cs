@@ -1,7 +1,7 @@
 using PelbeLor.Library;
 
 /// <summary>
-/// Start of the user turn: counts the dungeon buffs down, clears the points of the last spin and lets the user spin.
+/// Start of the user turn: counts the dungeon buffs down, ends a respin, clears the points of the last spin and lets the user spin.
 /// </summary>
 public class SlotMachinePlayerTurnOnProcessor : IStateProcessor
 {
@@ -16,6 +16,7 @@ public class SlotMachinePlayerTurnOnProcessor : IStateProcessor
     {
         Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
         dungeon.CheckBuff();
+        TMonoSingleton<DungeonManager>.Instance.IsRespin = false;
         m_parent.GetCreatureGroup().GetCreatures()[0].AttackFactor = 0f;
         UIInGame gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
         gameUI.GetMonsterCardView().ResetSlot();
