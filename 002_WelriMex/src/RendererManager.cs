@@ -5,14 +5,16 @@ using WelriMex.Logic;
 
 /// <summary>
 /// Plays the battle's queued renderer steps one at a time. A creature step hands the creature its
-/// attack (a monster first counts its turn) and waits until the creature's processor calls Remove and
-/// Play; a pay line step draws the line; a func step runs its func between its two delays, then its
+/// attack (a monster first counts its turn; a perfect spin's attack is the dragon attack) and waits
+/// until the creature's processor calls Remove and Play (the dragon attack's known length); a pay line step draws the line; a func step runs its func between its two delays, then its
 /// endAction if it has one (which then decides when to go on), else the next step. Play(bool) names the
 /// side whose turn the steps play out (true: the user, false: the enemy): when the queue runs dry that
 /// turn finishes. Play() goes on with the side named before, if any.
 /// </summary>
 public class RendererManager : TMonoSingleton<RendererManager>
 {
+    private const float kDragonAttackTime = 1.2f;
+
     private readonly List<RendererInfo> m_queue = new List<RendererInfo>();
     private RendererInfo m_current;
     private Player m_turnPlayer;
@@ -89,6 +91,15 @@ public class RendererManager : TMonoSingleton<RendererManager>
             case RendererType.Monster:
                 CreatureRendererInfo creatureInfo = info.Casting<CreatureRendererInfo>();
                 creatureInfo.creature.GetRenderer().creatureInfo = creatureInfo;
+                SlotMachinePlayer attackingUser = creatureInfo.creature.Owner as SlotMachinePlayer;
+                if (info.rendererType == RendererType.Creature && null != attackingUser && attackingUser.IsPerfect)
+                {
+                    // The attack of a perfect (lucky) spin is the dragon attack: its timed hits on
+                    // every living enemy are over before the next step.
+                    creatureInfo.creature.ChangeState(CreatureState.kDragonAttack, true);
+                    after(kDragonAttackTime, () => next(info, playId, null));
+                    break;
+                }
                 creatureInfo.creature.ChangeState(info.rendererType == RendererType.Creature ? CreatureState.kAttack : CreatureState.kTurnCheck, true);
                 break;
             case RendererType.PayLine:
