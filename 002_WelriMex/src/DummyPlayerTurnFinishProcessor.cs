@@ -1,7 +1,8 @@
 using PelbeLor.Library;
 
 /// <summary>
-/// End of the enemy turn: living monsters count their buffs down and stand idle again.
+/// End of the enemy turn: living monsters count their buffs down and stand idle again; a monster
+/// skill's name no longer shows.
 /// </summary>
 public class DummyPlayerTurnFinishProcessor : IStateProcessor
 {
@@ -29,7 +30,9 @@ public class DummyPlayerTurnFinishProcessor : IStateProcessor
             creature.ChangeState(CreatureState.kIdle, true);
         }
 
-        (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame).GetBuffMenuView().CheckEnemyTurn();
+        UIInGame gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
+        gameUI.GetBuffMenuView().CheckEnemyTurn();
+        gameUI.EnableEnemySkillDesc(false);
     }
 
     public void Update(float dt)

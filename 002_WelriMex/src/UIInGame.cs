@@ -31,6 +31,7 @@ public class UIInGame : UIBase
     [SerializeField] private GameObject m_objectPlayerSkillDesc;
     [SerializeField] private Text m_textPlayerSkillDesc;
     [SerializeField] private GameObject m_objectEnemySkillDesc;
+    [SerializeField] private Text m_textEnemySkillDesc;
     [SerializeField] private GameObject m_objectInformation;
     [SerializeField] private Text m_textInformation;
     [SerializeField] private Transform m_textParent;
@@ -165,6 +166,11 @@ public class UIInGame : UIBase
     public void EnableEnemySkillDesc(bool enable)
     {
         m_objectEnemySkillDesc.SetActive(enable);
+    }
+
+    public void SetEnemySkillDesc(string description)
+    {
+        m_textEnemySkillDesc.text = description;
     }
 
     /// <summary>
