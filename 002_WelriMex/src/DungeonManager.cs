@@ -606,8 +606,6 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
         // Three reward picks are offered each run, matching the treasure box key sent with the
         // story result.
         RewardCount = 3;
-        UseableFreeRespin = 0;
-        NumberOfFreeRespinUsed = 0;
 
         // m_dungeon has to be created first with MakeNormalDungeon or MakeInfiniteDungeon, or this
         // call fails on null.
@@ -663,6 +661,8 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
         ScatterBonusCount = 0;
         ScatterBettingCount = 0;
         RewardGetCount = 0;
+        UseableFreeRespin = 0;
+        NumberOfFreeRespinUsed = 0;
 
         m_currentChapterNumber = 0;
         m_currentStageNumber = 0;

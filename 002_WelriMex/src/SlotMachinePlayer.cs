@@ -40,6 +40,15 @@ public class SlotMachinePlayer : Player
         // Creature batch id 2 is the default.
         m_creatureGroup.SetCreatureBatchs(2);// default creature batch id = 2; 
 
+        // The deck cards' creatures stay hidden until a card's skill calls its creature on stage.
+        AnimationDummyCreatureList = new List<Creature>();
+        foreach (CreatureInfo cardInfo in info.creatureInfos)
+        {
+            Creature dummy = CreatureFactory.CreateCreature(cardInfo);
+            dummy.GetRenderer().SetActive(false);
+            AnimationDummyCreatureList.Add(dummy);
+        }
+
         setDisableSlotTypeList();
     }
 

@@ -32,6 +32,11 @@ namespace WelriMex.Tests
             ""spinboardInfos"": [{""spinboardId"": 9, ""dataId"": 1, ""level"": 1}],
             ""tutorialInfos"": [{""tutorialId"": 1, ""state"": 2}]}";
 
+        private static UIInGame inGame()
+        {
+            return TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
+        }
+
         private static SlotMachineSpinResult board(params SlotType[][] wheels)
         {
             SlotMachineSpinResult result = new SlotMachineSpinResult();
@@ -50,12 +55,16 @@ namespace WelriMex.Tests
 
         // Runs frames (for at most a minute of real time) until done, playing the user's side as a
         // player would: spin when the spin is ready, attack when the judged spin allows it.
-        private static void playUntil(Func<bool> done, bool press = true)
+        private static void playUntil(Func<bool> done, bool press = true, Action<Player> watch = null)
         {
             DateTime end = DateTime.UtcNow.AddSeconds(60);
             for (int frame = 0; !done() && DateTime.UtcNow < end; ++frame)
             {
                 Dungeon dungeon = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
+                if (watch != null && dungeon != null && dungeon.GetUser() != null)
+                {
+                    watch(dungeon.GetUser());
+                }
                 if (press && dungeon != null && dungeon.GetUser() != null)
                 {
                     BottomMenuView bottomMenu = (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame).GetBottomMenuView();
@@ -80,14 +89,14 @@ namespace WelriMex.Tests
 
         // Lands the example account (spin board 1 equipped), enters a stage with two waves of one goblin
         // each through DungeonManager and plays until the result camera runs.
-        private static Dungeon playBattle(GameHarness game, string enterRequest, string waves, Action enter, bool press = true)
+        private static Dungeon playBattle(GameHarness game, string enterRequest, string waves, Action enter, bool press = true, Action<Player> watch = null)
         {
             game.Answer("GameLandingUserDataRequest", kLanding);
             game.Answer(enterRequest, waves);
             game.Land();
 
             enter();
-            playUntil(() => TMonoSingleton<RendererManager>.Instance.EventCamera == "Camera_ClearStart", press);
+            playUntil(() => TMonoSingleton<RendererManager>.Instance.EventCamera == "Camera_ClearStart", press, watch);
             return TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
         }
 
@@ -229,23 +238,163 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA7, BA14: a monster that hits harder than the character's life wins the first enemy turn:
-        // the story defeat sends the loss and records no clear.
+        // BA7, BA14: a monster that hits harder than the character's life wins the first enemy turn: the
+        // enemy turn ends only once its hits have landed, so the dead user never gets a turn; the story
+        // defeat sends the loss, records no clear and offers to continue.
         [Fact]
         public void StoryBattleDefeatSendsTheLoss()
         {
             using (GameHarness game = new GameHarness())
             {
+                // Each frame once the user's side is dead, the state the user is in: never a new turn.
+                List<PlayerState> statesOfTheDead = new List<PlayerState>();
                 Dungeon dungeon = playBattle(game, "DungeonEnterRequest", @"{""dungeonInfo"": {""instanceId"": 78, ""chapter"": 1, ""stage"": 1, ""waves"": [
-                    {""monsters"": {""1"": {""dataId"": 1, ""atk"": 100000, ""life"": 100000}}}]}}", () => TMonoSingleton<DungeonManager>.Instance.EnterNormalDungeon(1, 1));
+                    {""monsters"": {""1"": {""dataId"": 1, ""atk"": 100000, ""life"": 100000}}}]}}", () => TMonoSingleton<DungeonManager>.Instance.EnterNormalDungeon(1, 1),
+                    true, user => { if (user.GetCreatureGroup().IsAllDead()) statesOfTheDead.Add(user.GetState()); });
 
+                Assert.NotEmpty(statesOfTheDead);
+                Assert.All(statesOfTheDead, state => Assert.Contains(state, new[] { PlayerState.kTurnFinish, PlayerState.kDefeat }));
                 Assert.Equal(PlayerState.kDefeat, dungeon.GetUser().GetState());
+                GameHarness.StepUntil(() => inGame().GetInGameDefeat().gameObject.activeSelf);
+                Assert.True(inGame().GetInGameDefeat().transform.Find("m_objectContinue").gameObject.activeSelf);
                 Assert.True(dungeon.GetUser().GetCreatureGroup().IsAllDead());
                 Assert.Equal(0, dungeon.Wave);
                 DungeonClearRequest clear = game.Sent<DungeonClearRequest>().LastOrDefault();
                 Assert.Equal(78UL, clear.instanceId);
                 Assert.False(clear.isSuccess);
                 Assert.Null(TMonoSingleton<DungeonManager>.Instance.FindStoryDungeonClearInfo(1, 1));
+            }
+        }
+
+        // BA9, BA7: the battle screen shows the character's life on its bar, the enemies' bars full again when
+        // the second wave comes in, and the turns until the monster attacks as it counts them down.
+        [Fact]
+        public void BattleScreenFollowsTheCharacterAndTheWaves()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("GameLandingUserDataRequest", kLanding);
+                game.Answer("BattleDayOfWeekEnterRequest", kTwoWaves.Replace("\"atk\": 1,", "\"atk\": 30,"));
+                game.Land();
+                TMonoSingleton<DungeonManager>.Instance.EnterDayDungeon(1, 1);
+                GameHarness.StepUntil(() => TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon() != null && TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon().GetUser() != null);
+                CreatureInfoView view = inGame().GetCreatureInfoView();
+                UnityEngine.UI.Slider characterBar = view.transform.Find("m_characterHealthpointBar/m_slider").GetComponent<UnityEngine.UI.Slider>();
+                UnityEngine.UI.Slider enemyBar = GameHarness.Child<UnityEngine.UI.Slider>(view.GetMonsterView(), "m_sliderYellow");
+                UnityEngine.UI.Text attackTurn = GameHarness.Child<UnityEngine.UI.Text>(view.GetMonsterView(), "m_textRemainAttackTurn");
+                List<string> turnsShown = new List<string>();
+                playUntil(() => TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon() != null && TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon().Wave == 1,
+                    true, user =>
+                    {
+                        Monster monster = (Monster)TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon().GetEnemy().GetCreatureGroup().GetCreatures()[0];
+                        if (monster.IsDie())
+                        {
+                            return;
+                        }
+                        Assert.Equal(monster.RemainAttackTurn.ToString(), attackTurn.text);
+                        if (!turnsShown.Contains(attackTurn.text))
+                        {
+                            turnsShown.Add(attackTurn.text);
+                        }
+                    });
+
+                Creature character = TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon().GetUser().GetCreatureGroup().GetCreatures()[0];
+                Assert.True(character.Hp < character.MaxHp);
+                Assert.Equal(character.Hp / character.MaxHp, characterBar.value, 3);
+                Assert.Equal(1f, enemyBar.value);
+                Assert.True(turnsShown.Count >= 2);
+            }
+        }
+
+        // Lands the example account, enters a day stage of the given waves and spins once: the judged spin
+        // waits for the user's attack or card.
+        private static Dungeon enterAndSpin(GameHarness game, string waves = kTwoWaves)
+        {
+            game.Answer("GameLandingUserDataRequest", kLanding);
+            game.Answer("BattleDayOfWeekEnterRequest", waves);
+            game.Land();
+            TMonoSingleton<DungeonManager>.Instance.EnterDayDungeon(1, 1);
+            playUntil(() => TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon() != null && TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon().GetUser() != null
+                && TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon().GetUser().GetState() == PlayerState.kEnablePlay, false, user =>
+                {
+                    if (user.GetState() == PlayerState.kEnableSpin)
+                    {
+                        inGame().GetBottomMenuView().OnClickSpinButton();
+                    }
+                });
+            return TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
+        }
+
+        // BA10: a tap on the leader's card, once its skill is ready, opens the skill popup of the battle screen;
+        // Use casts the skill (its battle description shows) and puts the card back on its cooldown.
+        [Fact]
+        public void TappedCardCastsItsSkillFromThePopup()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = enterAndSpin(game);
+                MonsterCardView cards = inGame().GetMonsterCardView();
+                MonsterCardSlot leader = cards.GetMonsterSlot(0);
+                Assert.Equal(5, cards.GetSlots().Count);
+                leader.SetCoolTime(leader.GetMonsterCard().skillActive.valueData.cooldown);
+                Assert.True(leader.IsUsable);
+
+                cards.PointUpMonsterCard(0);
+                MonsterCardSlotPopup popup = inGame().transform.Find("ActiveSkill Popup").GetComponent<MonsterCardSlotPopup>();
+                Assert.True(popup.IsEnable);
+                popup.OnClickUse();
+
+                Assert.False(popup.IsEnable);
+                Assert.False(leader.IsUsable);
+                Assert.Equal(PlayerState.kDisablePlay, dungeon.GetUser().GetState());
+                Assert.Equal(GameHarness.Str("skill_active_battle_desc_101"), GameHarness.Child<UnityEngine.UI.Text>(inGame(), "m_textPlayerSkillDesc").text);
+                GameHarness.StepUntil(() => dungeon.GetUser().GetState() == PlayerState.kEnablePlay);
+            }
+        }
+
+        // BA13: a free respin (as a card's respin skill grants) drops the judged spin and spins again in the
+        // same turn; the run's clear request reports it.
+        [Fact]
+        public void FreeRespinSpinsAgainAndIsReportedWithTheClear()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = enterAndSpin(game);
+                DungeonManager dungeons = TMonoSingleton<DungeonManager>.Instance;
+                dungeons.UseableFreeRespin = 1;
+                UnityEngine.UI.Text count = GameHarness.Child<UnityEngine.UI.Text>(inGame().GetBottomMenuView().GetGameItemView().GetItemRespin(), "m_textCount");
+                Assert.Equal("1", count.text);
+
+                inGame().GetBottomMenuView().GetGameItemView().OnClickRespinButton();
+
+                Assert.Equal(PlayerState.kSpin, dungeon.GetUser().GetState());
+                Assert.Equal(0, dungeon.CurrentSlotTurnIndex);
+                Assert.True(dungeons.IsRespin);
+                Assert.Equal("0", count.text);
+                Assert.Equal(1, dungeons.NumberOfFreeRespinUsed);
+                playUntil(() => TMonoSingleton<RendererManager>.Instance.EventCamera == "Camera_ClearStart");
+                Assert.Equal(1U, game.Sent<BattleDayOfWeekClearRequest>().LastOrDefault().freeRespin);
+            }
+        }
+
+        // BA8: the attack of a perfect (lucky) spin is the character's dragon attack: every living monster takes
+        // its hits, and the user's turn then ends as after any attack.
+        [Fact]
+        public void PerfectSpinAttacksWithTheDragon()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon dungeon = enterAndSpin(game, @"{""dungeonInfo"": {""instanceId"": 77, ""chapter"": 1, ""stage"": 1, ""waves"": [
+                    {""monsters"": {""1"": {""dataId"": 1, ""atk"": 1, ""life"": 400}, ""2"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}}]}}");
+                ((SlotMachinePlayer)dungeon.GetUser()).IsPerfect = true;
+                Creature character = dungeon.GetUser().GetCreatureGroup().GetCreatures()[0];
+                character.AttackFactor = 500f;
+
+                inGame().GetBottomMenuView().OnClickAttackButton();
+
+                Assert.Equal(CreatureState.kDragonAttack, character.GetState());
+                GameHarness.StepUntil(() => dungeon.GetUser().GetState() == PlayerState.kTurnFinish);
+                Assert.All(dungeon.GetEnemy().GetCreatureGroup().GetCreatures(), monster => Assert.True(monster.Hp < 400f));
             }
         }
 
