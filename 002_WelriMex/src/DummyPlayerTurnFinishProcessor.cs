@@ -1,8 +1,7 @@
 using PelbeLor.Library;
 
 /// <summary>
-/// End of the enemy turn: living monsters count their buffs down and stand idle again; a monster
-/// skill's name no longer shows.
+/// End of the enemy turn: living monsters count their buffs down and stand idle again.
 /// </summary>
 public class DummyPlayerTurnFinishProcessor : IStateProcessor
 {
@@ -30,9 +29,7 @@ public class DummyPlayerTurnFinishProcessor : IStateProcessor
             creature.ChangeState(CreatureState.kIdle, true);
         }
 
-        UIInGame gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
-        gameUI.GetBuffMenuView().CheckEnemyTurn();
-        gameUI.EnableEnemySkillDesc(false);
+        (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame).GetBuffMenuView().CheckEnemyTurn();
     }
 
     public void Update(float dt)

@@ -9,7 +9,7 @@ using WelriMex.Logic;
 /// enums: target type, then target and option in two digits each (10101, the strong attack that
 /// SetForceSuddenAttackPattern reserves, is kNone, kNone, kNone: the pattern's damage alone); the
 /// pattern's level is the option's value. The skill's name shows over the battle while the monster
-/// attacks (the attack, or the end of the enemy turn, hides it).
+/// attacks (the attack, or the user's next turn, hides it).
 /// </summary>
 public class SkillMonsterHelper
 {

@@ -1,7 +1,7 @@
 using PelbeLor.Library;
 
 /// <summary>
-/// Start of the user turn: counts the dungeon buffs down, ends a respin, clears the points of the last spin and lets the user spin.
+/// Start of the user turn: counts the dungeon buffs down, ends a respin, clears the points of the last spin (and a monster skill's name) and lets the user spin.
 /// </summary>
 public class SlotMachinePlayerTurnOnProcessor : IStateProcessor
 {
@@ -21,6 +21,7 @@ public class SlotMachinePlayerTurnOnProcessor : IStateProcessor
         UIInGame gameUI = TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
         gameUI.GetMonsterCardView().ResetSlot();
         gameUI.ResetTotalText();
+        gameUI.EnableEnemySkillDesc(false);
 
         m_parent.ChangeState(PlayerState.kEnableSpin, false);
     }

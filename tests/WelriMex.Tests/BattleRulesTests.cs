@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.Json.Nodes;
 using PelbeLor.Library;
@@ -19,17 +18,27 @@ namespace WelriMex.Tests
         // monsters (JSON of the wave's "monsters") and runs frames until the first spin waits for the user.
         private static Dungeon enter(GameHarness game, string monsters)
         {
-            string file = Path.Combine(game.Answers, "GameLandingUserDataRequest.json");
-            JsonObject landing = JsonNode.Parse(File.ReadAllText(file)).AsObject();
-            landing["userInfo"]["spinboard"] = 9;
-            landing["spinboardInfos"] = JsonNode.Parse(@"[{""spinboardId"": 9, ""dataId"": 1, ""level"": 1}]");
-            File.WriteAllText(file, landing.ToJsonString());
+            land(game);
             game.Answer("BattleDayOfWeekEnterRequest", @"{""dungeonInfo"": {""instanceId"": 78, ""chapter"": 1, ""stage"": 1, ""waves"": [{""monsters"": " + monsters + "}]}}");
             game.Land();
             dungeons.EnterDayDungeon(1, 1);
             GameHarness.StepUntil(() => dungeons.GetCurrentDungeon() != null && dungeons.GetCurrentDungeon().GetUser() != null
                 && dungeons.GetCurrentDungeon().GetUser().GetState() == PlayerState.kEnableSpin);
             return dungeons.GetCurrentDungeon();
+        }
+
+        private static void land(GameHarness game)
+        {
+            game.EditLanding(landing =>
+            {
+                landing["userInfo"]["spinboard"] = 9;
+                landing["spinboardInfos"] = JsonNode.Parse(@"[{""spinboardId"": 9, ""dataId"": 1, ""level"": 1}]");
+            });
+        }
+
+        private static UIInGame inGame()
+        {
+            return TMonoSingleton<UIManager>.Instance.GetUI(UIType.kInGame) as UIInGame;
         }
 
         private static Creature character(Dungeon dungeon)
@@ -170,41 +179,43 @@ namespace WelriMex.Tests
         }
 
         // BA9: a killed monster (3: the dragon, with its own die sound) goes dying, then dead and hidden after its
-        // clip; its HP bar follows its life and frees itself when disabled. A killed character stays in sight.
+        // clip. The character's bar on the battle screen follows its life and frees itself when disabled; a killed
+        // character stays in sight.
         [Fact]
-        public void KilledMonsterDiesAndItsHealthBarFollows()
+        public void KilledMonsterDiesAndTheCharacterBarFollows()
         {
             using (GameHarness game = new GameHarness())
             {
                 Dungeon dungeon = enter(game, @"{""1"": {""dataId"": 3, ""atk"": 1, ""life"": 400}, ""2"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}");
                 Creature player = character(dungeon);
                 Creature monster = dungeon.GetEnemy().GetCreatureGroup().GetCreatures().First(c => c.pos == 1);
-                UIHealthpointBar bar = new GameObject("bar").AddComponent<UIHealthpointBar>();
-                UnityEngine.UI.Slider slider = bar.transform.Find("m_slider").GetComponent<UnityEngine.UI.Slider>();
-                bar.SetCreature(monster);
+                UIHealthpointBar bar = inGame().GetCreatureInfoView().transform.Find("m_characterHealthpointBar").GetComponent<UIHealthpointBar>();
+                UnityEngine.UI.Slider slider = GameHarness.Child<UnityEngine.UI.Slider>(bar, "m_slider");
                 Assert.False(bar.isReusable());
-
-                hit(player, monster, 100f);
-                Assert.Equal(0.75f, slider.value, 3);
-                Assert.Equal(CreatureState.kDamaged, monster.GetState());
+                Assert.Equal(1f, slider.value);
 
                 hit(player, monster, 500f);
-                Assert.Equal(0f, slider.value);
                 Assert.Equal(CreatureState.kDying, monster.GetState());
                 GameHarness.StepUntil(() => monster.GetState() == CreatureState.kDie);
                 Assert.False(monster.GetRenderer().GetRootObject().activeSelf);
                 Assert.False(dungeon.GetEnemy().GetCreatureGroup().IsAllDead());
 
-                bar.gameObject.SetActive(false);
-                Assert.True(bar.isReusable());
-                monster.RefillHp();
-                Assert.Equal(0f, slider.value);
-
                 player.Dodge = 0f;
+                hit(monster, player, player.MaxHp * 0.25f / 1.5f);
+                Assert.Equal(player.Hp / player.MaxHp, slider.value, 3);
+                Assert.True(slider.value < 1f);
+                Assert.Equal(CreatureState.kDamaged, player.GetState());
+
                 hit(monster, player, 100000f);
+                Assert.Equal(0f, slider.value);
                 Assert.True(player.IsDie());
                 Assert.Equal(CreatureState.kDying, player.GetState());
                 Assert.True(player.GetRenderer().GetRootObject().activeSelf);
+
+                bar.gameObject.SetActive(false);
+                Assert.True(bar.isReusable());
+                player.RefillHp();
+                Assert.Equal(0f, slider.value);
             }
         }
 
@@ -240,21 +251,92 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA15: a continue on the VIP benefit sends the flag and the run's instance and calls back when answered.
+        // BA12: a monster's skill pattern (the strong attack 10101 that SetForceSuddenAttackPattern reserves)
+        // shows the skill's name over the battle before its hit lands; the end of the enemy turn hides it.
         [Fact]
-        public void ContinueSendsTheVipFlagAndTheRun()
+        public void MonsterSkillShowsItsNameBeforeTheHit()
         {
             using (GameHarness game = new GameHarness())
             {
-                enter(game, @"{""1"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}");
-                bool done = false;
+                Dungeon dungeon = enter(game, @"{""1"": {""dataId"": 1, ""atk"": 10, ""life"": 100000}}");
+                Monster monster = (Monster)dungeon.GetEnemy().GetCreatureGroup().GetCreatures()[0];
+                monster.SetForceSuddenAttackPattern();
+                Creature player = character(dungeon);
+                player.Dodge = 0f;
+                GameObject description = inGame().transform.Find("m_objectEnemySkillDesc").gameObject;
+                UnityEngine.UI.Text name = GameHarness.Child<UnityEngine.UI.Text>(inGame(), "m_textEnemySkillDesc");
+                float hpWhenShown = -1f;
 
-                dungeons.RequestDungeonContinueData(true, () => done = true);
-                GameHarness.StepUntil(() => done);
+                GameHarness.StepUntil(() =>
+                {
+                    Player user = dungeon.GetUser();
+                    if (hpWhenShown < 0f && description.activeSelf)
+                    {
+                        hpWhenShown = player.Hp;
+                    }
+                    if (hpWhenShown >= 0f && user.GetState() == PlayerState.kEnableSpin)
+                    {
+                        return true;
+                    }
+                    if (user.GetState() == PlayerState.kEnableSpin)
+                    {
+                        inGame().GetBottomMenuView().OnClickSpinButton();
+                    }
+                    if (user.GetState() == PlayerState.kEnablePlay && dungeon.IsAttackEnabled())
+                    {
+                        inGame().GetBottomMenuView().OnClickAttackButton();
+                    }
+                    return false;
+                });
+
+                Assert.Equal("강공격", name.text);
+                Assert.Equal(player.MaxHp, hpWhenShown);
+                Assert.True(player.Hp < player.MaxHp);
+                Assert.False(description.activeSelf);
+            }
+        }
+
+        // BA15: after a story loss the defeat panel offers to continue; on the VIP benefit the continue sends the
+        // flag and the run's instance, spends the benefit, and the battle goes on with the character's life full.
+        [Fact]
+        public void ContinueFromTheDefeatPanelGoesOnWithTheBattle()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("VipDataRequest", @"{""vipInfos"": [{""benefitType"": 13, ""value"": 1}]}");
+                game.Answer("DungeonEnterRequest", @"{""dungeonInfo"": {""instanceId"": 79, ""chapter"": 1, ""stage"": 1, ""waves"": [
+                    {""monsters"": {""1"": {""dataId"": 1, ""atk"": 100000, ""life"": 100000}}}]}}");
+                land(game);
+                game.Land();
+                dungeons.EnterNormalDungeon(1, 1);
+                UIInGameDefeat panel = null;
+                GameHarness.StepUntil(() =>
+                {
+                    Player user = dungeons.GetCurrentDungeon() == null ? null : dungeons.GetCurrentDungeon().GetUser();
+                    if (user != null && user.GetState() == PlayerState.kEnableSpin)
+                    {
+                        inGame().GetBottomMenuView().OnClickSpinButton();
+                    }
+                    if (user != null && user.GetState() == PlayerState.kEnablePlay && dungeons.GetCurrentDungeon().IsAttackEnabled())
+                    {
+                        inGame().GetBottomMenuView().OnClickAttackButton();
+                    }
+                    panel = inGame() == null ? null : inGame().GetInGameDefeat();
+                    return panel != null && panel.gameObject.activeSelf;
+                });
+                Assert.False(lastRequest<DungeonClearRequest>(game).isSuccess);
+
+                panel.OnClickContinueButton();
+                GameHarness.StepUntil(() => dungeons.GetCurrentDungeon().GetUser().GetState() == PlayerState.kEnableSpin);
 
                 DungeonContinueRequest request = lastRequest<DungeonContinueRequest>(game);
                 Assert.True(request.isVip);
-                Assert.Equal(78UL, request.instanceId);
+                Assert.Equal(79UL, request.instanceId);
+                Assert.Equal(0, UserManager.Instance.VipBag.GetBenefitValue(VipBenefitType.kDungeonContinue));
+                Assert.False(panel.gameObject.activeSelf);
+                Creature player = character(dungeons.GetCurrentDungeon());
+                Assert.False(player.IsDie());
+                Assert.Equal(player.MaxHp, player.Hp);
             }
         }
 
