@@ -1,7 +1,9 @@
-// The start: does Unity's part for the game (scene roots, the boot behaviour, frames) and passes the player's input
-// from standard input to the screen: "press <Type>.<Method> [arg]" calls that handler of the active component as a
+// The start: does Unity's part for the game (loads its first scene, which holds the boot behaviour, and runs frames)
+// and passes the player's input from standard input to the screen: "press <Type>[n].<Method> [arg]" calls that
+// handler of the n-th active component of that type (0 = first, in printed order; without [n] the last) as a
 // prefab's button would, "type <field> <text>" fills that InputField of the active screen. After each input it
-// prints the active screens and the texts they show. It ends on end of input.
+// prints each toast that appeared ("~ text"), the active screens, the texts and slider values they show. It ends on
+// end of input.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -14,27 +16,22 @@ using UnityEngine.UI;
 public static class Program
 {
     // The screen has settled when it shows the same for this many frames and this long, with no request on its way.
-    private const int SettledFrames = 30;
-    private const int SettledMilliseconds = 300;
-    private const int MaxFrames = 3000;
+    private const int m_kSettledFrames = 30;
+    private const int m_kSettledMilliseconds = 300;
+    private const int m_kMaxFrames = 3000;
 
     private sealed class InputException : Exception
     {
         public InputException(string message) : base(message) { }
     }
 
-    private static GameObject s_uiRoot;
-    private static GameObject s_boot;
-    private static Exception s_lastError;
+    private static Exception m_lastError;
+    // The toast lines and the time each had played when last seen: a line that starts again shows a new toast.
+    private static readonly Dictionary<UIDescriptionTextComponent, float> m_toastTimes = new Dictionary<UIDescriptionTextComponent, float>();
 
     public static int Main()
     {
-        buildSceneRoots();
-
-        s_boot = new GameObject("GameBoot");
-        s_boot.AddComponent<GameBoot>();
-        // The slideshow is a canvas of its own, as in the scene.
-        s_boot.GetComponentInChildren<UILoadingSceneDownload>(true).gameObject.AddComponent<Canvas>();
+        UnityEngine.SceneManagement.SceneManager.LoadScene("Main");
         Console.Write(settle());
 
         string line;
@@ -64,48 +61,6 @@ public static class Program
         return 0;
     }
 
-    // The roots the game finds by name. Each scene has its own UI Root: the stand-in's LoadScene destroys the
-    // roots not kept through loads, and the one going builds the next scene's before the game looks for it.
-    // The indicator's and the toasts' canvases keep themselves (their Awake/Initialize).
-    private static void buildSceneRoots()
-    {
-        buildUIRoot();
-
-        GameObject indicatorCanvas = new GameObject("IndicatorCanvas", typeof(Canvas));
-        new GameObject("BottomText", typeof(Text)).transform.SetParent(indicatorCanvas.transform, false);
-        GameObject indicator = new GameObject("UIIndicator");
-        indicator.transform.SetParent(indicatorCanvas.transform, false);
-        indicator.AddComponent<UIIndicator>();
-
-        // The message toasts: their list of text slots is filled before Awake, as the scene would have it.
-        GameObject descriptionCanvas = new GameObject("DescriptionCanvas", typeof(Canvas));
-        GameObject description = new GameObject("UIDescriptionText");
-        description.transform.SetParent(descriptionCanvas.transform, false);
-        description.SetActive(false);
-        UIDescriptionText descriptionText = description.AddComponent<UIDescriptionText>();
-        GameObject slot = new GameObject("UIDescriptionTextComponent");
-        slot.transform.SetParent(description.transform, false);
-        typeof(UIDescriptionText).GetField("m_textList", BindingFlags.Instance | BindingFlags.NonPublic)
-            .SetValue(descriptionText, new List<UIDescriptionTextComponent> { slot.AddComponent<UIDescriptionTextComponent>() });
-        description.SetActive(true);
-    }
-
-    private static void buildUIRoot()
-    {
-        s_uiRoot = new GameObject("UI Root");
-        new GameObject("Canvas", typeof(Canvas)).transform.SetParent(s_uiRoot.transform, false);
-        new GameObject("PopupCanvas", typeof(Canvas)).transform.SetParent(s_uiRoot.transform, false);
-        s_uiRoot.AddComponent<SceneRoot>();
-    }
-
-    private sealed class SceneRoot : MonoBehaviour
-    {
-        private void OnDestroy()
-        {
-            buildUIRoot();
-        }
-    }
-
     private static void handle(string line)
     {
         string[] words = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries);
@@ -113,10 +68,16 @@ public static class Program
         {
             string typeName = words[1].Substring(0, words[1].LastIndexOf('.'));
             string methodName = words[1].Substring(words[1].LastIndexOf('.') + 1);
-            MonoBehaviour target = findActive(typeName);
+            int index = -1;
+            if (typeName.EndsWith("]") && typeName.Contains('['))
+            {
+                index = int.Parse(typeName.Substring(typeName.IndexOf('[') + 1).TrimEnd(']'));
+                typeName = typeName.Substring(0, typeName.IndexOf('['));
+            }
+            MonoBehaviour target = findActive(typeName, index);
             if (target == null)
             {
-                throw new InputException("no active " + typeName);
+                throw new InputException("no active " + typeName + (index >= 0 ? "[" + index + "]" : string.Empty));
             }
             MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public);
             if (method == null)
@@ -148,35 +109,44 @@ public static class Program
         }
         else
         {
-            throw new InputException("use: press <Type>.<Method> [arg] | type <field> <text>");
+            throw new InputException("use: press <Type>[n].<Method> [arg] | type <field> <text>");
         }
     }
 
-    // The top-most active component of that type among the screens, else a manager of that name.
-    private static MonoBehaviour findActive(string typeName)
+    // The n-th active component of that type among the screens, in printed order (n < 0: the top-most one), else a
+    // manager of that name.
+    private static MonoBehaviour findActive(string typeName, int index)
     {
-        MonoBehaviour found = null;
+        List<MonoBehaviour> found = new List<MonoBehaviour>();
         foreach (GameObject root in roots())
         {
             foreach (Component c in walk(root.transform, false))
             {
                 if (c is MonoBehaviour mb && mb.GetType().Name == typeName)
                 {
-                    found = mb;
+                    found.Add(mb);
                 }
             }
         }
-        GameObject manager = found == null ? GameObject.Find(typeName) : null;
-        return found != null ? found : manager != null ? manager.GetComponent(typeName) as MonoBehaviour : null;
+        if (index >= 0)
+        {
+            return index < found.Count ? found[index] : null;
+        }
+        GameObject manager = found.Count == 0 ? GameObject.Find(typeName) : null;
+        return found.Count > 0 ? found[found.Count - 1] : manager != null ? manager.GetComponent(typeName) as MonoBehaviour : null;
     }
 
+    // The boot (until the login scene) and the scene's UI Root.
     private static IEnumerable<GameObject> roots()
     {
-        if (s_boot != null)
+        foreach (string name in new[] { "GameBoot", "UI Root" })
         {
-            yield return s_boot;
+            GameObject root = GameObject.Find(name);
+            if (root != null)
+            {
+                yield return root;
+            }
         }
-        yield return s_uiRoot;
     }
 
     // The active components under t, in hierarchy order; inactive branches are skipped.
@@ -234,7 +204,8 @@ public static class Program
             text.Append("  ").AppendLine(screen.GetType().Name);
             foreach (Component c in walk(screen.transform, false))
             {
-                string shown = c is Text t ? t.text : c is TMPro.TMP_Text tmp ? tmp.text : c is InputField input ? input.text : null;
+                string shown = c is Text t ? t.text : c is TMPro.TMP_Text tmp ? tmp.text : c is InputField input ? input.text
+                    : c is Slider slider ? slider.value.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture) : null;
                 if (!string.IsNullOrEmpty(shown))
                 {
                     text.Append("    ").Append(c.name).Append(": ").AppendLine(shown.Replace("\n", " / "));
@@ -248,18 +219,20 @@ public static class Program
     private static string settle()
     {
         StringBuilder errors = new StringBuilder();
+        toasts(errors);
         string shown = describe();
         int same = 0;
         Stopwatch since = Stopwatch.StartNew();
-        for (int frame = 0; frame < MaxFrames && (same < SettledFrames || since.ElapsedMilliseconds < SettledMilliseconds); frame++)
+        for (int frame = 0; frame < m_kMaxFrames && (same < m_kSettledFrames || since.ElapsedMilliseconds < m_kSettledMilliseconds); frame++)
         {
             EngineLoop.Step();
             Thread.Sleep(5);
-            if (EngineLoop.LastError != null && EngineLoop.LastError != s_lastError)
+            if (EngineLoop.LastError != null && EngineLoop.LastError != m_lastError)
             {
-                s_lastError = EngineLoop.LastError;
-                errors.Append("! ").AppendLine(s_lastError.Message);
+                m_lastError = EngineLoop.LastError;
+                errors.Append("! ").AppendLine(m_lastError.Message);
             }
+            toasts(errors);
             string now = describe();
             if (now != shown || UIIndicator.IsEnable())
             {
@@ -273,5 +246,24 @@ public static class Program
             shown = now;
         }
         return errors.ToString() + shown;
+    }
+
+    // Adds "~ text" for each toast line that started playing since it was last seen.
+    private static void toasts(StringBuilder shown)
+    {
+        GameObject canvas = GameObject.Find("DescriptionCanvas");
+        foreach (Component c in canvas == null ? new Component[0] : walk(canvas.transform, false))
+        {
+            if (!(c is UIDescriptionTextComponent line))
+            {
+                continue;
+            }
+            float time = line.getPlaybackTime();
+            if (m_toastTimes.TryGetValue(line, out float seen) && time < seen)
+            {
+                shown.Append("~ ").AppendLine(line.transform.Find("m_text").GetComponent<Text>().text);
+            }
+            m_toastTimes[line] = time;
+        }
     }
 }

@@ -58,9 +58,7 @@ public class GameBoot : MonoBehaviour
     private void goToLoginScene()
     {
         Destroy(gameObject);
-        TMonoSingleton<SceneManager>.Instance.ChangeScene(SceneType.kLoginScene, () =>
-        {
-            TMonoSingleton<UIManager>.Instance.Open(UIType.kLogin);
-        });
+        // The login scene shows its login screen.
+        TMonoSingleton<SceneManager>.Instance.ChangeScene(SceneType.kLoginScene);
     }
 }

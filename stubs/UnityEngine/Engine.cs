@@ -129,9 +129,12 @@ namespace UnityEngine
             return prefab;
         }
 
+        // The component (or asset) class of that name in the game's assemblies, null when there is none.
         internal static Type FindComponent(string name)
         {
             if (s_behaviourTypes.TryGetValue(name, out Type found)) return found;
+            if (s_behaviourTypes.Count == 0 && Assembly.GetEntryAssembly() != null)
+                foreach (AssemblyName reference in Assembly.GetEntryAssembly().GetReferencedAssemblies()) Assembly.Load(reference);
             foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
             {
                 if (a.IsDynamic) continue;
@@ -143,15 +146,15 @@ namespace UnityEngine
                     if (t != null && string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) && !t.IsAbstract && !t.ContainsGenericParameters && typeof(Object).IsAssignableFrom(t)) return s_behaviourTypes[name] = t;
                 }
             }
-            return s_behaviourTypes[name] = null;
+            return null;
         }
 
         internal static Object Clone(Object original, Transform parent)
         {
-            if (original is GameObject src) return cloneObject(src, parent);
+            if (original is GameObject src) return CloneObject(src, parent, src.name + "(Clone)", src.m_activeSelf);
             if (original is Component comp)
             {
-                GameObject copy = cloneObject(comp.gameObject, parent);
+                GameObject copy = CloneObject(comp.gameObject, parent, comp.gameObject.name + "(Clone)", comp.gameObject.m_activeSelf);
                 return copy.GetComponent(comp.GetType());
             }
             Object o = (Object)Activator.CreateInstance(original.GetType(), true);
@@ -159,10 +162,10 @@ namespace UnityEngine
             return o;
         }
 
-        static GameObject cloneObject(GameObject src, Transform parent)
+        internal static GameObject CloneObject(GameObject src, Transform parent, string name, bool activeSelf)
         {
-            GameObject go = new GameObject(src.name + "(Clone)");
-            go.m_activeSelf = src.m_activeSelf;
+            GameObject go = new GameObject(name);
+            go.m_activeSelf = activeSelf;
             go.layer = src.layer;
             go.m_description = src.m_description;
             go.m_descriptionPath = src.m_descriptionPath;
@@ -233,19 +236,31 @@ namespace UnityEngine
             return null;
         }
 
-        // A new child object of owner for the field at path; it carries the described class, else the field's type.
+        // A new child object of owner for the field at path; it carries the described classes, else the field's type.
         static object makeChild(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
         {
-            Type type = s?.m_class == null ? ft : FindComponent(s.m_class);
-            if (type == null || !(ft.IsAssignableFrom(type) || ft == typeof(GameObject) && typeof(Component).IsAssignableFrom(type)))
-                throw new InvalidOperationException(owner.gameObject.m_description.m_file + ": " + path + ": no component " + s.m_class + " fits " + ft.Name);
-            GameObject child = new GameObject(name);
-            child.m_description = owner.gameObject.m_description;
-            child.m_descriptionPath = path + ".";
-            if (s != null && s.m_hidden) child.m_activeSelf = false;
-            child.transform.SetParent(owner, false);
-            Component c = type == typeof(GameObject) ? null : child.AddComponent(type);
-            return ft == typeof(GameObject) ? child : (object)c;
+            GameObject child = MakeObject(name, owner, s, owner.gameObject.m_description, path + ".");
+            if (s == null || s.m_classes.Count == 0) return ft == typeof(GameObject) ? child : (object)child.AddComponent(ft);
+            object value = ft == typeof(GameObject) ? child : (object)child.GetComponent(ft);
+            if (value == null) throw new InvalidOperationException(owner.gameObject.m_description.m_file + ": " + path + ": no " + ft.Name + " among " + string.Join(" ", s.m_classes));
+            return value;
+        }
+
+        // A new object under parent that starts hidden and carries the classes as the statement says.
+        internal static GameObject MakeObject(string name, Transform parent, PrefabDescription.Statement s, PrefabDescription description, string path)
+        {
+            GameObject go = new GameObject(name);
+            go.m_description = description;
+            go.m_descriptionPath = path;
+            go.m_activeSelf = s == null || !s.m_hidden;
+            go.transform.SetParent(parent, false);
+            foreach (string c in s == null ? new List<string>() : s.m_classes)
+            {
+                Type type = FindComponent(c);
+                if (type == null || !typeof(Component).IsAssignableFrom(type)) throw new InvalidOperationException((description?.m_file ?? "scene") + ": " + path + ": no component " + c);
+                go.AddComponent(type);
+            }
+            return go;
         }
 
         static object makeList(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
@@ -258,7 +273,7 @@ namespace UnityEngine
                 if (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) e = makeChild(et, name + "[" + i + "]", owner, path, s);
                 else if (typeof(Object).IsAssignableFrom(et))
                 {
-                    e = Activator.CreateInstance(s.m_class == null ? et : FindComponent(s.m_class));
+                    e = Activator.CreateInstance(s.m_classes.Count == 0 ? et : FindComponent(s.m_classes[0]));
                     ((Object)e).name = name + "[" + i + "]";
                 }
                 else e = et == typeof(string) ? "" : makeValue(et, name, owner, path, null) ?? (et.IsValueType ? Activator.CreateInstance(et) : null);

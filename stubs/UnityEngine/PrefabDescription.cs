@@ -4,9 +4,12 @@
 //   <field path>: x<N>             the list/array holds N elements: new child objects carrying the element type,
 //   <field path>: <Class> x<N>     or <Class>; blank placeholders for sprites, materials and clips
 //   <field path>: hidden           the field's object starts inactive
-//   <field path>: <Class>          the field's object carries <Class>
+//   <field path>: <Class>          the field's object carries <Class> (more class names: it carries those too)
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
 // A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path.
+// A scene ("Scenes/<name>.prefab", see SceneManagement) lists objects instead of fields, in order:
+//   <object path>: <Class> ...     an object at that path (slash-separated names from the scene's roots) carrying those
+//   <object path> = <prefab path>  a copy of that prefab, named after the path's last name; "hidden" as above
 using System;
 using System.Collections.Generic;
 
@@ -16,7 +19,7 @@ namespace UnityEngine
     {
         internal sealed class Statement
         {
-            internal string m_class;
+            internal readonly List<string> m_classes = new List<string>();
             internal int m_count = -1;
             internal bool m_hidden;
             internal string m_value;
@@ -24,6 +27,7 @@ namespace UnityEngine
 
         internal readonly string m_file;
         internal string m_component;
+        internal readonly List<string> m_paths = new List<string>();
         readonly Dictionary<string, Statement> m_statements = new Dictionary<string, Statement>();
 
         internal PrefabDescription(string file, string text)
@@ -49,7 +53,7 @@ namespace UnityEngine
                     {
                         if (word == "hidden") s.m_hidden = true;
                         else if (word.Length > 1 && word[0] == 'x' && int.TryParse(word.Substring(1), out int n)) s.m_count = n;
-                        else s.m_class = word;
+                        else s.m_classes.Add(word);
                     }
                 }
                 else if (m_component == null && m_statements.Count == 0 && line.IndexOf(' ') < 0)
@@ -65,7 +69,11 @@ namespace UnityEngine
 
         Statement at(string path)
         {
-            if (!m_statements.TryGetValue(path, out Statement s)) m_statements[path] = s = new Statement();
+            if (!m_statements.TryGetValue(path, out Statement s))
+            {
+                m_statements[path] = s = new Statement();
+                m_paths.Add(path);
+            }
             return s;
         }
 

@@ -171,7 +171,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // B3: AutoLogin goes back to the login scene, where the login starts without the button.
+        // B3: AutoLogin goes back to the login scene, whose login screen starts the login without the button.
         [Fact]
         public void AutoLoginLogsInAgainWithoutTheButton()
         {
@@ -183,8 +183,7 @@ namespace WelriMex.Tests
                 user.AutoLogin();
 
                 Assert.False(UILogin.IsDefaultLoginButtonEnabled);
-                GameHarness.StepUntil(() => TMonoSingleton<SceneManager>.Instance.CurrentScene == SceneType.kLoginScene);
-                TMonoSingleton<UIManager>.Instance.Open(UIType.kLogin);
+                GameHarness.StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UILogin);
                 GameHarness.StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UIMain);
                 Assert.Equal(logins + 1, game.Sent<WelriMex.Auth.LoginRequest>().Count);
             }

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace WelriMex.Tests
 {
-    // What the tests share: a fresh engine, the scene roots the game finds by name, the stand-in server on a free
+    // What the tests share: a fresh engine, the game's first scene, the stand-in server on a free
     // loopback port answering from a temp folder (seeded with the server's example answers), and the way into
     // the lobby that the game itself takes (login scene, login button, landing data, UIMain).
     public sealed class GameHarness : IDisposable
@@ -38,15 +38,9 @@ namespace WelriMex.Tests
             Server = new GameServer.Server(port, Answers);
             NetworkManager.ServerAddress = "http://127.0.0.1:" + port + "/";
 
-            GameObject uiRoot = new GameObject("UI Root");
-            new GameObject("Canvas", typeof(Canvas)).transform.SetParent(uiRoot.transform, false);
-            new GameObject("PopupCanvas", typeof(Canvas)).transform.SetParent(uiRoot.transform, false);
-            UnityEngine.Object.DontDestroyOnLoad(uiRoot);
-            GameObject indicatorCanvas = new GameObject("IndicatorCanvas", typeof(Canvas));
-            new GameObject("BottomText", typeof(Text)).transform.SetParent(indicatorCanvas.transform, false);
-            GameObject indicator = new GameObject("UIIndicator");
-            indicator.transform.SetParent(indicatorCanvas.transform, false);
-            indicator.AddComponent<UIIndicator>();
+            // The game's first scene; the harness makes the managers itself, so the scene's boot never starts.
+            UnityEngine.SceneManagement.SceneManager.LoadScene("Main");
+            UnityEngine.Object.Destroy(GameObject.Find("GameBoot"));
         }
 
         public void Dispose()
@@ -75,7 +69,7 @@ namespace WelriMex.Tests
             Assert.True(done(), "not done within 30 s");
         }
 
-        // Makes the data tables and managers as GameBoot does, goes to the login scene, presses the login button
+        // Makes the data tables and managers as GameBoot does, goes to the login scene, presses its login button
         // and waits for the lobby: the account of the landing answer is loaded.
         public UIMain Land()
         {
@@ -88,11 +82,9 @@ namespace WelriMex.Tests
             {
                 Assert.NotNull(manager);
             }
-            bool loaded = false;
-            TMonoSingleton<SceneManager>.Instance.ChangeScene(SceneType.kLoginScene, () => loaded = true);
-            StepUntil(() => loaded);
-            UILogin login = (UILogin)TMonoSingleton<UIManager>.Instance.Open(UIType.kLogin);
-            login.OnClickDefaultLoginButton();
+            TMonoSingleton<SceneManager>.Instance.ChangeScene(SceneType.kLoginScene);
+            StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UILogin);
+            ((UILogin)TMonoSingleton<UIManager>.Instance.GetCurrentUI()).OnClickDefaultLoginButton();
             StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UIMain);
             return (UIMain)TMonoSingleton<UIManager>.Instance.GetCurrentUI();
         }
@@ -144,17 +136,10 @@ namespace WelriMex.Tests
             StepUntil(() => !UIIndicator.IsEnable());
         }
 
-        // A toast line as the scene holds it; returns its text.
+        // The text of the toast line the scene holds.
         public static Text Toasts()
         {
-            GameObject root = new GameObject("DescriptionText");
-            GameObject owner = new GameObject("UIDescriptionText");
-            owner.transform.SetParent(root.transform);
-            UIDescriptionText toast = owner.AddComponent<UIDescriptionText>();
-            UIDescriptionTextComponent line = new GameObject("Line").AddComponent<UIDescriptionTextComponent>();
-            line.transform.SetParent(owner.transform);
-            SetField(toast, "m_textList", new List<UIDescriptionTextComponent> { line });
-            return line.transform.Find("m_text").GetComponent<Text>();
+            return Child<Text>(GameObject.Find("DescriptionCanvas").GetComponentInChildren<UIDescriptionTextComponent>(), "m_text");
         }
 
         public static T Popup<T>()

@@ -137,30 +137,24 @@ namespace WelriMex.Tests
         [Fact]
         public void ToastPlaysAndIndicatorStaysUntilEachShowIsHidden()
         {
-            GameObject uiRoot = new GameObject("UI Root");
-            new GameObject("PopupCanvas").transform.SetParent(uiRoot.transform);
-            UnityEngine.Object.DontDestroyOnLoad(uiRoot);
-            SceneManager.Instance.ChangeScene(SceneType.kLoginScene);
-            EngineLoop.Step();
+            using (new GameHarness())
+            {
+                SceneManager.Instance.ChangeScene(SceneType.kLoginScene);
+                EngineLoop.Step();
 
-            Text toast = GameHarness.Toasts();
-            UIDescriptionText.Instance.AddMessage("hello");
-            Assert.Equal("hello", toast.text);
+                Text toast = GameHarness.Toasts();
+                UIDescriptionText.Instance.AddMessage("hello");
+                Assert.Equal("hello", toast.text);
 
-            GameObject indicatorRoot = new GameObject("Indicator");
-            new GameObject("BottomText", typeof(Text)).transform.SetParent(indicatorRoot.transform);
-            GameObject indicatorObject = new GameObject("UIIndicator");
-            indicatorObject.transform.SetParent(indicatorRoot.transform);
-            indicatorObject.AddComponent<UIIndicator>();
-            UIIndicator.CloseIndicator();
+                UIIndicator.CloseIndicator();
+                UIIndicator.Display(true);
+                UIIndicator.Display(true);
+                UIIndicator.Display(false);
+                Assert.True(UIIndicator.IsEnable());
 
-            UIIndicator.Display(true);
-            UIIndicator.Display(true);
-            UIIndicator.Display(false);
-            Assert.True(UIIndicator.IsEnable());
-
-            UIIndicator.Display(false);
-            Assert.False(UIIndicator.IsEnable());
+                UIIndicator.Display(false);
+                Assert.False(UIIndicator.IsEnable());
+            }
         }
 
         // U6: the attendance book shows today's entry and the days in a row; closing it calls the caller back.
