@@ -11,6 +11,7 @@ namespace UnityEngine
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         const int MaxFillDepth = 6;
         static readonly List<Type> s_fillPath = new List<Type>();
+        static readonly List<KeyValuePair<GameObject, string>> s_placements = new List<KeyValuePair<GameObject, string>>();
         static readonly Dictionary<string, Type> s_behaviourTypes = new Dictionary<string, Type>();
         static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
 
@@ -209,6 +210,40 @@ namespace UnityEngine
             {
                 s_fillPath.RemoveAt(s_fillPath.Count - 1);
             }
+            if (s_fillPath.Count == 0 && s_placements.Count > 0) place();
+        }
+
+        // Moves each object described "under" another field's object there, once the whole prefab is filled.
+        static void place()
+        {
+            KeyValuePair<GameObject, string>[] placements = s_placements.ToArray();
+            s_placements.Clear();
+            foreach (KeyValuePair<GameObject, string> p in placements)
+            {
+                GameObject go = p.Key;
+                // The nearest owner whose own path leads to the target: the prefab's root, or the copied part of it.
+                Transform from = go.transform.m_parent;
+                while (from != null && (from.gameObject.m_description != go.m_description || !p.Value.StartsWith(from.gameObject.m_descriptionPath))) from = from.m_parent;
+                if (from == null) continue;
+                object target = from.gameObject;
+                foreach (string part in p.Value.Substring(from.gameObject.m_descriptionPath.Length).Split('.'))
+                {
+                    int bracket = part.IndexOf('[');
+                    string field = bracket < 0 ? part : part.Substring(0, bracket);
+                    GameObject at = target as GameObject ?? (target as Component)?.gameObject;
+                    target = null;
+                    foreach (Component c in at == null ? new List<Component>() : at.m_components)
+                    {
+                        for (Type t = c.GetType(); t != null && target == null; t = t.BaseType)
+                            target = t.GetField(field, Members)?.GetValue(c);
+                        if (target != null) break;
+                    }
+                    if (target != null && bracket >= 0) target = ((System.Collections.IList)target)[int.Parse(part.Substring(bracket + 1).TrimEnd(']'))];
+                }
+                GameObject parent = target as GameObject ?? (target as Component)?.gameObject;
+                if (parent == null) throw new InvalidOperationException(go.m_description.m_file + ": " + go.m_descriptionPath.TrimEnd('.') + ": nothing at " + p.Value + " to sit under");
+                go.transform.SetParent(parent.transform, false);
+            }
         }
 
         static object makeValue(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
@@ -240,6 +275,7 @@ namespace UnityEngine
         static object makeChild(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
         {
             GameObject child = MakeObject(name, owner, s, owner.gameObject.m_description, path + ".");
+            if (s != null && s.m_under != null) s_placements.Add(new KeyValuePair<GameObject, string>(child, s.m_under));
             if (s == null || s.m_classes.Count == 0) return ft == typeof(GameObject) ? child : (object)child.AddComponent(ft);
             object value = ft == typeof(GameObject) ? child : (object)child.GetComponent(ft);
             if (value == null) throw new InvalidOperationException(owner.gameObject.m_description.m_file + ": " + path + ": no " + ft.Name + " among " + string.Join(" ", s.m_classes));

@@ -5,6 +5,8 @@
 //   <field path>: <Class> x<N>     or <Class>; blank placeholders for sprites, materials and clips
 //   <field path>: hidden           the field's object starts inactive
 //   <field path>: <Class>          the field's object carries <Class> (more class names: it carries those too)
+//   <field path>: under <path>     the field's object sits under the object of that field path (not under its owner),
+//                                  as a button's label under its button; <path> may pick a list element: m_pages[1]
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
 // A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path.
 // A scene ("Scenes/<name>.prefab", see SceneManagement) lists objects instead of fields, in order:
@@ -23,6 +25,7 @@ namespace UnityEngine
             internal int m_count = -1;
             internal bool m_hidden;
             internal string m_value;
+            internal string m_under;
         }
 
         internal readonly string m_file;
@@ -49,9 +52,12 @@ namespace UnityEngine
                 else if (colon > 0)
                 {
                     Statement s = at(line.Substring(0, colon).Trim());
-                    foreach (string word in line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                    string[] words = line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    for (int w = 0; w < words.Length; w++)
                     {
+                        string word = words[w];
                         if (word == "hidden") s.m_hidden = true;
+                        else if (word == "under" && w + 1 < words.Length) s.m_under = words[++w];
                         else if (word.Length > 1 && word[0] == 'x' && int.TryParse(word.Substring(1), out int n)) s.m_count = n;
                         else s.m_classes.Add(word);
                     }

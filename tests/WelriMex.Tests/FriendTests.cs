@@ -32,7 +32,7 @@ namespace WelriMex.Tests
 
         private static T cell<T>(UIFriend view, string scroll, int index)
         {
-            return view.transform.Find(scroll).GetComponent<ScrollRect>().content.GetChild(index).GetComponent<T>();
+            return GameHarness.Child<ScrollRect>(view, scroll).content.GetChild(index).GetComponent<T>();
         }
 
         private static FriendInfo friend(ulong uid)
@@ -47,7 +47,7 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIFriend view = openFriends(game);
-                Assert.Equal("2 / 30", view.transform.Find("m_textNumberOfFriends").GetComponent<Text>().text);
+                Assert.Equal("2 / 30", GameHarness.Child<Text>(view, "m_textNumberOfFriends").text);
                 Assert.Single(game.Sent<SocialDataRequest>());
             }
         }
@@ -112,11 +112,11 @@ namespace WelriMex.Tests
                 game.Answer("FriendSearchRequest", "{\"uid\":20003}");
                 game.Answer("SocialDataRequest", "{}");
                 UserManager.Instance.FriendBag.Clear();
-                view.transform.Find("m_inputField").GetComponent<InputField>().text = "C";
+                GameHarness.Child<InputField>(view, "m_inputField").text = "C";
                 view.OnClickSearchButton();
                 GameHarness.Wait();
                 Assert.Equal("C", Assert.Single(game.Sent<FriendSearchRequest>()).nickname);
-                UIRequestFriendCell searched = view.transform.Find("m_searchedFriendCell").GetComponent<UIRequestFriendCell>();
+                UIRequestFriendCell searched = GameHarness.Child<UIRequestFriendCell>(view, "m_searchedFriendCell");
                 Assert.True(searched.gameObject.activeSelf);
 
                 searched.OnClickSendRequestFriendButton();
@@ -139,7 +139,7 @@ namespace WelriMex.Tests
                 Assert.Empty(game.Sent<FriendSearchRequest>());
 
                 game.Answer("FriendSearchRequest", "{\"uid\":0}");
-                view.transform.Find("m_inputField").GetComponent<InputField>().text = "nobody";
+                GameHarness.Child<InputField>(view, "m_inputField").text = "nobody";
                 view.OnClickSearchButton();
                 GameHarness.Wait();
                 Assert.Equal(GameHarness.Str("message_cannotfindfriendname"), GameHarness.AlertText());
@@ -155,11 +155,11 @@ namespace WelriMex.Tests
                 string players = Players.Substring(0, Players.Length - 2) + ",{\"uid\":10001," + Card + "},{\"uid\":20009," + Card + "}]}";
                 UIFriend view = openFriends(game, 1, Friends, players);
                 Text toast = GameHarness.Toasts();
-                UIRequestFriendCell searched = view.transform.Find("m_searchedFriendCell").GetComponent<UIRequestFriendCell>();
+                UIRequestFriendCell searched = GameHarness.Child<UIRequestFriendCell>(view, "m_searchedFriendCell");
                 Action<ulong> request = uid =>
                 {
                     game.Answer("FriendSearchRequest", "{\"uid\":" + uid + "}");
-                    view.transform.Find("m_inputField").GetComponent<InputField>().text = "someone";
+                    GameHarness.Child<InputField>(view, "m_inputField").text = "someone";
                     view.OnClickSearchButton();
                     GameHarness.Wait();
                     searched.OnClickSendRequestFriendButton();
@@ -270,7 +270,7 @@ namespace WelriMex.Tests
                 GameHarness.Wait();
                 Assert.Equal(20001UL, Assert.Single(game.Sent<FriendDeleteRequest>()).friendUid);
                 Assert.Equal((int)FriendState.kDeleted, friend(20001).state);
-                Assert.Equal("1 / 30", view.transform.Find("m_textNumberOfFriends").GetComponent<Text>().text);
+                Assert.Equal("1 / 30", GameHarness.Child<Text>(view, "m_textNumberOfFriends").text);
             }
         }
     }

@@ -164,9 +164,28 @@ namespace WelriMex.Tests
             owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Public).SetValue(owner, value);
         }
 
+        // The component of the object of that name under owner, at any depth (a prefab places some objects deeper,
+        // e.g. a tab's contents on its page), nearest first.
         public static T Child<T>(Component owner, string name)
         {
-            return owner.transform.Find(name).GetComponent<T>();
+            List<Transform> level = new List<Transform> { owner.transform };
+            while (level.Count > 0)
+            {
+                List<Transform> next = new List<Transform>();
+                foreach (Transform parent in level)
+                {
+                    foreach (Transform child in parent)
+                    {
+                        if (child.name == name)
+                        {
+                            return child.GetComponent<T>();
+                        }
+                        next.Add(child);
+                    }
+                }
+                level = next;
+            }
+            return default(T);
         }
 
         public static IEnumerable<T> All<T>(Transform root)
