@@ -122,6 +122,7 @@ namespace UnityEngine
             if (s_prefabs.TryGetValue(path, out GameObject prefab) && prefab != null) return prefab;
             PrefabDescription description = Describe(path);
             prefab = Engine.MakePrefab(last, Engine.FindComponent(description?.m_component ?? last), description);
+            description?.CheckAllUsed();
             s_prefabs[path] = prefab;
             return prefab;
         }

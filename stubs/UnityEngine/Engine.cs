@@ -282,7 +282,7 @@ namespace UnityEngine
             return value;
         }
 
-        // A new object under parent that starts hidden and carries the classes as the statement says.
+        // A new object under parent that starts hidden and carries classes as the statement says.
         internal static GameObject MakeObject(string name, Transform parent, PrefabDescription.Statement s, PrefabDescription description, string path)
         {
             GameObject go = new GameObject(name);

@@ -83,9 +83,20 @@ namespace UnityEngine
             return s;
         }
 
+        readonly HashSet<string> m_used = new HashSet<string>();
+
         internal Statement Find(string path)
         {
-            return m_statements.TryGetValue(path, out Statement s) ? s : null;
+            if (!m_statements.TryGetValue(path, out Statement s)) return null;
+            m_used.Add(path);
+            return s;
+        }
+
+        // A statement whose field path the prefab never reached is a slip in the file: says which.
+        internal void CheckAllUsed()
+        {
+            foreach (string path in m_paths)
+                if (!m_used.Contains(path)) throw new FormatException(m_file + ": no field at " + path);
         }
     }
 }
