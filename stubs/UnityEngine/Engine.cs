@@ -130,7 +130,7 @@ namespace UnityEngine
             return prefab;
         }
 
-        // The component (or asset) class of that name in the game's assemblies, null when there is none.
+        // The component class of that name in the game's assemblies, null when there is none.
         internal static Type FindComponent(string name)
         {
             if (s_behaviourTypes.TryGetValue(name, out Type found)) return found;
@@ -144,7 +144,7 @@ namespace UnityEngine
                 catch (ReflectionTypeLoadException e) { types = e.Types; }
                 foreach (Type t in types)
                 {
-                    if (t != null && string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) && !t.IsAbstract && !t.ContainsGenericParameters && typeof(Object).IsAssignableFrom(t)) return s_behaviourTypes[name] = t;
+                    if (t != null && string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) && !t.IsAbstract && !t.ContainsGenericParameters && typeof(Component).IsAssignableFrom(t)) return s_behaviourTypes[name] = t;
                 }
             }
             return null;
@@ -293,7 +293,7 @@ namespace UnityEngine
             foreach (string c in s == null ? new List<string>() : s.m_classes)
             {
                 Type type = FindComponent(c);
-                if (type == null || !typeof(Component).IsAssignableFrom(type)) throw new InvalidOperationException((description?.m_file ?? "scene") + ": " + path + ": no component " + c);
+                if (type == null) throw new InvalidOperationException((description?.m_file ?? "scene") + ": " + path + ": no component " + c);
                 go.AddComponent(type);
             }
             return go;
@@ -309,7 +309,7 @@ namespace UnityEngine
                 if (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) e = makeChild(et, name + "[" + i + "]", owner, path, s);
                 else if (typeof(Object).IsAssignableFrom(et))
                 {
-                    e = Activator.CreateInstance(s.m_classes.Count == 0 ? et : FindComponent(s.m_classes[0]));
+                    e = Activator.CreateInstance(et);
                     ((Object)e).name = name + "[" + i + "]";
                 }
                 else e = et == typeof(string) ? "" : makeValue(et, name, owner, path, null) ?? (et.IsValueType ? Activator.CreateInstance(et) : null);
