@@ -261,7 +261,7 @@ public static class Program
             float time = line.getPlaybackTime();
             if (m_toastTimes.TryGetValue(line, out float seen) && time < seen)
             {
-                shown.Append("~ ").AppendLine(line.transform.Find("m_text").GetComponent<Text>().text);
+                shown.Append("~ ").AppendLine(line.transform.Find("m_text").GetComponent<Text>().text.Replace("\n", " / "));
             }
             m_toastTimes[line] = time;
         }
