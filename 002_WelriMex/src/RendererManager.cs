@@ -6,7 +6,8 @@ using WelriMex.Logic;
 /// <summary>
 /// Plays the battle's queued renderer steps one at a time. A creature step hands the creature its
 /// attack (a monster first counts its turn; a perfect spin's attack is the dragon attack) and waits
-/// until the creature's processor calls Remove and Play (the dragon attack's known length); a pay line step draws the line; a func step runs its func between its two delays, then its
+/// until the creature's processor calls Remove and Play (for the dragon attack, its known length); a
+/// pay line step draws the line; a func step runs its func between its two delays, then its
 /// endAction if it has one (which then decides when to go on), else the next step. Play(bool) names the
 /// side whose turn the steps play out (true: the user, false: the enemy): when the queue runs dry that
 /// turn finishes. Play() goes on with the side named before, if any.
