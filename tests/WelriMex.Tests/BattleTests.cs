@@ -274,7 +274,8 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 game.Answer("GameLandingUserDataRequest", kLanding);
-                game.Answer("BattleDayOfWeekEnterRequest", kTwoWaves.Replace("\"atk\": 1,", "\"atk\": 30,"));
+                game.Answer("BattleDayOfWeekEnterRequest", @"{""dungeonInfo"": {""instanceId"": 77, ""chapter"": 1, ""stage"": 1, ""waves"": [
+                    {""monsters"": {""1"": {""dataId"": 1, ""atk"": 30, ""life"": 3000}}}, {""monsters"": {""2"": {""dataId"": 1, ""atk"": 30, ""life"": 400}}}]}}");
                 game.Land();
                 TMonoSingleton<DungeonManager>.Instance.EnterDayDungeon(1, 1);
                 GameHarness.StepUntil(() => TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon() != null && TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon().GetUser() != null);
