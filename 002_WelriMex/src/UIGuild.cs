@@ -165,4 +165,9 @@ public class UIGuild : UIBase
     {
         return m_guildMainView;
     }
+
+    public UIGuildSelectEmblemIconView GetSelectEmblemIconView()
+    {
+        return m_selectEmblemIconView;
+    }
 }

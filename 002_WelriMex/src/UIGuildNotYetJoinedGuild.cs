@@ -5,8 +5,9 @@ using WelriMex.Logic;
 using PelbeLor.Library;
 
 /// <summary>
-/// The guild screen of a player without a guild: recommended or searched guilds to apply to, and
-/// the form to create one.
+/// The guild screen of a player without a guild: recommended or searched guilds to apply to, the
+/// player's own applications, and the form to create one with an emblem from the guild screen's
+/// picker.
 /// </summary>
 public class UIGuildNotYetJoinedGuild : MonoBehaviour
 {
@@ -15,8 +16,10 @@ public class UIGuildNotYetJoinedGuild : MonoBehaviour
     [SerializeField] private GameObject m_objectCreateView;
     [SerializeField] private InputField m_inputFieldGuildName;
     [SerializeField] private InputField m_inputFieldGuildDescription;
+    [SerializeField] private Image m_imageEmblemIcon;
 
     private readonly List<UIGuildRegisterGuildCell> m_cells = new List<UIGuildRegisterGuildCell>();
+    private int m_emblemId;
 
     public void Initialize()
     {
@@ -29,19 +32,29 @@ public class UIGuildNotYetJoinedGuild : MonoBehaviour
     }
 
     /// <summary>
-    /// With refresh the recommended guilds are fetched again.
+    /// With refresh the player's applications and then the recommended guilds are fetched again;
+    /// the applications decide which rows offer cancel.
     /// </summary>
     public void Display(bool display, bool refresh, int tabIndex)
     {
         gameObject.SetActive(display);
         if (display && refresh)
         {
-            TMonoSingleton<SocialManager>.Instance.GetRecommendGuilds(drawGuilds);
+            TMonoSingleton<SocialManager>.Instance.RequestMyRequestedGuildList((string error) =>
+            {
+                TMonoSingleton<SocialManager>.Instance.GetRecommendGuilds(drawGuilds);
+            });
         }
     }
 
     public bool OnBackPressed()
     {
+        UIGuildSelectEmblemIconView emblemView = getEmblemView();
+        if (gameObject.activeSelf && emblemView.IsEnabled())
+        {
+            emblemView.Display(false);
+            return true;
+        }
         if (gameObject.activeSelf && m_objectCreateView.activeSelf)
         {
             m_objectCreateView.SetActive(false);
@@ -73,14 +86,60 @@ public class UIGuildNotYetJoinedGuild : MonoBehaviour
         });
     }
 
+    /// <summary>
+    /// Lists the guilds the player has applied to, each with its cancel button.
+    /// </summary>
+    public void OnClickMyRequestedGuildsButton()
+    {
+        TMonoSingleton<SocialManager>.Instance.RequestMyRequestedGuildList((string error) =>
+        {
+            List<GuildInfo> guildInfos = new List<GuildInfo>();
+            foreach (GuildJoinInfo joinInfo in TMonoSingleton<SocialManager>.Instance.MyGuildJoinInfos)
+            {
+                GuildInfo guildInfo;
+                if (TMonoSingleton<SocialManager>.Instance.GuildInfoDict.TryGetValue(joinInfo.guildId, out guildInfo))
+                {
+                    guildInfos.Add(guildInfo);
+                }
+            }
+            drawGuilds(guildInfos);
+        });
+    }
+
+    /// <summary>
+    /// The form opens with the first emblem of the table chosen until the player picks another.
+    /// </summary>
     public void OnClickCreateGuildButton()
     {
+        foreach (KeyValuePair<int, GuildEmblemData> emblem in TMonoSingleton<LogicDataManager>.Instance.GuildEmblemDataStorage.GuildEmblemDataDict)
+        {
+            setEmblem(emblem.Key, CommonDCUILogic.GetGuildEmblemIcon(emblem.Value.resource));
+            break;
+        }
         m_objectCreateView.SetActive(true);
+    }
+
+    public void OnClickEmblemButton()
+    {
+        UIGuildSelectEmblemIconView emblemView = getEmblemView();
+        emblemView.SetSelectEmblemButtonEvent(setEmblem);
+        emblemView.Display(true);
+    }
+
+    private void setEmblem(int id, Sprite sprite)
+    {
+        m_emblemId = id;
+        m_imageEmblemIcon.EnableSprite(sprite, true, 0.67f);
+    }
+
+    private UIGuildSelectEmblemIconView getEmblemView()
+    {
+        return TMonoSingleton<UIManager>.Instance.GetUI(UIType.kGuild).To<UIGuild>().GetSelectEmblemIconView();
     }
 
     public void OnClickCreateViewOkayButton()
     {
-        TMonoSingleton<SocialManager>.Instance.RequestGuildCreate(m_inputFieldGuildName.text, m_inputFieldGuildDescription.text, 1, (string error) =>
+        TMonoSingleton<SocialManager>.Instance.RequestGuildCreate(m_inputFieldGuildName.text, m_inputFieldGuildDescription.text, m_emblemId, (string error) =>
         {
             if (string.IsNullOrEmpty(error))
             {
@@ -101,6 +160,7 @@ public class UIGuildNotYetJoinedGuild : MonoBehaviour
             if (m_cells.Count <= i)
             {
                 UIGuildRegisterGuildCell cell = InstantiationHelper.Instantiate<UIGuildRegisterGuildCell>(m_cellTemplate.gameObject, m_cellTemplate.transform.parent, false);
+                cell.SetInformationButtonEvent(onInformationGuild);
                 cell.SetRegisterButtonEvent(onRegisterGuild);
                 cell.SetCancelButtonEvent(onCancelGuild);
                 m_cells.Add(cell);
@@ -112,6 +172,11 @@ public class UIGuildNotYetJoinedGuild : MonoBehaviour
         {
             m_cells[i].Display(false);
         }
+    }
+
+    private void onInformationGuild(GuildInfo guildInfo)
+    {
+        TMonoSingleton<UIManager>.Instance.PopupController.DisplayContentsDescriptionPopup(guildInfo.name, guildInfo.desc);
     }
 
     private void onRegisterGuild(GuildInfo guildInfo)
