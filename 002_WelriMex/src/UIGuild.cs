@@ -54,10 +54,24 @@ public class UIGuild : UIBase
         m_guildMainView.Dispose();
     }
 
+    /// <summary>
+    /// My guild is loaded again on each visit, so a request accepted since the last one shows the
+    /// main view and its message.
+    /// </summary>
     public override void Display(int type = 0)
     {
         base.Display(type);
 
+        UIIndicator.Display(true);
+        TMonoSingleton<SocialManager>.Instance.RequestRoutineGetMyGuildInformation(TMonoSingleton<UserManager>.Instance.UserProperty.uid, (string error) =>
+        {
+            UIIndicator.Display(false);
+            displayGuild(type);
+        });
+    }
+
+    private void displayGuild(int type)
+    {
         // Must run before the check below, which compares the saved flag with the current guild
         // info.
         LoadUserIsGuildMember();

@@ -895,9 +895,6 @@ public class UserManager : TMonoSingleton<UserManager>
         TMonoSingleton<DungeonManager>.Instance.DungeonClearInfos = m_gameLandingUserDataResultData.dungeonClearInfos;
         m_vipBag.RequestVipData((string error) => {
         });
-        // The landing reset my guild; it is loaded again so guild points and the guild screen have it.
-        SocialManager.Instance.RequestRoutineGetMyGuildInformation(m_userProperty.uid, (string error) => {
-        });
     }
 
     /// <summary>
