@@ -11,6 +11,7 @@ namespace UnityEngine
         const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         const int MaxFillDepth = 6;
         static readonly List<Type> s_fillPath = new List<Type>();
+        static readonly List<KeyValuePair<GameObject, string>> s_placements = new List<KeyValuePair<GameObject, string>>();
         static readonly Dictionary<string, Type> s_behaviourTypes = new Dictionary<string, Type>();
         static readonly Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
 
@@ -129,7 +130,7 @@ namespace UnityEngine
             return prefab;
         }
 
-        // The component (or asset) class of that name in the game's assemblies, null when there is none.
+        // The component class of that name in the game's assemblies, null when there is none.
         internal static Type FindComponent(string name)
         {
             if (s_behaviourTypes.TryGetValue(name, out Type found)) return found;
@@ -143,7 +144,7 @@ namespace UnityEngine
                 catch (ReflectionTypeLoadException e) { types = e.Types; }
                 foreach (Type t in types)
                 {
-                    if (t != null && string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) && !t.IsAbstract && !t.ContainsGenericParameters && typeof(Object).IsAssignableFrom(t)) return s_behaviourTypes[name] = t;
+                    if (t != null && string.Equals(t.Name, name, StringComparison.OrdinalIgnoreCase) && !t.IsAbstract && !t.ContainsGenericParameters && typeof(Component).IsAssignableFrom(t)) return s_behaviourTypes[name] = t;
                 }
             }
             return null;
@@ -209,6 +210,40 @@ namespace UnityEngine
             {
                 s_fillPath.RemoveAt(s_fillPath.Count - 1);
             }
+            if (s_fillPath.Count == 0 && s_placements.Count > 0) place();
+        }
+
+        // Moves each object described "under" another field's object there, once the whole prefab is filled.
+        static void place()
+        {
+            KeyValuePair<GameObject, string>[] placements = s_placements.ToArray();
+            s_placements.Clear();
+            foreach (KeyValuePair<GameObject, string> p in placements)
+            {
+                GameObject go = p.Key;
+                // The nearest owner whose own path leads to the target: the prefab's root, or the copied part of it.
+                Transform from = go.transform.m_parent;
+                while (from != null && (from.gameObject.m_description != go.m_description || !p.Value.StartsWith(from.gameObject.m_descriptionPath))) from = from.m_parent;
+                if (from == null) continue;
+                object target = from.gameObject;
+                foreach (string part in p.Value.Substring(from.gameObject.m_descriptionPath.Length).Split('.'))
+                {
+                    int bracket = part.IndexOf('[');
+                    string field = bracket < 0 ? part : part.Substring(0, bracket);
+                    GameObject at = target as GameObject ?? (target as Component)?.gameObject;
+                    target = null;
+                    foreach (Component c in at == null ? new List<Component>() : at.m_components)
+                    {
+                        for (Type t = c.GetType(); t != null && target == null; t = t.BaseType)
+                            target = t.GetField(field, Members)?.GetValue(c);
+                        if (target != null) break;
+                    }
+                    if (target != null && bracket >= 0) target = ((System.Collections.IList)target)[int.Parse(part.Substring(bracket + 1).TrimEnd(']'))];
+                }
+                GameObject parent = target as GameObject ?? (target as Component)?.gameObject;
+                if (parent == null) throw new InvalidOperationException(go.m_description.m_file + ": " + go.m_descriptionPath.TrimEnd('.') + ": nothing at " + p.Value + " to sit under");
+                go.transform.SetParent(parent.transform, false);
+            }
         }
 
         static object makeValue(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
@@ -240,13 +275,14 @@ namespace UnityEngine
         static object makeChild(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
         {
             GameObject child = MakeObject(name, owner, s, owner.gameObject.m_description, path + ".");
+            if (s != null && s.m_under != null) s_placements.Add(new KeyValuePair<GameObject, string>(child, s.m_under));
             if (s == null || s.m_classes.Count == 0) return ft == typeof(GameObject) ? child : (object)child.AddComponent(ft);
             object value = ft == typeof(GameObject) ? child : (object)child.GetComponent(ft);
             if (value == null) throw new InvalidOperationException(owner.gameObject.m_description.m_file + ": " + path + ": no " + ft.Name + " among " + string.Join(" ", s.m_classes));
             return value;
         }
 
-        // A new object under parent that starts hidden and carries the classes as the statement says.
+        // A new object under parent that starts hidden and carries classes as the statement says.
         internal static GameObject MakeObject(string name, Transform parent, PrefabDescription.Statement s, PrefabDescription description, string path)
         {
             GameObject go = new GameObject(name);
@@ -257,7 +293,7 @@ namespace UnityEngine
             foreach (string c in s == null ? new List<string>() : s.m_classes)
             {
                 Type type = FindComponent(c);
-                if (type == null || !typeof(Component).IsAssignableFrom(type)) throw new InvalidOperationException((description?.m_file ?? "scene") + ": " + path + ": no component " + c);
+                if (type == null) throw new InvalidOperationException((description?.m_file ?? "scene") + ": " + path + ": no component " + c);
                 go.AddComponent(type);
             }
             return go;
@@ -273,7 +309,7 @@ namespace UnityEngine
                 if (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) e = makeChild(et, name + "[" + i + "]", owner, path, s);
                 else if (typeof(Object).IsAssignableFrom(et))
                 {
-                    e = Activator.CreateInstance(s.m_classes.Count == 0 ? et : FindComponent(s.m_classes[0]));
+                    e = Activator.CreateInstance(et);
                     ((Object)e).name = name + "[" + i + "]";
                 }
                 else e = et == typeof(string) ? "" : makeValue(et, name, owner, path, null) ?? (et.IsValueType ? Activator.CreateInstance(et) : null);
