@@ -9,7 +9,12 @@ namespace WelriMex.Tests
 {
     public class GuildTests
     {
-        private const string Me = "{\"playerInfos\":[{\"uid\":10001,\"nickname\":\"Tester\"},{\"uid\":20001,\"nickname\":\"Boss\"}]}";
+        private const string Me = "{\"playerInfos\":[" + "{\"uid\":10001,\"nickname\":\"Tester\"," + Profile + "},{\"uid\":20001,\"nickname\":\"Boss\"," + Profile + "}]}";
+
+        // What a player's profile popup draws: a character, a spin board and a deck card.
+        private const string Profile = "\"level\":3,\"profileMonsterCardId\":7,\"monsterCardInfos\":[{\"cardId\":7,\"dataId\":1001,\"grade\":1,\"level\":1}],"
+            + "\"characterInfos\":[{\"characterId\":1,\"dataId\":1}],\"currentCharacterId\":1,\"spinboardInfos\":[{\"spinboardId\":1,\"dataId\":1,\"level\":1}],"
+            + "\"currentSpinboardId\":1,\"monsterCardDeckInfos\":[{\"deckId\":1,\"symbol\":1,\"cardId\":7}]";
 
         private static string guildOf(int memberType, ulong admin = 10001)
         {
@@ -17,22 +22,16 @@ namespace WelriMex.Tests
                 + "\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":" + memberType + ",\"guildPoint\":7,\"guildRaidTimestamp\":4102444800}]}";
         }
 
-        // Lands, loads my guild the game's way (GuildUserDataRequest) and opens the guild screen.
+        // Lands and opens the guild screen, which loads my guild (GuildUserDataRequest).
         private static UIGuild openGuild(GameHarness game, string guildUserData, bool newMember = false)
         {
             game.Answer("PlayerDataRequest", Me);
             game.Answer("GuildUserDataRequest", guildUserData);
             game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"desc\":\"old\",\"emblem\":2,\"admin\":10001,\"member\":2,\"point\":1200}]}");
             game.LandSettled();
-            string loaded = null;
-            SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, error => loaded = error);
-            GameHarness.StepUntil(() => loaded != null && !UIIndicator.IsEnable());
             PlayerPrefs.SetInt("userisguildmember_10001", newMember ? 0 : 1);
-            UIGuild view = (UIGuild)UIManager.Instance.GetUI(UIType.kGuild);
-            UIGuildMainView main = view.GetMainView();
-            GameHarness.SetField(main, "m_selectEmblemIconView", GameHarness.Child<UIGuildSelectEmblemIconView>(view, "m_selectEmblemIconView"));
-            main.transform.Find("m_joinRaidView").gameObject.SetActive(false);
-            UIManager.Instance.Open(UIType.kGuild);
+            UIGuild view = (UIGuild)UIManager.Instance.Open(UIType.kGuild);
+            GameHarness.StepUntil(() => game.Sent<GuildUserDataRequest>().Count > 0);
             GameHarness.Wait();
             return view;
         }
@@ -73,21 +72,18 @@ namespace WelriMex.Tests
             {
                 openGuild(game, guildOf(3)).Close();
                 game.Answer("GuildUserDataRequest", "{\"guildInfos\":[{\"guildId\":0}],\"memberInfos\":[{\"uid\":0}]}");
-                string loaded = null;
-                SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, error => loaded = error);
-                GameHarness.StepUntil(() => loaded != null);
+                UIGuild view = (UIGuild)UIManager.Instance.Open(UIType.kGuild);
+                GameHarness.StepUntil(() => game.Sent<GuildUserDataRequest>().Count == 2 && !UIIndicator.IsEnable());
                 Assert.Null(SocialManager.Instance.MyGuildInfo);
                 Assert.Null(SocialManager.Instance.MyGuildMemberInfo);
                 Assert.Empty(SocialManager.Instance.TotalGuildMemberList);
                 Assert.Equal(0, SocialManager.Instance.GetMyGuildEmblemDataId());
-
-                UIGuild view = (UIGuild)UIManager.Instance.Open(UIType.kGuild);
                 Assert.True(notJoined(view).gameObject.activeSelf);
                 Assert.False(view.GetMainView().gameObject.activeSelf);
             }
         }
 
-        // G2
+        // G2: the emblem picked in the guild screen's picker goes with the form; the new guild's main view shows.
         [Fact]
         public void CreatingAGuildSendsTheFormAndShowsTheNewGuild()
         {
@@ -97,13 +93,19 @@ namespace WelriMex.Tests
                 game.Answer("GuildUserDataRequest", guildOf(1));
                 UIGuildNotYetJoinedGuild join = notJoined(view);
                 join.OnClickCreateGuildButton();
+                join.OnClickEmblemButton();
+                UIGuildSelectEmblemIconView picker = view.GetSelectEmblemIconView();
+                Assert.True(picker.IsEnabled());
+                GameHarness.All<UIGuildSelectEmblemIcon>(picker.transform).Single(icon => icon.GetId() == 3).OnPointerClick(null);
+                picker.OnClickSelectDoneButton();
+                Assert.False(picker.IsEnabled());
                 GameHarness.Child<InputField>(join, "m_inputFieldGuildName").text = "Wolves";
                 GameHarness.Child<InputField>(join, "m_inputFieldGuildDescription").text = "old";
                 join.OnClickCreateViewOkayButton();
                 GameHarness.StepUntil(() => SocialManager.Instance.MyGuildInfo != null);
                 GameHarness.Wait();
                 GuildCreateRequest sent = Assert.Single(game.Sent<GuildCreateRequest>());
-                Assert.Equal(("Wolves", "old", 1U), (sent.name, sent.desc, sent.emblem));
+                Assert.Equal(("Wolves", "old", 3U), (sent.name, sent.desc, sent.emblem));
                 Assert.True(view.GetMainView().gameObject.activeSelf);
             }
         }
@@ -199,7 +201,8 @@ namespace WelriMex.Tests
             }
         }
 
-        // G5: emblem from the picker (first one preselected), name for cash, description only when it changed.
+        // G5: the master's settings open before the member list is loaded; emblem from the picker (first one
+        // preselected), name for cash, description only when it changed.
         [Fact]
         public void MasterChangesEmblemNameAndDescription()
         {
@@ -207,8 +210,10 @@ namespace WelriMex.Tests
             {
                 UIGuild view = openGuild(game, guildOf(1));
                 UIGuildMainView main = view.GetMainView();
+                main.OnClickGuildInformationButton();
+                Assert.True(GameHarness.Child<Transform>(main, "m_simpleViewForMaster").gameObject.activeSelf);
                 main.OnClickChangeEmblemButton();
-                GameHarness.Child<UIGuildSelectEmblemIconView>(view, "m_selectEmblemIconView").OnClickSelectDoneButton();
+                GameHarness.Child<UIGuildSelectEmblemIconView>(main, "m_selectEmblemIconView").OnClickSelectDoneButton();
                 GameHarness.Wait();
                 Assert.Equal(1U, Assert.Single(game.Sent<GuildEmblemChangeRequest>()).emblem);
                 Assert.Equal(1, SocialManager.Instance.GetMyGuildEmblemDataId());
