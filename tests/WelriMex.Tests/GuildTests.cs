@@ -9,7 +9,8 @@ namespace WelriMex.Tests
 {
     public class GuildTests
     {
-        private const string Me = "{\"playerInfos\":[" + "{\"uid\":10001,\"nickname\":\"Tester\"," + Profile + "},{\"uid\":20001,\"nickname\":\"Boss\"," + Profile + "}]}";
+        private const string Me = "{\"playerInfos\":[" + "{\"uid\":10001,\"nickname\":\"Tester\"," + Profile + "},{\"uid\":20001,\"nickname\":\"Boss\"," + Profile
+            + "},{\"uid\":20005,\"nickname\":\"Cara\"," + Profile + "},{\"uid\":20006,\"nickname\":\"Dan\"," + Profile + "}]}";
 
         // What a player's profile popup draws: a character, a spin board and a deck card.
         private const string Profile = "\"level\":3,\"profileMonsterCardId\":7,\"monsterCardInfos\":[{\"cardId\":7,\"dataId\":1001,\"grade\":1,\"level\":1}],"
@@ -136,6 +137,18 @@ namespace WelriMex.Tests
                 GameHarness.Wait();
                 Assert.Equal(600UL, Assert.Single(game.Sent<GuildJoinCancelRequest>()).guildId);
                 Assert.Empty(SocialManager.Instance.MyGuildJoinInfos);
+
+                // My applications, listed with their cancel buttons; a row's information button tells of the guild.
+                game.Answer("GuildJoinDataRequest", "{\"joinInfos\":[{\"guildId\":600,\"uid\":10001}]}");
+                game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":600,\"name\":\"Bears\",\"desc\":\"We hunt\",\"admin\":20001,\"emblem\":1}]}");
+                join.OnClickMyRequestedGuildsButton();
+                GameHarness.Wait();
+                UIGuildRegisterGuildCell applied = GameHarness.All<UIGuildRegisterGuildCell>(list).Single(c => c.gameObject.activeSelf);
+                Assert.EndsWith("Bears", GameHarness.Child<Text>(applied, "m_textName").text);
+                Assert.True(GameHarness.Child<Transform>(applied, "m_objectCancelButton").gameObject.activeSelf);
+                applied.OnClickInfomationButton();
+                UIContentsDescriptionPopup about = GameHarness.Popup<UIContentsDescriptionPopup>();
+                Assert.Equal(("Bears", "We hunt"), (GameHarness.Child<Text>(about, "m_textTitle").text, GameHarness.Child<Text>(about, "m_textDescription").text));
             }
         }
 
@@ -163,41 +176,55 @@ namespace WelriMex.Tests
             }
         }
 
-        // G4: an accepted applicant becomes a plain member (type 3) and leaves the applicant list.
+        // G4: member and applicant rows open the profile popup with the guild's actions: an accepted applicant
+        // becomes a plain member (type 3) and leaves the applicant list; the master kicks a member.
         [Fact]
-        public void AcceptingAnApplicantMakesAMemberAndBanningRemovesOne()
+        public void MasterAcceptsAnApplicantAndKicksAMemberFromTheirProfiles()
         {
             using (GameHarness game = new GameHarness())
             {
                 game.Answer("GuildJoinRequestDataRequest", "{\"joinInfos\":[{\"guildId\":500,\"uid\":20005},{\"guildId\":500,\"uid\":20006}]}");
-                openGuild(game, guildOf(1));
-                Assert.Equal(2, SocialManager.Instance.GuildJoinInfoListToMyGuild.Count);
+                game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1},{\"uid\":20001,\"guildId\":500,\"memberType\":3}]}");
+                UIGuildMainView main = openGuild(game, guildOf(1)).GetMainView();
+                main.Tab((int)UIGuildMainView.TabType.Members);
+                GameHarness.Wait();
+                Func<string, UIUserProfilePopup> profile = name =>
+                {
+                    GameHarness.All<UIGuildMemberCell>(main.transform).Single(c => c.gameObject.activeSelf && GameHarness.Child<Text>(c, "m_textName").text.EndsWith(name)).OnClickProfileButton();
+                    return GameHarness.Popup<UIUserProfilePopup>();
+                };
+                Func<UIUserProfilePopup, string, bool> shows = (popup, button) => GameHarness.Child<Transform>(popup, button).gameObject.activeSelf;
+
                 int changed = 0;
                 Action onChanged = () => changed++;
                 SocialManager.MyGuildJoinInfoListToMyGuildChanged += onChanged;
                 try
                 {
-                    string done = null;
-                    SocialManager.Instance.RequestGuildAppect(20005, true, error => done = error);
-                    GameHarness.StepUntil(() => done != null);
+                    UIUserProfilePopup applicant = profile("Cara");
+                    Assert.True(shows(applicant, "m_objectAcceptGuildMemberButton") && shows(applicant, "m_objectRejectGuildMemberButton"));
+                    Assert.False(shows(applicant, "m_objectKickGuildMemberButton"));
+                    applicant.OnClickAcceptGuildMemberButton();
+                    GameHarness.StepUntil(() => game.Sent<GuildJoinAcceptRequest>().Count == 1 && !UIIndicator.IsEnable());
                     GuildJoinAcceptRequest sent = Assert.Single(game.Sent<GuildJoinAcceptRequest>());
                     Assert.Equal((20005UL, true), (sent.uid, sent.accept));
                     Assert.Equal(3U, SocialManager.Instance.TotalGuildMemberList.Single(m => m.uid == 20005).memberType);
                     Assert.Equal(20006UL, Assert.Single(SocialManager.Instance.GuildJoinInfoListToMyGuild).uid);
                     Assert.Equal(1, changed);
+                    applicant.CancelButtonClicked();
                 }
                 finally
                 {
                     SocialManager.MyGuildJoinInfoListToMyGuildChanged -= onChanged;
                 }
 
-                loadMembers(game, "{\"uid\":10001,\"guildId\":500,\"memberType\":1},{\"uid\":20007,\"guildId\":500,\"memberType\":3}");
-                string loaded = null;
-                SocialManager.Instance.RequestGuildBan(20007, error => loaded = error + "banned");
-                GameHarness.StepUntil(() => loaded == "banned");
-                Assert.Equal(20007UL, Assert.Single(game.Sent<GuildBanRequest>()).uid);
-                Assert.Null(SocialManager.Instance.FindGuildMemberInfo(20007));
-                Assert.DoesNotContain(SocialManager.Instance.TotalGuildMemberList, m => m.uid == 20007);
+                UIUserProfilePopup member = profile("Boss");
+                Assert.True(shows(member, "m_objectKickGuildMemberButton"));
+                game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1}]}");
+                member.OnClickKickGuildMemberButton();
+                GameHarness.StepUntil(() => game.Sent<GuildBanRequest>().Count == 1 && !UIIndicator.IsEnable());
+                Assert.Equal(20001UL, Assert.Single(game.Sent<GuildBanRequest>()).uid);
+                Assert.Null(SocialManager.Instance.FindGuildMemberInfo(20001));
+                Assert.DoesNotContain(GameHarness.All<UIGuildMemberCell>(main.transform), c => c.gameObject.activeSelf && GameHarness.Child<Text>(c, "m_textName").text.EndsWith("Boss"));
             }
         }
 
