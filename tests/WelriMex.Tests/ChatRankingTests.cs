@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
@@ -231,23 +232,29 @@ namespace WelriMex.Tests
             }
         }
 
-        // R3: five ranks a page up to 50, weekly first, all-time on request.
+        // R3: the guild screen's ranking view shows five rows a page up to 50, weekly first, all-time on request,
+        // each under its own label.
         [Fact]
         public void GuildRankingPagesByFiveBetweenTheFirstAndTheFiftiethRank()
         {
             using (GameHarness game = new GameHarness())
             {
                 game.Answer("GuildRankingRangeRequest", "{\"rankingInfos\":[" + string.Join(",", Enumerable.Range(1, 50).Select(r => "{\"uid\":" + (600 + r) + ",\"ranking\":" + r + "}")) + "]}");
+                game.Answer("GuildDataRequest", "{\"guildInfos\":[" + string.Join(",", Enumerable.Range(1, 50).Select(r => "{\"guildId\":" + (600 + r) + ",\"name\":\"G" + r + "\",\"emblem\":1,\"admin\":10001}")) + "]}");
                 game.Answer("PlayerDataRequest", "{\"playerInfos\":[{\"uid\":10001,\"nickname\":\"Tester\"}]}");
                 game.Answer("GuildUserDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"emblem\":2,\"admin\":10001}],\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":3}]}");
                 game.LandSettled();
-                string loaded = null;
-                SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, e => loaded = e);
-                GameHarness.StepUntil(() => loaded != null);
-                Text toast = GameHarness.Toasts();
-                UIGuildRankingView view = new GameObject("m_rankingView").AddComponent<UIGuildRankingView>();
-                view.Reset();
+                UIGuildMainView main = ((UIGuild)UIManager.Instance.Open(UIType.kGuild)).GetMainView();
+                GameHarness.StepUntil(() => game.Sent<GuildUserDataRequest>().Count > 0);
                 GameHarness.Wait();
+                main.OnClickGuildRankingButton();
+                GameHarness.Wait();
+                UIGuildRankingView view = GameHarness.Child<UIGuildRankingView>(main, "m_rankingView");
+                Func<string[]> rows = () => GameHarness.All<UIGuildRankingCell>(view.transform).Where(c => c.gameObject.activeSelf)
+                    .Select(c => GameHarness.Child<Text>(c, "m_textRank").text).ToArray();
+                Assert.Equal(new[] { "1", "2", "3", "4", "5" }, rows());
+                Assert.Equal(GameHarness.Str("static_weekly"), GameHarness.Child<Text>(view, "m_textCurrentRankingType").text);
+                Text toast = GameHarness.Toasts();
                 GuildRankingRangeRequest first = game.Sent<GuildRankingRangeRequest>().Last();
                 Assert.Equal((1L, 5L, (uint)GuildRankingType.kWeekly), (first.start, first.stop, first.rankingType));
                 view.DisplayBeforeRank();
@@ -258,6 +265,7 @@ namespace WelriMex.Tests
                     view.DisplayNextRank();
                     GameHarness.Wait();
                     Assert.Equal(page + " " + GameHarness.Str("static_page"), GameHarness.Child<Text>(view, "m_textCurrentPage").text);
+                    Assert.Equal((page * 5).ToString(), rows().Last());
                 }
                 GuildRankingRangeRequest last = game.Sent<GuildRankingRangeRequest>().Last();
                 Assert.Equal((46L, 50L), (last.start, last.stop));
@@ -270,6 +278,8 @@ namespace WelriMex.Tests
                 GameHarness.Wait();
                 GuildRankingRangeRequest total = game.Sent<GuildRankingRangeRequest>().Last();
                 Assert.Equal((1L, 5L, (uint)GuildRankingType.kAlltime), (total.start, total.stop, total.rankingType));
+                Assert.Equal(5, rows().Length);
+                Assert.Equal("전체", GameHarness.Child<Text>(view, "m_textCurrentRankingType").text);
             }
         }
     }

@@ -185,20 +185,20 @@ namespace WelriMex.Tests
             }
         }
 
-        // F4: accepted friends are dropped, pending ones come last, five are shown.
+        // F4: the search tab shows five recommendations: accepted friends are dropped, pending ones come last.
         [Fact]
         public void RecommendedFriendsLeaveOutFriendsAndComeFiveAtATime()
         {
             using (GameHarness game = new GameHarness())
             {
-                game.Answer("SocialDataRequest", "{\"friendInfos\":[{\"friendUid\":20001,\"state\":3},{\"friendUid\":20002,\"state\":1}]}");
                 game.Answer("FriendRecommendRequest", "{\"recommendFriends\":[20001,20002,20003,20004,20005,20006,20007]}");
-                game.Answer("PlayerDataRequest", "{\"playerInfos\":[" + string.Join(",", Enumerable.Range(20001, 7).Select(u => "{\"uid\":" + u + "}")) + "]}");
-                game.LandSettled();
-                List<PlayerInfo> page = null;
-                SocialManager.Instance.RequestFriendData(error => SocialManager.Instance.GetRecommendFriends(list => page = list));
-                GameHarness.StepUntil(() => page != null);
-                Assert.Equal(new ulong[] { 20003, 20004, 20005, 20006, 20007 }, page.Select(p => p.uid).OrderBy(u => u));
+                string players = "{\"playerInfos\":[" + string.Join(",", Enumerable.Range(20001, 7).Select(u => "{\"uid\":" + u + ",\"nickname\":\"P" + u + "\"," + Card + "}")) + "]}";
+                UIFriend view = openFriends(game, 1, "{\"friendInfos\":[{\"friendUid\":20001,\"state\":3},{\"friendUid\":20002,\"state\":1}]}", players);
+                UIRequestFriendCell searched = GameHarness.Child<UIRequestFriendCell>(view, "m_searchedFriendCell");
+                string[] shown = GameHarness.All<UIRequestFriendCell>(view.transform).Where(c => c != searched && c.gameObject.activeInHierarchy)
+                    .Select(c => GameHarness.Child<Text>(c, "m_textNickname").text).ToArray();
+                Assert.Equal(5, shown.Length);
+                Assert.Equal(new[] { "P20003", "P20004", "P20005", "P20006", "P20007" }, shown.Select(name => name.Substring(name.LastIndexOf(' ') + 1)).OrderBy(name => name));
             }
         }
 

@@ -351,9 +351,10 @@ namespace WelriMex.Tests
             }
         }
 
-        // G9, G10: the first check-in of the day adds gp_attendance to my guild points, a repeat adds nothing.
+        // G9, G10: the first check-in of the day adds gp_attendance to my guild points and claims the day's reward,
+        // which the icons show; a repeat adds nothing and claims nothing.
         [Fact]
-        public void AttendanceGivesGuildPointsOnlyWhenNew()
+        public void AttendanceGivesGuildPointsAndTheDaysRewardOnce()
         {
             using (GameHarness game = new GameHarness())
             {
@@ -361,23 +362,22 @@ namespace WelriMex.Tests
                 main.OnClickAttendanceRewardButton();
                 UIGuildAttendanceView attendance = GameHarness.Child<UIGuildAttendanceView>(main, "m_attendanceView");
                 game.Answer("GuildAttendanceRequest", "{\"isNew\":true}");
+                game.Answer("GuildAttendanceRewardRequest", "{\"resultInfo\":{\"gold\":50}}");
                 attendance.OnClickAttendanceButton();
-                GameHarness.Wait();
+                GameHarness.StepUntil(() => game.Sent<GuildAttendanceRewardRequest>().Count == 1 && !UIIndicator.IsEnable());
                 Assert.Equal(17U, SocialManager.Instance.MyGuildMemberInfo.guildPoint);
                 Assert.True(GameHarness.Child<Transform>(attendance, "m_objectAttended").gameObject.activeSelf);
+                Assert.Equal(12550, (int)UserManager.Instance.Gold);
+                UIGuildAttendanceRewardIcon[] icons = GameHarness.All<UIGuildAttendanceRewardIcon>(attendance.transform).ToArray();
+                Assert.Equal(new[] { true, false, false }, icons.Select(icon => icon.gameObject.activeSelf));
+                Assert.Equal("50", icons[0].GetText().text);
 
                 game.Answer("GuildAttendanceRequest", "{\"isNew\":false}");
                 attendance.OnClickAttendanceButton();
                 GameHarness.Wait();
                 Assert.Equal(2, game.Sent<GuildAttendanceRequest>().Count);
+                Assert.Single(game.Sent<GuildAttendanceRewardRequest>());
                 Assert.Equal(17U, SocialManager.Instance.MyGuildMemberInfo.guildPoint);
-
-                game.Answer("GuildAttendanceRewardRequest", "{\"resultInfo\":{\"gold\":50}}");
-                GuildAttendanceRewardResult reward = null;
-                SocialManager.Instance.RequestGuildAttendanceReward(SocialManager.Instance.MyGuildMemberInfo, (error, result) => reward = result);
-                GameHarness.StepUntil(() => reward != null);
-                Assert.Equal(12550, (int)UserManager.Instance.Gold);
-                Assert.NotEqual(0L, SocialManager.Instance.MyGuildMemberInfo.attendanceRewardTimestamp);
             }
         }
 
