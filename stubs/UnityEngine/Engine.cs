@@ -226,7 +226,7 @@ namespace UnityEngine
                 while (from != null && (from.gameObject.m_description != go.m_description || !p.Value.StartsWith(from.gameObject.m_descriptionPath))) from = from.m_parent;
                 if (from == null) continue;
                 object target = from.gameObject;
-                foreach (string part in p.Value.Substring(from.gameObject.m_descriptionPath.Length).Split('.'))
+                foreach (string part in p.Value == "." ? new string[0] : p.Value.Substring(from.gameObject.m_descriptionPath.Length).Split('.'))
                 {
                     int bracket = part.IndexOf('[');
                     string field = bracket < 0 ? part : part.Substring(0, bracket);

@@ -6,7 +6,8 @@
 //   <field path>: hidden           the field's object starts inactive
 //   <field path>: <Class>          the field's object carries <Class> (more class names: it carries those too)
 //   <field path>: under <path>     the field's object sits under the object of that field path (not under its owner),
-//                                  as a button's label under its button; <path> may pick a list element: m_pages[1]
+//                                  as a button's label under its button; <path> may pick a list element: m_pages[1],
+//                                  or be ".": the prefab's root
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
 // A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path.
 // A scene ("Scenes/<name>.prefab", see SceneManagement) lists objects instead of fields, in order:
