@@ -1,8 +1,14 @@
 /// <summary>
-/// Tabs of the currency shop.
+/// Tabs of the currency shop: the package offers, then the products of the currency stores (the
+/// store of each product is its ProductData.store_ID). Other screens open tab 2 for cash and tab 3
+/// for gold.
 /// </summary>
 public enum ShopGoodGroup
 {
-    kCharacterGold = 0,
-    kCharacterCash = 1,
+    kPackage = 0,
+    kStamina = 1,
+    kCash = 2,
+    kGold = 3,
+    kCharacterGold = kGold,
+    kCharacterCash = kCash,
 }

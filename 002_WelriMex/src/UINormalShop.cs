@@ -73,7 +73,20 @@ public class UINormalShop : UIBase
     public void OnClickMainViewNormalShopButton()
     {
         TMonoSingleton<SoundManager>.Instance.PlaySFX(DCAudioClipBox.GetAudioClip(LobbyAudioClipType.bt_smallButton));
-        TMonoSingleton<UIManager>.Instance.Open(UIType.kMonsterGacha, 0, false);
+        // The summon screen draws StoreManager.SummonStoreList, so the summon stores are loaded first.
+        UIIndicator.Display(true);
+        TMonoSingleton<StoreManager>.Instance.RequestSummonStoreData((error) =>
+        {
+            UIIndicator.Display(false);
+            if (string.IsNullOrEmpty(error))
+            {
+                TMonoSingleton<UIManager>.Instance.Open(UIType.kMonsterGacha, 0, false);
+            }
+            else
+            {
+                TMonoSingleton<UIManager>.Instance.PopupController.DisplayAlertPopup(string.Format("RequestSummonStoreData failed...\n(type: {0})", error), false, null, null, false);
+            }
+        });
     }
 
     /// <summary>

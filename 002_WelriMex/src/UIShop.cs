@@ -9,6 +9,10 @@ using UnityEngine;
 public class UIShop : UIBase
 {
     #region Declaration
+
+    // The normal shop's menu (UINormalShop, also kShop) is part of the hub: it leads to the summon screen.
+    [SerializeField] private UINormalShop m_normalShopView;
+
     #endregion
     #region override Method
 
@@ -26,6 +30,7 @@ public class UIShop : UIBase
     {
         checkInitialize();
         base.gameObject.SetActive(true);
+        m_normalShopView.Open();
     }
 
     public override void Display(int type = 0)

@@ -86,17 +86,46 @@ public class UIUserInformationView : UIBase
 
     private void onClickCraftButton(int dataId, SpinboardLevelData levelData)
     {
+        if (!hasCost(dataId, (int)BoardType.BASIC))
+        {
+            return;
+        }
         TMonoSingleton<UserManager>.Instance.UserSpinboardBag.RequestUnlockSpinboard(dataId, (int)BoardType.BASIC, (string error) => requestDone("RequestUnlockSpinboard", error));
     }
 
     private void onClickLevelUpButton(int dataId, SpinboardLevelData levelData, SpinboardInfo spinboardInfo)
     {
+        if (!hasCost(dataId, spinboardInfo.level + 1))
+        {
+            return;
+        }
         TMonoSingleton<UserManager>.Instance.UserSpinboardBag.RequestUnlockSpinboard(dataId, spinboardInfo.level + 1, (string error) => requestDone("RequestUnlockSpinboard", error));
     }
 
     private void onClickEquipButton(int dataId, SpinboardLevelData levelData, SpinboardInfo spinboardInfo)
     {
         TMonoSingleton<UserManager>.Instance.UserSpinboardBag.RequestEquipSpinboard(spinboardInfo.spinboardId, (string error) => requestDone("RequestEquipSpinboard", error));
+    }
+
+    /// <summary>
+    /// A board's level is made with its gold cost and materials; when one is short the player is told
+    /// and nothing is sent.
+    /// </summary>
+    private bool hasCost(int dataId, int level)
+    {
+        SpinboardLevelData levelData = TMonoSingleton<LogicDataManager>.Instance.SpinboardDataStorage.SpinboardDataDict[dataId].spinboardLevelDataDict[level];
+        bool enough = levelData.cost_type != 0 || TMonoSingleton<UserManager>.Instance.IsEnoughResource(levelData.cost, CurrencyType.kGold);
+        foreach (System.Tuple<int, int> material in levelData.materialList)
+        {
+            ItemInfo owned = TMonoSingleton<UserManager>.Instance.ItemBag.InventoryItems.Find(item => item.dataId == material.Item1);
+            enough &= material.Item1 == 0 || (owned != null && owned.count >= material.Item2);
+        }
+        if (!enough)
+        {
+            TMonoSingleton<UIDescriptionText>.Instance.AddMessage(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(
+                TMonoSingleton<UserManager>.Instance.IsEnoughResource(levelData.cost, CurrencyType.kGold) ? "message_notenoughmaterial" : "message_notenoughgold"));
+        }
+        return enough;
     }
 
     private void requestDone(string request, string error)

@@ -41,5 +41,6 @@ namespace WelriMex.Data
         public int cost_value;
         public int coupon_ID;       // item that can pay instead
         public int coupon_cost;
+        public int store_ID;        // StoreManager.StoreIDType of the currency store (shop tab) that sells it
     }
 }
