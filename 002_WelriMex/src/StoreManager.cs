@@ -288,7 +288,8 @@ public class StoreManager : TMonoSingleton<StoreManager>
                 {
                     purchaseMarketItem(getStoreType(type), type, productId);
                 }
-                UserManager.Instance.AddReward(result.rewardResult, false);
+                // Gold bought in the currency shop takes the VIP gold bonus.
+                UserManager.Instance.AddReward(type == StoreIDType.Currency_Gold ? UserManager.Instance.VipBag.AttachGoldBuyBonus(result.rewardResult) : result.rewardResult, false);
                 taskDone(string.Empty, result);
                 UIIndicator.Display(false);
             },

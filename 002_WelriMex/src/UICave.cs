@@ -57,9 +57,19 @@ public class UICave : UIBase
         gameObject.SetActive(true);
     }
 
+    /// <summary>
+    /// The explorations are asked for on every display, then listed on the current tab.
+    /// </summary>
     public override void Display(int type = 0)
     {
         base.Display(type);
+        TMonoSingleton<UserManager>.Instance.ExploreBag.RequestExploreData(error =>
+        {
+            if (string.IsNullOrEmpty(error))
+            {
+                RefreshMainView();
+            }
+        });
     }
 
     /// <summary>

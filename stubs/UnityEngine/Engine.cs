@@ -255,7 +255,7 @@ namespace UnityEngine
             for (int i = 0; i < s.m_count; i++)
             {
                 object e;
-                if (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) e = makeChild(et, name + "[" + i + "]", owner, path, s);
+                if (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) e = makeChild(et, name + "[" + i + "]", owner, path + "[" + i + "]", s);
                 else if (typeof(Object).IsAssignableFrom(et))
                 {
                     e = Activator.CreateInstance(s.m_class == null ? et : FindComponent(s.m_class));

@@ -6,7 +6,8 @@
 //   <field path>: hidden           the field's object starts inactive
 //   <field path>: <Class>          the field's object carries <Class>
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
-// A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path.
+// A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path,
+// and one element's own statements take its index (m_buttons[0].m_buttonType = free).
 using System;
 using System.Collections.Generic;
 
@@ -69,9 +70,16 @@ namespace UnityEngine
             return s;
         }
 
+        // A list element's own statement ("m_buttons[1].m_buttonType") goes before the one its list's elements share.
         internal Statement Find(string path)
         {
-            return m_statements.TryGetValue(path, out Statement s) ? s : null;
+            if (m_statements.TryGetValue(path, out Statement s)) return s;
+            for (int open = path.LastIndexOf('['); open >= 0; open = open > 0 ? path.LastIndexOf('[', open - 1) : -1)
+            {
+                s = Find(path.Substring(0, open) + path.Substring(path.IndexOf(']', open) + 1));
+                if (s != null) return s;
+            }
+            return null;
         }
     }
 }

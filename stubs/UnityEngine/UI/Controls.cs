@@ -8,7 +8,8 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
-        public Image image { get { return GetComponent<Image>(); } }
+        // A button made in the editor draws through the Image on its object.
+        public Image image { get { return GetComponent<Image>() ?? gameObject.AddComponent<Image>(); } }
     }
 
     public class Button : Selectable
