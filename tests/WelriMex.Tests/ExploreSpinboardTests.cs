@@ -19,17 +19,14 @@ namespace WelriMex.Tests
                 + " \"reward\": { \"rewardList\": [ { \"rewardType\": 1, \"amount\": 100 } ] } }";
         }
 
-        // Lands, loads these explorations, opens the cave from the lobby and shows its first tab.
+        // Lands with these explorations, opens the cave from the lobby (it asks for them) and shows its first tab.
         private static UICave openCave(GameHarness game, string cards, int cash, params string[] explores)
         {
             game.Answer("ExploreDataRequestMessage", "{ \"exploreList\": [ " + string.Join(", ", explores) + " ] }");
-            UserManager user = Play.Land(game, cards, cash: cash);
-            UIMain main = (UIMain)TMonoSingleton<UIManager>.Instance.GetCurrentUI();
-            string loaded = null;
-            user.ExploreBag.RequestExploreData(error => loaded = error);
-            GameHarness.StepUntil(() => loaded == "");
-            UICave cave = Play.Screen<UICave>(UIType.kCave);
-            main.OnClickCaveButton();
+            Play.Land(game, cards, cash: cash);
+            ((UIMain)TMonoSingleton<UIManager>.Instance.GetCurrentUI()).OnClickCaveButton();
+            UICave cave = Assert.IsType<UICave>(TMonoSingleton<UIManager>.Instance.GetCurrentUI());
+            GameHarness.StepUntil(() => TMonoSingleton<UserManager>.Instance.ExploreBag.ExploreList.Count == explores.Length);
             cave.Tab(0);
             return cave;
         }
@@ -51,7 +48,7 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UICave cave = openCave(game, Play.FourCards, 300, explore(1, 2, 1, 2, -10), explore(2, 1, 2, 1, 3600), explore(3, 1, 2, 1, -10), explore(4, 1, 3, 2, 3600));
-                List<Image> badges = (List<Image>)typeof(UICave).GetField("m_imageNewList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(cave);
+                Image[] badges = { GameHarness.Child<Image>(cave, "m_imageNewList[0]"), GameHarness.Child<Image>(cave, "m_imageNewList[1]") };
 
                 Assert.Equal(new[] { GameHarness.Str("explore_quest_1"), GameHarness.Str("explore_quest_2") }, shownCells(cave).Select(title));
                 Assert.True(badges[0].enabled);
@@ -127,7 +124,7 @@ namespace WelriMex.Tests
                 game.Answer("ExploreFinishRequestMessage", "{ \"rewardResult\": { \"gold\": 500 } }");
                 game.Answer("ExploreDataRequestMessage", "{}");
                 GameObject rewardView = cave.transform.Find("m_clearRewardView").gameObject;
-                rewardView.SetActive(false);
+                Assert.False(rewardView.activeSelf);
                 shownCells(cave)[0].OnClickGetRewardButton();
                 GameHarness.StepUntil(() => rewardView.activeSelf);
 
@@ -175,13 +172,17 @@ namespace WelriMex.Tests
             }
         }
 
-        private const string Boards = ", \"spinboardInfos\": [ { \"spinboardId\": 11, \"dataId\": 1, \"level\": 2 }, { \"spinboardId\": 12, \"dataId\": 2, \"level\": 3 } ]";
+        private const string Boards = ", \"spinboardInfos\": [ { \"spinboardId\": 11, \"dataId\": 1, \"level\": 2 }, { \"spinboardId\": 12, \"dataId\": 2, \"level\": 1 } ]";
 
-        private static UISpinboardCell cell(int dataId, SpinboardInfo info)
+        // Lands with these boards (and material 3) and opens the board list from the tower: one cell per board of the data.
+        private static List<UISpinboardCell> boards(GameHarness game, string boardInfos, int gold, int material)
         {
-            UISpinboardCell cell = new GameObject("cell").AddComponent<UISpinboardCell>();
-            cell.SetSpinboard(0, dataId, TMonoSingleton<LogicDataManager>.Instance.SpinboardDataStorage.SpinboardDataDict[dataId].spinboardLevelDataDict, info);
-            return cell;
+            UserManager user = Play.Land(game, gold: gold, more: boardInfos + ", \"itemInfos\": [ { \"dataId\": 3, \"count\": " + material + " } ]");
+            user.UserProperty.spinboard = 11;
+            ((UIMain)TMonoSingleton<UIManager>.Instance.GetCurrentUI()).OnClickTowerButton();
+            ((UITower)TMonoSingleton<UIManager>.Instance.GetCurrentUI()).OnClickChangeSpinboardButton();
+            UIUserInformationView view = Assert.IsType<UIUserInformationView>(TMonoSingleton<UIManager>.Instance.GetCurrentUI());
+            return GameHarness.All<UISpinboardCell>(view.transform).Where(c => c.gameObject.activeSelf).ToList();
         }
 
         private static string[] buttons(UISpinboardCell cell)
@@ -189,45 +190,58 @@ namespace WelriMex.Tests
             return new[] { "m_objectLevelUpButton", "m_objectCraftButton", "m_objectEquipButton", "m_objectEquippingImage" }.Where(b => cell.transform.Find(b).gameObject.activeSelf).ToArray();
         }
 
-        // SP1: an unowned board offers crafting; an owned one below its top level offers level up and equip; the equipped top-level one shows its marker.
+        private static string name(UISpinboardCell cell)
+        {
+            return GameHarness.Child<Text>(cell, "m_textSpinboardName").text;
+        }
+
+        // SP1: an owned board below its top level offers level up and shows that it is equipped; another owned one offers equip.
         [Fact]
-        public void SpinboardCellShowsTheActionsOfItsState()
+        public void SpinboardListShowsTheActionsOfEachBoard()
         {
             using (GameHarness game = new GameHarness())
             {
-                UserManager user = Play.Land(game, more: Boards);
-                user.UserProperty.spinboard = 12;
-                UserSpinboardBag bag = user.UserSpinboardBag;
+                List<UISpinboardCell> cells = boards(game, Boards, 12500, 10);
 
-                Assert.Equal(new[] { "m_objectCraftButton" }, buttons(cell(1, null)));
-                UISpinboardCell owned = cell(1, bag.FindSpinboardInfo(11ul));
-                Assert.Equal(new[] { "m_objectLevelUpButton", "m_objectEquipButton" }, buttons(owned));
-                Assert.Equal("Lv.2 " + GameHarness.Str("spinboard_name_1"), owned.transform.Find("m_textSpinboardName").GetComponent<Text>().text);
-                Assert.Equal(new[] { "m_objectEquippingImage" }, buttons(cell(2, bag.FindSpinboardInfo(12ul))));
+                Assert.Equal(new[] { "Lv.2 " + GameHarness.Str("spinboard_name_1"), "Lv.1 " + GameHarness.Str("spinboard_name_2") }, cells.Select(name));
+                Assert.Equal(new[] { "m_objectLevelUpButton", "m_objectEquippingImage" }, buttons(cells[0]));
+                Assert.Equal(new[] { "m_objectLevelUpButton", "m_objectEquipButton" }, buttons(cells[1]));
             }
         }
 
-        // SP2: levelling a known board raises its level by one; crafting a new one stores it at the basic level.
+        // SP2: levelling a board asks for its next level and redraws it; the board is stored one level up.
         [Fact]
-        public void UnlockRaisesAKnownBoardOrAddsANewOne()
+        public void LevelUpRaisesTheBoard()
         {
             using (GameHarness game = new GameHarness())
             {
-                UserManager user = Play.Land(game, more: ", \"spinboardInfos\": [ { \"spinboardId\": 11, \"dataId\": 1, \"level\": 1 } ]");
-                UserSpinboardBag bag = user.UserSpinboardBag;
-                game.Answer("SpinboardUnlockRequest", "{ \"spinboardInfo\": { \"spinboardId\": 11, \"dataId\": 1, \"level\": 2 } }");
-                string result = null;
-                bag.RequestUnlockSpinboard(1, 1, error => result = error);
-                GameHarness.StepUntil(() => result != null);
-                Assert.Equal(2, bag.FindSpinboardInfo(1).level);
+                List<UISpinboardCell> cells = boards(game, Boards, 12500, 10);
+                game.Answer("SpinboardUnlockRequest", "{ \"spinboardInfo\": { \"spinboardId\": 12, \"dataId\": 2, \"level\": 2 } }");
+                cells[1].OnClickLevelUpButton();
+                GameHarness.StepUntil(() => name(cells[1]) == "Lv.2 " + GameHarness.Str("spinboard_name_2"));
 
-                game.Answer("SpinboardUnlockRequest", "{ \"spinboardInfo\": { \"spinboardId\": 12, \"dataId\": 2 } }");
-                result = null;
-                bag.RequestUnlockSpinboard(2, 0, error => result = error);
-                GameHarness.StepUntil(() => result != null);
+                SpinboardUnlockRequest sent = game.Sent<SpinboardUnlockRequest>().Single();
+                Assert.Equal((2u, 2u), (sent.dataId, sent.level));
+                Assert.Equal(2, TMonoSingleton<UserManager>.Instance.UserSpinboardBag.FindSpinboardInfo(2).level);
+            }
+        }
 
-                Assert.Equal(new uint[] { 1, 2 }, game.Sent<SpinboardUnlockRequest>().Select(r => r.dataId));
-                Assert.Equal((12ul, (int)BoardType.BASIC), (bag.FindSpinboardInfo(2).spinboardId, bag.FindSpinboardInfo(2).level));
+        // SP2: crafting an unowned board or levelling one without the level's gold or materials is refused with a toast before any request.
+        [Fact]
+        public void BoardCostsItsGoldAndMaterials()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Text toast = GameHarness.Toasts();
+                List<UISpinboardCell> cells = boards(game, ", \"spinboardInfos\": [ { \"spinboardId\": 11, \"dataId\": 1, \"level\": 1 } ]", 500, 0);
+                Assert.Equal(new[] { "m_objectCraftButton" }, buttons(cells[1]));
+                cells[1].OnClickCraftButton();
+                Assert.Equal(GameHarness.Str("message_notenoughgold"), toast.text);
+
+                TMonoSingleton<UserManager>.Instance.Gold = 5000;
+                cells[0].OnClickLevelUpButton();
+                Assert.Equal(GameHarness.Str("message_notenoughmaterial"), toast.text);
+                Assert.Empty(game.Sent<SpinboardUnlockRequest>());
             }
         }
 
@@ -237,14 +251,14 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                UserManager user = Play.Land(game, more: Boards);
-                string result = null;
-                user.UserSpinboardBag.RequestEquipSpinboard(12, error => result = error);
-                GameHarness.StepUntil(() => result != null);
+                List<UISpinboardCell> cells = boards(game, Boards, 12500, 10);
+                cells[1].OnClickEquipButton();
+                GameHarness.StepUntil(() => buttons(cells[1]).Contains("m_objectEquippingImage"));
 
+                UserManager user = TMonoSingleton<UserManager>.Instance;
                 Assert.Equal(12ul, game.Sent<SpinboardEquipRequest>().Single().spinboardId);
                 Assert.Equal(12ul, user.UserProperty.spinboard);
-                Assert.Equal((2, 3), (user.GetPlayerInfo().slotmachineInfo.slotMachineId, user.GetPlayerInfo().slotmachineInfo.slotMachineLevel));
+                Assert.Equal((2, 1), (user.GetPlayerInfo().slotmachineInfo.slotMachineId, user.GetPlayerInfo().slotmachineInfo.slotMachineLevel));
             }
         }
     }
