@@ -46,7 +46,8 @@ public class StoreManager : TMonoSingleton<StoreManager>
     #endregion
     public StoreInfo GetStoreInfoData(StoreType type, StoreIDType IdType)
     {
-        if (m_currentStoreDataDict.ContainsKey(type))
+        // A store answer that lists nothing holds no list.
+        if (m_currentStoreDataDict.ContainsKey(type) && null != m_currentStoreDataDict[type].storeList)
         {
             return m_currentStoreDataDict[type].storeList.Find(storeInfo => (int)storeInfo.storeId == (int)IdType);
         }

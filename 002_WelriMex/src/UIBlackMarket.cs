@@ -204,9 +204,9 @@ public class UIBlackMarket : UIBase
                 StoreInfo storeInfo = TMonoSingleton<StoreManager>.Instance.GetStoreInfoData(getStoreType(), m_stockStores[stocks[i]]);
                 m_slots[i].SetProductSlot(stocks[i], storeInfo.renewCostId == 0 && storeInfo.renewCostValue == 0);
             }
-            else if (m_screenType == ScreenType.kGuild)
+            else if (m_screenType == ScreenType.kGuild || i < m_kFirstGoldSlotIndex)
             {
-                int requireGuildLevel = getRequireGuildLevel(i);
+                int requireGuildLevel = m_screenType == ScreenType.kGuild ? getRequireGuildLevel(i) : 0;
                 m_slots[i].Display(requireGuildLevel > 0);
                 if (requireGuildLevel > 0)
                 {

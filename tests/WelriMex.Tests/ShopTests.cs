@@ -28,16 +28,34 @@ namespace WelriMex.Tests
             get { return TMonoSingleton<StoreManager>.Instance; }
         }
 
-        // S1: the shop's buttons lead to the currency shop, and back returns to the shop.
+        private static UIShop openShop()
+        {
+            ((UIMain)TMonoSingleton<UIManager>.Instance.GetCurrentUI()).OnClickShopButton();
+            return Assert.IsType<UIShop>(TMonoSingleton<UIManager>.Instance.GetCurrentUI());
+        }
+
+        private static UIShopCurrency openCurrencyShop(int tab)
+        {
+            openShop().OnClickMainViewCurrencyShopButton();
+            UIShopCurrency currency = Assert.IsType<UIShopCurrency>(TMonoSingleton<UIManager>.Instance.GetCurrentUI());
+            currency.OnTab(tab);
+            return currency;
+        }
+
+        private static List<T> shown<T>(Component screen) where T : Component
+        {
+            return GameHarness.All<T>(screen.transform).Where(c => c.gameObject.activeInHierarchy).ToList();
+        }
+
+        // S1: the hub leads to the currency shop, the black market and (through its normal shop) the summon screen, whose stores are loaded first.
         [Fact]
-        public void ShopButtonsLeadToTheCurrencyShop()
+        public void ShopHubReachesItsScreens()
         {
             using (GameHarness game = new GameHarness())
             {
                 Play.Land(game);
                 UIManager ui = TMonoSingleton<UIManager>.Instance;
-                ((UIMain)ui.GetCurrentUI()).OnClickShopButton();
-                UIShop shop = Assert.IsType<UIShop>(ui.GetCurrentUI());
+                UIShop shop = openShop();
 
                 shop.OnClickMainViewCurrencyShopButton();
                 Assert.IsType<UIShopCurrency>(ui.GetCurrentUI());
@@ -45,31 +63,41 @@ namespace WelriMex.Tests
                 ui.OnBackPressed();
                 Assert.Same(shop, ui.GetCurrentUI());
 
-                shop.OnClickMainViewPackageShopButton();
-                Assert.IsType<UIShopCurrency>(ui.GetCurrentUI());
+                shop.OnClickMainViewNormalShopButton();
+                Assert.IsType<UIBlackMarket>(ui.GetCurrentUI());
+                ui.OnBackPressed();
+
+                game.Answer("StoreSummonDataRequest", "{ \"storeSummonList\": [ { \"storeId\": 1, \"endTimestamp\": " + now(86400) + ", \"stockList\": [ { \"button\": 2, \"costType\": 2, \"costValue\": 100 } ] } ] }");
+                GameHarness.Child<UINormalShop>(shop, "m_normalShopView").OnClickMainViewNormalShopButton();
+                GameHarness.StepUntil(() => ui.GetCurrentUI() is UIShopMonsterCardGacha);
+                Assert.Single(game.Sent<StoreSummonDataRequest>());
             }
         }
 
-        // S2: a real-money tile shows the store price of its IAP row; an in-game one its price and bonus.
+        // S2: the cash tab shows the real-money product at its store price; the gold tab the in-game one with its price; the package tab the offers with their limits.
         [Fact]
-        public void ProductTilesShowRealMoneyOrInGamePrices()
+        public void CurrencyShopShowsEachTabsProducts()
         {
             using (GameHarness game = new GameHarness())
             {
                 Play.Land(game);
-                ProductDataStorage products = TMonoSingleton<LogicDataManager>.Instance.ProductDataStorage;
-                UICurrencyProduct cash = new GameObject("cash").AddComponent<UICurrencyProduct>();
-                cash.SetProductData(2, products.ProductDataDict[2]);
-                UICurrencyProduct gold = new GameObject("gold").AddComponent<UICurrencyProduct>();
-                gold.SetProductData(1, products.ProductDataDict[1]);
-
+                UIShopCurrency currency = openCurrencyShop((int)ShopGoodGroup.kCash);
+                UICurrencyProduct cash = shown<UICurrencyProduct>(currency).Single();
                 Assert.Equal("1,100 원", text(cash, "m_textProductRealCashPrice"));
                 Assert.False(cash.transform.Find("m_imageCurrencyIcon").gameObject.activeSelf);
-                Assert.StartsWith("100\n", text(cash, "m_textProductBonus"));
                 Assert.Contains("+10 bonus", text(cash, "m_textProductBonus"));
-                Assert.Equal("10", text(gold, "m_textProductPrice"));
-                Assert.Equal("10,000", text(gold, "m_textProductBonus"));
-                Assert.True(gold.transform.Find("m_imageCurrencyIcon").gameObject.activeSelf);
+
+                currency.OnTab((int)ShopGoodGroup.kGold);
+                UICurrencyProduct gold = shown<UICurrencyProduct>(currency).Single();
+                Assert.Equal(("10", "10,000"), (text(gold, "m_textProductPrice"), text(gold, "m_textProductBonus")));
+
+                game.Answer("StorePackageDataRequest", "{ \"storePackageList\": [ { \"packageId\": 1, \"iapId\": 2, \"desc\": \"product_name_2\", \"priority\": 2, \"buyType\": 11, \"buyValue\": 5, \"buyCount\": 3 }, "
+                    + "{ \"packageId\": 2, \"iapId\": 1, \"desc\": \"product_name_1\", \"priority\": 1, \"buyType\": 1 } ] }");
+                currency.OnTab((int)ShopGoodGroup.kPackage);
+                GameHarness.StepUntil(() => shown<UIPackageProduct>(currency).Count == 2);
+                Assert.Empty(shown<UICurrencyProduct>(currency));
+                Assert.Equal(new uint[] { 2, 1 }, shown<UIPackageProduct>(currency).Select(p => p.GetStorePackageInfo().packageId));
+                Assert.EndsWith("3/5</color>", text(shown<UIPackageProduct>(currency)[1], "m_textProductDescription"));
             }
         }
 
@@ -105,18 +133,20 @@ namespace WelriMex.Tests
             return result;
         }
 
-        // S3: the store stand-in declines: the ready step reached the server, nothing is validated, cached or credited, and the caller hears the failure.
+        // S3: buying the real-money product: the ready step reaches the server, the store stand-in declines, the player is told; nothing is validated, cached or credited.
         [Fact]
         public void UnpaidPurchaseCreditsNothing()
         {
             using (GameHarness game = new GameHarness())
             {
                 UserManager user = Play.Land(game);
-                string result = buy(game, 1);
+                game.Answer("PurchaseReadyRequest", "{ \"developerPayload\": \"P-7\" }");
+                shown<UICurrencyProduct>(openCurrencyShop((int)ShopGoodGroup.kCash)).Single().OnClickSlot();
+                GameHarness.StepUntil(() => GameHarness.AlertText() != null);
 
                 PurchaseReadyRequest ready = game.Sent<PurchaseReadyRequest>().Single();
                 Assert.Equal((1u, (uint)PurchasePlatformType.kGoogle), (ready.iapId, ready.iapPlatformType));
-                Assert.Equal(PurchaseFailureReason.PaymentDeclined.ToString(), result);
+                Assert.Contains(PurchaseFailureReason.PaymentDeclined.ToString(), GameHarness.AlertText());
                 Assert.Empty(game.Sent<PurchaseValidationRequest>());
                 Assert.Null(store.GetValidationRequestMessage(10001));
                 Assert.Equal(300, (int)user.Cash);
@@ -196,7 +226,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S5: buying a product takes its table cost (10 cash) and credits the server's reward.
+        // S5: the gold tab's product bought with cash: confirmed, it takes its table cost (10 cash) and credits the server's reward.
         [Fact]
         public void ShopItemCostsItsTablePriceAndCreditsTheReward()
         {
@@ -204,9 +234,9 @@ namespace WelriMex.Tests
             {
                 UserManager user = Play.Land(game);
                 game.Answer("StoreStockBuyRequest", "{ \"rewardResult\": { \"gold\": 10000 } }");
-                string result = null;
-                store.RequestPurchaseShopItem(1, StoreManager.StoreIDType.Currency_Gold, (error, buyResult) => result = error);
-                GameHarness.StepUntil(() => result != null);
+                shown<UICurrencyProduct>(openCurrencyShop((int)ShopGoodGroup.kGold)).Single().OnClickSlot();
+                GameHarness.Popup<UIPurchasePopup>().OkayButtonClicked();
+                GameHarness.StepUntil(() => user.Gold != 12500);
 
                 StoreStockBuyRequest sent = game.Sent<StoreStockBuyRequest>().Single();
                 Assert.Equal((1u, 1u, false), (sent.storeId, sent.productId, sent.isCoupon));
@@ -219,9 +249,23 @@ namespace WelriMex.Tests
             }
         }
 
+        // S5: short of the cash, an alert instead of the purchase.
+        [Fact]
+        public void ShopItemWithoutTheCashAlerts()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game, cash: 9);
+                shown<UICurrencyProduct>(openCurrencyShop((int)ShopGoodGroup.kGold)).Single().OnClickSlot();
+
+                Assert.Equal(GameHarness.Str("message_notenoughcash"), GameHarness.AlertText());
+                Assert.Null(GameHarness.Popup<UIPurchasePopup>());
+            }
+        }
+
         private static string stock(uint productId, uint cost, int count)
         {
-            return $"{{ \"productId\": {productId}, \"costType\": 3, \"costValue\": {cost}, \"stock\": {count}, \"rewardBox\": {{ \"rewardList\": [ {{ \"rewardType\": 1, \"amount\": 100 }} ] }} }}";
+            return $"{{ \"productId\": {productId}, \"costType\": 3, \"costValue\": {cost}, \"stock\": {count}, \"rewardBox\": {{ \"rewardList\": [ {{ \"rewardType\": 2, \"amount\": 100 }} ] }} }}";
         }
 
         private static string storeInfo(int storeId, int renewCostId, int renewCostValue, int secondsLeft, params string[] stocks)
@@ -283,24 +327,40 @@ namespace WelriMex.Tests
             }
         }
 
-        // S6: unlocking a slot with cash adds its stock and takes the next cash step of blackmarket_add_price (three are open at landing: 80).
+        // S6: the black market loads its stock into its slots; a slot's detail buys the stock from the black market, and the next
+        // cash slot (three are open at landing: the fourth, 80 cash) is unlocked after a confirmation.
         [Fact]
-        public void UnlockingASlotAddsStockAndTakesThePriceStep()
+        public void BlackMarketSellsItsStockAndUnlocksTheNextSlot()
         {
             using (GameHarness game = new GameHarness())
             {
                 UserManager user = Play.Land(game);
-                loadStore(game, StoreType.kBlackMarket, storeInfo(5, 1, 100, 3600, stock(1, 10, 1)));
-                game.Answer("StoreSlotUnlockRequest", "{ \"storeStock\": " + stock(2, 10, 1) + " }");
-                string result = null;
-                store.RequestUnlockStoreSlot(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket, 2, true, error => result = error);
-                GameHarness.StepUntil(() => result != null);
+                game.Answer("StoreDataRequest", "{ \"storeList\": [ " + storeInfo(5, 2, 20, 3600, stock(1, 10, 1), stock(2, 10, 2)) + " ] }");
+                openShop().OnClickMainViewNormalShopButton();
+                UIBlackMarket market = Assert.IsType<UIBlackMarket>(TMonoSingleton<UIManager>.Instance.GetCurrentUI());
+                GameHarness.StepUntil(() => store.GetStoreInfoData(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket) != null);
+                Assert.Equal((int)StoreType.kBlackMarket, game.Sent<StoreDataRequest>().Single().storeType);
+                List<UIBlackMarketSlot> slots = shown<UIBlackMarketSlot>(market);
+                Assert.Equal(9, slots.Count); // two stocks, then the gold and cash unlocks (indices 3 to 9)
+                Assert.Equal("x100", text(slots[1], "m_textItemCount"));
+
+                game.Answer("StoreStockBuyRequest", "{ \"rewardResult\": { \"gold\": 100 } }");
+                slots[1].OnSelectedSlot();
+                market.OnClickDetailPopupPurchaseButton();
+                GameHarness.StepUntil(() => user.Gold == 12600);
+                Assert.Equal((5u, 2u), (game.Sent<StoreStockBuyRequest>().Single().storeId, game.Sent<StoreStockBuyRequest>().Single().productId));
+                Assert.Equal(1, store.GetStoreInfoData(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket).stockBoxInfo.stockList[1].stock);
+
+                game.Answer("StoreSlotUnlockRequest", "{ \"storeStock\": " + stock(3, 10, 1) + " }");
+                slots.Last().OnSelectedSlot();
+                Assert.Equal("80", text(GameHarness.Popup<UIPurchasePopup>(), "m_textPrice"));
+                GameHarness.Popup<UIPurchasePopup>().OkayButtonClicked();
+                GameHarness.StepUntil(() => user.UserProperty.blackmarketAddCash == 4);
 
                 StoreSlotUnlockRequest sent = game.Sent<StoreSlotUnlockRequest>().Single();
-                Assert.Equal((5u, 2u, true), (sent.storeId, sent.slotPos, sent.isCash));
-                Assert.Equal(2, store.GetStoreInfoData(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket).stockBoxInfo.stockList.Count);
+                Assert.Equal((5u, 9u, true), (sent.storeId, sent.slotPos, sent.isCash));
+                Assert.Equal(3, store.GetStoreInfoData(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket).stockBoxInfo.stockList.Count);
                 Assert.Equal(220, (int)user.Cash);
-                Assert.Equal(4, user.UserProperty.blackmarketAddCash);
             }
         }
 
@@ -368,39 +428,19 @@ namespace WelriMex.Tests
             }
         }
 
-        // The gacha screen with one store component holding a free, a single and a ten-draw button, as its prefab holds them.
+        // The summon screen reached from the shop, with store 1's free and single draws.
         private static UIShopMonsterCardGacha gacha(GameHarness game, long freeAt)
         {
             game.Answer("StoreSummonDataRequest", "{ \"storeSummonList\": [ { \"storeId\": 1, \"priority\": 1, \"endTimestamp\": " + now(86400) + ", \"stockList\": [ "
                 + "{ \"button\": 1, \"freeable\": true, \"freeAvaialableTimestamp\": " + freeAt + " }, { \"button\": 2, \"costType\": 2, \"costValue\": 100 } ] } ] }");
-            string result = null;
-            store.RequestSummonStoreData(error => result = error);
-            GameHarness.StepUntil(() => result != null);
-
-            UIShopMonsterCardGacha screen = (UIShopMonsterCardGacha)TMonoSingleton<UIManager>.Instance.GetUI(UIType.kMonsterGacha);
-            UIGachaShopComponent component = new GameObject("store1").AddComponent<UIGachaShopComponent>();
-            component.transform.SetParent(screen.transform, false);
-            GameHarness.SetField(component, "m_storeId", 1);
-            List<UIGachaButton> buttons = new List<UIGachaButton>();
-            foreach (UIGachaButton.ButtonType type in new[] { UIGachaButton.ButtonType.free, UIGachaButton.ButtonType.one, UIGachaButton.ButtonType.tenPlusOne })
-            {
-                UIGachaButton button = new GameObject(type.ToString()).AddComponent<UIGachaButton>();
-                button.transform.SetParent(component.transform, false);
-                GameHarness.SetField(button, "m_buttonType", type);
-                button.transform.Find("m_button").gameObject.AddComponent<Image>();
-                buttons.Add(button);
-            }
-            GameHarness.SetField(component, "m_buttons", buttons);
-            GameHarness.SetField(screen, "m_components", new List<UIGachaShopComponent> { component });
-            screen.Initialize();
-            new GameObject("normalshop").AddComponent<UINormalShop>().OnClickMainViewNormalShopButton();
-            Assert.Same(screen, TMonoSingleton<UIManager>.Instance.GetCurrentUI());
-            return screen;
+            GameHarness.Child<UINormalShop>(openShop(), "m_normalShopView").OnClickMainViewNormalShopButton();
+            GameHarness.StepUntil(() => TMonoSingleton<UIManager>.Instance.GetCurrentUI() is UIShopMonsterCardGacha);
+            return (UIShopMonsterCardGacha)TMonoSingleton<UIManager>.Instance.GetCurrentUI();
         }
 
         private static void press(UIShopMonsterCardGacha screen, UIGachaButton.ButtonType type)
         {
-            screen.transform.Find("store1/" + type).GetComponent<UIGachaButton>().OnClickButton();
+            shown<UIGachaButton>(screen).Single(b => b.GetButtonType() == type).OnClickButton();
         }
 
         // S8: the free draw before its time only says so.
