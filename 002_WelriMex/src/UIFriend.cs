@@ -78,6 +78,10 @@ public class UIFriend : UIBase
     private VerticalReuseScrollView m_reuseScrollViewAcceptance = null;
     private List<FriendInfo> m_waitAcceptanceFriends = null;
 
+    // Friend point shop: a panel of this screen (it redraws this screen's friend points after a purchase).
+    [SerializeField]
+    private UIFriendShop m_friendShop = null;
+
     #region UIBase
     /// <summary>
     /// Both scroll views must exist before the tab view initializes, because its first tab change
@@ -142,7 +146,23 @@ public class UIFriend : UIBase
 
     public override bool OnBackPressed()
     {
+        if (m_friendShop.gameObject.activeSelf)
+        {
+            if (!m_friendShop.OnBackPressed())
+            {
+                m_friendShop.gameObject.SetActive(false);
+            }
+            return true;
+        }
         return base.OnBackPressed();
+    }
+
+    public void OnClickFriendShopButton()
+    {
+        SoundManager.Instance.PlaySFX(DCAudioClipBox.GetAudioClip(LobbyAudioClipType.bt_smallButton));
+
+        m_friendShop.gameObject.SetActive(true);
+        m_friendShop.Refresh();
     }
 
     public override UIType GetUIType()

@@ -364,14 +364,17 @@ namespace WelriMex.Tests
             }
         }
 
+        // The friend screen's friend point shop, opened from the lobby, with its first stock's detail shown.
         private static UIFriendShop friendShop(GameHarness game, int cost)
         {
             game.Answer("StoreDataRequest", "{ \"storeList\": [ " + storeInfo(8, 3, 10, 3600, stock(1, (uint)cost, 1)) + " ] }");
-            UIFriendShop shop = new GameObject("friendshop").AddComponent<UIFriendShop>();
-            Play.Prefab(shop);
-            shop.Refresh();
+            ((UIMain)TMonoSingleton<UIManager>.Instance.GetCurrentUI()).OnClickFriendButton();
+            UIFriend friend = Assert.IsType<UIFriend>(TMonoSingleton<UIManager>.Instance.GetCurrentUI());
+            friend.OnClickFriendShopButton();
+            UIFriendShop shop = GameHarness.Child<UIFriendShop>(friend, "m_friendShop");
             GameHarness.StepUntil(() => game.Sent<StoreDataRequest>().Count == 1 && store.GetStoreInfoData(StoreType.kSocial, StoreManager.StoreIDType.Friend_Random) != null);
-            shop.transform.Find("m_slots0").GetComponent<UIBlackMarketSlot>().OnSelectedSlot();
+            shown<UIBlackMarketSlot>(shop).First().OnSelectedSlot();
+            Assert.True(shop.transform.Find("m_detailPopup").gameObject.activeSelf);
             return shop;
         }
 
