@@ -1455,7 +1455,7 @@ public class UserManager : TMonoSingleton<UserManager>
 
 				// The client adds its own estimate of the exp gain. The success callback returns
 				// no server result to check it against.
-				targetMonsterCard.IncreaseExp(totalFeedExp);
+				targetMonsterCard.IncreaseExp(m_vipBag.AttachMonsterCardExpBonus(totalFeedExp));
 				taskDone(string.Empty);
 				UIIndicator.Display(false);
 			},

@@ -85,33 +85,50 @@ namespace WelriMex.Tests
             }
         }
 
-        // V1: spending cash counts toward the next grade; reaching its charge asks for the VIP data and raises the grade.
+        // The currency shop on its gold tab, opened from the lobby's shop.
+        private static UIShopCurrency goldTab()
+        {
+            ((UIMain)TMonoSingleton<UIManager>.Instance.GetCurrentUI()).OnClickShopButton();
+            ((UIShop)TMonoSingleton<UIManager>.Instance.GetCurrentUI()).OnClickMainViewCurrencyShopButton();
+            UIShopCurrency currency = Assert.IsType<UIShopCurrency>(TMonoSingleton<UIManager>.Instance.GetCurrentUI());
+            currency.OnTab((int)ShopGoodGroup.kGold);
+            return currency;
+        }
+
+        // Buys the gold tab's product (10,000 gold for 10 cash) and waits for the reward.
+        private static void buyGold(GameHarness game, UIShopCurrency currency)
+        {
+            game.Answer("StoreStockBuyRequest", "{ \"rewardResult\": { \"gold\": 10000 } }");
+            int gold = user.Gold;
+            GameHarness.All<UICurrencyProduct>(currency.transform).First(p => p.gameObject.activeSelf).OnClickSlot();
+            GameHarness.Popup<UIPurchasePopup>().OkayButtonClicked();
+            GameHarness.StepUntil(() => user.Gold != gold);
+        }
+
+        // V1: the currency shop shows the grade and its benefit rows; cash spent there that reaches the next grade's charge asks for the
+        // VIP data again, and the shop redraws the new grade; spending short of it asks for nothing.
         [Fact]
         public void SpendingPastTheNextChargeReloadsVip()
         {
             using (GameHarness game = new GameHarness())
             {
-                game.EditLanding(landing =>
-                {
-                    landing["userInfo"]["cash"] = 1000;
-                    landing["userInfo"]["cashCumulative"] = 9900;
-                });
+                game.EditLanding(landing => landing["userInfo"]["cashCumulative"] = 9985);
                 game.Land();
                 GameHarness.StepUntil(() => vipRequests(game) == 1);
-                List<int> raised = new List<int>();
-                user.VIPChanged = grade => raised.Add(grade);
+                UIShopCurrency currency = goldTab();
+                Assert.Equal("VIP 0", GameHarness.Child<Text>(currency, "m_textVipGrade").text);
+                Assert.Equal(GameHarness.Str("vip_benefit_16"), GameHarness.Child<Text>(currency, "m_benefits[0]/m_textTitle").text);
                 game.Answer("VipDataRequest", "{\"grade\": 1, \"vipInfos\": [{\"benefitType\": 16, \"value\": 1}]}");
 
-                user.Cash += 500;
-                user.Cash -= 50;
+                buyGold(game, currency);
                 EngineLoop.Step(5);
                 Assert.Equal(1, vipRequests(game));
 
-                user.Cash -= 50;
-                GameHarness.StepUntil(() => raised.Count == 1);
+                buyGold(game, currency);
+                GameHarness.StepUntil(() => user.VIP == 1);
                 Assert.Equal(2, vipRequests(game));
-                Assert.Equal(1, user.VIP);
-                Assert.Equal(new[] { 1 }, raised);
+                Assert.Equal("VIP 1", GameHarness.Child<Text>(currency, "m_textVipGrade").text);
+                Assert.Equal("1", GameHarness.Child<Text>(currency, "m_benefits[0]/m_textCount").text);
                 Assert.Equal(1, user.VipBag.GetBenefitValue(VipBenefitType.kSocialStoreUpdate));
             }
         }
@@ -138,29 +155,27 @@ namespace WelriMex.Tests
             }
         }
 
-        // V3: bonuses add their whole percent to the reward and the snapshot; without the benefit nothing changes.
+        // V3: with the grade's bonuses, a gold pack bought in the shop gives its whole percent more (15 %: 11,500), and so does the exp a
+        // card grows by (10 %); without them nothing is added.
         [Fact]
         public void VipBonusesAddTheirPercent()
         {
             using (GameHarness game = new GameHarness())
             {
+                game.Answer("VipDataRequest", "{\"grade\": 1, \"vipInfos\": [{\"benefitType\": 21, \"value\": 15}, {\"benefitType\": 22, \"value\": 10}]}");
                 game.Land();
-                RewardResultInfo reward = new RewardResultInfo { gold = 1000, userInfo = new UserBasicInfo { gold = 13500 } };
-                user.VipBag.AttachGoldBuyBonus(reward);
-                Assert.Equal(1000, reward.gold);
+                GameHarness.StepUntil(() => user.VIP == 1);
+                buyGold(game, goldTab());
+                Assert.Equal(12500 + 11500, user.Gold);
 
-                benefit(VipBenefitType.kGoldBuyBonus, 15);
-                benefit(VipBenefitType.kExpBonus, 10);
-                user.VipBag.AttachGoldBuyBonus(reward);
-                Assert.Equal(1150, reward.gold);
-                Assert.Equal(13650UL, reward.userInfo.gold);
-                Assert.Equal(275, user.VipBag.AttachMonsterCardExpBonus(250));
-                Assert.Equal(115, user.VipBag.AttachMonsterCardExpBonus(105));
+                ClientMonsterCard card = user.UserMonsterCardBag.MonsterCards[0];
+                int exp = card.Exp;
+                Assert.Equal("", GameHarness.Wait(done => user.GrowUpMonsterCard(card, new List<ClientMonsterCard> { user.UserMonsterCardBag.MonsterCards[1] }, null, done)));
+                Assert.Equal(exp + 66, card.Exp); // the material gives 50 + 10 x its level 1, and 10 % more
 
-                UIBenefit row = new GameObject("UIBenefit").AddComponent<UIBenefit>();
-                row.SetBenefit(new VipBenefitData { benefit_type = 21, benefit_value = 12000, benefit_desc = "vip_benefit_16" });
-                Assert.Equal(LogicDataManager.Instance.StringBagStorage.GetString("vip_benefit_16"), row.transform.Find("m_textTitle").GetComponent<Text>().text);
-                Assert.Equal("12,000", row.transform.Find("m_textCount").GetComponent<Text>().text);
+                RewardResultInfo reward = new RewardResultInfo { gold = 1000 };
+                benefit(VipBenefitType.kGoldBuyBonus, 0);
+                Assert.Equal(1000, user.VipBag.AttachGoldBuyBonus(reward).gold);
             }
         }
     }
