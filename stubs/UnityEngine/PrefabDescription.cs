@@ -4,10 +4,15 @@
 //   <field path>: x<N>             the list/array holds N elements: new child objects carrying the element type,
 //   <field path>: <Class> x<N>     or <Class>; blank placeholders for sprites, materials and clips
 //   <field path>: hidden           the field's object starts inactive
-//   <field path>: <Class>          the field's object carries <Class>
+//   <field path>: <Class>          the field's object carries <Class> (more class names: it carries those too)
+//   <field path>: under <path>     the field's object sits under the object of that field path (not under its owner),
+//                                  as a button's label under its button; <path> may pick a list element: m_pages[1]
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
 // A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path,
 // and one element's own statements take its index (m_buttons[0].m_buttonType = free).
+// A scene ("Scenes/<name>.prefab", see SceneManagement) lists objects instead of fields, in order:
+//   <object path>: <Class> ...     an object at that path (slash-separated names from the scene's roots) carrying those
+//   <object path> = <prefab path>  a copy of that prefab, named after the path's last name; "hidden" as above
 using System;
 using System.Collections.Generic;
 
@@ -17,14 +22,16 @@ namespace UnityEngine
     {
         internal sealed class Statement
         {
-            internal string m_class;
+            internal readonly List<string> m_classes = new List<string>();
             internal int m_count = -1;
             internal bool m_hidden;
             internal string m_value;
+            internal string m_under;
         }
 
         internal readonly string m_file;
         internal string m_component;
+        internal readonly List<string> m_paths = new List<string>();
         readonly Dictionary<string, Statement> m_statements = new Dictionary<string, Statement>();
 
         internal PrefabDescription(string file, string text)
@@ -46,11 +53,14 @@ namespace UnityEngine
                 else if (colon > 0)
                 {
                     Statement s = at(line.Substring(0, colon).Trim());
-                    foreach (string word in line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                    string[] words = line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    for (int w = 0; w < words.Length; w++)
                     {
+                        string word = words[w];
                         if (word == "hidden") s.m_hidden = true;
+                        else if (word == "under" && w + 1 < words.Length) s.m_under = words[++w];
                         else if (word.Length > 1 && word[0] == 'x' && int.TryParse(word.Substring(1), out int n)) s.m_count = n;
-                        else s.m_class = word;
+                        else s.m_classes.Add(word);
                     }
                 }
                 else if (m_component == null && m_statements.Count == 0 && line.IndexOf(' ') < 0)
@@ -66,20 +76,37 @@ namespace UnityEngine
 
         Statement at(string path)
         {
-            if (!m_statements.TryGetValue(path, out Statement s)) m_statements[path] = s = new Statement();
+            if (!m_statements.TryGetValue(path, out Statement s))
+            {
+                m_statements[path] = s = new Statement();
+                m_paths.Add(path);
+            }
             return s;
         }
+
+        readonly HashSet<string> m_used = new HashSet<string>();
 
         // A list element's own statement ("m_buttons[1].m_buttonType") goes before the one its list's elements share.
         internal Statement Find(string path)
         {
-            if (m_statements.TryGetValue(path, out Statement s)) return s;
+            if (m_statements.TryGetValue(path, out Statement s))
+            {
+                m_used.Add(path);
+                return s;
+            }
             for (int open = path.LastIndexOf('['); open >= 0; open = open > 0 ? path.LastIndexOf('[', open - 1) : -1)
             {
                 s = Find(path.Substring(0, open) + path.Substring(path.IndexOf(']', open) + 1));
                 if (s != null) return s;
             }
             return null;
+        }
+
+        // A statement whose field path the prefab never reached is a slip in the file: says which.
+        internal void CheckAllUsed()
+        {
+            foreach (string path in m_paths)
+                if (!m_used.Contains(path)) throw new FormatException(m_file + ": no field at " + path);
         }
     }
 }
