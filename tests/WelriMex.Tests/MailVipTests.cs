@@ -117,7 +117,7 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => vipRequests(game) == 1);
                 UIShopCurrency currency = goldTab();
                 Assert.Equal("VIP 0", GameHarness.Child<Text>(currency, "m_textVipGrade").text);
-                Assert.Equal(GameHarness.Str("vip_benefit_16"), GameHarness.Child<Text>(currency, "m_benefits[0]/m_textTitle").text);
+                Assert.Equal(GameHarness.Str("vip_benefit_16"), GameHarness.Child<Text>(GameHarness.Child<UIBenefit>(currency, "m_benefits[0]"), "m_textTitle").text);
                 game.Answer("VipDataRequest", "{\"grade\": 1, \"vipInfos\": [{\"benefitType\": 16, \"value\": 1}]}");
 
                 buyGold(game, currency);
@@ -128,7 +128,7 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => user.VIP == 1);
                 Assert.Equal(2, vipRequests(game));
                 Assert.Equal("VIP 1", GameHarness.Child<Text>(currency, "m_textVipGrade").text);
-                Assert.Equal("1", GameHarness.Child<Text>(currency, "m_benefits[0]/m_textCount").text);
+                Assert.Equal("1", GameHarness.Child<Text>(GameHarness.Child<UIBenefit>(currency, "m_benefits[0]"), "m_textCount").text);
                 Assert.Equal(1, user.VipBag.GetBenefitValue(VipBenefitType.kSocialStoreUpdate));
             }
         }
