@@ -547,6 +547,8 @@ public class StoreManager : TMonoSingleton<StoreManager>
         NetworkManager.Instance.RequestMessage<StorePackageDataRequest, StorePackageDataResult>(storePackageDataRequest,
             (storePackageDataResult) =>
             {
+                // An answer that offers nothing holds no list.
+                storePackageDataResult.storePackageList = storePackageDataResult.storePackageList ?? new List<StorePackageInfo>();
                 storePackageDataResult.storePackageList.Sort(delegate(StorePackageInfo store1, StorePackageInfo store2) {
                     return store1.priority.CompareTo(store2.priority);
                 });

@@ -190,7 +190,7 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 string landing = File.ReadAllText(Path.Combine(game.Answers, "GameLandingUserDataRequest.json"));
-                game.Answer("GameLandingUserDataRequest", landing.Replace("\"tutorialInfos\"", "\"spinboardInfos\": [ { \"spinboardId\": 11, \"dataId\": 1, \"level\": 1 } ], \"tutorialInfos\""));
+                game.Answer("GameLandingUserDataRequest", landing.Replace("\"tutorialInfos\"", "\"spinboardInfos\": [ { \"spinboardId\": 11, \"dataId\": 1, \"level\": 1 } ], \"itemInfos\": [ { \"dataId\": 3, \"count\": 1 } ], \"tutorialInfos\""));
                 game.Answer("SpinboardUnlockRequest", "{ \"spinboardInfo\": { \"spinboardId\": 12, \"dataId\": 2, \"level\": 1 } }");
                 game.Land();
 
