@@ -206,9 +206,10 @@ public class UIBlackMarket : UIBase
             }
             else if (m_screenType == ScreenType.kGuild || i < m_kFirstGoldSlotIndex)
             {
+                // A guild slot past the guild's level waits for the level that opens it; other empty slots are hidden.
                 int requireGuildLevel = m_screenType == ScreenType.kGuild ? getRequireGuildLevel(i) : 0;
-                m_slots[i].Display(requireGuildLevel > 0);
-                if (requireGuildLevel > 0)
+                m_slots[i].Display(requireGuildLevel > getGuildLevel());
+                if (requireGuildLevel > getGuildLevel())
                 {
                     m_slots[i].SetLockGuildSlot(requireGuildLevel);
                 }
@@ -229,6 +230,12 @@ public class UIBlackMarket : UIBase
     {
         UserProperty userProperty = TMonoSingleton<UserManager>.Instance.UserProperty;
         return isCash ? userProperty.blackmarketAddCash + m_kFirstCashSlotIndex : userProperty.blackmarketAddGold + m_kFirstGoldSlotIndex;
+    }
+
+    private int getGuildLevel()
+    {
+        GuildInfo guildInfo = TMonoSingleton<SocialManager>.Instance.MyGuildInfo;
+        return null == guildInfo ? 1 : CommonDCUILogic.CalculateGuildLevel(guildInfo.point);
     }
 
     /// <summary>
@@ -298,6 +305,12 @@ public class UIBlackMarket : UIBase
     private bool isEnoughResource(int price, CurrencyType currencyType)
     {
         if (TMonoSingleton<UserManager>.Instance.IsEnoughResource(price, currencyType))
+        {
+            return true;
+        }
+        // Guild points are the member's own, kept with the guild.
+        GuildMemberInfo memberInfo = TMonoSingleton<SocialManager>.Instance.MyGuildMemberInfo;
+        if (currencyType == CurrencyType.kGuildPoint && null != memberInfo && memberInfo.guildPoint >= price)
         {
             return true;
         }

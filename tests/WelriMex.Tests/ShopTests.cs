@@ -364,6 +364,31 @@ namespace WelriMex.Tests
             }
         }
 
+        // G11: the guild shop is the black market on the guild's stores: their stock, then the slots later guild levels open;
+        // guild points the player doesn't have buy nothing.
+        [Fact]
+        public void GuildShopListsTheGuildStoresByLevel()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                game.Answer("StoreDataRequest", "{ \"storeList\": [ " + storeInfo(9, 0, 0, 3600, stock(1, 10, 1), stock(2, 10, 1)).Replace("\"costType\": 3", "\"costType\": 4") + " ] }");
+                UIBlackMarket shop = (UIBlackMarket)TMonoSingleton<UIManager>.Instance.Open(UIType.kBlackMarket, 2);
+                GameHarness.StepUntil(() => store.GetStoreInfoData(StoreType.kGuild, StoreManager.StoreIDType.Guild_Level1) != null);
+
+                Assert.Equal((int)StoreType.kGuild, game.Sent<StoreDataRequest>().Single().storeType);
+                List<UIBlackMarketSlot> slots = shown<UIBlackMarketSlot>(shop);
+                Assert.Equal(new[] { "x100", "x100", "", "", "", "" }, slots.Select(slot => text(slot, "m_textItemCount")));
+                Assert.Equal(GameHarness.Str("static_guild") + " Lv.2", text(slots[2], "m_textItemName"));
+                Assert.Equal(GameHarness.Str("static_guild") + " Lv.5", text(slots[5], "m_textItemName"));
+
+                slots[0].OnSelectedSlot();
+                shop.OnClickDetailPopupPurchaseButton();
+                GameHarness.StepUntil(() => true);
+                Assert.Empty(game.Sent<StoreStockBuyRequest>());
+            }
+        }
+
         // The friend screen's friend point shop, opened from the lobby, with its first stock's detail shown.
         private static UIFriendShop friendShop(GameHarness game, int cost)
         {
