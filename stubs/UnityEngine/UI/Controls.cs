@@ -8,8 +8,7 @@ namespace UnityEngine.UI
     public class Selectable : UIBehaviour
     {
         public bool interactable { get; set; } = true;
-        // A button made in the editor draws through the Image on its object.
-        public Image image { get { return GetComponent<Image>() ?? gameObject.AddComponent<Image>(); } }
+        public Image image { get { return GetComponent<Image>(); } }
     }
 
     public class Button : Selectable
