@@ -134,7 +134,8 @@ public class StoreManager : TMonoSingleton<StoreManager>
     /// </summary>
     public void UpdateStoreData(StoreType storeType, StoreDataResult data)
     {
-        for (int i = 0; i < data.storeList.Count; ++i)
+        // An answer that lists nothing holds no list.
+        for (int i = 0; null != data.storeList && i < data.storeList.Count; ++i)
         {
             for (int j = 0; j < m_currentStoreDataDict[storeType].storeList.Count; ++j)
             {
