@@ -200,7 +200,7 @@ namespace WelriMex.Tests
             {
                 uid = uid, nickname = "A", level = 3, profileMonsterCardId = 7, currentCharacterId = 1,
                 monsterCardInfos = new List<MonsterCardInfo> { new MonsterCardInfo { cardId = 7, dataId = 1001, grade = 1, level = 1 } },
-                characterInfos = new List<CharacterInfo> { new CharacterInfo { characterId = 1, dataId = 0 } },
+                characterInfos = new List<CharacterInfo> { new CharacterInfo { characterId = 1, dataId = 1 } },
                 spinboardInfos = new List<SpinboardInfo>(), monsterCardDeckInfos = new List<MonsterCardDeckInfo>()
             };
             UIManager.Instance.PopupController.DisplayUserProfilePopup(player);
