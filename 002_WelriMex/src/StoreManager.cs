@@ -46,7 +46,8 @@ public class StoreManager : TMonoSingleton<StoreManager>
     #endregion
     public StoreInfo GetStoreInfoData(StoreType type, StoreIDType IdType)
     {
-        if (m_currentStoreDataDict.ContainsKey(type))
+        // A store answer that lists nothing holds no list.
+        if (m_currentStoreDataDict.ContainsKey(type) && null != m_currentStoreDataDict[type].storeList)
         {
             return m_currentStoreDataDict[type].storeList.Find(storeInfo => (int)storeInfo.storeId == (int)IdType);
         }
@@ -133,7 +134,8 @@ public class StoreManager : TMonoSingleton<StoreManager>
     /// </summary>
     public void UpdateStoreData(StoreType storeType, StoreDataResult data)
     {
-        for (int i = 0; i < data.storeList.Count; ++i)
+        // An answer that lists nothing holds no list.
+        for (int i = 0; null != data.storeList && i < data.storeList.Count; ++i)
         {
             for (int j = 0; j < m_currentStoreDataDict[storeType].storeList.Count; ++j)
             {
@@ -288,7 +290,8 @@ public class StoreManager : TMonoSingleton<StoreManager>
                 {
                     purchaseMarketItem(getStoreType(type), type, productId);
                 }
-                UserManager.Instance.AddReward(result.rewardResult, false);
+                // Gold bought in the currency shop takes the VIP gold bonus.
+                UserManager.Instance.AddReward(type == StoreIDType.Currency_Gold ? UserManager.Instance.VipBag.AttachGoldBuyBonus(result.rewardResult) : result.rewardResult, false);
                 taskDone(string.Empty, result);
                 UIIndicator.Display(false);
             },
@@ -545,6 +548,8 @@ public class StoreManager : TMonoSingleton<StoreManager>
         NetworkManager.Instance.RequestMessage<StorePackageDataRequest, StorePackageDataResult>(storePackageDataRequest,
             (storePackageDataResult) =>
             {
+                // An answer that offers nothing holds no list.
+                storePackageDataResult.storePackageList = storePackageDataResult.storePackageList ?? new List<StorePackageInfo>();
                 storePackageDataResult.storePackageList.Sort(delegate(StorePackageInfo store1, StorePackageInfo store2) {
                     return store1.priority.CompareTo(store2.priority);
                 });

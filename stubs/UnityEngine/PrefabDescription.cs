@@ -6,11 +6,13 @@
 //   <field path>: hidden           the field's object starts inactive
 //   <field path>: <Class>          the field's object carries <Class> (more class names: it carries those too)
 //   <field path>: under <path>     the field's object sits under the object of that field path (not under its owner),
-//                                  as a button's label under its button; <path> may pick a list element: m_pages[1]
+//                                  as a button's label under its button; <path> may pick a list element: m_pages[1],
+//                                  or be ".": the prefab's root
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
 //   /<name>: <Class> ...           the root holds a child object of that name (code finds it by name), described as a
 //                                  field's object is; its own fields are "/<name>.<field>"
-// A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path.
+// A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path,
+// and one element's own statements take its index (m_buttons[0].m_buttonType = free).
 // A scene ("Scenes/<name>.prefab", see SceneManagement) lists objects instead of fields, in order:
 //   <object path>: <Class> ...     an object at that path (slash-separated names from the scene's roots) carrying those
 //   <object path> = <prefab path>  a copy of that prefab, named after the path's last name; "hidden" as above
@@ -93,11 +95,20 @@ namespace UnityEngine
             foreach (string path in m_paths) if (path.StartsWith("/") && path.IndexOf('.') < 0) yield return path;
         }
 
+        // A list element's own statement ("m_buttons[1].m_buttonType") goes before the one its list's elements share.
         internal Statement Find(string path)
         {
-            if (!m_statements.TryGetValue(path, out Statement s)) return null;
-            m_used.Add(path);
-            return s;
+            if (m_statements.TryGetValue(path, out Statement s))
+            {
+                m_used.Add(path);
+                return s;
+            }
+            for (int open = path.LastIndexOf('['); open >= 0; open = open > 0 ? path.LastIndexOf('[', open - 1) : -1)
+            {
+                s = Find(path.Substring(0, open) + path.Substring(path.IndexOf(']', open) + 1));
+                if (s != null) return s;
+            }
+            return null;
         }
 
         // A statement whose field path the prefab never reached is a slip in the file: says which.

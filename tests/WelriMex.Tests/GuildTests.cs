@@ -9,7 +9,13 @@ namespace WelriMex.Tests
 {
     public class GuildTests
     {
-        private const string Me = "{\"playerInfos\":[{\"uid\":10001,\"nickname\":\"Tester\"},{\"uid\":20001,\"nickname\":\"Boss\"}]}";
+        private const string Me = "{\"playerInfos\":[" + "{\"uid\":10001,\"nickname\":\"Tester\"," + Profile + "},{\"uid\":20001,\"nickname\":\"Boss\"," + Profile
+            + "},{\"uid\":20005,\"nickname\":\"Cara\"," + Profile + "},{\"uid\":20006,\"nickname\":\"Dan\"," + Profile + "}]}";
+
+        // What a player's profile popup draws: a character, a spin board and a deck card.
+        private const string Profile = "\"level\":3,\"profileMonsterCardId\":7,\"monsterCardInfos\":[{\"cardId\":7,\"dataId\":1001,\"grade\":1,\"level\":1}],"
+            + "\"characterInfos\":[{\"characterId\":1,\"dataId\":1}],\"currentCharacterId\":1,\"spinboardInfos\":[{\"spinboardId\":1,\"dataId\":1,\"level\":1}],"
+            + "\"currentSpinboardId\":1,\"monsterCardDeckInfos\":[{\"deckId\":1,\"symbol\":1,\"cardId\":7}]";
 
         private static string guildOf(int memberType, ulong admin = 10001)
         {
@@ -17,22 +23,16 @@ namespace WelriMex.Tests
                 + "\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":" + memberType + ",\"guildPoint\":7,\"guildRaidTimestamp\":4102444800}]}";
         }
 
-        // Lands, loads my guild the game's way (GuildUserDataRequest) and opens the guild screen.
+        // Lands and opens the guild screen, which loads my guild (GuildUserDataRequest).
         private static UIGuild openGuild(GameHarness game, string guildUserData, bool newMember = false)
         {
             game.Answer("PlayerDataRequest", Me);
             game.Answer("GuildUserDataRequest", guildUserData);
             game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"desc\":\"old\",\"emblem\":2,\"admin\":10001,\"member\":2,\"point\":1200}]}");
             game.LandSettled();
-            string loaded = null;
-            SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, error => loaded = error);
-            GameHarness.StepUntil(() => loaded != null && !UIIndicator.IsEnable());
             PlayerPrefs.SetInt("userisguildmember_10001", newMember ? 0 : 1);
-            UIGuild view = (UIGuild)UIManager.Instance.GetUI(UIType.kGuild);
-            UIGuildMainView main = view.GetMainView();
-            GameHarness.SetField(main, "m_selectEmblemIconView", GameHarness.Child<UIGuildSelectEmblemIconView>(view, "m_selectEmblemIconView"));
-            main.transform.Find("m_joinRaidView").gameObject.SetActive(false);
-            UIManager.Instance.Open(UIType.kGuild);
+            UIGuild view = (UIGuild)UIManager.Instance.Open(UIType.kGuild);
+            GameHarness.StepUntil(() => game.Sent<GuildUserDataRequest>().Count > 0);
             GameHarness.Wait();
             return view;
         }
@@ -73,21 +73,18 @@ namespace WelriMex.Tests
             {
                 openGuild(game, guildOf(3)).Close();
                 game.Answer("GuildUserDataRequest", "{\"guildInfos\":[{\"guildId\":0}],\"memberInfos\":[{\"uid\":0}]}");
-                string loaded = null;
-                SocialManager.Instance.RequestRoutineGetMyGuildInformation(10001, error => loaded = error);
-                GameHarness.StepUntil(() => loaded != null);
+                UIGuild view = (UIGuild)UIManager.Instance.Open(UIType.kGuild);
+                GameHarness.StepUntil(() => game.Sent<GuildUserDataRequest>().Count == 2 && !UIIndicator.IsEnable());
                 Assert.Null(SocialManager.Instance.MyGuildInfo);
                 Assert.Null(SocialManager.Instance.MyGuildMemberInfo);
                 Assert.Empty(SocialManager.Instance.TotalGuildMemberList);
                 Assert.Equal(0, SocialManager.Instance.GetMyGuildEmblemDataId());
-
-                UIGuild view = (UIGuild)UIManager.Instance.Open(UIType.kGuild);
                 Assert.True(notJoined(view).gameObject.activeSelf);
                 Assert.False(view.GetMainView().gameObject.activeSelf);
             }
         }
 
-        // G2
+        // G2: the emblem picked in the guild screen's picker goes with the form; the new guild's main view shows.
         [Fact]
         public void CreatingAGuildSendsTheFormAndShowsTheNewGuild()
         {
@@ -97,13 +94,19 @@ namespace WelriMex.Tests
                 game.Answer("GuildUserDataRequest", guildOf(1));
                 UIGuildNotYetJoinedGuild join = notJoined(view);
                 join.OnClickCreateGuildButton();
+                join.OnClickEmblemButton();
+                UIGuildSelectEmblemIconView picker = view.GetSelectEmblemIconView();
+                Assert.True(picker.IsEnabled());
+                GameHarness.All<UIGuildSelectEmblemIcon>(picker.transform).Single(icon => icon.GetId() == 3).OnPointerClick(null);
+                picker.OnClickSelectDoneButton();
+                Assert.False(picker.IsEnabled());
                 GameHarness.Child<InputField>(join, "m_inputFieldGuildName").text = "Wolves";
                 GameHarness.Child<InputField>(join, "m_inputFieldGuildDescription").text = "old";
                 join.OnClickCreateViewOkayButton();
                 GameHarness.StepUntil(() => SocialManager.Instance.MyGuildInfo != null);
                 GameHarness.Wait();
                 GuildCreateRequest sent = Assert.Single(game.Sent<GuildCreateRequest>());
-                Assert.Equal(("Wolves", "old", 1U), (sent.name, sent.desc, sent.emblem));
+                Assert.Equal(("Wolves", "old", 3U), (sent.name, sent.desc, sent.emblem));
                 Assert.True(view.GetMainView().gameObject.activeSelf);
             }
         }
@@ -134,6 +137,18 @@ namespace WelriMex.Tests
                 GameHarness.Wait();
                 Assert.Equal(600UL, Assert.Single(game.Sent<GuildJoinCancelRequest>()).guildId);
                 Assert.Empty(SocialManager.Instance.MyGuildJoinInfos);
+
+                // My applications, listed with their cancel buttons; a row's information button tells of the guild.
+                game.Answer("GuildJoinDataRequest", "{\"joinInfos\":[{\"guildId\":600,\"uid\":10001}]}");
+                game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":600,\"name\":\"Bears\",\"desc\":\"We hunt\",\"admin\":20001,\"emblem\":1}]}");
+                join.OnClickMyRequestedGuildsButton();
+                GameHarness.Wait();
+                UIGuildRegisterGuildCell applied = GameHarness.All<UIGuildRegisterGuildCell>(list).Single(c => c.gameObject.activeSelf);
+                Assert.EndsWith("Bears", GameHarness.Child<Text>(applied, "m_textName").text);
+                Assert.True(GameHarness.Child<Transform>(applied, "m_objectCancelButton").gameObject.activeSelf);
+                applied.OnClickInfomationButton();
+                UIContentsDescriptionPopup about = GameHarness.Popup<UIContentsDescriptionPopup>();
+                Assert.Equal(("Bears", "We hunt"), (GameHarness.Child<Text>(about, "m_textTitle").text, GameHarness.Child<Text>(about, "m_textDescription").text));
             }
         }
 
@@ -161,45 +176,60 @@ namespace WelriMex.Tests
             }
         }
 
-        // G4: an accepted applicant becomes a plain member (type 3) and leaves the applicant list.
+        // G4: member and applicant rows open the profile popup with the guild's actions: an accepted applicant
+        // becomes a plain member (type 3) and leaves the applicant list; the master kicks a member.
         [Fact]
-        public void AcceptingAnApplicantMakesAMemberAndBanningRemovesOne()
+        public void MasterAcceptsAnApplicantAndKicksAMemberFromTheirProfiles()
         {
             using (GameHarness game = new GameHarness())
             {
                 game.Answer("GuildJoinRequestDataRequest", "{\"joinInfos\":[{\"guildId\":500,\"uid\":20005},{\"guildId\":500,\"uid\":20006}]}");
-                openGuild(game, guildOf(1));
-                Assert.Equal(2, SocialManager.Instance.GuildJoinInfoListToMyGuild.Count);
+                game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1},{\"uid\":20001,\"guildId\":500,\"memberType\":3}]}");
+                UIGuildMainView main = openGuild(game, guildOf(1)).GetMainView();
+                main.Tab((int)UIGuildMainView.TabType.Members);
+                GameHarness.Wait();
+                Func<string, UIUserProfilePopup> profile = name =>
+                {
+                    GameHarness.All<UIGuildMemberCell>(main.transform).Single(c => c.gameObject.activeSelf && GameHarness.Child<Text>(c, "m_textName").text.EndsWith(name)).OnClickProfileButton();
+                    return GameHarness.Popup<UIUserProfilePopup>();
+                };
+                Func<UIUserProfilePopup, string, bool> shows = (popup, button) => GameHarness.Child<Transform>(popup, button).gameObject.activeSelf;
+
                 int changed = 0;
                 Action onChanged = () => changed++;
                 SocialManager.MyGuildJoinInfoListToMyGuildChanged += onChanged;
                 try
                 {
-                    string done = null;
-                    SocialManager.Instance.RequestGuildAppect(20005, true, error => done = error);
-                    GameHarness.StepUntil(() => done != null);
+                    UIUserProfilePopup applicant = profile("Cara");
+                    Assert.True(shows(applicant, "m_objectAcceptGuildMemberButton") && shows(applicant, "m_objectRejectGuildMemberButton"));
+                    Assert.False(shows(applicant, "m_objectKickGuildMemberButton"));
+                    applicant.OnClickAcceptGuildMemberButton();
+                    GameHarness.StepUntil(() => game.Sent<GuildJoinAcceptRequest>().Count == 1 && !UIIndicator.IsEnable());
                     GuildJoinAcceptRequest sent = Assert.Single(game.Sent<GuildJoinAcceptRequest>());
                     Assert.Equal((20005UL, true), (sent.uid, sent.accept));
                     Assert.Equal(3U, SocialManager.Instance.TotalGuildMemberList.Single(m => m.uid == 20005).memberType);
                     Assert.Equal(20006UL, Assert.Single(SocialManager.Instance.GuildJoinInfoListToMyGuild).uid);
                     Assert.Equal(1, changed);
+                    applicant.CancelButtonClicked();
                 }
                 finally
                 {
                     SocialManager.MyGuildJoinInfoListToMyGuildChanged -= onChanged;
                 }
 
-                loadMembers(game, "{\"uid\":10001,\"guildId\":500,\"memberType\":1},{\"uid\":20007,\"guildId\":500,\"memberType\":3}");
-                string loaded = null;
-                SocialManager.Instance.RequestGuildBan(20007, error => loaded = error + "banned");
-                GameHarness.StepUntil(() => loaded == "banned");
-                Assert.Equal(20007UL, Assert.Single(game.Sent<GuildBanRequest>()).uid);
-                Assert.Null(SocialManager.Instance.FindGuildMemberInfo(20007));
-                Assert.DoesNotContain(SocialManager.Instance.TotalGuildMemberList, m => m.uid == 20007);
+                UIUserProfilePopup member = profile("Boss");
+                Assert.True(shows(member, "m_objectKickGuildMemberButton"));
+                game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1}]}");
+                member.OnClickKickGuildMemberButton();
+                GameHarness.StepUntil(() => game.Sent<GuildBanRequest>().Count == 1 && !UIIndicator.IsEnable());
+                Assert.Equal(20001UL, Assert.Single(game.Sent<GuildBanRequest>()).uid);
+                Assert.Null(SocialManager.Instance.FindGuildMemberInfo(20001));
+                Assert.DoesNotContain(GameHarness.All<UIGuildMemberCell>(main.transform), c => c.gameObject.activeSelf && GameHarness.Child<Text>(c, "m_textName").text.EndsWith("Boss"));
             }
         }
 
-        // G5: emblem from the picker (first one preselected), name for cash, description only when it changed.
+        // G5: the master's settings open before the member list is loaded; emblem from the picker (first one
+        // preselected), name for cash, description only when it changed.
         [Fact]
         public void MasterChangesEmblemNameAndDescription()
         {
@@ -207,8 +237,10 @@ namespace WelriMex.Tests
             {
                 UIGuild view = openGuild(game, guildOf(1));
                 UIGuildMainView main = view.GetMainView();
+                main.OnClickGuildInformationButton();
+                Assert.True(GameHarness.Child<Transform>(main, "m_simpleViewForMaster").gameObject.activeSelf);
                 main.OnClickChangeEmblemButton();
-                GameHarness.Child<UIGuildSelectEmblemIconView>(view, "m_selectEmblemIconView").OnClickSelectDoneButton();
+                GameHarness.Child<UIGuildSelectEmblemIconView>(main, "m_selectEmblemIconView").OnClickSelectDoneButton();
                 GameHarness.Wait();
                 Assert.Equal(1U, Assert.Single(game.Sent<GuildEmblemChangeRequest>()).emblem);
                 Assert.Equal(1, SocialManager.Instance.GetMyGuildEmblemDataId());
@@ -319,9 +351,10 @@ namespace WelriMex.Tests
             }
         }
 
-        // G9, G10: the first check-in of the day adds gp_attendance to my guild points, a repeat adds nothing.
+        // G9, G10: the first check-in of the day adds gp_attendance to my guild points and claims the day's reward,
+        // which the icons show; a repeat adds nothing and claims nothing.
         [Fact]
-        public void AttendanceGivesGuildPointsOnlyWhenNew()
+        public void AttendanceGivesGuildPointsAndTheDaysRewardOnce()
         {
             using (GameHarness game = new GameHarness())
             {
@@ -329,23 +362,22 @@ namespace WelriMex.Tests
                 main.OnClickAttendanceRewardButton();
                 UIGuildAttendanceView attendance = GameHarness.Child<UIGuildAttendanceView>(main, "m_attendanceView");
                 game.Answer("GuildAttendanceRequest", "{\"isNew\":true}");
+                game.Answer("GuildAttendanceRewardRequest", "{\"resultInfo\":{\"gold\":50}}");
                 attendance.OnClickAttendanceButton();
-                GameHarness.Wait();
+                GameHarness.StepUntil(() => game.Sent<GuildAttendanceRewardRequest>().Count == 1 && !UIIndicator.IsEnable());
                 Assert.Equal(17U, SocialManager.Instance.MyGuildMemberInfo.guildPoint);
                 Assert.True(GameHarness.Child<Transform>(attendance, "m_objectAttended").gameObject.activeSelf);
+                Assert.Equal(12550, (int)UserManager.Instance.Gold);
+                UIGuildAttendanceRewardIcon[] icons = GameHarness.All<UIGuildAttendanceRewardIcon>(attendance.transform).ToArray();
+                Assert.Equal(new[] { true, false, false }, icons.Select(icon => icon.gameObject.activeSelf));
+                Assert.Equal("50", icons[0].GetText().text);
 
                 game.Answer("GuildAttendanceRequest", "{\"isNew\":false}");
                 attendance.OnClickAttendanceButton();
                 GameHarness.Wait();
                 Assert.Equal(2, game.Sent<GuildAttendanceRequest>().Count);
+                Assert.Single(game.Sent<GuildAttendanceRewardRequest>());
                 Assert.Equal(17U, SocialManager.Instance.MyGuildMemberInfo.guildPoint);
-
-                game.Answer("GuildAttendanceRewardRequest", "{\"resultInfo\":{\"gold\":50}}");
-                GuildAttendanceRewardResult reward = null;
-                SocialManager.Instance.RequestGuildAttendanceReward(SocialManager.Instance.MyGuildMemberInfo, (error, result) => reward = result);
-                GameHarness.StepUntil(() => reward != null);
-                Assert.Equal(12550, (int)UserManager.Instance.Gold);
-                Assert.NotEqual(0L, SocialManager.Instance.MyGuildMemberInfo.attendanceRewardTimestamp);
             }
         }
 
