@@ -1,7 +1,7 @@
 // The start: does Unity's part for the game (loads its first scene, which holds the boot behaviour, and runs frames)
 // and passes the player's input from standard input to the screen: "press <Type>[n].<Method> [arg]" calls that
-// handler of the n-th active component of that type (0 = first, in printed order; without [n] the last) as a
-// prefab's button would, "type <field> <text>" fills that InputField of the active screen. After each input it
+// handler of the n-th active component of that type (0 = first, in printed order; without [n] the last, or a hidden one
+// that a shown button is wired to) as a prefab's button would, "type <field> <text>" fills that InputField of the active screen. After each input it
 // prints each toast that appeared ("~ text"), the active screens, the texts and slider values they show. It ends on
 // end of input.
 using System;
@@ -85,7 +85,9 @@ public static class Program
                 throw new InputException(typeName + " has no public " + methodName);
             }
             ParameterInfo[] parameters = method.GetParameters();
-            object[] args = parameters.Length == 0 ? null : new object[] { Convert.ChangeType(words.Length > 2 ? words[2] : "0", parameters[0].ParameterType) };
+            // An event argument that text can't give (a pointer event) is left null.
+            bool convertible = parameters.Length > 0 && typeof(IConvertible).IsAssignableFrom(parameters[0].ParameterType);
+            object[] args = parameters.Length == 0 ? null : new object[] { convertible ? Convert.ChangeType(words.Length > 2 ? words[2] : "0", parameters[0].ParameterType) : null };
             method.Invoke(target, args);
         }
         else if (words[0] == "type" && words.Length >= 2)
@@ -132,11 +134,34 @@ public static class Program
         {
             return index < found.Count ? found[index] : null;
         }
+        // A shown button may be wired to a handler of a hidden object (a view over the screen that hid itself).
+        foreach (GameObject root in found.Count == 0 ? roots() : new GameObject[0])
+        {
+            found.AddRange(hidden(root.transform, typeName));
+        }
         GameObject manager = found.Count == 0 ? GameObject.Find(typeName) : null;
         return found.Count > 0 ? found[found.Count - 1] : manager != null ? manager.GetComponent(typeName) as MonoBehaviour : null;
     }
 
     // The boot (until the login scene) and the scene's UI Root.
+    private static IEnumerable<MonoBehaviour> hidden(Transform t, string typeName)
+    {
+        foreach (Component c in t.gameObject.GetComponents<Component>())
+        {
+            if (c is MonoBehaviour mb && mb.GetType().Name == typeName)
+            {
+                yield return mb;
+            }
+        }
+        foreach (Transform child in t)
+        {
+            foreach (MonoBehaviour mb in hidden(child, typeName))
+            {
+                yield return mb;
+            }
+        }
+    }
+
     private static IEnumerable<GameObject> roots()
     {
         foreach (string name in new[] { "GameBoot", "UI Root" })
