@@ -198,7 +198,7 @@ namespace UnityEngine
                     foreach (FieldInfo f in t.GetFields(Members))
                     {
                         if (f.IsInitOnly || f.IsLiteral) continue;
-                        PrefabDescription.Statement s = description?.Find(prefix + f.Name);
+                        PrefabDescription.Statement s = description?.FindElement(prefix + f.Name);
                         if (s == null && (deep || unity || f.IsDefined(typeof(NonSerializedAttribute), false) || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)
                             || f.GetValue(target) != null)) continue;
                         object value = makeValue(f.FieldType, f.Name, owner, prefix + f.Name, s);

@@ -8,8 +8,7 @@
 //   <field path>: under <path>     the field's object sits under the object of that field path (not under its owner),
 //                                  as a button's label under its button; <path> may pick a list element: m_pages[1]
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
-// A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path,
-// and one element's own statements take its index (m_buttons[0].m_buttonType = free).
+// A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path.
 // A scene ("Scenes/<name>.prefab", see SceneManagement) lists objects instead of fields, in order:
 //   <object path>: <Class> ...     an object at that path (slash-separated names from the scene's roots) carrying those
 //   <object path> = <prefab path>  a copy of that prefab, named after the path's last name; "hidden" as above
@@ -86,20 +85,11 @@ namespace UnityEngine
 
         readonly HashSet<string> m_used = new HashSet<string>();
 
-        // A list element's own statement ("m_buttons[1].m_buttonType") goes before the one its list's elements share.
         internal Statement Find(string path)
         {
-            if (m_statements.TryGetValue(path, out Statement s))
-            {
-                m_used.Add(path);
-                return s;
-            }
-            for (int open = path.LastIndexOf('['); open >= 0; open = open > 0 ? path.LastIndexOf('[', open - 1) : -1)
-            {
-                s = Find(path.Substring(0, open) + path.Substring(path.IndexOf(']', open) + 1));
-                if (s != null) return s;
-            }
-            return null;
+            if (!m_statements.TryGetValue(path, out Statement s)) return null;
+            m_used.Add(path);
+            return s;
         }
 
         // A statement whose field path the prefab never reached is a slip in the file: says which.
@@ -107,6 +97,18 @@ namespace UnityEngine
         {
             foreach (string path in m_paths)
                 if (!m_used.Contains(path)) throw new FormatException(m_file + ": no field at " + path);
+        }
+
+        // One list element's own statements take its index (m_buttons[0].m_buttonType = free) and go before the ones
+        // its list's elements share (m_buttons.m_buttonType).
+        internal Statement FindElement(string path)
+        {
+            Statement s = Find(path);
+            for (int open = path.LastIndexOf('['); s == null && open >= 0; open = open > 0 ? path.LastIndexOf('[', open - 1) : -1)
+            {
+                s = FindElement(path.Substring(0, open) + path.Substring(path.IndexOf(']', open) + 1));
+            }
+            return s;
         }
     }
 }
