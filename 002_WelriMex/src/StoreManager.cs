@@ -291,7 +291,7 @@ public class StoreManager : TMonoSingleton<StoreManager>
                     purchaseMarketItem(getStoreType(type), type, productId);
                 }
                 // Gold bought in the currency shop takes the VIP gold bonus.
-                UserManager.Instance.AddReward(type == StoreIDType.Currency_Gold ? UserManager.Instance.VipBag.AttachGoldBuyBonus(result.rewardResult) : result.rewardResult, false);
+                UserManager.Instance.AddReward(type == StoreIDType.Currency_Gold && null != result.rewardResult ? UserManager.Instance.VipBag.AttachGoldBuyBonus(result.rewardResult) : result.rewardResult, false);
                 taskDone(string.Empty, result);
                 UIIndicator.Display(false);
             },
@@ -461,6 +461,7 @@ public class StoreManager : TMonoSingleton<StoreManager>
             {
                 // Lists are sorted by ascending priority before being stored, so UI order follows
                 // priority. List.Sort is not stable, so ties may reorder.
+                storeSummonDataResult.storeSummonList = storeSummonDataResult.storeSummonList ?? new List<StoreSummonInfo>();
                 storeSummonDataResult.storeSummonList.Sort(delegate(StoreSummonInfo store1, StoreSummonInfo store2)
                 {
                     return store1.priority.CompareTo(store2.priority);
