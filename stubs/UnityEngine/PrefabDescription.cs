@@ -95,20 +95,11 @@ namespace UnityEngine
             foreach (string path in m_paths) if (path.StartsWith("/") && path.IndexOf('.') < 0) yield return path;
         }
 
-        // A list element's own statement ("m_buttons[1].m_buttonType") goes before the one its list's elements share.
         internal Statement Find(string path)
         {
-            if (m_statements.TryGetValue(path, out Statement s))
-            {
-                m_used.Add(path);
-                return s;
-            }
-            for (int open = path.LastIndexOf('['); open >= 0; open = open > 0 ? path.LastIndexOf('[', open - 1) : -1)
-            {
-                s = Find(path.Substring(0, open) + path.Substring(path.IndexOf(']', open) + 1));
-                if (s != null) return s;
-            }
-            return null;
+            if (!m_statements.TryGetValue(path, out Statement s)) return null;
+            m_used.Add(path);
+            return s;
         }
 
         // A statement whose field path the prefab never reached is a slip in the file: says which.
@@ -116,6 +107,18 @@ namespace UnityEngine
         {
             foreach (string path in m_paths)
                 if (!m_used.Contains(path)) throw new FormatException(m_file + ": no field at " + path);
+        }
+
+        // One list element's own statements take its index (m_buttons[0].m_buttonType = free) and go before the ones
+        // its list's elements share (m_buttons.m_buttonType).
+        internal Statement FindElement(string path)
+        {
+            Statement s = Find(path);
+            for (int open = path.LastIndexOf('['); s == null && open >= 0; open = open > 0 ? path.LastIndexOf('[', open - 1) : -1)
+            {
+                s = FindElement(path.Substring(0, open) + path.Substring(path.IndexOf(']', open) + 1));
+            }
+            return s;
         }
     }
 }
