@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using UnityEngine;
@@ -7,10 +8,13 @@ using PelbeLor.Library;
 
 /// <summary>
 /// The result screen of a won run: it lists the rewards, and done leaves the dungeon for the lobby
-/// (the login scene, showing the main screen).
+/// (the login scene, showing the main screen). A repeat run that its stop checks left playing enters its
+/// stage again once the rewards have shown.
 /// </summary>
 public class UIResult : UIBase
 {
+    private const float m_kRepeatDelay = 0.5f;
+
     [SerializeField] private Text m_textRewards;
 
     public override void Initialize()
@@ -38,6 +42,11 @@ public class UIResult : UIBase
             builder.AppendLine(string.Format("{0} x{1}", CommonDCUILogic.GetRewardName(reward), reward.amount));
         }
         m_textRewards.text = builder.ToString();
+
+        if (TMonoSingleton<DungeonManager>.Instance.IsRepeatMode())
+        {
+            StartCoroutine(repeatDungeon());
+        }
     }
 
     public override void Close()
@@ -80,5 +89,42 @@ public class UIResult : UIBase
         TMonoSingleton<RendererManager>.Instance.Clear();
         TMonoSingleton<EffectManager>.Instance.Clear();
         SceneManager.Instance.ChangeScene(SceneType.kLoginScene, () => TMonoSingleton<UIManager>.Instance.Open(UIType.kMain));
+    }
+
+    /// <summary>
+    /// Enters the repeated stage again with the same helper, taking its energy as the tower does. When
+    /// stamina is short (the energy condition waits), the wait popup shows until stamina is charged;
+    /// its stop ends the repeat and leaves for the lobby.
+    /// </summary>
+    private IEnumerator repeatDungeon()
+    {
+        yield return new WaitForSeconds(m_kRepeatDelay);
+
+        DungeonManager dungeonManager = TMonoSingleton<DungeonManager>.Instance;
+        RepeatStoryDungeonData repeatData = dungeonManager.repeatStoryDungeonData;
+        int chapter, stage;
+        dungeonManager.GetCurrentDungeonID(out chapter, out stage);
+        StageData stageData = TMonoSingleton<LogicDataManager>.Instance.BattleStoryDataStorage.BattleStoryDataDict[chapter].stageList[stage];
+        UserManager userManager = TMonoSingleton<UserManager>.Instance;
+
+        if (userManager.Stamina < stageData.energy)
+        {
+            TMonoSingleton<UIManager>.Instance.PopupController.DisplayRepeatStoryDungeonWaitForChargeStaminaPopup(stageData.energy);
+            yield return new WaitUntil(() => !repeatData.IsPlaying || userManager.Stamina >= stageData.energy);
+            if (!repeatData.IsPlaying)
+            {
+                leaveDungeon();
+                yield break;
+            }
+        }
+
+        List<HelperInfo> helperInfoList = dungeonManager.DungeonHelperList;
+        dungeonManager.ClearDungeon();
+        TMonoSingleton<RendererManager>.Instance.Clear();
+        TMonoSingleton<EffectManager>.Instance.Clear();
+
+        userManager.Stamina -= stageData.energy;
+        userManager.UserMonsterCardBag.SetFriendMonsterCard(userManager.UserMonsterCardBag.ConvertMonsterCardInfoToClientMonsterCard(0, helperInfoList[0].profileMonster), helperInfoList[0].uid);
+        dungeonManager.EnterNormalDungeon(chapter, stage, repeatData);
     }
 }

@@ -369,6 +369,7 @@ public class UITower : UIBase
     private void joinRepeatStoryDungeon()
     {
         m_joinView.GetRepeatJoinView().RepeatStoryDungeonData.Play();
+        TMonoSingleton<UserManager>.Instance.Stamina -= m_currentStageData.energy;
 
         List<HelperInfo> helperInfoList = TMonoSingleton<DungeonManager>.Instance.DungeonHelperList;
 
