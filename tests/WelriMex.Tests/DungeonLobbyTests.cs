@@ -24,12 +24,10 @@ namespace WelriMex.Tests
 
         private const string ClearedStage1 = "[{\"playType\":1,\"chapter\":1,\"stage\":1,\"clearCount\":1}]";
 
-        // The story screen with the ten stage icons its prefab carries.
+        // The story screen, with the ten stage icons its prefab description gives.
         private static UITower openTower(UIMain main)
         {
             UITower tower = (UITower)UIManager.Instance.GetUI(UIType.kTower);
-            List<UIDungeonIcon> icons = Enumerable.Range(0, 10).Select(i => new GameObject("icon" + i).AddComponent<UIDungeonIcon>()).ToList();
-            GameHarness.SetField(tower.GetDungeonMap(), "m_dungeonIcons", icons);
             main.OnClickTowerButton();
             Assert.Same(tower, UIManager.Instance.GetCurrentUI());
             return tower;
@@ -91,7 +89,6 @@ namespace WelriMex.Tests
                 UITower tower = openTower(land(game, "dungeonClearInfos", ClearedStage1));
                 Text toast = GameHarness.Toasts();
                 GameObject repeatView = tower.transform.Find("m_joinView/m_repeatJoinView").gameObject;
-                repeatView.SetActive(false);
                 tower.GetDungeonMap().Selected(2);
                 tower.OnClickJoinViewRepeatJoinButton();
                 Assert.Equal(GameHarness.Str("message_useclearticketfailed1"), toast.text);
