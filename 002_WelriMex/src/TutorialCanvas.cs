@@ -1,21 +1,41 @@
+using System.Collections;
+using System.Collections.Generic;
+using PelbeLor.Library;
 using UnityEngine;
+using UnityEngine.UI;
+using WelriMex.Logic;
 
 /// <summary>
-/// The overlay a tutorial runs on: it knows which tutorial plays and shows the touch guide until
-/// the delayed step is done.
+/// The overlay a tutorial runs on: it plays the tutorial's contents in order (each shows its message after
+/// its delay; a step that waits for nothing moves on after its interval, one that waits for the first
+/// click moves on at a tap, one that waits for a skill when the skill is used), then ends the tutorial as
+/// its data says: the next tutorial named is the tutorial battle, or the clear request is sent (end 0), or
+/// the tutorial stays until its dungeon is over (end 1, cleared by the dungeon's completion).
 /// </summary>
 [RequireComponent(typeof(Canvas))]
 public class TutorialCanvas : MonoBehaviour
 {
     [SerializeField] private GameObject m_objectTouchGuide;
+    [SerializeField] private GameObject m_objectMessageView;
+    [SerializeField] private Text m_textPortraitName;
+    [SerializeField] private Text m_textMessage;
 
     private TutorialType m_tutorialType = TutorialType.kInvalid;
+    private TutorialData m_data;
+    private int m_contentsIndex;
+    private bool m_isContentsShown;
 
     public void DoTutorial(TutorialType type)
     {
         m_tutorialType = type;
+        m_data = TMonoSingleton<LogicDataManager>.Instance.TutorialDataStorage.TutorialDataDict[(int)type];
+        m_data.contents.Sort((x, y) => x.order.CompareTo(y.order));
         gameObject.SetActive(true);
         m_objectTouchGuide.SetActive(true);
+
+        StopAllCoroutines();
+        m_contentsIndex = 0;
+        StartCoroutine(playContents());
     }
 
     public TutorialType GetTutorialType()
@@ -23,8 +43,85 @@ public class TutorialCanvas : MonoBehaviour
         return m_tutorialType;
     }
 
+    /// <summary>
+    /// A tap on the overlay.
+    /// </summary>
+    public void OnClickScreen()
+    {
+        nextContents(TutorialWaitType.kFirstClick);
+    }
+
+    /// <summary>
+    /// The player used a skill card.
+    /// </summary>
     public void OnDelayAction()
     {
         m_objectTouchGuide.SetActive(false);
+        nextContents(TutorialWaitType.kSkill);
+    }
+
+    private void nextContents(TutorialWaitType waitType)
+    {
+        if (m_isContentsShown && m_contentsIndex < m_data.contents.Count && (TutorialWaitType)m_data.contents[m_contentsIndex].wait_type == waitType)
+        {
+            m_contentsIndex++;
+            StopAllCoroutines();
+            StartCoroutine(playContents());
+        }
+    }
+
+    private IEnumerator playContents()
+    {
+        m_isContentsShown = false;
+        m_objectMessageView.SetActive(false);
+        if (m_contentsIndex >= m_data.contents.Count)
+        {
+            finishContents();
+            yield break;
+        }
+
+        TutorialContents contents = m_data.contents[m_contentsIndex];
+        yield return new WaitForSeconds(contents.delay_time);
+
+        StringBagStorage strings = TMonoSingleton<LogicDataManager>.Instance.StringBagStorage;
+        m_textPortraitName.text = strings.GetString(contents.portrait_name);
+        m_textMessage.text = strings.GetString(contents.center_message);
+        m_objectMessageView.SetActive(true);
+        m_isContentsShown = true;
+
+        if ((TutorialWaitType)contents.wait_type == TutorialWaitType.kNone)
+        {
+            yield return new WaitForSeconds(contents.interval);
+            m_contentsIndex++;
+            StartCoroutine(playContents());
+        }
+    }
+
+    private void finishContents()
+    {
+        m_objectTouchGuide.SetActive(false);
+        TutorialManager tutorialManager = TMonoSingleton<TutorialManager>.Instance;
+        if (m_data.next_tutorial == (int)TutorialType.kTutorial)
+        {
+            TMonoSingleton<DungeonManager>.Instance.EnterTutorial();
+        }
+        else if (m_data.end == 0)
+        {
+            tutorialManager.RequestTutorialResult(() => tutorialManager.TutorialReset());
+        }
+        else if (m_data.end == 1)
+        {
+            StartCoroutine(waitForDungeonEnd());
+        }
+        else
+        {
+            tutorialManager.TutorialReset();
+        }
+    }
+
+    private IEnumerator waitForDungeonEnd()
+    {
+        yield return new WaitUntil(() => null == TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon());
+        TMonoSingleton<TutorialManager>.Instance.TutorialReset();
     }
 }

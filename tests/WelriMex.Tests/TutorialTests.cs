@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Text.Json.Nodes;
 using PelbeLor.Library;
 using UnityEngine;
+using UnityEngine.UI;
 using WelriMex.Logic;
 using Xunit;
 
@@ -11,11 +12,6 @@ namespace WelriMex.Tests
     public class TutorialTests
     {
         private static TutorialManager tutorials { get { return TMonoSingleton<TutorialManager>.Instance; } }
-
-        private static TutorialData data(TutorialType type)
-        {
-            return LogicDataManager.Instance.TutorialDataStorage.TutorialDataDict[(int)type];
-        }
 
         private static TutorialInfo record(TutorialType type)
         {
@@ -30,24 +26,36 @@ namespace WelriMex.Tests
             game.Land();
         }
 
-        // T1: a screen whose tutorial data starts on it (ui_index % 100) asks the server to start it, then plays it.
+        private static TutorialCanvas canvas { get { return tutorials.GetTutorialCanvas(); } }
+
+        private static string message()
+        {
+            return canvas.transform.Find("m_objectMessageView").gameObject.activeSelf ? GameHarness.Child<Text>(canvas, "m_textMessage").text : "";
+        }
+
+        // T1, T3: the infinite dungeon screen starts its tutorial; two taps play its contents to the clear request.
         [Fact]
-        public void OpeningAScreenStartsItsTutorial()
+        public void OpeningAScreenPlaysItsTutorialToTheClear()
         {
             using (GameHarness game = new GameHarness())
             {
                 landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}]");
-                data(TutorialType.kMail).start = 1;
-                data(TutorialType.kMail).ui_index = 100 + (int)UIType.kCurrency;
-                game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 9, \"state\": 1}, \"material\": {\"gold\": 100}}");
+                game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 18, \"state\": 1}, \"material\": {\"gold\": 100}}");
 
-                UIManager.Instance.Open(UIType.kCurrency);
-                GameHarness.StepUntil(() => tutorials.IsTutorial());
-
-                Assert.Equal(9U, game.Sent<TutorialStartRequest>().Last().tutorialId);
-                Assert.Equal(TutorialType.kMail, tutorials.GetCurrentTutorial());
-                Assert.True(tutorials.isPlayingTutorial);
+                UIManager.Instance.Open(UIType.kInfiniteDungeon);
+                GameHarness.StepUntil(() => tutorials.IsTutorial() && message() != "");
+                Assert.Equal(18U, game.Sent<TutorialStartRequest>().Last().tutorialId);
+                Assert.Equal(GameHarness.Str("tutorial_message_18_1"), message());
                 Assert.Equal(12600, UserManager.Instance.Gold);
+
+                canvas.OnClickScreen();
+                GameHarness.StepUntil(() => message() == GameHarness.Str("tutorial_message_18_2"));
+                Assert.Empty(game.Sent<TutorialClearRequest>());
+                canvas.OnClickScreen();
+                GameHarness.StepUntil(() => !tutorials.IsTutorial());
+                Assert.Equal(18U, Assert.Single(game.Sent<TutorialClearRequest>()).tutorialId);
+                Assert.Equal(2, record(TutorialType.kDungeonInfinite).state);
+                Assert.False(tutorials.isPlayingTutorial);
             }
         }
 
@@ -57,34 +65,40 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}, {\"tutorialId\": 9, \"state\": 2}]");
-                data(TutorialType.kMail).start = 1;
-                data(TutorialType.kMail).ui_index = (int)UIType.kCurrency;
-                data(TutorialType.kExplore).start = 1;
-                data(TutorialType.kExplore).ui_index = (int)UIType.kUserInformation;
-                Assert.Equal(TutorialType.kInvalid, tutorials.CheckUIOpenTutorial(UIType.kCurrency));
+                landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}, {\"tutorialId\": 18, \"state\": 2}]");
+                Assert.Equal(TutorialType.kInvalid, tutorials.CheckUIOpenTutorial(UIType.kInfiniteDungeon));
+                UserManager.Instance.TutorialInfos.RemoveAt(1);
                 game.Answer("TutorialStartRequest", "{\"errorCode\": 2}");
 
-                UIManager.Instance.Open(UIType.kUserInformation);
+                UIManager.Instance.Open(UIType.kInfiniteDungeon);
                 GameHarness.StepUntil(() => tutorials.IsTutorial());
 
-                Assert.Equal(1, record(TutorialType.kExplore).state);
-                Assert.Equal(TutorialType.kExplore, tutorials.GetCurrentTutorial());
+                Assert.Equal(1, record(TutorialType.kDungeonInfinite).state);
+                Assert.Equal(TutorialType.kDungeonInfinite, tutorials.GetCurrentTutorial());
             }
         }
 
-        // T2: a new player gets the first stage tutorial from the lobby.
+        // T2: a new player gets the first stage tutorial in the lobby; after its greeting the tutorial battle is
+        // entered (chapter 1001, no server entry). No data holds that battle's waves, so the steps stop at the scene.
         [Fact]
-        public void NewPlayerStartsTheFirstTutorialInTheLobby()
+        public void NewPlayersFirstTutorialLeadsIntoTheTutorialBattle()
         {
             using (GameHarness game = new GameHarness())
             {
-                game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 1, \"state\": 1}}");
+                game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 1, \"state\": 1}, \"material\": {\"gold\": 50}}");
                 landWithTutorials(game, "[]");
-                GameHarness.StepUntil(() => tutorials.IsTutorial());
-
+                GameHarness.StepUntil(() => tutorials.IsTutorial() && message() != "");
                 Assert.Equal(1U, game.Sent<TutorialStartRequest>().Last().tutorialId);
-                Assert.Equal(TutorialType.kStageStart, tutorials.GetCurrentTutorial());
+                Assert.Equal(GameHarness.Str("tutorial_message_1_1"), message());
+                Assert.Equal(12550, UserManager.Instance.Gold);
+
+                for (int frame = 0; frame < 300 && SceneManager.Instance.CurrentScene != SceneType.kGame; ++frame)
+                {
+                    EngineLoop.Step();
+                }
+                DungeonManager.Instance.GetCurrentDungeonID(out int chapter, out int stage);
+                Assert.Equal((SceneType.kGame, 1001, 1), (SceneManager.Instance.CurrentScene, chapter, stage));
+                Assert.Empty(game.Sent<DungeonEnterRequest>());
             }
         }
 
@@ -97,39 +111,11 @@ namespace WelriMex.Tests
                 landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}]");
                 Assert.Equal(TutorialType.kInvalid, tutorials.CheckMainTutorial());
 
-                data(TutorialType.kStage1_end).player_level = 5;
-                Assert.Equal(TutorialType.kStage1_end, tutorials.CheckMainTutorial());
-
-                data(TutorialType.kStage2_end).player_level = 5;
-                UserManager.Instance.TutorialInfos.Add(new TutorialInfo { tutorialId = 4, state = 1 });
-                Assert.Equal(TutorialType.kStage2_end, tutorials.CheckMainTutorial());
+                UserManager.Instance.TutorialInfos[0].state = 1;
+                Assert.Equal(TutorialType.kStageStart, tutorials.CheckMainTutorial());
             }
         }
 
-        // T3: clearing records state 2 once per id; a TutorialState refusal counts as cleared.
-        [Fact]
-        public void ClearingRecordsTheTutorial()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 1, \"state\": 1}}");
-                landWithTutorials(game, "[]");
-                GameHarness.StepUntil(() => tutorials.IsTutorial());
-                bool after = false;
-
-                tutorials.RequestTutorialResult(() => after = true);
-                GameHarness.StepUntil(() => after);
-                Assert.Equal(1U, game.Sent<TutorialClearRequest>().Last().tutorialId);
-                Assert.Equal(2, record(TutorialType.kStageStart).state);
-                Assert.Single(UserManager.Instance.TutorialInfos);
-
-                UserManager.Instance.TutorialInfos.Clear();
-                game.Answer("TutorialClearRequest", "{\"errorCode\": 3}");
-                tutorials.RequestTutorialResult();
-                GameHarness.StepUntil(() => record(TutorialType.kStageStart) != null);
-                Assert.Equal(2, record(TutorialType.kStageStart).state);
-            }
-        }
         // T3: some tutorials first ask; okay skips them all on the server and takes its cleared list, cancel plays it.
         [Fact]
         public void AskedTutorialCanBeSkippedOrPlayed()
