@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using UnityEngine;
 using WelriMex.Data;
 using WelriMex.Logic;
@@ -40,6 +42,20 @@ namespace WelriMex.Tests
         }
 
         // L1: a saved language is read and then overwritten, so the bag stays Korean.
+        // Every string key the game's code names as a literal (static_… and message_…, outside comments) is in the full string set.
+        [Fact]
+        public void EveryKeyTheCodeNamesIsInTheStringBag()
+        {
+            StringBagStorage storage = new StringBagStorage(m_kStringBagPath);
+            storage.ChangeLanguage(storage.CurrentSupportedLanguage);
+            Regex key = new Regex("(?<!\\[)\"((?:static|message)_[a-z0-9_]+)\"");
+            List<string> missing = Directory.EnumerateFiles(Path.Combine(GameHarness.Root, "002_WelriMex", "src"), "*.cs", SearchOption.AllDirectories)
+                .SelectMany(File.ReadLines).Where(line => !line.TrimStart().StartsWith("//"))
+                .SelectMany(line => key.Matches(line).Select(match => match.Groups[1].Value))
+                .Where(name => storage.GetString(name).StartsWith("String Bag Key Not Found")).Distinct().ToList();
+            Assert.Empty(missing);
+        }
+
         [Fact]
         public void SavedLanguageIsOverwrittenWithKorean()
         {
