@@ -14,6 +14,11 @@ public class RankingData
 		this.playerInfo = playerInfo;
 	}
 
+	public PlayerInfo GetPlayerInfo()
+	{
+		return playerInfo;
+	}
+
 	public void SetRankingInfo(RankingInfo rankingInfo)
 	{
 		this.rankingInfo = rankingInfo;

@@ -146,6 +146,11 @@ public class UIMain : UIBase
         openScreen(UIType.kHouse);
     }
 
+    public void OnClickAdventureGuildButton()
+    {
+        TMonoSingleton<UIManager>.Instance.OpenAdventureGuild(null);
+    }
+
     public void OnClickChatButton()
     {
         openScreen(UIType.kChat);
