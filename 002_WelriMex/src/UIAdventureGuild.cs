@@ -17,6 +17,8 @@ public class UIAdventureGuild : UIBase
     [SerializeField] private Text m_textWeekEnergy;
     [SerializeField] private Text m_textFieldRaidCount;
 
+    private bool m_isWeekDeckOpened;
+
     public override void Initialize()
     {
         m_isInitialized = true;
@@ -33,7 +35,8 @@ public class UIAdventureGuild : UIBase
     }
 
     /// <summary>
-    /// Shown again when a screen over it closes: the deck screen goes back to the normal decks.
+    /// Shown again when a screen over it closes: after the week deck, the deck screen goes back to the normal
+    /// decks.
     /// </summary>
     public override void Display(int type = 0)
     {
@@ -45,8 +48,12 @@ public class UIAdventureGuild : UIBase
         m_textWeekEnergy.text = userManager.UserProperty.battleWeekEnergy.ToString();
         m_textFieldRaidCount.text = (null == userManager.BattleFieldRaidInfos ? 0 : userManager.BattleFieldRaidInfos.Count).ToString();
 
-        (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kMonsterCardDeck) as UIMonsterCardDeck).SetDisplayType((int)UIMonsterCardDeck.InventoryType.Adventure);
-        UserMonsterCardBag.SetNormal();
+        if (m_isWeekDeckOpened)
+        {
+            m_isWeekDeckOpened = false;
+            (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kMonsterCardDeck) as UIMonsterCardDeck).SetDisplayType((int)UIMonsterCardDeck.InventoryType.Adventure);
+            UserMonsterCardBag.SetNormal();
+        }
     }
 
     public override void Close()
@@ -100,6 +107,7 @@ public class UIAdventureGuild : UIBase
     public void OnClickWeekDeckButton(int level)
     {
         TMonoSingleton<SoundManager>.Instance.PlaySFX(DCAudioClipBox.GetAudioClip(LobbyAudioClipType.bt_smallButton));
+        m_isWeekDeckOpened = true;
         UserMonsterCardBag.SaveUserDeckNumber((int)DecksType.kWeekDungeonDeck);
         (TMonoSingleton<UIManager>.Instance.GetUI(UIType.kMonsterCardDeck) as UIMonsterCardDeck).SetDisplayType(level);
         TMonoSingleton<UIManager>.Instance.Open(UIType.kMonsterCardDeck);

@@ -88,6 +88,8 @@ public class UIResult : UIBase
         TMonoSingleton<DungeonManager>.Instance.ClearDungeon();
         TMonoSingleton<RendererManager>.Instance.Clear();
         TMonoSingleton<EffectManager>.Instance.Clear();
+        // A week run played with the week deck; the lobby goes back to the normal one.
+        UserMonsterCardBag.SetNormal();
         SceneManager.Instance.ChangeScene(SceneType.kLoginScene, () => TMonoSingleton<UIManager>.Instance.Open(UIType.kMain));
     }
 

@@ -237,7 +237,7 @@ namespace UnityEngine
         static object makeChild(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
         {
             Type type = s?.m_class == null ? ft : FindComponent(s.m_class);
-            if (type == null || !(ft.IsAssignableFrom(type) || ft == typeof(GameObject) && typeof(Component).IsAssignableFrom(type)))
+            if (type == null || !(ft.IsAssignableFrom(type) || (ft == typeof(GameObject) || ft == typeof(Transform)) && typeof(Component).IsAssignableFrom(type)))
                 throw new InvalidOperationException(owner.gameObject.m_description.m_file + ": " + path + ": no component " + s.m_class + " fits " + ft.Name);
             GameObject child = new GameObject(name);
             child.m_description = owner.gameObject.m_description;
@@ -245,7 +245,7 @@ namespace UnityEngine
             if (s != null && s.m_hidden) child.m_activeSelf = false;
             child.transform.SetParent(owner, false);
             Component c = type == typeof(GameObject) ? null : child.AddComponent(type);
-            return ft == typeof(GameObject) ? child : (object)c;
+            return ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)c;
         }
 
         static object makeList(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)
