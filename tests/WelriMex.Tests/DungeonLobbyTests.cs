@@ -186,23 +186,140 @@ namespace WelriMex.Tests
             }
         }
 
+        // The adventure hub from the lobby's button, with the week's data: this week's deck 11 and its chapters.
+        private static UIAdventureGuild openHub(GameHarness game, string weekDeckTimestamp)
+        {
+            UIMain main = land(game, "monsterCardDeckInfos", "[" + string.Join(",", Enumerable.Range(1, 4).Select(s => "{\"deckId\":1,\"symbol\":" + s + ",\"cardId\":" + (100 + s) + "}," +
+                "{\"deckId\":11,\"symbol\":" + s + ",\"cardId\":" + (100 + s) + ",\"equipTimestamp\":" + weekDeckTimestamp + "}")) + "]");
+            UserManager.Instance.UserProperty.battleWeekEnergy = 2;
+            UserManager.Instance.UserProperty.dayOfWeekEnergy = 3;
+            game.Answer("BattleInfiniteDataRequest", "{\"battleInfiniteInfo\":{\"stamina\":3,\"lastStaminaUpdateTimestamp\":" + TimeUtility.GetUnixTimestamp(DateTime.UtcNow) + "},\"rankingInfos\":[{\"uid\":20001,\"ranking\":1,\"score\":9}]}");
+            game.Answer("BattleFieldRaidDataRequest", "{\"raidInfos\":[{\"scheduleId\":7,\"raidId\":1,\"boss\":{\"dataId\":3,\"atk\":1,\"life\":500},\"damage\":100}]}");
+            game.Answer("BattleWeekDataRequest", "{\"startDate\":" + TimeUtility.GetUnixTimestamp(DateTime.UtcNow.AddDays(-1)) + ",\"easyChapter\":1,\"hardChapter\":2}");
+            game.Answer("DungeonHelperRequest", "{\"helpers\":[{\"uid\":20002,\"profileMonster\":{\"cardId\":8,\"dataId\":1003,\"grade\":1,\"level\":1}}]}");
+            main.OnClickAdventureGuildButton();
+            GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIAdventureGuild);
+            return (UIAdventureGuild)UIManager.Instance.GetCurrentUI();
+        }
+
+        // Picks the helper in the friend card view that the mode opened and joins.
+        private static void joinWithTheHelper()
+        {
+            GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIFriendCardView);
+            UIFriendCardView view = (UIFriendCardView)UIManager.Instance.GetCurrentUI();
+            Transform slots = view.transform.Find("m_slotTemplate").parent;
+            slots.GetChild(slots.childCount - 1).GetComponent<UIMonsterCardSlot>().OnSelectSlot();
+            view.OnClickJoinDungeonButton();
+        }
+
         // D7: the hub loads infinite, field raid and week data in turn; a week deck from before this week is emptied slot by slot.
         [Fact]
         public void AdventureHubEmptiesAWeekDeckFromAnEarlierWeek()
         {
             using (GameHarness game = new GameHarness())
             {
-                land(game, "monsterCardDeckInfos", "[" + string.Join(",", Enumerable.Range(1, 4).Select(s => "{\"deckId\":1,\"symbol\":" + s + ",\"cardId\":" + (100 + s) + "}," +
-                    "{\"deckId\":11,\"symbol\":" + s + ",\"cardId\":" + (100 + s) + ",\"equipTimestamp\":1000}")) + "]");
-                game.Answer("BattleInfiniteDataRequest", "{\"battleInfiniteInfo\":{\"lastClearLevel\":1}}");
-                game.Answer("BattleWeekDataRequest", "{\"startDate\":" + TimeUtility.GetUnixTimestamp(DateTime.UtcNow.AddDays(-1)) + "}");
-                UIManager.Instance.OpenAdventureGuild(null);
-                GameHarness.StepUntil(() => game.Sent<MonsterCardEquipRequest>().Count == 4);
+                openHub(game, "1000");
                 Assert.Equal(new[] { "BattleInfiniteDataRequest", "BattleFieldRaidDataRequest", "BattleWeekDataRequest" },
                     game.Server.Requests.Select(r => r.request.GetType().Name).Where(n => n.StartsWith("Battle")).Take(3));
                 List<MonsterCardEquipRequest> unequips = game.Sent<MonsterCardEquipRequest>();
                 Assert.All(unequips, u => Assert.Equal((11U, 0UL), (u.deckId, u.cardId)));
                 Assert.Equal(new uint[] { 1, 2, 3, 4 }, unequips.Select(u => u.pos));
+            }
+        }
+
+        // D7: the hub's hard week dungeon enters the week's hard chapter with the week deck and takes a week energy;
+        // an emptied week deck is refused.
+        [Fact]
+        public void WeekDungeonIsEnteredWithTheWeekDeck()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIAdventureGuild hub = openHub(game, TimeUtility.GetUnixTimestamp(DateTime.UtcNow).ToString());
+                game.Answer("BattleWeekEnterRequest", "{\"dungeonInfo\":{\"instanceId\":5151,\"waves\":[{\"monsters\":{\"1\":{\"dataId\":2,\"atk\":1,\"life\":60}}}]}}");
+                hub.OnClickWeekDungeonButton(2);
+                GameHarness.StepUntil(() => game.Sent<BattleWeekEnterRequest>().Count == 1 && UserManager.Instance.UserProperty.battleWeekEnergy == 1);
+                BattleWeekEnterRequest sent = game.Sent<BattleWeekEnterRequest>()[0];
+                Assert.Equal((2U, 2U, 1U), (sent.weekId, sent.chapter, sent.stage));
+                Assert.Equal(11, UserMonsterCardBag.m_currentSelectedDeckNumber);
+
+                UserManager.Instance.UserMonsterCardBag.UpdateDeck(11, 3, 0);
+                Text toast = GameHarness.Toasts();
+                hub.OnClickWeekDungeonButton(1);
+                Assert.Equal(GameHarness.Str("message_decksymbolempty"), toast.text);
+            }
+        }
+
+        // D6: the hub's day-of-week dungeons open on a symbol open today; a stage is entered with the helper.
+        [Fact]
+        public void DayOfWeekDungeonIsEnteredFromTheHub()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIAdventureGuild hub = openHub(game, TimeUtility.GetUnixTimestamp(DateTime.UtcNow).ToString());
+                hub.OnClickDayOfWeekDungeonButton();
+                UIDayOfWeekDungeonView view = Assert.IsType<UIDayOfWeekDungeonView>(UIManager.Instance.GetCurrentUI());
+                DayOfWeek day = DateTime.UtcNow.AddHours(LogicDataManager.Instance.GlobalValueDataStorage.GlobalValueData.time_offset).DayOfWeek;
+                int symbol = DungeonManager.Instance.GetOpenedSymbolDict(day).First(pair => pair.Value).Key;
+
+                view.OnClickStageButton(2);
+                joinWithTheHelper();
+                GameHarness.StepUntil(() => game.Sent<BattleDayOfWeekEnterRequest>().Count == 1);
+                BattleDayOfWeekEnterRequest sent = game.Sent<BattleDayOfWeekEnterRequest>()[0];
+                Assert.Equal(((uint)symbol, 2U, 20002UL), (sent.chapter, sent.stage, sent.helper));
+            }
+        }
+
+        // D8: the hub's field raid shows its boss; its next stage is joined with the helper for the stage's energy.
+        [Fact]
+        public void FieldRaidIsJoinedFromTheHub()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIAdventureGuild hub = openHub(game, TimeUtility.GetUnixTimestamp(DateTime.UtcNow).ToString());
+                hub.OnClickFieldRaidButton(0);
+                UIFieldRaidView view = Assert.IsType<UIFieldRaidView>(UIManager.Instance.GetCurrentUI());
+                GameHarness.StepUntil(() => view.transform.Find("m_transformBossParent").childCount == 1);
+                view.OnClickFieldRaidViewNextButton();
+                view.OnClickJoinFieldRaidViewNextButton();
+                joinWithTheHelper();
+                GameHarness.StepUntil(() => game.Sent<BattleFieldRaidEnterRequest>().Count == 1);
+                BattleFieldRaidEnterRequest sent = game.Sent<BattleFieldRaidEnterRequest>()[0];
+                Assert.Equal((7U, 1U, 20002UL), (sent.fieldRaidId, sent.stage, sent.helper));
+                Assert.Equal(65, UserManager.Instance.Stamina);
+            }
+        }
+
+        // D9, R1: the hub's infinite dungeon lists the top rankers in cells (their player data asked for once), a
+        // ranker's deck and the rank rewards open over it, and start enters with the helper.
+        [Fact]
+        public void InfiniteDungeonShowsItsRankersAndIsEntered()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIAdventureGuild hub = openHub(game, TimeUtility.GetUnixTimestamp(DateTime.UtcNow).ToString());
+                game.Answer("BattleInfiniteRankingRequest", "{\"rankingInfos\":[{\"uid\":20001,\"ranking\":1,\"score\":9},{\"uid\":10001,\"ranking\":2,\"score\":4}]}");
+                game.Answer("PlayerDataRequest", "{\"playerInfos\":[{\"uid\":20001,\"nickname\":\"Rival\",\"level\":9,\"currentDeckId\":1,\"monsterCardInfos\":[{\"cardId\":7,\"dataId\":1002,\"grade\":1,\"level\":3},{\"cardId\":8,\"dataId\":1003,\"grade\":1,\"level\":3}],"
+                    + "\"monsterCardDeckInfos\":[{\"deckId\":1,\"symbol\":2,\"cardId\":8},{\"deckId\":1,\"symbol\":1,\"cardId\":7}]},{\"uid\":10001,\"nickname\":\"Tester\",\"level\":5}]}");
+                hub.OnClickInfiniteDungeonButton();
+                GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIInfiniteDungeonView);
+                UIInfiniteDungeonView view = (UIInfiniteDungeonView)UIManager.Instance.GetCurrentUI();
+                Assert.Equal(new List<ulong> { 20001, 10001 }, Assert.Single(game.Sent<PlayerDataRequest>()).playerList);
+                List<UIInfiniteDungeonRankCell> cells = GameHarness.All<UIInfiniteDungeonRankCell>(view.transform).ToList();
+                Assert.Equal(2, cells.Count);
+                Assert.Contains("Rival", GameHarness.Child<Text>(cells[0], "m_textNickname").text);
+                Assert.Equal("2", GameHarness.Child<Text>(view, "m_textMyRanking").text);
+
+                cells[0].OnClickCell();
+                Transform deck = view.transform.Find("m_deckViewer");
+                Assert.True(deck.gameObject.activeSelf);
+                Assert.Equal(new uint[] { 1002, 1003 }, GameHarness.All<UIMonsterCardSlot>(deck).Take(2).Select(slot => slot.GetCurrentMonsterCard().DataId));
+                view.OnClickRewardInformationButton();
+                Assert.Equal(GameHarness.Str("static_highrank") + " 10%", GameHarness.All<Text>(view.transform.Find("m_rewardInformationViewer")).First(t => t.name == "m_textListGradeLine[2]").text);
+
+                view.OnClickStartButton();
+                joinWithTheHelper();
+                GameHarness.StepUntil(() => game.Sent<BattleInfiniteEnterRequest>().Count == 1);
+                Assert.Equal(20002UL, game.Sent<BattleInfiniteEnterRequest>()[0].helper);
             }
         }
     }
