@@ -4,8 +4,8 @@ using WelriMex.Logic;
 using PelbeLor.Library;
 
 /// <summary>
-/// The story stage's join view: stage name and energy cost; it checks the player may enter, and
-/// holds the repeat-run settings.
+/// The story stage's join view: stage name and energy cost; it checks the player may enter, holds the
+/// repeat-run settings and sweeps a cleared stage with a clear ticket.
 /// </summary>
 public class UIJoinStoryDungeonView : MonoBehaviour
 {
@@ -14,6 +14,8 @@ public class UIJoinStoryDungeonView : MonoBehaviour
     [SerializeField] private UIStoryDungeonRepeatJoinView m_repeatJoinView;
 
     private StageData m_stageData;
+    private int m_chapterDataId;
+    private int m_stageNumber;
 
     public UIStoryDungeonRepeatJoinView GetRepeatJoinView()
     {
@@ -23,6 +25,8 @@ public class UIJoinStoryDungeonView : MonoBehaviour
     public void SetStage(int chapterDataId, int stageNumber, StageData stageData)
     {
         m_stageData = stageData;
+        m_chapterDataId = chapterDataId;
+        m_stageNumber = stageNumber;
         m_textStageName.text = string.Format("{0}-{1} {2}", chapterDataId % 100, stageNumber, TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(stageData.stage_name));
         m_textEnergy.text = stageData.energy.ToString();
     }
@@ -75,5 +79,45 @@ public class UIJoinStoryDungeonView : MonoBehaviour
             return false;
         }
         return true;
+    }
+
+    /// <summary>
+    /// Sweeps the cleared stage with one clear ticket (the VIP benefit's count): the run's rewards come at
+    /// once, for the stage's energy as entering would take.
+    /// </summary>
+    public void OnClickClearTicketButton()
+    {
+        TMonoSingleton<SoundManager>.Instance.PlaySFX(DCAudioClipBox.GetAudioClip(LobbyAudioClipType.bt_smallButton));
+        UserManager userManager = TMonoSingleton<UserManager>.Instance;
+        string message = null;
+        if (null == TMonoSingleton<DungeonManager>.Instance.FindStoryDungeonClearInfo(m_chapterDataId, m_stageNumber))
+        {
+            message = "message_useclearticketfailed1";
+        }
+        else if (userManager.VipBag.GetBenefitValue(VipBenefitType.kDungeonClearTicket) <= 0)
+        {
+            message = "message_notenoughclearticket";
+        }
+        else if (!ProcessJoinDungeon())
+        {
+            return;
+        }
+
+        if (null != message)
+        {
+            TMonoSingleton<UIDescriptionText>.Instance.AddMessage(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(message));
+            return;
+        }
+
+        int energy = m_stageData.energy;
+        TMonoSingleton<DungeonManager>.Instance.RequestUseClearTicket(m_chapterDataId, m_stageNumber, 1, (string error, System.Collections.Generic.List<RewardResultInfo> rewards) =>
+        {
+            if (string.IsNullOrEmpty(error))
+            {
+                userManager.Stamina -= energy;
+                userManager.VipBag.UseBenefit(VipBenefitType.kDungeonClearTicket, 1);
+                TMonoSingleton<UIDescriptionText>.Instance.AddMessage(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_useclearticketsucceed"));
+            }
+        });
     }
 }

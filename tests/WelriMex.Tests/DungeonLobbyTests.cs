@@ -123,29 +123,35 @@ namespace WelriMex.Tests
             }
         }
 
-        // D4: each sweep's reward is added before the callback; a failure reports the error and no rewards.
+        // D4: the join view of a cleared stage sweeps it with a clear ticket: the rewards and the stage's energy at
+        // once, a ticket used; an uncleared stage and a failed sweep change nothing.
         [Fact]
-        public void ClearTicketsGiveEachRunsReward()
+        public void ClearTicketSweepsAClearedStage()
         {
             using (GameHarness game = new GameHarness())
             {
-                land(game);
-                game.Answer("DungeonUseClearTicketRequest", "{\"rewardResults\":[{\"gold\":10},{\"gold\":10},{\"gold\":10}]}");
-                string error = null;
-                List<RewardResultInfo> rewards = null;
-                DungeonManager.Instance.RequestUseClearTicket(1, 2, 3, (e, r) => { error = e; rewards = r; });
-                GameHarness.StepUntil(() => error != null);
+                game.Answer("VipDataRequest", "{\"vipInfos\":[{\"benefitType\":11,\"value\":2}]}");
+                UITower tower = openTower(land(game, "dungeonClearInfos", ClearedStage1));
+                Text toast = GameHarness.Toasts();
+                UIJoinStoryDungeonView stageView = joinView(tower).GetComponent<UIJoinStoryDungeonView>();
+                tower.GetDungeonMap().Selected(2);
+                stageView.OnClickClearTicketButton();
+                Assert.Equal(GameHarness.Str("message_useclearticketfailed1"), toast.text);
+                Assert.Empty(game.Sent<DungeonUseClearTicketRequest>());
+
+                tower.OnClickJoinViewBackButton();
+                tower.GetDungeonMap().Selected(1);
+                game.Answer("DungeonUseClearTicketRequest", "{\"rewardResults\":[{\"gold\":10}]}");
+                stageView.OnClickClearTicketButton();
+                GameHarness.StepUntil(() => toast.text == GameHarness.Str("message_useclearticketsucceed"));
                 DungeonUseClearTicketRequest sent = Assert.Single(game.Sent<DungeonUseClearTicketRequest>());
-                Assert.Equal((1U, 2U, 3U), (sent.chapter, sent.stage, sent.count));
-                Assert.Equal(("", 3), (error, rewards.Count));
-                Assert.Equal(12530, (int)UserManager.Instance.Gold);
+                Assert.Equal((1U, 1U, 1U), (sent.chapter, sent.stage, sent.count));
+                Assert.Equal((12510, 65, 1), ((int)UserManager.Instance.Gold, UserManager.Instance.Stamina, UserManager.Instance.VipBag.GetBenefitValue(VipBenefitType.kDungeonClearTicket)));
 
                 game.Answer("DungeonUseClearTicketRequest", "{\"errorCode\":1}");
-                error = null;
-                DungeonManager.Instance.RequestUseClearTicket(1, 2, 3, (e, r) => { error = e; rewards = r; });
-                GameHarness.StepUntil(() => error != null);
-                Assert.Equal(("ServerError", null), (error, rewards));
-                Assert.Equal(12530, (int)UserManager.Instance.Gold);
+                stageView.OnClickClearTicketButton();
+                GameHarness.StepUntil(() => game.Sent<DungeonUseClearTicketRequest>().Count == 2 && !UIIndicator.IsEnable());
+                Assert.Equal((12510, 65, 1), ((int)UserManager.Instance.Gold, UserManager.Instance.Stamina, UserManager.Instance.VipBag.GetBenefitValue(VipBenefitType.kDungeonClearTicket)));
             }
         }
 
