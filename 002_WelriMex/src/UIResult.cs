@@ -47,6 +47,48 @@ public class UIResult : UIBase
         {
             StartCoroutine(repeatDungeon());
         }
+        else
+        {
+            offerFriendRequestToHelper();
+        }
+    }
+
+    /// <summary>
+    /// After a run with a helper who is no friend and may be asked, offers to send its owner a friend request.
+    /// </summary>
+    private void offerFriendRequestToHelper()
+    {
+        UserManager userManager = TMonoSingleton<UserManager>.Instance;
+        ClientMonsterCard friendCard = userManager.UserMonsterCardBag.FriendMonsterCard;
+        ulong ownerUid = userManager.UserMonsterCardBag.FriendMonsterCardOwnerUid;
+        UserFriendBag friendBag = userManager.FriendBag;
+        if (null == friendCard || friendBag.IsFriend(ownerUid) || friendBag.HaveFriendInfo(ownerUid) || !friendBag.AllowRequestFriend(ownerUid) || !friendBag.AllowAddNewFriend())
+        {
+            return;
+        }
+
+        PlayerInfo owner;
+        if (!TMonoSingleton<SocialManager>.Instance.PlayerDict.TryGetValue(ownerUid, out owner))
+        {
+            owner = new PlayerInfo();
+            owner.uid = ownerUid;
+        }
+
+        PopupViewDelegate popupViewDelegate = new PopupViewDelegate();
+        popupViewDelegate.ButtonClicked += delegate (int index)
+        {
+            if (index == 1)
+            {
+                TMonoSingleton<SocialManager>.Instance.RequestFriendRequest(ownerUid, (string error) =>
+                {
+                    if (string.IsNullOrEmpty(error))
+                    {
+                        TMonoSingleton<UIDescriptionText>.Instance.AddMessage(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_friendrequestsent"));
+                    }
+                });
+            }
+        };
+        TMonoSingleton<UIManager>.Instance.PopupController.DisplayDungeonRequestFriendPopup(friendCard, owner, popupViewDelegate);
     }
 
     public override void Close()

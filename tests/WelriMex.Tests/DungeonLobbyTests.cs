@@ -192,6 +192,29 @@ namespace WelriMex.Tests
             }
         }
 
+        // D5: after a run with a stranger's helper card the result offers a friend request to its owner; okay sends
+        // it, and the next result with that helper offers nothing.
+        [Fact]
+        public void ResultOffersToBefriendTheHelper()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                land(game);
+                UserMonsterCardBag bag = UserManager.Instance.UserMonsterCardBag;
+                bag.SetFriendMonsterCard(bag.GetCurrentDeckCards()[1], 20002);
+                UIManager.Instance.Open(UIType.kResult);
+                UIDungeonRequestFriendPopup offer = GameHarness.Popup<UIDungeonRequestFriendPopup>();
+                Assert.NotNull(offer);
+                Text toast = GameHarness.Toasts();
+                offer.OkayButtonClicked();
+                GameHarness.StepUntil(() => toast.text == GameHarness.Str("message_friendrequestsent"));
+                Assert.Equal(20002UL, Assert.Single(game.Sent<FriendRequestRequest>()).friendUid);
+
+                UIManager.Instance.Open(UIType.kResult);
+                Assert.Null(GameHarness.Popup<UIDungeonRequestFriendPopup>());
+            }
+        }
+
         // The adventure hub from the lobby's button, with the week's data: this week's deck 11 and its chapters.
         private static UIAdventureGuild openHub(GameHarness game, string weekDeckTimestamp)
         {
