@@ -123,6 +123,46 @@ namespace WelriMex.Tests
             }
         }
 
+        // D3: a repeat run takes the stage's energy at each entry and enters again from its result; short of
+        // energy with "wait" it waits in the charge popup until stamina is back, and its stop leaves for the lobby.
+        [Fact]
+        public void RepeatRunEntersAgainUntilStopped()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.EditLanding(landing => { landing["userInfo"]["spinboard"] = 9; landing["spinboardInfos"] = JsonNode.Parse("[{\"spinboardId\":9,\"dataId\":1,\"level\":1}]"); });
+                UITower tower = openTower(land(game, "dungeonClearInfos", ClearedStage1));
+                game.Answer("DungeonHelperRequest", "{\"helpers\":[{\"uid\":20001,\"profileMonster\":{\"cardId\":7,\"dataId\":1002,\"grade\":1,\"level\":1}}]}");
+                game.Answer("DungeonEnterRequest", "{\"dungeonInfo\":{\"instanceId\":4242,\"waves\":[{\"monsters\":{\"1\":{\"dataId\":2,\"atk\":1,\"life\":60}}}]}}");
+                tower.GetDungeonMap().Selected(1);
+                tower.OnClickJoinViewRepeatJoinButton();
+                tower.OnClickRepeatJoinViewDoneButton();
+                GameHarness.StepUntil(() => SceneManager.Instance.CurrentScene == SceneType.kGame && DungeonManager.Instance.GetCurrentDungeon() != null);
+                Assert.Equal(65, UserManager.Instance.Stamina);
+
+                UIManager.Instance.Open(UIType.kResult);
+                GameHarness.StepUntil(() => game.Sent<DungeonEnterRequest>().Count == 2);
+                DungeonEnterRequest again = game.Sent<DungeonEnterRequest>()[1];
+                Assert.Equal((1U, 1U, 20001UL), (again.chapter, again.stage, again.helper));
+                Assert.Equal((60, 2), (UserManager.Instance.Stamina, DungeonManager.Instance.repeatStoryDungeonData.RepeatCount));
+
+                GameHarness.StepUntil(() => DungeonManager.Instance.GetCurrentDungeon() != null);
+                UserManager.Instance.Stamina = 3;
+                UIManager.Instance.Open(UIType.kResult);
+                GameHarness.StepUntil(() => GameHarness.Popup<UIRepeatStoryDungeonWaitForChargePopup>() != null);
+                UserManager.Instance.Stamina = 5;
+                GameHarness.StepUntil(() => game.Sent<DungeonEnterRequest>().Count == 3);
+                Assert.Equal(0, UserManager.Instance.Stamina);
+
+                GameHarness.StepUntil(() => DungeonManager.Instance.GetCurrentDungeon() != null);
+                UIManager.Instance.Open(UIType.kResult);
+                GameHarness.StepUntil(() => GameHarness.Popup<UIRepeatStoryDungeonWaitForChargePopup>() != null);
+                GameHarness.Popup<UIRepeatStoryDungeonWaitForChargePopup>().OnClickStopButton();
+                GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIMain);
+                Assert.Equal(3, game.Sent<DungeonEnterRequest>().Count);
+            }
+        }
+
         // D4: the join view of a cleared stage sweeps it with a clear ticket: the rewards and the stage's energy at
         // once, a ticket used; an uncleared stage and a failed sweep change nothing.
         [Fact]
