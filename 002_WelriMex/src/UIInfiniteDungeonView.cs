@@ -47,7 +47,8 @@ public class UIInfiniteDungeonView : UIBase
     public override void Display(int type = 0)
     {
         base.Display(type);
-        m_textEnergy.text = TMonoSingleton<UserManager>.Instance.BattleInfiniteEnergy.ToString();
+        UserManager userManager = TMonoSingleton<UserManager>.Instance;
+        m_textEnergy.text = null == userManager.BattleInfiniteInfo ? string.Empty : userManager.BattleInfiniteEnergy.ToString();
         m_deckViewer.Display(false);
         m_rewardInformationViewer.Display(false);
     }

@@ -255,9 +255,11 @@ namespace WelriMex.Tests
             }
         }
 
-        // The adventure hub from the lobby's button, with the week's data: this week's deck 11 and its chapters.
+        // The adventure hub from the lobby's button (its screens' tutorials done), with the week's data: deck 11 and
+        // the week's chapters.
         private static UIAdventureGuild openHub(GameHarness game, string weekDeckTimestamp)
         {
+            game.EditLanding(landing => landing["tutorialInfos"] = JsonNode.Parse("[{\"tutorialId\":1,\"state\":2},{\"tutorialId\":18,\"state\":2}]"));
             UIMain main = land(game, "monsterCardDeckInfos", "[" + string.Join(",", Enumerable.Range(1, 4).Select(s => "{\"deckId\":1,\"symbol\":" + s + ",\"cardId\":" + (100 + s) + "}," +
                 "{\"deckId\":11,\"symbol\":" + s + ",\"cardId\":" + (100 + s) + ",\"equipTimestamp\":" + weekDeckTimestamp + "}")) + "]");
             UserManager.Instance.UserProperty.battleWeekEnergy = 2;
