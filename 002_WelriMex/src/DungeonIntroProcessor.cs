@@ -2,7 +2,7 @@ using PelbeLor.Library;
 
 /// <summary>
 /// Start of a run: both sides are built, the character runs in while the monsters stand, and after
-/// the run-in the turns start.
+/// the run-in (and the stage's story, if it has one) the turns start.
 /// </summary>
 public class DungeonIntroProcessor : IStateProcessor
 {
@@ -25,8 +25,12 @@ public class DungeonIntroProcessor : IStateProcessor
             {
                 return;
             }
-            m_parent.GetUser().GetCreatureGroup().ChangeState(CreatureState.kBattleIdle, true);
-            m_parent.ChangeState(WelriMex.Logic.DungeonState.kPlaying, true);
+            // A story stage tells its story before the turns start.
+            TMonoSingleton<StoryManager>.Instance.PlayStageStory(m_parent, delegate
+            {
+                m_parent.GetUser().GetCreatureGroup().ChangeState(CreatureState.kBattleIdle, true);
+                m_parent.ChangeState(WelriMex.Logic.DungeonState.kPlaying, true);
+            });
         });
     }
 

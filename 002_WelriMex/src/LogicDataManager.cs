@@ -49,6 +49,7 @@ public class LogicDataManager : TMonoSingleton<LogicDataManager>
     public SpinboardDataStorage SpinboardDataStorage { get; private set; }
     public SceneDataStorage SceneDataStorage { get; private set; }
     public TutorialDataStorage TutorialDataStorage { get; private set; }
+    public StoryDataStorage StoryDataStorage { get; private set; }
 
     public override void Initialize()
     {
@@ -91,5 +92,6 @@ public class LogicDataManager : TMonoSingleton<LogicDataManager>
         SpinboardDataStorage = new SpinboardDataStorage(m_kDataPath);
         SceneDataStorage = new SceneDataStorage(m_kDataPath);
         TutorialDataStorage = new TutorialDataStorage(m_kDataPath);
+        StoryDataStorage = new StoryDataStorage(m_kDataPath);
     }
 }

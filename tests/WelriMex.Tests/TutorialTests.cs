@@ -140,6 +140,31 @@ namespace WelriMex.Tests
             }
         }
 
+        // T4: story stage 1-3 tells its story before the battle: its monster walks in under the first line, the
+        // character's line follows, then the turns start.
+        [Fact]
+        public void StoryStageTellsItsStoryBeforeTheBattle()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.EditLanding(landing => { landing["userInfo"]["spinboard"] = 9; landing["spinboardInfos"] = JsonNode.Parse("[{\"spinboardId\":9,\"dataId\":1,\"level\":1}]"); });
+                game.Answer("DungeonEnterRequest", "{\"dungeonInfo\":{\"instanceId\":4243,\"chapter\":1,\"stage\":3,\"waves\":[{\"monsters\":{\"1\":{\"dataId\":2,\"atk\":1,\"life\":60}}}]}}");
+                game.Land();
+                DungeonManager.Instance.EnterNormalDungeon(1, 3);
+                GameHarness.StepUntil(() => DungeonManager.Instance.GetCurrentDungeon() != null && DungeonManager.Instance.GetCurrentDungeon().GetEnemy() != null);
+                Creature monster = DungeonManager.Instance.GetCurrentDungeon().GetEnemy().GetCreatureGroup().GetCreatures()[0];
+                Text dialog = GameHarness.Child<Text>(TMonoSingleton<StoryManager>.Instance.GetStoryCanvas(), "m_textDialog");
+
+                GameHarness.StepUntil(() => dialog.text == GameHarness.Str("storytelling_103_1"));
+                Assert.Equal(CreatureState.kAppear, monster.GetState());
+                GameHarness.StepUntil(() => dialog.text == GameHarness.Str("storytelling_103_2"));
+                Assert.Equal(new Vector3(1f, 0f, 0f), monster.GetRenderer().GetTransform().position);
+                GameHarness.StepUntil(() => DungeonManager.Instance.GetCurrentDungeon().GetUser().GetState() == PlayerState.kEnableSpin);
+                Assert.False(TMonoSingleton<StoryManager>.Instance.GetStoryCanvas().gameObject.activeSelf);
+                Assert.Equal(CreatureState.kIdle, monster.GetState());
+            }
+        }
+
         // T4: a story creature walks in (or out to the side) over the canvas delay; only then does the story go on.
         [Fact]
         public void StoryCreaturesWalkBeforeTheStoryGoesOn()
