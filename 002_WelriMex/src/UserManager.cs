@@ -895,9 +895,6 @@ public class UserManager : TMonoSingleton<UserManager>
         TMonoSingleton<DungeonManager>.Instance.DungeonClearInfos = m_gameLandingUserDataResultData.dungeonClearInfos;
         m_vipBag.RequestVipData((string error) => {
         });
-        // The landing reset my guild; it is loaded again so guild points and the guild screen have it.
-        SocialManager.Instance.RequestRoutineGetMyGuildInformation(m_userProperty.uid, (string error) => {
-        });
     }
 
     /// <summary>
@@ -1458,7 +1455,7 @@ public class UserManager : TMonoSingleton<UserManager>
 
 				// The client adds its own estimate of the exp gain. The success callback returns
 				// no server result to check it against.
-				targetMonsterCard.IncreaseExp(totalFeedExp);
+				targetMonsterCard.IncreaseExp(m_vipBag.AttachMonsterCardExpBonus(totalFeedExp));
 				taskDone(string.Empty);
 				UIIndicator.Display(false);
 			},

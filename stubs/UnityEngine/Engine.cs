@@ -226,7 +226,7 @@ namespace UnityEngine
                 while (from != null && (from.gameObject.m_description != go.m_description || !p.Value.StartsWith(from.gameObject.m_descriptionPath))) from = from.m_parent;
                 if (from == null) continue;
                 object target = from.gameObject;
-                foreach (string part in p.Value.Substring(from.gameObject.m_descriptionPath.Length).Split('.'))
+                foreach (string part in p.Value == "." ? new string[0] : p.Value.Substring(from.gameObject.m_descriptionPath.Length).Split('.'))
                 {
                     int bracket = part.IndexOf('[');
                     string field = bracket < 0 ? part : part.Substring(0, bracket);
@@ -306,7 +306,7 @@ namespace UnityEngine
             for (int i = 0; i < s.m_count; i++)
             {
                 object e;
-                if (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) e = makeChild(et, name + "[" + i + "]", owner, path, s);
+                if (et == typeof(GameObject) || typeof(Component).IsAssignableFrom(et)) e = makeChild(et, name + "[" + i + "]", owner, path + "[" + i + "]", s);
                 else if (typeof(Object).IsAssignableFrom(et))
                 {
                     e = Activator.CreateInstance(et);
