@@ -7,8 +7,8 @@ using WelriMex.Logic;
 
 /// <summary>
 /// The overlay a tutorial runs on: it plays the tutorial's contents in order (each shows its message after
-/// its delay; a step that waits for nothing moves on after its interval, one that waits for the first
-/// click moves on at a tap, one that waits for a skill when the skill is used), then ends the tutorial as
+/// its delay; a step that waits for nothing moves on after its interval, one that waits for a skill when
+/// the skill is used), then ends the tutorial as
 /// its data says: the next tutorial named is the tutorial battle, or the clear request is sent (end 0), or
 /// the tutorial stays until its dungeon is over (end 1, cleared by the dungeon's completion).
 /// </summary>
@@ -41,14 +41,6 @@ public class TutorialCanvas : MonoBehaviour
     public TutorialType GetTutorialType()
     {
         return m_tutorialType;
-    }
-
-    /// <summary>
-    /// A tap on the overlay.
-    /// </summary>
-    public void OnClickScreen()
-    {
-        nextContents(TutorialWaitType.kFirstClick);
     }
 
     /// <summary>

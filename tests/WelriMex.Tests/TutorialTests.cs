@@ -33,7 +33,8 @@ namespace WelriMex.Tests
             return canvas.transform.Find("m_objectMessageView").gameObject.activeSelf ? GameHarness.Child<Text>(canvas, "m_textMessage").text : "";
         }
 
-        // T1, T3: the infinite dungeon screen starts its tutorial; two taps play its contents to the clear request.
+        // T1, T3: the infinite dungeon screen starts its tutorial; its two lines play, each for its interval, to the
+        // clear request.
         [Fact]
         public void OpeningAScreenPlaysItsTutorialToTheClear()
         {
@@ -48,10 +49,8 @@ namespace WelriMex.Tests
                 Assert.Equal(GameHarness.Str("tutorial_message_18_1"), message());
                 Assert.Equal(12600, UserManager.Instance.Gold);
 
-                canvas.OnClickScreen();
                 GameHarness.StepUntil(() => message() == GameHarness.Str("tutorial_message_18_2"));
                 Assert.Empty(game.Sent<TutorialClearRequest>());
-                canvas.OnClickScreen();
                 GameHarness.StepUntil(() => !tutorials.IsTutorial());
                 Assert.Equal(18U, Assert.Single(game.Sent<TutorialClearRequest>()).tutorialId);
                 Assert.Equal(2, record(TutorialType.kDungeonInfinite).state);
