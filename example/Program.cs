@@ -1,12 +1,13 @@
 // The start: does Unity's part for the game (loads its first scene, which holds the boot behaviour, and runs frames)
 // and passes the player's input from standard input to the screen: "press <Type>[n].<Method> [arg]" calls that
-// handler of the n-th active component of that type (0 = first, in printed order; without [n] the last, or a hidden one
-// that a shown button is wired to) as a prefab's button would, "type <field> <text>" fills that InputField of the active screen. After each input it
+// handler of the n-th active component of that type (0 = first, in printed order; without [n] the last, or the hidden view
+// that showed a view in its place, whose buttons it holds) as a prefab's button would, "type <field> <text>" fills that InputField of the active screen. After each input it
 // prints each toast that appeared ("~ text"), the active screens, the texts and slider values they show. It ends on
 // end of input.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -134,16 +135,22 @@ public static class Program
         {
             return index < found.Count ? found[index] : null;
         }
-        // A shown button may be wired to a handler of a hidden object (a view over the screen that hid itself).
+        // A shown view's buttons may be wired to the hidden view that showed it in its place (one it holds).
         foreach (GameObject root in found.Count == 0 ? roots() : new GameObject[0])
         {
-            found.AddRange(hidden(root.transform, typeName));
+            found.AddRange(hidden(root.transform, typeName).Where(holdsShownView));
         }
         GameObject manager = found.Count == 0 ? GameObject.Find(typeName) : null;
         return found.Count > 0 ? found[found.Count - 1] : manager != null ? manager.GetComponent(typeName) as MonoBehaviour : null;
     }
 
     // The boot (until the login scene) and the scene's UI Root.
+    private static bool holdsShownView(MonoBehaviour mb)
+    {
+        return mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+            .Any(f => f.GetValue(mb) is Component c && c != null && c.gameObject.activeInHierarchy);
+    }
+
     private static IEnumerable<MonoBehaviour> hidden(Transform t, string typeName)
     {
         foreach (Component c in t.gameObject.GetComponents<Component>())
