@@ -144,7 +144,6 @@ public static class Program
         return found.Count > 0 ? found[found.Count - 1] : manager != null ? manager.GetComponent(typeName) as MonoBehaviour : null;
     }
 
-    // The boot (until the login scene) and the scene's UI Root.
     private static bool holdsShownView(MonoBehaviour mb)
     {
         return mb.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
@@ -169,9 +168,10 @@ public static class Program
         }
     }
 
+    // The boot (until the login scene), the scene's UI Root and the story and tutorial canvases over it.
     private static IEnumerable<GameObject> roots()
     {
-        foreach (string name in new[] { "GameBoot", "UI Root" })
+        foreach (string name in new[] { "GameBoot", "UI Root", "StoryCanvas(Clone)", "TutorialCanvas(Clone)" })
         {
             GameObject root = GameObject.Find(name);
             if (root != null)
@@ -207,7 +207,7 @@ public static class Program
 
     private static bool isScreen(Component c)
     {
-        return c is IUI || c is IUIPopUp || c is UILoadingSceneDownload;
+        return c is IUI || c is IUIPopUp || c is UILoadingSceneDownload || c is StoryCanvas || c is TutorialCanvas;
     }
 
     private static List<MonoBehaviour> activeScreens()

@@ -584,6 +584,11 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
         // m_dungeon must already be built.
         m_currentChapterNumber = 1001;
         m_currentStageNumber = 1;
+        // No server entry gives the tutorial battle's waves: they are its stage's own, in the data.
+        m_dungeonInfo = new DungeonInfo();
+        m_dungeonInfo.chapter = (uint)m_currentChapterNumber;
+        m_dungeonInfo.stage = (uint)m_currentStageNumber;
+        m_dungeonInfo.waves = TMonoSingleton<LogicDataManager>.Instance.BattleStoryDataStorage.BattleStoryDataDict[m_currentChapterNumber].stageList[m_currentStageNumber].waves;
 
         SceneManager.Instance.ChangeScene(SceneType.kGame, playGameSceneUIStartAnimation,
             

@@ -7,8 +7,7 @@ using WelriMex.Logic;
 
 /// <summary>
 /// The overlay a tutorial runs on: it plays the tutorial's contents in order (each shows its message after
-/// its delay; a step that waits for nothing moves on after its interval, one that waits for a skill when
-/// the skill is used), then ends the tutorial as
+/// its delay and stays until the player's tap moves it on), then ends the tutorial as
 /// its data says: the next tutorial named is the tutorial battle, or the clear request is sent (end 0), or
 /// the tutorial stays until its dungeon is over (end 1, cleared by the dungeon's completion).
 /// </summary>
@@ -44,18 +43,14 @@ public class TutorialCanvas : MonoBehaviour
     }
 
     /// <summary>
-    /// The player used a skill card.
+    /// The player's tap, on the overlay or on a card in the tutorial battle: a shown line that waits for
+    /// a tap (or for a skill card) moves on.
     /// </summary>
     public void OnDelayAction()
     {
-        m_objectTouchGuide.SetActive(false);
-        nextContents(TutorialWaitType.kSkill);
-    }
-
-    private void nextContents(TutorialWaitType waitType)
-    {
-        if (m_isContentsShown && m_contentsIndex < m_data.contents.Count && (TutorialWaitType)m_data.contents[m_contentsIndex].wait_type == waitType)
+        if (m_isContentsShown && ((TutorialWaitType)m_data.contents[m_contentsIndex].wait_type == TutorialWaitType.kNone || (TutorialWaitType)m_data.contents[m_contentsIndex].wait_type == TutorialWaitType.kSkill))
         {
+            m_objectTouchGuide.SetActive(false);
             m_contentsIndex++;
             StopAllCoroutines();
             StartCoroutine(playContents());
@@ -80,13 +75,6 @@ public class TutorialCanvas : MonoBehaviour
         m_textMessage.text = strings.GetString(contents.center_message);
         m_objectMessageView.SetActive(true);
         m_isContentsShown = true;
-
-        if ((TutorialWaitType)contents.wait_type == TutorialWaitType.kNone)
-        {
-            yield return new WaitForSeconds(contents.interval);
-            m_contentsIndex++;
-            StartCoroutine(playContents());
-        }
     }
 
     private void finishContents()

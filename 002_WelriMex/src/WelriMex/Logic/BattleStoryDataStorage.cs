@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using WelriMex.Link;
+using WelriMex.Logic;
 
 namespace WelriMex.Logic
 {
@@ -55,13 +56,30 @@ public class StageData
     public int character_exp;
     public int view_boss;       // MonsterData id of the boss shown for the stage
     public int wave_num;
+    public List<WaveInfo> waves;    // "wave": the monsters of each wave by position, for a stage no server enters (the tutorial's)
 
     public static Dictionary<int, StageData> LoadStageList(PList plist)
     {
         Dictionary<int, StageData> stageList = new Dictionary<int, StageData>();
         foreach (KeyValuePair<string, object> item in plist)
         {
-            stageList.Add(int.Parse(item.Key), DataUtility<StageData>.LoadFromPlist((PList)item.Value));
+            StageData stage = DataUtility<StageData>.LoadFromPlist((PList)item.Value);
+            object waves;
+            if (((PList)item.Value).TryGetValue("wave", out waves))
+            {
+                stage.waves = new List<WaveInfo>();
+                foreach (PList wave in (List<object>)waves)
+                {
+                    WaveInfo waveInfo = new WaveInfo();
+                    waveInfo.monsters = new Dictionary<int, MonsterInfo>();
+                    foreach (KeyValuePair<string, object> monster in wave)
+                    {
+                        waveInfo.monsters.Add(int.Parse(monster.Key), DataUtility<MonsterInfo>.LoadFromPlist((PList)monster.Value));
+                    }
+                    stage.waves.Add(waveInfo);
+                }
+            }
+            stageList.Add(int.Parse(item.Key), stage);
         }
         return stageList;
     }
