@@ -219,8 +219,8 @@ namespace WelriMex.Tests
             }
         }
 
-        // T2: the tutorial battle enters chapter 1001 without asking the server and starts the tutorial. No data
-        // holds its waves, so it plays on the dungeon info of the stage entered before. With a slot story, its reels
+        // T2: the tutorial battle enters chapter 1001 without asking the server and starts the tutorial, even after
+        // another stage was entered. With a slot story, its reels
         // highlight the scripted slots (story 1, turn 0: 1, 2, 3, 1, 2) wherever the chase would go.
         [Fact]
         public void TutorialBattleStartsWithoutTheServer()

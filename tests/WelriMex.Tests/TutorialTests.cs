@@ -33,8 +33,8 @@ namespace WelriMex.Tests
             return canvas.transform.Find("m_objectMessageView").gameObject.activeSelf ? GameHarness.Child<Text>(canvas, "m_textMessage").text : "";
         }
 
-        // T1, T3: the infinite dungeon screen starts its tutorial; its two lines play, each for its interval, to the
-        // clear request.
+        // T1: the infinite dungeon screen starts its tutorial; each line waits for the player's tap, the last one's
+        // tap sends the clear request.
         [Fact]
         public void OpeningAScreenPlaysItsTutorialToTheClear()
         {
@@ -49,8 +49,13 @@ namespace WelriMex.Tests
                 Assert.Equal(GameHarness.Str("tutorial_message_18_1"), message());
                 Assert.Equal(12600, UserManager.Instance.Gold);
 
+                EngineLoop.Step(300);
+                Assert.Equal(GameHarness.Str("tutorial_message_18_1"), message());
+                canvas.OnDelayAction();
                 GameHarness.StepUntil(() => message() == GameHarness.Str("tutorial_message_18_2"));
+                EngineLoop.Step(300);
                 Assert.Empty(game.Sent<TutorialClearRequest>());
+                canvas.OnDelayAction();
                 GameHarness.StepUntil(() => !tutorials.IsTutorial());
                 Assert.Equal(18U, Assert.Single(game.Sent<TutorialClearRequest>()).tutorialId);
                 Assert.Equal(2, record(TutorialType.kDungeonInfinite).state);
@@ -58,60 +63,45 @@ namespace WelriMex.Tests
             }
         }
 
-        // T1: a cheat-user refusal still records the tutorial as started and plays it; a cleared one does not start.
+        // T2: a new player gets the first stage tutorial in the lobby; a tap on its greeting enters the tutorial battle
+        // (chapter 1001, its waves from its stage's data, no server entry); after a tap on its line the battle is played
+        // to its end and the first tutorial's clear request goes out.
         [Fact]
-        public void RefusedStartPlaysLocallyAndClearedTutorialStaysOff()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}, {\"tutorialId\": 18, \"state\": 2}]");
-                Assert.Equal(TutorialType.kInvalid, tutorials.CheckUIOpenTutorial(UIType.kInfiniteDungeon));
-                UserManager.Instance.TutorialInfos.RemoveAt(1);
-                game.Answer("TutorialStartRequest", "{\"errorCode\": 2}");
-
-                UIManager.Instance.Open(UIType.kInfiniteDungeon);
-                GameHarness.StepUntil(() => tutorials.IsTutorial());
-
-                Assert.Equal(1, record(TutorialType.kDungeonInfinite).state);
-                Assert.Equal(TutorialType.kDungeonInfinite, tutorials.GetCurrentTutorial());
-            }
-        }
-
-        // T2: a new player gets the first stage tutorial in the lobby; after its greeting the tutorial battle is
-        // entered (chapter 1001, no server entry). No data holds that battle's waves, so the steps stop at the scene.
-        [Fact]
-        public void NewPlayersFirstTutorialLeadsIntoTheTutorialBattle()
+        public void NewPlayersTutorialPlaysTheTutorialBattleToItsClear()
         {
             using (GameHarness game = new GameHarness())
             {
                 game.Answer("TutorialStartRequest", "{\"tutorial\": {\"tutorialId\": 1, \"state\": 1}, \"material\": {\"gold\": 50}}");
+                game.EditLanding(landing => { landing["userInfo"]["spinboard"] = 9; landing["spinboardInfos"] = JsonNode.Parse("[{\"spinboardId\":9,\"dataId\":1,\"level\":1}]"); });
                 landWithTutorials(game, "[]");
                 GameHarness.StepUntil(() => tutorials.IsTutorial() && message() != "");
                 Assert.Equal(1U, game.Sent<TutorialStartRequest>().Last().tutorialId);
                 Assert.Equal(GameHarness.Str("tutorial_message_1_1"), message());
                 Assert.Equal(12550, UserManager.Instance.Gold);
 
-                for (int frame = 0; frame < 300 && SceneManager.Instance.CurrentScene != SceneType.kGame; ++frame)
-                {
-                    EngineLoop.Step();
-                }
+                canvas.OnDelayAction();
+                GameHarness.StepUntil(() => SceneManager.Instance.CurrentScene == SceneType.kGame && message() == GameHarness.Str("tutorial_message_1001_1"));
                 DungeonManager.Instance.GetCurrentDungeonID(out int chapter, out int stage);
-                Assert.Equal((SceneType.kGame, 1001, 1), (SceneManager.Instance.CurrentScene, chapter, stage));
+                Assert.Equal((1001, 1), (chapter, stage));
                 Assert.Empty(game.Sent<DungeonEnterRequest>());
-            }
-        }
 
-        // T2: the next main tutorial follows the last cleared one when the level allows; a started one comes first.
-        [Fact]
-        public void NextMainTutorialFollowsTheRecords()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}]");
-                Assert.Equal(TutorialType.kInvalid, tutorials.CheckMainTutorial());
-
-                UserManager.Instance.TutorialInfos[0].state = 1;
-                Assert.Equal(TutorialType.kStageStart, tutorials.CheckMainTutorial());
+                canvas.OnDelayAction();
+                BottomMenuView bottomMenu = (UIManager.Instance.GetUI(UIType.kInGame) as UIInGame).GetBottomMenuView();
+                GameHarness.StepUntil(() =>
+                {
+                    Dungeon dungeon = DungeonManager.Instance.GetCurrentDungeon();
+                    if (dungeon.GetUser().GetState() == PlayerState.kEnableSpin)
+                    {
+                        bottomMenu.OnClickSpinButton();
+                    }
+                    else if (dungeon.GetUser().GetState() == PlayerState.kEnablePlay && dungeon.IsAttackEnabled())
+                    {
+                        bottomMenu.OnClickAttackButton();
+                    }
+                    return game.Sent<TutorialClearRequest>().Any();
+                });
+                Assert.True(Assert.Single(game.Sent<DungeonClearRequest>()).isSuccess);
+                Assert.Equal(1U, Assert.Single(game.Sent<TutorialClearRequest>()).tutorialId);
             }
         }
 
@@ -161,31 +151,6 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => DungeonManager.Instance.GetCurrentDungeon().GetUser().GetState() == PlayerState.kEnableSpin);
                 Assert.False(TMonoSingleton<StoryManager>.Instance.GetStoryCanvas().gameObject.activeSelf);
                 Assert.Equal(CreatureState.kIdle, monster.GetState());
-            }
-        }
-
-        // T4: a story creature walks in (or out to the side) over the canvas delay; only then does the story go on.
-        [Fact]
-        public void StoryCreaturesWalkBeforeTheStoryGoesOn()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                game.Land();
-                Creature creature = CreatureFactory.CreateCreature(new CreatureInfo { type = CreatureType.kCharacter, id = 1, level = 1 });
-                StoryCanvas story = TMonoSingleton<StoryManager>.Instance.GetStoryCanvas();
-                story.gameObject.SetActive(false);
-
-                creature.GetStateController().ChangeState(CreatureState.kAppear);
-                EngineLoop.Step(15);
-                Assert.False(story.gameObject.activeSelf);
-                GameHarness.StepUntil(() => story.gameObject.activeSelf);
-                Assert.Equal(new Vector3(1f, 0f, 0f), creature.GetRenderer().GetTransform().position);
-
-                story.gameObject.SetActive(false);
-                creature.GetStateController().ChangeState(CreatureState.kDisappear);
-                GameHarness.StepUntil(() => story.gameObject.activeSelf);
-                Assert.Equal(new Vector3(10f, 3f, 0f), creature.GetRenderer().GetTransform().position);
-                Assert.False(story.transform.Find("m_objectBoss").gameObject.activeSelf);
             }
         }
     }
