@@ -2,7 +2,8 @@
 // and passes the player's input from standard input to the screen: "press <Type>[n].<Method> [arg]" calls that
 // handler of the n-th active component of that type (0 = first, in printed order; without [n] the last, or the hidden view
 // that showed a view in its place, whose buttons it holds) as a prefab's button would, "type <field> <text>" fills that InputField of the active screen. After each input it
-// prints each toast that appeared ("~ text"), the active screens, the texts and slider values they show. It ends on
+// prints each toast that appeared ("~ text"), the active screens (the story and tutorial canvases among them), the
+// texts and slider values they show. It ends on
 // end of input.
 using System;
 using System.Collections.Generic;
