@@ -3,8 +3,7 @@
 // handler of the n-th active component of that type (0 = first, in printed order; without [n] the last, or the hidden view
 // that showed a view in its place, whose buttons it holds) as a prefab's button would, "type <field> <text>" fills that InputField of the active screen. After each input it
 // prints each toast that appeared ("~ text"), the active screens (the story and tutorial canvases among them), the
-// texts and slider values they show. It ends on
-// end of input.
+// texts and slider values they show. It ends on end of input.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
