@@ -2,6 +2,7 @@ using System.Collections.Generic;
 
 namespace WelriMex.Logic
 {
+    // A list the server leaves out (an empty one) is read as empty.
     public class PlayerInfo
     {
         public ulong uid;
@@ -10,12 +11,12 @@ namespace WelriMex.Logic
         public long lastLoginTimestamp;
         public long lastRequestTime;
         public ulong profileMonsterCardId;
-        public List<MonsterCardInfo> monsterCardInfos;
-        public List<MonsterCardDeckInfo> monsterCardDeckInfos;
+        public List<MonsterCardInfo> monsterCardInfos = new List<MonsterCardInfo>();
+        public List<MonsterCardDeckInfo> monsterCardDeckInfos = new List<MonsterCardDeckInfo>();
         public uint currentDeckId;
-        public List<CharacterInfo> characterInfos;
+        public List<CharacterInfo> characterInfos = new List<CharacterInfo>();
         public ulong currentCharacterId;
-        public List<SpinboardInfo> spinboardInfos;
+        public List<SpinboardInfo> spinboardInfos = new List<SpinboardInfo>();
         public ulong currentSpinboardId;
     }
 }
