@@ -4,7 +4,8 @@ using UnityEngine.UI;
 using WelriMex.Logic;
 
 /// <summary>
-/// One item in a list: icon, name and a count (or price) label; a tap reports the item's data id.
+/// One item (or piece of equipment) in a list: icon, name and a count (or price) label; a tap reports the item's
+/// data id.
 /// </summary>
 public class UIItemSlot : MonoBehaviour
 {
@@ -17,11 +18,24 @@ public class UIItemSlot : MonoBehaviour
 
     public void SetItem(int itemId, string count, Action<int> selected)
     {
-        m_itemId = itemId;
-        m_selected = selected;
         ItemData itemData = LogicDataManager.Instance.ItemDataStorage.ItemDataDict[itemId];
-        m_imageIcon.sprite = CommonDCUILogic.GetItemResourcePath(itemData.resource);
-        m_textName.text = LogicDataManager.Instance.StringBagStorage.GetString(itemData.name);
+        set(itemId, itemData.name, itemData.resource, count, selected);
+    }
+
+    /// <summary>
+    /// A piece of equipment: a tap reports its equipment id.
+    /// </summary>
+    public void SetEquipment(EquipmentItem equipment, Action<int> selected)
+    {
+        set(equipment.EquipmentId, equipment.EquipmentData.name, equipment.EquipmentData.resource, string.Empty, selected);
+    }
+
+    private void set(int id, string name, string resource, string count, Action<int> selected)
+    {
+        m_itemId = id;
+        m_selected = selected;
+        m_imageIcon.sprite = CommonDCUILogic.GetItemResourcePath(resource);
+        m_textName.text = LogicDataManager.Instance.StringBagStorage.GetString(name);
         m_textCount.text = count;
     }
 

@@ -174,6 +174,17 @@ public class UIPopupManager
         addPopup(popup);
     }
 
+    public void DisplayUpgradeSkillMessagePopup(int nextSkillLevel, string nextSkillDescription, CurrencyType type, int price, PopupViewDelegate viewDelegate)
+    {
+        var popup = GeneratePopup(UIPopupType.kUpgradeSkillMessage);
+        popup.SetDepth(m_popupList.Count);
+        UIUpgradeSkillMessagePopup upgradeSkillMessagePopup = popup as UIUpgradeSkillMessagePopup;
+
+        upgradeSkillMessagePopup.SetViewDelegate(viewDelegate, false);
+        upgradeSkillMessagePopup.DrawPopup(nextSkillLevel, nextSkillDescription, type, price);
+        addPopup(popup);
+    }
+
     public void DisplayFreePurchasePopup(string body, string description, PopupViewDelegate viewDelegate = null)
     {
         // Reuses the kPurchase prefab and only changes how it is drawn.
