@@ -616,6 +616,7 @@ public class UIMonsterCardDeck : UIBase
 	private void setCurrentDeckSelectedMonsterCardInformation(ClientMonsterCard monsterCard)
 	{
 		m_currentSimpleInformation.SetMonsterCard(monsterCard, 0);
+		m_currentDeckSelectedMonsterCardSlot.SetMonsterCard(monsterCard);
 		if (m_isWeek)
 		{
 			setWeekMonsterSlot(m_currentDeckSelectedMonsterCardSlot, monsterCard);

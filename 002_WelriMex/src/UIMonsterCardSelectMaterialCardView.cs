@@ -219,14 +219,13 @@ public class UIMonsterCardSelectMaterialCardView : UIBase
             TMonoSingleton<UIManager>.Instance.PopupController.DisplayAlertPopup(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_notenoughgold"), true, popupViewDelegate);
             return;
         }
-        float addLevel = getAddLevel();
-        ClientMonsterCard before = m_targetMonsterCard.CopyTo();
+        // The result starts from the card as it is now; it runs up to the new level once the card has grown.
+        m_monsterCardGrowUpResult.SetData(m_targetMonsterCard, getAddLevel());
         TMonoSingleton<UserManager>.Instance.GrowUpMonsterCard(m_targetMonsterCard, materials, null, delegate(string error)
         {
             if (string.IsNullOrEmpty(error))
             {
                 TMonoSingleton<SoundManager>.Instance.PlaySFX(DCAudioClipBox.GetAudioClip(LobbyAudioClipType.fx_success));
-                m_monsterCardGrowUpResult.SetData(before, addLevel);
                 ChangeScreen(ScreenType.MonsterCardGrowupResult);
             }
             else
