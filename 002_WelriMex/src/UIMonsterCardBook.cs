@@ -76,9 +76,11 @@ public class UIMonsterCardBook : UIBase
         MonsterCardInfo info = new MonsterCardInfo();
         info.dataId = (uint)m_monsterCardDataIds[index];
         info.grade = TMonoSingleton<LogicDataManager>.Instance.MonsterCardDataStorage.MonsterCardDataDict[m_monsterCardDataIds[index]].base_grade;
+        ClientMonsterCard monsterCard = new ClientMonsterCard(0, info);
         UIMonsterCardSlot slot = cellObject.GetComponent<UIMonsterCardSlot>();
-        slot.SetMonsterCard(new ClientMonsterCard(0, info));
-        slot.SetGrayScale(!TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCollection(info.dataId));
+        slot.SetMonsterCard(monsterCard);
+        // Collected as the book page reads it, by the card's monster.
+        slot.SetGrayScale(!TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCollection((uint)monsterCard.MonsterId));
         slot.DisplayDescriptionObject(false);
         slot.DisplayEnableBorder(false);
         slot.SetSelectSlotEvent(index, onSelectMonsterCardSlot);

@@ -36,6 +36,8 @@ namespace WelriMex.Tests
             return TMonoSingleton<UserManager>.Instance;
         }
 
+        // Left for the shop and cave tests (ShopTests, ExploreSpinboardTests) until they use their screens' prefab
+        // descriptions; the card tests use the program's prefabs.
         // The lists a prefab holds (cells, sprites, texts), four of each; the stand-in fills no lists.
         public static void Prefab(Component ui)
         {
@@ -75,9 +77,15 @@ namespace WelriMex.Tests
             return ui;
         }
 
+        // The first shown slot of the screen that holds the card (a list's cell, as the screen's prefab makes it).
         public static UIMonsterCardSlot Cell(Component ui, ulong cardId)
         {
-            return GameHarness.All<LoopVerticalScrollRect>(ui.transform).SelectMany(s => GameHarness.All<UIMonsterCardSlot>(s.transform)).First(c => c.GetCurrentMonsterCard() != null && c.GetCurrentMonsterCard().UniqueId == cardId);
+            return GameHarness.All<UIMonsterCardSlot>(ui.transform).First(c => c.gameObject.activeInHierarchy && c.GetCurrentMonsterCard() != null && c.GetCurrentMonsterCard().UniqueId == cardId);
+        }
+
+        public static T Current<T>()
+        {
+            return (T)TMonoSingleton<UIManager>.Instance.GetCurrentUI();
         }
     }
 
@@ -85,13 +93,28 @@ namespace WelriMex.Tests
     {
         private static UIMonsterCardDeck openDeck()
         {
-            Play.Screen<UIMonsterCardDeck>(UIType.kMonsterCardDeck);
             return (UIMonsterCardDeck)TMonoSingleton<UIManager>.Instance.Open(UIType.kMonsterCardDeck);
         }
 
         private static void selectDeckSlot(UIMonsterCardDeck deck, int pos)
         {
-            deck.transform.Find("m_deckMonsterCardSlots" + (pos - 1)).GetComponent<UIMonsterCardSlot>().OnSelectSlot();
+            GameHarness.Child<UIMonsterCardSlot>(deck, "m_deckMonsterCardSlots[" + (pos - 1) + "]").OnSelectSlot();
+        }
+
+        // The detail screen of a card, opened from its deck slot or its inventory cell on the deck screen.
+        private static UIMonsterCardDetailInformationView openDetail(ulong cardId)
+        {
+            UIMonsterCardDeck deck = openDeck();
+            Play.Cell(deck, cardId).OnSelectSlot();
+            if (ClientMonsterCard.IsEqual(deck.CurrentSelectedDeckMonsterCard, TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCard(cardId)))
+            {
+                deck.OnClickCurrentDeckSelectedMonsterCardInformationButton();
+            }
+            else
+            {
+                deck.OnClickInventorySelectedMonsterCardInformationButton();
+            }
+            return Play.Current<UIMonsterCardDetailInformationView>();
         }
 
         // M1: an inventory card goes into the selected deck slot through the server; the deck is redrawn with it.
@@ -319,9 +342,9 @@ namespace WelriMex.Tests
             }
         }
 
-        // M6: the chosen sort orders the inventory and is kept for the next time the screen is made.
+        // M6: the chosen sort orders the inventory and is kept; the picked card's detail screen shows it.
         [Fact]
-        public void SortTypeOrdersTheInventoryAndIsKept()
+        public void SortTypeOrdersTheInventoryAndTheDetailShowsThePickedCard()
         {
             using (GameHarness game = new GameHarness())
             {
@@ -331,101 +354,153 @@ namespace WelriMex.Tests
 
                 Assert.Equal(105ul, user.UserMonsterCardBag.MonsterCards[0].UniqueId);
                 Assert.Equal((int)UIMonsterCardDeck.SortingType.Level, PlayerPrefs.GetInt("monstercarddecksortingtype"));
+                UIMonsterCardDetailInformationView detail = openDetail(105);
+                Assert.Same(user.UserMonsterCardBag.FindMonsterCard(105), detail.GetCurrentMonsterCard());
+                Assert.Equal(GameHarness.Str(detail.GetCurrentMonsterCard().Data.name), GameHarness.Child<Text>(detail, "m_textName").text);
             }
         }
 
-        // M7: feeding two cards and an exp item sends them, takes the feed gold, removes them and adds their exp (60 + 70 + 100) to the target.
+        // M7: two picked cards feed the detail screen's card: the request lists both, the feed gold (2 x 100) is taken,
+        // the materials leave the bag and their exp (60 + 70) raises the card; the result shows the new level.
         [Fact]
-        public void GrowUpFeedsMaterialCards()
+        public void LevelUpFeedsThePickedMaterialCards()
         {
             using (GameHarness game = new GameHarness())
             {
-                UserManager user = Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001) + ", " + Play.Card(106, 1002, 1, 2),
-                    more: ", \"itemInfos\": [ { \"dataId\": 2, \"count\": 3 } ]");
-                ClientMonsterCard target = user.UserMonsterCardBag.FindMonsterCard(101);
-                List<ClientMonsterCard> materials = new List<ClientMonsterCard> { user.UserMonsterCardBag.FindMonsterCard(105), user.UserMonsterCardBag.FindMonsterCard(106) };
-                string result = null;
-                user.GrowUpMonsterCard(target, materials, new List<ItemInfo> { new ItemInfo(2, 1) }, error => result = error);
-                GameHarness.StepUntil(() => result != null);
+                UserManager user = Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001) + ", " + Play.Card(106, 1002, 1, 2));
+                openDetail(101).OnClickGrowupButton();
+                UIMonsterCardSelectMaterialCardView growup = Play.Current<UIMonsterCardSelectMaterialCardView>();
+                Play.Cell(growup, 105).OnSelectSlot();
+                Play.Cell(growup, 106).OnSelectSlot();
+                growup.OnClickSelectMaterialOkayButton();
+                Assert.Equal("200", GameHarness.Child<Text>(growup, "m_textPrice").text);
+                growup.OnClickGrowupMonsterCardViewGrowupButton();
+                GameHarness.StepUntil(() => user.Gold != 12500);
 
-                Assert.Equal("", result);
                 Assert.Equal(new ulong[] { 105, 106 }, game.Sent<MonsterCardLevelUpRequest>().Single().materialList);
                 Assert.Equal(12300, (int)user.Gold);
                 Assert.Null(user.UserMonsterCardBag.FindMonsterCard(105));
-                Assert.Equal(2u, user.ItemBag.InventoryItems.Find(i => i.dataId == 2).count);
-                Assert.Equal((2, 130), (target.Level, target.Exp));
+                ClientMonsterCard target = user.UserMonsterCardBag.FindMonsterCard(101);
+                Assert.Equal((2, 30), (target.Level, target.Exp));
+                Assert.True(GameHarness.Child<UIMonsterCardGrowUpResult>(growup, "m_monsterCardGrowUpResult").gameObject.activeSelf);
             }
         }
 
-        // M8: grading up takes the grade's gold, raises the grade and uses up the material.
+        // M7: a sixth material and an empty pick are refused with their toasts; without the feed gold, an alert.
         [Fact]
-        public void GradeUpRaisesTheGradeAndUsesTheMaterial()
+        public void LevelUpRefusesASixthMaterialAndMissingGold()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game, Play.FourCards + string.Concat(Enumerable.Range(105, 6).Select(id => ", " + Play.Card(id, 1001))), gold: 100);
+                Text toast = GameHarness.Toasts();
+                openDetail(101).OnClickGrowupButton();
+                UIMonsterCardSelectMaterialCardView growup = Play.Current<UIMonsterCardSelectMaterialCardView>();
+                growup.OnClickSelectMaterialOkayButton();
+                Assert.Equal(GameHarness.Str("message_selectmaterialmonstercard"), toast.text);
+                for (ulong id = 105; id <= 110; id++)
+                {
+                    Play.Cell(growup, id).OnSelectSlot();
+                }
+                Assert.Equal(GameHarness.Str("message_cannotselectionmore"), toast.text);
+
+                growup.OnClickSelectMaterialOkayButton();
+                growup.OnClickGrowupMonsterCardViewGrowupButton();
+                Assert.Equal(GameHarness.Str("message_notenoughgold"), GameHarness.AlertText());
+                Assert.Empty(game.Sent<MonsterCardLevelUpRequest>());
+            }
+        }
+
+        // M8: a max-level duplicate raises the detail screen's card a grade for the grade's gold and is used up.
+        [Fact]
+        public void GradeUpWithAMaxLevelDuplicate()
         {
             using (GameHarness game = new GameHarness())
             {
                 UserManager user = Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001, 1, 10));
-                ClientMonsterCard target = user.UserMonsterCardBag.FindMonsterCard(101);
-                string result = null;
-                user.GradeupMonsterCard(target, user.UserMonsterCardBag.FindMonsterCard(105), error => result = error);
-                GameHarness.StepUntil(() => result != null);
+                openDetail(101).OnClickGradeupButton();
+                UIMonsterCardSelectMaterialCardViewForGradeup gradeup = Play.Current<UIMonsterCardSelectMaterialCardViewForGradeup>();
+                Play.Cell(gradeup, 105).OnSelectSlot();
+                gradeup.OnClickGradeupMonsterCardViewGradeupButton();
+                GameHarness.StepUntil(() => user.Gold != 12500);
 
                 MonsterCardGradeUpgradeRequest sent = game.Sent<MonsterCardGradeUpgradeRequest>().Single();
                 Assert.Equal((101ul, 105ul), (sent.cardId, sent.material));
-                Assert.Equal(2, target.Grade);
+                Assert.Equal(2, user.UserMonsterCardBag.FindMonsterCard(101).Grade);
                 Assert.Equal(11500, (int)user.Gold);
                 Assert.Null(user.UserMonsterCardBag.FindMonsterCard(105));
             }
         }
 
-        // M8: the grade-up button without the gold alerts and sends nothing.
+        // M8: without the gold the grade-up alerts and sends nothing; a card at its top grade is told so.
         [Fact]
-        public void GradeUpButtonWithoutGoldAlerts()
+        public void GradeUpRefusesMissingGoldAndTheTopGrade()
         {
             using (GameHarness game = new GameHarness())
             {
-                UserManager user = Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001, 1, 10), gold: 999);
-                UIMonsterCardSelectMaterialCardViewForGradeup screen = Play.Screen<UIMonsterCardSelectMaterialCardViewForGradeup>(UIType.kMonsterCardGradeUp);
-                UIMonsterCardGradeupView view = screen.GetComponentInChildren<UIMonsterCardGradeupView>(true);
-                view.SetTargetMonsterCard(user.UserMonsterCardBag.FindMonsterCard(101));
-                view.SetMaterialMonsterCard(user.UserMonsterCardBag.FindMonsterCard(105));
-                screen.OnClickGradeupMonsterCardViewGradeupButton();
-
+                Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001, 1, 10) + ", " + Play.Card(106, 1002, 2), gold: 999);
+                Text toast = GameHarness.Toasts();
+                UIMonsterCardDetailInformationView detail = openDetail(101);
+                detail.OnClickGradeupButton();
+                UIMonsterCardSelectMaterialCardViewForGradeup gradeup = Play.Current<UIMonsterCardSelectMaterialCardViewForGradeup>();
+                Play.Cell(gradeup, 105).OnSelectSlot();
+                gradeup.OnClickGradeupMonsterCardViewGradeupButton();
                 Assert.Equal(GameHarness.Str("message_notenoughgold"), GameHarness.AlertText());
                 Assert.Empty(game.Sent<MonsterCardGradeUpgradeRequest>());
+
+                detail.SetCurrentMonsterCard(TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCard(106));
+                detail.OnClickGradeupButton();
+                Assert.Equal(GameHarness.Str("message_monstercardmaxgrade"), toast.text);
             }
         }
 
-        // M9: the active skill goes up a level for the gold and materials of its current level.
+        // M9: the confirmed skill level-up takes the gold and materials of the current level.
         [Fact]
-        public void ActiveSkillLevelUpTakesTheLevelCost()
+        public void SkillLevelUpTakesTheLevelCost()
         {
             using (GameHarness game = new GameHarness())
             {
                 UserManager user = Play.Land(game, more: ", \"itemInfos\": [ { \"dataId\": 3, \"count\": 5 } ]");
-                ClientMonsterCard card = user.UserMonsterCardBag.FindMonsterCard(102);
-                string result = null;
-                user.GrowupMonsterCardActiveSkill(card, error => result = error);
-                GameHarness.StepUntil(() => result != null);
+                openDetail(102).OnClickSkillLevelUpButton();
+                GameHarness.Popup<UIUpgradeSkillMessagePopup>().OkayButtonClicked();
+                GameHarness.StepUntil(() => user.Gold != 12500);
 
                 Assert.Equal(102ul, game.Sent<MonsterCardActiveSkillLevelUpRequest>().Single().cardId);
-                Assert.Equal(2, card.skillActive.level);
+                Assert.Equal(2, user.UserMonsterCardBag.FindMonsterCard(102).skillActive.level);
                 Assert.Equal(12000, (int)user.Gold);
                 Assert.Equal(4u, user.ItemBag.InventoryItems.Find(i => i.dataId == 3).count);
             }
         }
 
-        // M10: selling takes at most five cards; the chosen ones are sold for the server's gold.
+        // M9: without the level's materials the level-up alerts and sends nothing.
+        [Fact]
+        public void SkillLevelUpWithoutMaterialsAlerts()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game);
+                openDetail(102).OnClickSkillLevelUpButton();
+                GameHarness.Popup<UIUpgradeSkillMessagePopup>().OkayButtonClicked();
+                Assert.Equal(GameHarness.Str("message_notenoughmaterial"), GameHarness.AlertText());
+                Assert.Empty(game.Sent<MonsterCardActiveSkillLevelUpRequest>());
+            }
+        }
+
+        // M10: selling takes at most five cards; the chosen ones are sold for the server's gold; deck and locked cards
+        // are greyed with their reason.
         [Fact]
         public void SellViewSellsTheSelectedCardsUpToFive()
         {
             using (GameHarness game = new GameHarness())
             {
-                UserManager user = Play.Land(game, Play.FourCards + string.Concat(Enumerable.Range(105, 6).Select(id => ", " + Play.Card(id, 1001))));
+                UserManager user = Play.Land(game, Play.FourCards + string.Concat(Enumerable.Range(105, 6).Select(id => ", " + Play.Card(id, 1001)))
+                    + ", { \"cardId\": 111, \"dataId\": 1002, \"grade\": 1, \"level\": 1, \"isLock\": true }");
                 game.Answer("MonsterCardSellRequest", "{ \"earnedGold\": 1000 }");
                 Text toast = GameHarness.Toasts();
-                Play.Screen<UIMonsterCardDeck>(UIType.kMonsterCardDeck);
-                UIMonsterCardSellView sell = Play.Screen<UIMonsterCardSellView>(UIType.kSellMonsterCard);
-                TMonoSingleton<UIManager>.Instance.Open(UIType.kSellMonsterCard, 0, true);
+                openDeck().OnClickSellMonsterCardButton();
+                UIMonsterCardSellView sell = Play.Current<UIMonsterCardSellView>();
+                Assert.Equal(GameHarness.Str("static_locked"), GameHarness.Child<Text>(Play.Cell(sell, 111), "m_textDescription").text);
+                Assert.Equal(GameHarness.Str("static_indeck"), GameHarness.Child<Text>(Play.Cell(sell, 101), "m_textDescription").text);
 
                 sell.OnClickSellMonsterCardOkayButton();
                 Assert.Equal(GameHarness.Str("message_sellmonstercardlistdescription"), toast.text);
@@ -435,64 +510,64 @@ namespace WelriMex.Tests
                     Play.Cell(sell, id).OnSelectSlot();
                 }
                 Assert.Equal(GameHarness.Str("message_cannotselectionmore"), toast.text);
-                Assert.Equal("1,000", sell.transform.Find("m_textPrice").GetComponent<Text>().text);
+                Assert.Equal("1,000", GameHarness.Child<Text>(sell, "m_textPrice").text);
 
                 sell.OnClickSellMonsterCardOkayButton();
                 GameHarness.Popup<UISellMonsterCardListPopup>().OkayButtonClicked();
                 GameHarness.StepUntil(() => user.Gold != 12500);
 
                 Assert.Equal(new ulong[] { 105, 106, 107, 108, 109 }, game.Sent<MonsterCardSellRequest>().Single().targetList.OrderBy(x => x));
-                Assert.Equal(5, user.UserMonsterCardBag.MonsterCards.Count);
+                Assert.Equal(6, user.UserMonsterCardBag.MonsterCards.Count);
                 Assert.Equal(13500, (int)user.Gold);
             }
         }
 
-        // M11: a lock is kept on the card; a new profile card is told once to the listeners.
+        // M11: the detail screen locks its card and makes it the profile card, told once to the listeners.
         [Fact]
         public void LockAndProfileCard()
         {
             using (GameHarness game = new GameHarness())
             {
                 UserManager user = Play.Land(game);
-                ClientMonsterCard card = user.UserMonsterCardBag.FindMonsterCard(103);
                 List<ulong> changed = new List<ulong>();
                 user.ProfileMonsterCardIdChanged += id => changed.Add(id);
-                int done = 0;
-                user.LockMonsterCard(card, true, error => done++);
-                user.ChangeProfileMonsterCard(103, error => done++);
-                GameHarness.StepUntil(() => done == 2);
+                UIMonsterCardDetailInformationView detail = openDetail(103);
+                detail.OnClickLockButton();
+                GameHarness.StepUntil(() => user.UserMonsterCardBag.FindMonsterCard(103).IsLocked);
+                detail.OnClickProfileCardButton();
+                GameHarness.StepUntil(() => changed.Count == 1);
 
                 MonsterCardLockRequest locked = game.Sent<MonsterCardLockRequest>().Single();
                 Assert.Equal((103ul, true), (locked.cardId, locked.isLock));
-                Assert.True(card.IsLocked);
+                Assert.True(user.UserMonsterCardBag.FindMonsterCard(103).IsLocked);
                 Assert.Equal(103ul, game.Sent<UserChangeProfileMonsterCardRequest>().Single().monsterCardId);
                 Assert.Equal(new ulong[] { 103 }, changed);
+                Assert.True(GameHarness.Child<Transform>(detail, "m_objectLocked").gameObject.activeSelf);
             }
         }
 
         private const string Gear = ", \"equipmentInfos\": [ { \"equipId\": 7, \"dataId\": 1 }, { \"equipId\": 8, \"dataId\": 2 } ]";
 
-        // M12: fitting gear replaces the card's old gear, which leaves the bag.
+        // M12: the gear picker lists the free pieces; fitting one replaces the card's old gear, which leaves the bag.
         [Fact]
         public void EquipGearReplacesTheOldOne()
         {
             using (GameHarness game = new GameHarness())
             {
                 UserManager user = Play.Land(game, more: Gear);
-                ClientMonsterCard card = user.UserMonsterCardBag.FindMonsterCard(101);
-                EquipmentItem first = user.ItemBag.FindEquipment(7);
-                EquipmentItem second = user.ItemBag.FindEquipment(8);
-                string result = null;
-                user.UserMonsterCardBag.ReqeustEquipEquipment(card, first, error => result = error);
-                GameHarness.StepUntil(() => result != null);
-                result = null;
-                user.UserMonsterCardBag.ReqeustEquipEquipment(card, second, error => result = error);
-                GameHarness.StepUntil(() => result != null);
+                UIMonsterCardDetailInformationView detail = openDetail(101);
+                foreach (int equipId in new[] { 7, 8 })
+                {
+                    detail.OnClickEquipmentButton();
+                    UIEquipEquipment gear = Play.Current<UIEquipEquipment>();
+                    GameHarness.All<UIItemSlot>(gear.transform).First(cell => cell.gameObject.activeInHierarchy).OnSelectSlot();
+                    GameHarness.StepUntil(() => Play.Current<IUI>() == detail);
+                }
 
                 EquipmentEquipRequest sent = game.Sent<EquipmentEquipRequest>().Last();
                 Assert.Equal((8, 101ul), (sent.equipId, sent.monsterCardId));
-                Assert.Same(second, card.Equipment);
-                Assert.True(second.Equipped);
+                Assert.Same(user.ItemBag.FindEquipment(8), user.UserMonsterCardBag.FindMonsterCard(101).Equipment);
+                Assert.True(user.ItemBag.FindEquipment(8).Equipped);
                 Assert.Null(user.ItemBag.FindEquipment(7));
             }
         }
@@ -515,25 +590,108 @@ namespace WelriMex.Tests
             }
         }
 
-        // M13: the book offers the first-collect gems for a monster not yet collected, else the level rewards per grade.
+        // M13: the book lists every card; a page offers the first-collect gems for a monster not yet collected, else
+        // the level rewards per grade.
         [Fact]
         public void BookShowsFirstCollectOrLevelRewards()
         {
             using (GameHarness game = new GameHarness())
             {
                 Play.Land(game, more: ", \"monsterCardCollectionInfos\": [ { \"dataId\": 1 } ]");
-                UIMonsterCardBookDetailView view = new GameObject("book").AddComponent<UIMonsterCardBookDetailView>();
-                Play.Prefab(view);
-                MonsterCardDataStorage cards = TMonoSingleton<LogicDataManager>.Instance.MonsterCardDataStorage;
-                Text title = view.transform.Find("m_textRewardTitle").GetComponent<Text>();
+                openDeck().OnClickMonsterCardBookButton();
+                UIMonsterCardBook book = Play.Current<UIMonsterCardBook>();
+                UIMonsterCardBookDetailView page = book.GetComponentInChildren<UIMonsterCardBookDetailView>(true);
+                Assert.False(page.gameObject.activeSelf);
 
-                view.SetMonsterCard(cards.MonsterCardDataDict[1002], 1);
-                Assert.Equal(GameHarness.Str("static_monstergetreward"), title.text);
-                Assert.Equal("10", view.transform.Find("m_textGetRewardDia").GetComponent<Text>().text);
+                GameHarness.All<UIMonsterCardSlot>(book.transform).Single(c => c.GetCurrentMonsterCard().DataId == 1002).OnSelectSlot();
+                Assert.True(page.gameObject.activeSelf);
+                Assert.Equal(GameHarness.Str("static_monstergetreward"), GameHarness.Child<Text>(page, "m_textRewardTitle").text);
+                Assert.Equal("10", GameHarness.Child<Text>(page, "m_textGetRewardDia").text);
 
-                view.SetMonsterCard(cards.MonsterCardDataDict[1001], 1);
-                Assert.Equal(GameHarness.Str("static_monsterlevelreward"), title.text);
-                Assert.True(view.transform.Find("m_objectLevelReward").gameObject.activeSelf);
+                GameHarness.All<UIMonsterCardSlot>(book.transform).Single(c => c.GetCurrentMonsterCard().DataId == 1001).OnSelectSlot();
+                Assert.Equal(GameHarness.Str("static_monsterlevelreward"), GameHarness.Child<Text>(page, "m_textRewardTitle").text);
+                Assert.True(GameHarness.Child<Transform>(page, "m_objectLevelReward").gameObject.activeSelf);
+                Assert.True(book.OnBackPressed());
+                Assert.False(page.gameObject.activeSelf);
+            }
+        }
+
+        // PR4: a searched player's card opens their profile, which draws and sends the friend request.
+        [Fact]
+        public void SearchedPlayersProfileAsksForFriendship()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.LandSettled();
+                game.Answer("FriendSearchRequest", "{ \"uid\": 20004 }");
+                game.Answer("PlayerDataRequest", "{ \"playerInfos\": [ { \"uid\": 20004, \"nickname\": \"Carol\", \"level\": 9, \"profileMonsterCardId\": 3, \"currentCharacterId\": 9,"
+                    + " \"monsterCardInfos\": [ " + Play.Card(3, 1004) + " ], \"characterInfos\": [ { \"characterId\": 9, \"dataId\": 2 } ] } ] }");
+                UIFriend friend = (UIFriend)TMonoSingleton<UIManager>.Instance.Open(UIType.kFriend);
+                GameHarness.Wait();
+                friend.OnClickTab(1);
+                GameHarness.Child<InputField>(friend, "m_inputField").text = "Carol";
+                friend.OnClickSearchButton();
+                GameHarness.StepUntil(() => GameHarness.All<UIRequestFriendCell>(friend.transform).Any(c => c.gameObject.activeInHierarchy));
+                Play.Cell(friend, 3).OnSelectSlot();
+                UIUserProfilePopup profile = GameHarness.Popup<UIUserProfilePopup>();
+                Assert.Contains("Carol", GameHarness.Child<Text>(profile, "m_textName").text);
+
+                profile.OnClickRequestFriendButton();
+                GameHarness.StepUntil(() => game.Sent<FriendRequestRequest>().Count == 1);
+                Assert.Equal(20004ul, game.Sent<FriendRequestRequest>().Single().friendUid);
+            }
+        }
+
+        // PR6: the craft screen lists the recipes; the picked one is crafted for its gold and materials.
+        [Fact]
+        public void CraftScreenCraftsThePickedRecipe()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game, more: ", \"itemInfos\": [ { \"dataId\": 3, \"count\": 5 } ]");
+                game.Answer("ItemCraftRequest", "{ \"rewardResult\": { \"itemList\": [ { \"dataId\": 1, \"count\": 1 } ] } }");
+                TMonoSingleton<UIManager>.Instance.Open(UIType.kHouse);
+                Play.Current<UIHouse>().OnClickCraftItemButton();
+                UICraftItem craft = Play.Current<UICraftItem>();
+                Assert.Equal("100", GameHarness.Child<Text>(craft, "m_textCount").text);
+                GameHarness.All<UIItemSlot>(craft.transform).Single().OnSelectSlot();
+                GameHarness.Popup<UIItemCraftPopup>().OnClickCraftButton();
+                GameHarness.StepUntil(() => user.Gold != 12500);
+
+                Assert.Equal((1, 1), (game.Sent<ItemCraftRequest>().Single().craftId, game.Sent<ItemCraftRequest>().Single().count));
+                Assert.Equal(12400, (int)user.Gold);
+                Assert.Equal(3u, user.ItemBag.InventoryItems.Find(i => i.dataId == 3).count);
+                Assert.Equal(1u, user.ItemBag.InventoryItems.Find(i => i.dataId == 1).count);
+            }
+        }
+
+        // PR7: the item bag lists the items; a stamina item is used from its popup, a material sold one at a time; the
+        // list redraws.
+        [Fact]
+        public void InventoryUsesAndSellsItems()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UserManager user = Play.Land(game, more: ", \"itemInfos\": [ { \"dataId\": 1, \"count\": 1 }, { \"dataId\": 3, \"count\": 5 } ]");
+                user.Stamina = 10;
+                game.Answer("ItemSellRequest", "{ \"earnedGold\": 30 }");
+                TMonoSingleton<UIManager>.Instance.Open(UIType.kHouse);
+                Play.Current<UIHouse>().OnClickInventoryButton();
+                UIInventory inventory = Play.Current<UIInventory>();
+                System.Func<int, UIItemSlot> cell = index => GameHarness.All<UIItemSlot>(inventory.transform).Where(c => c.gameObject.activeInHierarchy).ElementAt(index);
+
+                cell(0).OnSelectSlot();
+                GameHarness.Popup<UIItemInformationPopup>().OnClickUseButton();
+                GameHarness.StepUntil(() => user.ItemBag.InventoryItems.Count == 1);
+                Assert.Equal(1u, game.Sent<ItemUseRequest>().Single().itemUseInfo.dataId);
+                Assert.Equal(70, user.Stamina);
+
+                cell(0).OnSelectSlot();
+                Assert.False(GameHarness.Child<Transform>(GameHarness.Popup<UIItemInformationPopup>(), "m_objectUseButton").gameObject.activeSelf);
+                GameHarness.Popup<UIItemInformationPopup>().OnClickSellButton();
+                GameHarness.StepUntil(() => user.Gold != 12500);
+                Assert.Equal(12530, (int)user.Gold);
+                Assert.Equal("4", GameHarness.Child<Text>(cell(0), "m_textCount").text);
             }
         }
     }
