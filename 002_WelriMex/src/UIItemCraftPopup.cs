@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
+using WelriMex.Data;
 using WelriMex.Logic;
 
 /// <summary>
@@ -20,8 +21,19 @@ public class UIItemCraftPopup : UIPopupBase
         m_imageIcon.sprite = CommonDCUILogic.GetItemResourcePath(itemData.resource);
     }
 
+    /// <summary>
+    /// The recipe's gold and materials are checked before the request; what is missing is told in an alert.
+    /// </summary>
     public void OnClickCraftButton()
     {
+        CraftData craftData = LogicDataManager.Instance.CraftDataStorage.CraftDataDict[m_materialId];
+        bool enoughMaterials = craftData.materialList.TrueForAll(material => material.Item1 == 0
+            || UserManager.Instance.ItemBag.InventoryItems.Exists(item => item.dataId == material.Item1 && item.count >= material.Item2));
+        if (!UserManager.Instance.IsEnoughGold(craftData.cost) || !enoughMaterials)
+        {
+            UIManager.Instance.PopupController.DisplayAlertPopup(LogicDataManager.Instance.StringBagStorage.GetString(enoughMaterials ? "message_notenoughgold" : "message_notenoughmaterial"));
+            return;
+        }
         UserManager.Instance.CraftItem(m_materialId, 1, (string error) =>
         {
             if (string.IsNullOrEmpty(error))

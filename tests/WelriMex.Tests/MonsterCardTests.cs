@@ -642,13 +642,14 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR6: the craft screen lists the recipes; the picked one is crafted for its gold and materials.
+        // PR6: the craft screen lists the recipes; the picked one is crafted for its gold and materials, and refused
+        // without its materials.
         [Fact]
         public void CraftScreenCraftsThePickedRecipe()
         {
             using (GameHarness game = new GameHarness())
             {
-                UserManager user = Play.Land(game, more: ", \"itemInfos\": [ { \"dataId\": 3, \"count\": 5 } ]");
+                UserManager user = Play.Land(game, more: ", \"itemInfos\": [ { \"dataId\": 3, \"count\": 3 } ]");
                 game.Answer("ItemCraftRequest", "{ \"rewardResult\": { \"itemList\": [ { \"dataId\": 1, \"count\": 1 } ] } }");
                 TMonoSingleton<UIManager>.Instance.Open(UIType.kHouse);
                 Play.Current<UIHouse>().OnClickCraftItemButton();
@@ -660,8 +661,13 @@ namespace WelriMex.Tests
 
                 Assert.Equal((1, 1), (game.Sent<ItemCraftRequest>().Single().craftId, game.Sent<ItemCraftRequest>().Single().count));
                 Assert.Equal(12400, (int)user.Gold);
-                Assert.Equal(3u, user.ItemBag.InventoryItems.Find(i => i.dataId == 3).count);
+                Assert.Equal(1u, user.ItemBag.InventoryItems.Find(i => i.dataId == 3).count);
                 Assert.Equal(1u, user.ItemBag.InventoryItems.Find(i => i.dataId == 1).count);
+
+                GameHarness.All<UIItemSlot>(craft.transform).Single().OnSelectSlot();
+                GameHarness.Popup<UIItemCraftPopup>().OnClickCraftButton();
+                Assert.Equal(GameHarness.Str("message_notenoughmaterial"), GameHarness.AlertText());
+                Assert.Single(game.Sent<ItemCraftRequest>());
             }
         }
 
