@@ -169,7 +169,6 @@ public class UIMonsterCardSelectMaterialCardView : UIBase
         }
         m_monsterCardGrowupView.SetTargetMonsterCard(m_targetMonsterCard, getAddLevel());
         m_monsterCardGrowupView.SetMaterialMonsterCards(new List<ClientMonsterCard>(m_selectedMonsterCards));
-        m_monsterCardGrowupView.SetExpItems(new int[0]);
         m_monsterCardGrowupView.UpdateBackgroundRectTransform();
         ChangeScreen(ScreenType.MonsterCardGrowup);
     }
