@@ -36,8 +36,8 @@ namespace WelriMex.Tests
             return TMonoSingleton<UserManager>.Instance;
         }
 
-        // Left for the shop and cave tests (ShopTests, ExploreSpinboardTests) until they use their screens' prefab
-        // descriptions; the card tests use the program's prefabs.
+        // Left only for this branch's copies of ShopTests and ExploreSpinboardTests, which the shop branch rewrites
+        // without them: delete Prefab and Screen once it is merged. The card tests use the program's prefabs.
         // The lists a prefab holds (cells, sprites, texts), four of each; the stand-in fills no lists.
         public static void Prefab(Component ui)
         {
