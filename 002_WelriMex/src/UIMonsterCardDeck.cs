@@ -616,6 +616,7 @@ public class UIMonsterCardDeck : UIBase
 	private void setCurrentDeckSelectedMonsterCardInformation(ClientMonsterCard monsterCard)
 	{
 		m_currentSimpleInformation.SetMonsterCard(monsterCard, 0);
+		// The detail button opens the card of this slot, which shows the same card as the information view.
 		m_currentDeckSelectedMonsterCardSlot.SetMonsterCard(monsterCard);
 		if (m_isWeek)
 		{
