@@ -438,7 +438,8 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001, 1, 10) + ", " + Play.Card(106, 1002, 2), gold: 999);
+                int topGrade = TMonoSingleton<LogicDataManager>.Instance.MonsterCardDataStorage.MonsterCardDataDict[1002].gradeData.Keys.Max();
+                Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001, 1, 10) + ", " + Play.Card(106, 1002, topGrade), gold: 999);
                 Text toast = GameHarness.Toasts();
                 UIMonsterCardDetailInformationView detail = openDetail(101);
                 detail.OnClickGradeupButton();
