@@ -174,8 +174,8 @@ public class UIMonsterCardSelectMaterialCardView : UIBase
     }
 
     /// <summary>
-    /// Levels the materials' exp adds: whole levels gained plus the share of the next level reached
-    /// (e.g. 2.4); at the grade's max level the share is 0.
+    /// Levels the materials' exp (with the VIP grade's exp bonus) adds: whole levels gained plus the share of the
+    /// next level reached (e.g. 2.4); at the grade's max level the share is 0.
     /// </summary>
     private float getAddLevel()
     {
@@ -185,7 +185,7 @@ public class UIMonsterCardSelectMaterialCardView : UIBase
             feedExp += material.GradeData.feed_exp + material.Level * material.GradeData.feed_exp_inc;
         }
         ClientMonsterCard result = m_targetMonsterCard.CopyTo();
-        result.IncreaseExp(feedExp);
+        result.IncreaseExp(TMonoSingleton<UserManager>.Instance.VipBag.AttachMonsterCardExpBonus(feedExp));
         float addLevel = result.Level - m_targetMonsterCard.Level;
         if (!result.IsMaxLevel())
         {
