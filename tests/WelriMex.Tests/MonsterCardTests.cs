@@ -9,7 +9,7 @@ using Xunit;
 
 namespace WelriMex.Tests
 {
-    // What the card, exploration, spinboard and shop tests share: an account of their own and the prefab lists.
+    // What the card, exploration, spinboard and shop tests share: an account of their own and the cells they show.
     internal static class Play
     {
         public static string Card(int cardId, int dataId, int grade = 1, int level = 1)
@@ -34,47 +34,6 @@ namespace WelriMex.Tests
                 + " \"monsterCardDeckInfos\": [ " + (decks ?? Deck(1, 101, 102, 103, 104)) + " ], \"tutorialInfos\": [ { \"tutorialId\": 1, \"state\": 2 } ]" + more + " }");
             game.Land();
             return TMonoSingleton<UserManager>.Instance;
-        }
-
-        // Left only for this branch's copies of ShopTests and ExploreSpinboardTests, which the shop branch rewrites
-        // without them: delete Prefab and Screen once it is merged. The card tests use the program's prefabs.
-        // The lists a prefab holds (cells, sprites, texts), four of each; the stand-in fills no lists.
-        public static void Prefab(Component ui)
-        {
-            foreach (MonoBehaviour behaviour in GameHarness.All<MonoBehaviour>(ui.transform).ToList())
-            {
-                for (System.Type t = behaviour.GetType(); t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-                {
-                    foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    {
-                        System.Type item = f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>) ? f.FieldType.GetGenericArguments()[0] : null;
-                        System.Collections.IList list = f.GetValue(behaviour) as System.Collections.IList;
-                        if (item == null || !typeof(Object).IsAssignableFrom(item) || list == null || list.Count > 0
-                            || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null))
-                        {
-                            continue;
-                        }
-                        for (int i = 0; i < 4; i++)
-                        {
-                            GameObject child = new GameObject(f.Name + i);
-                            child.transform.SetParent(behaviour.transform, false);
-                            list.Add(item == typeof(GameObject) ? child : typeof(Component).IsAssignableFrom(item) ? child.AddComponent(item) : System.Activator.CreateInstance(item, true));
-                        }
-                    }
-                }
-            }
-        }
-
-        // The screen's list cells are made from the card-slot prefab, as the scene's scroll views name it.
-        public static T Screen<T>(UIType type) where T : Component
-        {
-            T ui = (T)TMonoSingleton<UIManager>.Instance.GetUI(type);
-            Prefab(ui);
-            foreach (LoopVerticalScrollRect scroll in GameHarness.All<LoopVerticalScrollRect>(ui.transform))
-            {
-                scroll.prefabName = "UIMonsterCardSlot";
-            }
-            return ui;
         }
 
         // The first shown slot of the screen that holds the card (a list's cell, as the screen's prefab makes it).
