@@ -3903,7 +3903,7 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         if (obj.exploreId != 0)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(obj.exploreId, writer);
+            ProtoWriter.WriteUInt64(obj.exploreId, writer);
         }
         if (obj.member1 != 0)
         {
@@ -3937,7 +3937,7 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
                 case 1:
                 {
                     if (obj == null) {WelriMex.Logic.ExploreStartRequestMessage __newItem = new WelriMex.Logic.ExploreStartRequestMessage(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
-                    int val = reader.ReadInt32();
+                    ulong val = reader.ReadUInt64();
                     obj.exploreId = val;
                     continue;
                 }
@@ -4023,7 +4023,7 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         if (obj.exploreId != 0)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(obj.exploreId, writer);
+            ProtoWriter.WriteUInt64(obj.exploreId, writer);
         }
         if (obj.isCash)
         {
@@ -4042,7 +4042,7 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
                 case 1:
                 {
                     if (obj == null) {WelriMex.Logic.ExploreFinishRequestMessage __newItem = new WelriMex.Logic.ExploreFinishRequestMessage(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
-                    int val = reader.ReadInt32();
+                    ulong val = reader.ReadUInt64();
                     obj.exploreId = val;
                     continue;
                 }
@@ -8891,7 +8891,7 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         if (obj.exploreId != 0)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(obj.exploreId, writer);
+            ProtoWriter.WriteUInt64(obj.exploreId, writer);
         }
         if (obj.dataId != 0)
         {
@@ -8932,7 +8932,7 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
                 case 1:
                 {
                     if (obj == null) {WelriMex.Logic.ExploreInfo __newItem = new WelriMex.Logic.ExploreInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
-                    int val = reader.ReadInt32();
+                    ulong val = reader.ReadUInt64();
                     obj.exploreId = val;
                     continue;
                 }
@@ -9941,7 +9941,7 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
         if (obj.exploreId != 0)
         {
             ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
-            ProtoWriter.WriteInt32(obj.exploreId, writer);
+            ProtoWriter.WriteUInt64(obj.exploreId, writer);
         }
         if (obj.skillLevel != 0)
         {
@@ -10007,7 +10007,7 @@ public sealed partial class DCProtobufSerializer : ProtoBuf.Meta.TypeModel
                 case 7:
                 {
                     if (obj == null) {WelriMex.Logic.MonsterCardInfo __newItem = new WelriMex.Logic.MonsterCardInfo(); ProtoReader.NoteObject(__newItem, reader); obj = __newItem; }
-                    int val = reader.ReadInt32();
+                    ulong val = reader.ReadUInt64();
                     obj.exploreId = val;
                     continue;
                 }

@@ -22,7 +22,7 @@ public class ClientMonsterCard
     private int m_level;
     private int m_exp;
     private bool m_isLocked;
-    private int m_exploreId;
+    private ulong m_exploreId;
     private EquipmentItem m_equipment;
     private Dictionary<MonsterCardBuffType, float> m_buffs = new Dictionary<MonsterCardBuffType, float>();
 
@@ -53,7 +53,7 @@ public class ClientMonsterCard
     public MonsterCardGradeData GradeData { get { return Data.gradeData[m_grade]; } }
     public int Level { get { return m_level; } }
     public int Exp { get { return m_exp; } }
-    public int ExploreId { get { return m_exploreId; } }
+    public ulong ExploreId { get { return m_exploreId; } }
     public bool IsLocked { get { return m_isLocked; } }
     public int CardCost { get { return GradeData.cost; } }
     public EquipmentItem Equipment { get { return m_equipment; } }
@@ -132,7 +132,7 @@ public class ClientMonsterCard
         m_isLocked = isLocked;
     }
 
-    public void SetExploreId(int exploreId)
+    public void SetExploreId(ulong exploreId)
     {
         m_exploreId = exploreId;
     }

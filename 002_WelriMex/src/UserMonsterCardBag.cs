@@ -296,7 +296,7 @@ public class UserMonsterCardBag
         return MonsterCards.Find(card => (card.UniqueId == cardId));
     }
 
-    public List<ClientMonsterCard> FindExploreMonsterCards(int exploreId)
+    public List<ClientMonsterCard> FindExploreMonsterCards(ulong exploreId)
     {
         return MonsterCards.FindAll(card => (card.ExploreId == exploreId));
     }

@@ -92,7 +92,7 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => user.UserMonsterCardBag.FindMonsterCard(105).ExploreId == 5);
 
                 ExploreStartRequestMessage sent = game.Sent<ExploreStartRequestMessage>().Single();
-                Assert.Equal((5, 105ul, 0ul, 0ul, 0ul), (sent.exploreId, sent.member1, sent.member2, sent.member3, sent.member4));
+                Assert.Equal((5ul, 105ul, 0ul, 0ul, 0ul), (sent.exploreId, sent.member1, sent.member2, sent.member3, sent.member4));
                 Assert.Equal(ExploreState.kInProgress, user.ExploreBag.ExploreList.Single().state);
             }
         }
@@ -132,10 +132,10 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => rewardView.activeSelf);
 
                 ExploreFinishRequestMessage sent = game.Sent<ExploreFinishRequestMessage>().Single();
-                Assert.Equal((6, false), (sent.exploreId, sent.isCash));
+                Assert.Equal((6ul, false), (sent.exploreId, sent.isCash));
                 Assert.Equal(2, game.Sent<ExploreDataRequestMessage>().Count);
                 Assert.Equal(13000, (int)user.Gold);
-                Assert.Equal(0, user.UserMonsterCardBag.FindMonsterCard(105).ExploreId);
+                Assert.Equal(0ul, user.UserMonsterCardBag.FindMonsterCard(105).ExploreId);
                 Assert.Empty(user.ExploreBag.ExploreList);
                 Assert.Empty(shownCells(cave));
             }
@@ -155,7 +155,7 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => user.Cash != 300);
 
                 ExploreFinishRequestMessage sent = game.Sent<ExploreFinishRequestMessage>().Single();
-                Assert.Equal((7, true), (sent.exploreId, sent.isCash));
+                Assert.Equal((7ul, true), (sent.exploreId, sent.isCash));
                 Assert.Equal(279, (int)user.Cash);
             }
         }

@@ -2,7 +2,7 @@ namespace WelriMex.Logic
 {
     public class ExploreFinishRequestMessage
     {
-        public int exploreId;
+        public ulong exploreId;
         public bool isCash;
     }
 }

@@ -2,7 +2,7 @@ namespace WelriMex.Logic
 {
     public class ExploreInfo
     {
-        public int exploreId;
+        public ulong exploreId;
         public uint dataId;
         public uint slot;
         public int state;

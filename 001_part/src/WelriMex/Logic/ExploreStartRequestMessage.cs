@@ -2,7 +2,7 @@ namespace WelriMex.Logic
 {
     public class ExploreStartRequestMessage
     {
-        public int exploreId;
+        public ulong exploreId;
         public ulong member1;
         public ulong member2;
         public ulong member3;

@@ -8,7 +8,7 @@ namespace WelriMex.Logic
         public int level;
         public int exp;
         public bool isLock;
-        public int exploreId;
+        public ulong exploreId;
         public int skillLevel;
         public int equip;
     }
