@@ -8,7 +8,7 @@ using WelriMex.Logic;
 /// </summary>
 public class SlotMachineNormal : SlotMachine
 {
-    private static readonly Dictionary<SlotType, float> s_baseWeights = new Dictionary<SlotType, float>
+    private static readonly Dictionary<SlotType, float> m_kBaseWeights = new Dictionary<SlotType, float>
     {
         { SlotType.kHammer, 100f }, { SlotType.kSword, 100f }, { SlotType.kBow, 100f }, { SlotType.kWand, 100f },
         { SlotType.kWild, 20f }, { SlotType.kScatterLuck, 0f }, { SlotType.kScatterDeath, 0f },
@@ -23,7 +23,7 @@ public class SlotMachineNormal : SlotMachine
         Dictionary<SlotType, float> weights = new Dictionary<SlotType, float>();
         float total = 0f;
         Dungeon dungeon = DungeonManager.Instance.GetCurrentDungeon();
-        foreach (KeyValuePair<SlotType, float> pair in s_baseWeights)
+        foreach (KeyValuePair<SlotType, float> pair in m_kBaseWeights)
         {
             float weight = pair.Value + (dungeon != null ? dungeon.GetSlotProbBuff(pair.Key) : 0f);
             weights[pair.Key] = weight;

@@ -131,7 +131,6 @@ namespace GameServer
             LoginResult login = message as LoginResult;
             if (login != null)
             {
-                login.isLoginSuccess = true;
                 login.uid = login.uid != 0 ? login.uid : (ulong)Random.Shared.NextInt64(1, long.MaxValue);
                 login.sessionKey = string.IsNullOrEmpty(login.sessionKey) ? Guid.NewGuid().ToString("N") : login.sessionKey;
             }

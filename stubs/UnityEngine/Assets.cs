@@ -22,7 +22,7 @@ namespace UnityEngine
         public Material() { }
         public Material(Material source) { name = source?.name; }
     }
-    public class AudioClip : Object { public float length { get { return 1f; } } }
+    public class AudioClip : Object { }
 
     public class TextAsset : Object
     {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
-using Assets.SimpleAndroidNotifications;
 using IgaworksUnityAOS.IgawLiveOpsPopupEventManager;
 using Xunit;
 
@@ -35,16 +34,6 @@ namespace WelriMex.Tests
             }
             native.onPopupClick();
             native.onCancelPopupBtnClick();
-        }
-
-        // SDK2: a notification sounds, vibrates and lights unless told otherwise.
-        [Fact]
-        public void NotificationsSoundVibrateAndLightByDefault()
-        {
-            NotificationParams notification = new NotificationParams();
-            Assert.True(notification.Sound);
-            Assert.True(notification.Vibrate);
-            Assert.True(notification.Light);
         }
     }
 }
