@@ -1,12 +1,16 @@
+using System;
 using System.Collections.Generic;
 using PelbeLor.Library;
 using UnityEngine;
 using UnityEngine.UI;
+using WelriMex.Logic;
 
 /// <summary>
-/// The lobby: shows the player's nickname, level, gold, cash and stamina, opens the other screens of the
-/// scene, keeps the chats that arrive while the chat screen is not shown, and starts the main tutorial
-/// due when it is shown.
+/// The lobby: shows the player's nickname, level, gold, cash and stamina with its refill countdown, opens the
+/// other screens of the scene (menus the account level locks stay grey and closed), keeps the chats that arrive
+/// while the chat screen is not shown, and when shown starts the main tutorial due and the popups waiting for the
+/// lobby: the first character pick, attendance and level-ups. After landing it re-sends a purchase validation
+/// that a crash left unsent.
 /// </summary>
 public class UIMain : UIBase
 {
@@ -25,19 +29,47 @@ public class UIMain : UIBase
     private Text m_textCash;
     [SerializeField]
     private Text m_textStamina;
+    [SerializeField]
+    private Text m_textStaminaTime;
+    // Named in the prefab as account.plist's open/lock lists name it.
+    [SerializeField]
+    private GameObject m_objectGuildButton;
+    [SerializeField]
+    private GameObject m_objectNewMailMark;
+    [SerializeField]
+    private GameObject m_objectCBTCouponButton;
+    // The first pick offers only the free characters; the other changes the played one.
+    [SerializeField]
+    private UICharacterSelection m_firstCharacterSelection;
+    [SerializeField]
+    private UICharacterSelection m_characterSelection;
+
+    private const string m_kCBTCouponFinishedKey = "inputcbtcouponfinished";
 
     public override void Initialize()
     {
         // Dispose removes these same handlers.
         UIManager.UIDisplayedEvent += UIOpenedEvent;
         TMonoSingleton<UIManager>.Instance.FireBaseChatting.OnChatReceived += onChatReceived;
+        UserManager userManager = TMonoSingleton<UserManager>.Instance;
+        userManager.StaminaChanged += onStaminaChanged;
+        userManager.UpdateNextAddStaminaRemainingTime += drawStaminaRemainingTime;
+        UserManager.LevelUpPopupLevelAdded += displayLevelUpPopups;
+        DCEvent.CheckPopupMailEvent += drawNewMailMark;
         m_isInitialized = true;
+
+        resendPendingPurchaseValidation();
     }
 
     public override void Dispose()
     {
         UIManager.UIDisplayedEvent -= UIOpenedEvent;
         TMonoSingleton<UIManager>.Instance.FireBaseChatting.OnChatReceived -= onChatReceived;
+        UserManager userManager = TMonoSingleton<UserManager>.Instance;
+        userManager.StaminaChanged -= onStaminaChanged;
+        userManager.UpdateNextAddStaminaRemainingTime -= drawStaminaRemainingTime;
+        UserManager.LevelUpPopupLevelAdded -= displayLevelUpPopups;
+        DCEvent.CheckPopupMailEvent -= drawNewMailMark;
     }
 
     public override void Open()
@@ -78,6 +110,8 @@ public class UIMain : UIBase
         }
 
         SetUserData();
+        TMonoSingleton<UIManager>.Instance.ActiveMenu();
+        displayLobbyPopups();
 
         if (false == TMonoSingleton<TutorialManager>.Instance.IsTutorial())
         {
@@ -95,6 +129,154 @@ public class UIMain : UIBase
         m_textGold.text = string.Format("{0:N0}", userManager.Gold);
         m_textCash.text = string.Format("{0:N0}", userManager.Cash);
         m_textStamina.text = string.Format("{0}/{1}", userManager.Stamina, maxStamina);
+        m_objectCBTCouponButton.SetActive("done" != PlayerPrefs.GetString(m_kCBTCouponFinishedKey));
+        drawNewMailMark();
+    }
+
+    private void onStaminaChanged(int stamina)
+    {
+        if (IsActive())
+        {
+            SetUserData();
+        }
+    }
+
+    // Seconds until the next stamina point; none at the cap.
+    private void drawStaminaRemainingTime(long seconds)
+    {
+        m_textStaminaTime.text = seconds > 0 ? CommonDCUILogic.GetRemainingTimeString(seconds) : string.Empty;
+    }
+
+    private void drawNewMailMark()
+    {
+        m_objectNewMailMark.SetActive(TMonoSingleton<UserManager>.Instance.PostBag.PostBox.Count > 0);
+    }
+
+    // A validation cached before a crash (the store paid, the server did not credit yet) is sent again; success
+    // clears the cache.
+    private void resendPendingPurchaseValidation()
+    {
+        StoreManager storeManager = TMonoSingleton<StoreManager>.Instance;
+        PurchaseValidationRequest request = storeManager.GetValidationRequestMessage(TMonoSingleton<UserManager>.Instance.UserProperty.uid);
+        if (null != request)
+        {
+            storeManager.RequestPurchaseValidation(request, (string error) =>
+            {
+                if (string.IsNullOrEmpty(error) && IsActive())
+                {
+                    SetUserData();
+                }
+            });
+        }
+    }
+
+    // What waits for the lobby: a new account picks its first character; the landing's attendance books show
+    // once; each queued level-up shows.
+    private void displayLobbyPopups()
+    {
+        UserManager userManager = TMonoSingleton<UserManager>.Instance;
+        UIPopupManager popupController = TMonoSingleton<UIManager>.Instance.PopupController;
+        if (userManager.UserProperty.isNewbie && false == m_firstCharacterSelection.gameObject.activeSelf)
+        {
+            PopupViewDelegate viewDelegate = new PopupViewDelegate();
+            viewDelegate.ButtonClicked += (int index) => openCharacterSelection(m_firstCharacterSelection);
+            popupController.DisplaySelectFirstCharacterPopup(viewDelegate);
+        }
+
+        if (userManager.shouldDisplayingAttendanceView)
+        {
+            userManager.shouldDisplayingAttendanceView = false;
+            foreach (int dataId in userManager.AttendanceRewardResult.Keys)
+            {
+                if (userManager.UserProperty.isNewbie)
+                {
+                    popupController.DisplayAttendancePopupForOnce(dataId, new AttendanceData(), 0);
+                }
+                else
+                {
+                    popupController.DisplayAttendancePopup(dataId, new AttendanceData(), 0, 0);
+                }
+            }
+        }
+
+        displayLevelUpPopups();
+    }
+
+    private void displayLevelUpPopups()
+    {
+        if (false == IsActive())
+        {
+            return;
+        }
+
+        foreach (int level in TMonoSingleton<UserManager>.Instance.ShouldDisplayingLevelUpPopupLevels.ToArray())
+        {
+            PopupViewDelegate viewDelegate = new PopupViewDelegate();
+            viewDelegate.ButtonClicked += (int index) =>
+            {
+                TMonoSingleton<UserManager>.Instance.RemoveShouldDisplayingLevelUpPopupLevel(level);
+                TMonoSingleton<UIManager>.Instance.ActiveMenu();
+            };
+            TMonoSingleton<UIManager>.Instance.PopupController.DisplayUserLevelUpPopup(level, viewDelegate);
+        }
+    }
+
+    private void openCharacterSelection(UICharacterSelection selection)
+    {
+        UserManager userManager = TMonoSingleton<UserManager>.Instance;
+        selection.gameObject.SetActive(true);
+        selection.Initailize();
+        selection.SetUserGold(userManager.Gold);
+        selection.SetUserCash(userManager.Cash);
+    }
+
+    public void OnClickCharacterButton()
+    {
+        openCharacterSelection(m_characterSelection);
+    }
+
+    public void OnClickCharacterSelectionCloseButton()
+    {
+        m_characterSelection.gameObject.SetActive(false);
+    }
+
+    /// <summary>
+    /// The first pick unlocks the free character and plays it; a change plays an owned one.
+    /// </summary>
+    public void OnClickCharacterSelectButton()
+    {
+        UserManager userManager = TMonoSingleton<UserManager>.Instance;
+        bool isFirst = m_firstCharacterSelection.gameObject.activeSelf;
+        UICharacterSelection selection = isFirst ? m_firstCharacterSelection : m_characterSelection;
+        int dataId = selection.GetCurrentCharacterDataId();
+        Action<string> changed = (string error) =>
+        {
+            if (string.IsNullOrEmpty(error))
+            {
+                userManager.UserProperty.isNewbie = false;
+                selection.gameObject.SetActive(false);
+            }
+        };
+
+        if (isFirst)
+        {
+            userManager.RequestCharacterUnlock(dataId, true, false, (string error) =>
+            {
+                if (string.IsNullOrEmpty(error))
+                {
+                    userManager.RequestChangeCharacter(userManager.CharacterBag.FindCharacter(dataId).CharacterId, changed);
+                }
+            });
+        }
+        else
+        {
+            userManager.RequestChangeCharacter(userManager.CharacterBag.FindCharacter(dataId).CharacterId, changed);
+        }
+    }
+
+    public void OnClickCBTCouponButton()
+    {
+        TMonoSingleton<UIManager>.Instance.PopupController.DisplayCBTCouponPopup();
     }
 
     private void onChatReceived(ChatEntity entity)
@@ -133,7 +315,12 @@ public class UIMain : UIBase
 
     public void OnClickGuildButton()
     {
-        openScreen(UIType.kGuild);
+        openScreen(UIType.kGuild, m_objectGuildButton.name);
+    }
+
+    public void OnClickPostBoxButton()
+    {
+        openScreen(UIType.kPostBox);
     }
 
     public void OnClickCaveButton()
@@ -151,8 +338,15 @@ public class UIMain : UIBase
         openScreen(UIType.kChat);
     }
 
-    private void openScreen(UIType type)
+    // A menu that the account row of the player's level lists as locked does not open.
+    private void openScreen(UIType type, string menuName = null)
     {
+        AccountData accountData = TMonoSingleton<LogicDataManager>.Instance.AccountDataStorage.AccountDataDict[TMonoSingleton<UserManager>.Instance.Level];
+        if (null != menuName && Array.IndexOf(accountData.lock_contents, menuName) >= 0)
+        {
+            return;
+        }
+
         TMonoSingleton<SoundManager>.Instance.PlaySFX(DCAudioClipBox.GetAudioClip(LobbyAudioClipType.bt_smallButton));
         TMonoSingleton<UIManager>.Instance.Open(type);
     }

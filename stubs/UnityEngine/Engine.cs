@@ -249,11 +249,17 @@ namespace UnityEngine
         // A new object under parent that starts hidden and carries the classes as the statement says.
         internal static GameObject MakeObject(string name, Transform parent, PrefabDescription.Statement s, PrefabDescription description, string path)
         {
-            GameObject go = new GameObject(name);
+            GameObject go = new GameObject(s?.m_name ?? name);
             go.m_description = description;
             go.m_descriptionPath = path;
             go.m_activeSelf = s == null || !s.m_hidden;
             go.transform.SetParent(parent, false);
+            // The objects the description lists under this field's object by path ("<field path>/<name>/..."), made
+            // before its components wake, as Unity's children are.
+            string under = path.Length > 1 ? path.Substring(0, path.Length - 1) + "/" : null;
+            Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
+            foreach (string p in under == null || description == null ? new List<string>() : description.m_paths)
+                if (p.StartsWith(under)) makeUnder(go, description, under, p.Substring(under.Length), made);
             foreach (string c in s == null ? new List<string>() : s.m_classes)
             {
                 Type type = FindComponent(c);
@@ -261,6 +267,14 @@ namespace UnityEngine
                 go.AddComponent(type);
             }
             return go;
+        }
+
+        static GameObject makeUnder(GameObject root, PrefabDescription description, string under, string path, Dictionary<string, GameObject> made)
+        {
+            if (made.TryGetValue(path, out GameObject go)) return go;
+            int slash = path.LastIndexOf('/');
+            Transform parent = slash < 0 ? root.transform : makeUnder(root, description, under, path.Substring(0, slash), made).transform;
+            return made[path] = MakeObject(path.Substring(slash + 1), parent, description.Find(under + path), null, "");
         }
 
         static object makeList(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)

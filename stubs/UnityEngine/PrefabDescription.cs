@@ -6,6 +6,9 @@
 //   <field path>: hidden           the field's object starts inactive
 //   <field path>: <Class>          the field's object carries <Class> (more class names: it carries those too)
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
+//   <field path>: ... named <Name> the field's object is named <Name> (else after the field)
+//   <field path>/<name>/...: <Class> ...  an object of that name under the field's object (path as in a scene), e.g.
+//                                  children a component finds by name
 // A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path.
 // A scene ("Scenes/<name>.prefab", see SceneManagement) lists objects instead of fields, in order:
 //   <object path>: <Class> ...     an object at that path (slash-separated names from the scene's roots) carrying those
@@ -23,6 +26,7 @@ namespace UnityEngine
             internal int m_count = -1;
             internal bool m_hidden;
             internal string m_value;
+            internal string m_name;
         }
 
         internal readonly string m_file;
@@ -49,9 +53,12 @@ namespace UnityEngine
                 else if (colon > 0)
                 {
                     Statement s = at(line.Substring(0, colon).Trim());
-                    foreach (string word in line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries))
+                    string[] words = line.Substring(colon + 1).Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    for (int w = 0; w < words.Length; w++)
                     {
+                        string word = words[w];
                         if (word == "hidden") s.m_hidden = true;
+                        else if (word == "named" && w + 1 < words.Length) s.m_name = words[++w];
                         else if (word.Length > 1 && word[0] == 'x' && int.TryParse(word.Substring(1), out int n)) s.m_count = n;
                         else s.m_classes.Add(word);
                     }

@@ -27,7 +27,8 @@ namespace WelriMex.Tests
         // Lands with a chat service that only this game's client listens to.
         private static UIMain land(GameHarness game)
         {
-            ((System.Collections.IList)typeof(FirebaseChatting<ChatEntity>).GetField("s_listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null)).Clear();
+            ((List<KeyValuePair<string, FirebaseChatting<ChatEntity>>>)typeof(FirebaseChatting<ChatEntity>).GetField("s_listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null))
+                .RemoveAll(listener => listener.Value != UIManager.Instance.FireBaseChatting);
             UIMain main = game.LandSettled();
             UIMain.recentChatEntityList.Clear();
             return main;

@@ -18,7 +18,6 @@ namespace PelbeLor.Library
                 if (m_instance == null)
                 {
                     GameObject owner = new GameObject(typeof(T).Name);
-                    Object.DontDestroyOnLoad(owner);
                     TMonoSingleton<T> component = owner.AddComponent<T>();
                     // Awake has registered it already; this covers an owner whose Awake did not run.
                     component.register();
@@ -54,7 +53,9 @@ namespace PelbeLor.Library
         {
             if (m_instance == null)
             {
+                // One placed in a scene outlives the scene, as a made one does.
                 m_instance = (T)this;
+                Object.DontDestroyOnLoad(gameObject);
             }
             if (m_instance == this && m_isInitialized == false)
             {
