@@ -1,3 +1,4 @@
+using IgaworksUnityAOS.IgawLiveOpsPopupEventManager;
 using PelbeLor.Library;
 using UnityEngine;
 using WelriMex.Logic;
@@ -12,6 +13,9 @@ public class GameBoot : MonoBehaviour
 
     [SerializeField]
     private UILoadingSceneDownload m_loadingSceneDownload;
+
+    // The listener of the LiveOps popups (the CBT coupon's web page among them), made once with the SDKs.
+    private static LiveOpsPopupEventManager m_liveOpsPopupEventManager;
 
     private void Start()
     {
@@ -36,6 +40,10 @@ public class GameBoot : MonoBehaviour
             TMonoSingleton<DungeonManager>.Instance,
         };
         TMonoSingleton<UIManager>.Instance.InitializeDelegate();
+        if (null == m_liveOpsPopupEventManager)
+        {
+            m_liveOpsPopupEventManager = new LiveOpsPopupEventManager();
+        }
 
         TMonoSingleton<SceneManager>.Instance.ChangeScene(SceneType.kLogoScene, displayDownloadUI);
     }

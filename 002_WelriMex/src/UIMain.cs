@@ -46,6 +46,9 @@ public class UIMain : UIBase
 
     private const string m_kCBTCouponFinishedKey = "inputcbtcouponfinished";
 
+    private bool m_isUserDataChanged;
+    private List<int> m_displayingLevelUpPopupLevels = new List<int>();
+
     public override void Initialize()
     {
         // Dispose removes these same handlers.
@@ -70,6 +73,12 @@ public class UIMain : UIBase
         userManager.UpdateNextAddStaminaRemainingTime -= drawStaminaRemainingTime;
         UserManager.LevelUpPopupLevelAdded -= displayLevelUpPopups;
         DCEvent.CheckPopupMailEvent -= drawNewMailMark;
+    }
+
+    // The handlers on static events go with the lobby.
+    private void OnDestroy()
+    {
+        Dispose();
     }
 
     public override void Open()
@@ -133,10 +142,17 @@ public class UIMain : UIBase
         drawNewMailMark();
     }
 
+    // A reward changes stamina before the level and gold, so the lobby redraws once the frame's changes are done.
     private void onStaminaChanged(int stamina)
     {
-        if (IsActive())
+        m_isUserDataChanged = true;
+    }
+
+    private void Update()
+    {
+        if (m_isUserDataChanged)
         {
+            m_isUserDataChanged = false;
             SetUserData();
         }
     }
@@ -209,11 +225,20 @@ public class UIMain : UIBase
             return;
         }
 
+        m_isUserDataChanged = true;
+
         foreach (int level in TMonoSingleton<UserManager>.Instance.ShouldDisplayingLevelUpPopupLevels.ToArray())
         {
+            if (m_displayingLevelUpPopupLevels.Contains(level))
+            {
+                continue;
+            }
+
+            m_displayingLevelUpPopupLevels.Add(level);
             PopupViewDelegate viewDelegate = new PopupViewDelegate();
             viewDelegate.ButtonClicked += (int index) =>
             {
+                m_displayingLevelUpPopupLevels.Remove(level);
                 TMonoSingleton<UserManager>.Instance.RemoveShouldDisplayingLevelUpPopupLevel(level);
                 TMonoSingleton<UIManager>.Instance.ActiveMenu();
             };

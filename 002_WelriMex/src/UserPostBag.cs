@@ -181,6 +181,7 @@ public class UserPostBag
         TMonoSingleton<NetworkManager>.Instance.RequestMessage<PostBoxDataRequest, PostBoxDataResult>(request,
            postBoxDataResult =>
            {
+               checkPostExpiredRoutine();
                if (postBoxDataResult.postList != null)
                {
                 for (int i = 0; i < postBoxDataResult.postList.Count; ++i)

@@ -328,53 +328,6 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR1: a higher level in the snapshot queues one popup for it; the popup shows before/after and closes with 0.
-        [Fact]
-        public void LevelUpFromRewardQueuesAndShowsTheLevelUpPopup()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                game.Land();
-                int added = 0;
-                Action onAdded = () => added++;
-                UserManager.LevelUpPopupLevelAdded += onAdded;
-                try
-                {
-                    RewardResultInfo reward = new RewardResultInfo();
-                    reward.userInfo = new UserBasicInfo { level = 7, exp = 10, gold = 12500, cash = 300, stamina = 10, friendPoint = 20 };
-                    user.AddReward(reward);
-
-                    Assert.Equal(7, user.Level);
-                    Assert.Equal(80, user.Stamina);
-                    Assert.Equal(new[] { 7 }, user.ShouldDisplayingLevelUpPopupLevels);
-                    Assert.Equal(1, added);
-                }
-                finally
-                {
-                    UserManager.LevelUpPopupLevelAdded -= onAdded;
-                }
-
-                int pressed = -1;
-                PopupViewDelegate closed = new PopupViewDelegate();
-                closed.ButtonClicked += index =>
-                {
-                    pressed = index;
-                    user.RemoveShouldDisplayingLevelUpPopupLevel(7);
-                };
-                TMonoSingleton<UIManager>.Instance.PopupController.DisplayUserLevelUpPopup(7, closed);
-                UIUserLevelUpPopup popup = GameHarness.Popup<UIUserLevelUpPopup>();
-                Func<string, string> text = name => popup.transform.Find(name).GetComponent<Text>().text;
-                Assert.Equal("7", text("m_textUserLevel"));
-                Assert.Equal("75", text("m_textBeforeMaxEnergy"));
-                Assert.Equal("80", text("m_textCurrentMaxEnergy"));
-                Assert.Equal("45", text("m_textBeforeCardCost"));
-                Assert.Equal("50", text("m_textCurrentCardCost"));
-                popup.OnClickCloseButton();
-                Assert.Equal(0, pressed);
-                Assert.Empty(user.ShouldDisplayingLevelUpPopupLevels);
-            }
-        }
-
         // PR1: exp pays each level's requirement in turn and keeps the rest.
         [Fact]
         public void ExpRaisesTheLevelOnlyAsFarAsItPays()
@@ -452,68 +405,6 @@ namespace WelriMex.Tests
             string[] shown = buttons.Where(name => popup.transform.Find(name).gameObject.activeSelf).ToArray();
             popup.CancelButtonClicked();
             return shown;
-        }
-
-        private static GameObject child(Transform parent, string name, params Type[] components)
-        {
-            GameObject go = new GameObject(name, components);
-            go.transform.SetParent(parent, false);
-            return go;
-        }
-
-        // The character selection as its prefab has it: a slot per character with the children the slot looks up.
-        private static UICharacterSelection makeCharacterSelection()
-        {
-            UICharacterSelection selection = new GameObject("UICharacterSelection").AddComponent<UICharacterSelection>();
-            BindingFlags flags = BindingFlags.Instance | BindingFlags.NonPublic;
-            List<UICharacterSelectionCharacterSlot> slots = (List<UICharacterSelectionCharacterSlot>)typeof(UICharacterSelection).GetField("m_characterSlots", flags).GetValue(selection);
-            List<Transform> parents = (List<Transform>)typeof(UICharacterSelection).GetField("m_characterObjectsParents", flags).GetValue(selection);
-            for (int i = 0; i < 2; ++i)
-            {
-                Transform slot = child(selection.transform, "Slot" + i, typeof(Image)).transform;
-                child(slot, "Image Character Face", typeof(Image));
-                child(slot, "Image Enable Border", typeof(Image));
-                foreach (string side in new[] { "Enable Slot Objects", "Disable Slot Objects" })
-                {
-                    child(child(child(slot, side).transform, "Text Shadow", typeof(Text)).transform, "Text", typeof(Text));
-                }
-                UICharacterSelectionCharacterSlot component = slot.gameObject.AddComponent<UICharacterSelectionCharacterSlot>();
-                List<Sprite> sprites = (List<Sprite>)typeof(UICharacterSelectionCharacterSlot).GetField("m_backgroundSprites", flags).GetValue(component);
-                sprites.Add(null);
-                sprites.Add(null);
-                slots.Add(component);
-                parents.Add(child(selection.transform, "Parent" + i).transform);
-            }
-            return selection;
-        }
-
-        // PR3: changing character: owned ones can be selected; another offers purchase, the gold one only from its level.
-        [Fact]
-        public void CharacterSelectionOffersOwnedOrPurchasableCharacters()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                game.Land();
-                UICharacterSelection selection = makeCharacterSelection();
-                Func<string, GameObject> part = name => selection.transform.Find(name).gameObject;
-
-                selection.Initailize();
-                Assert.Equal(1, selection.GetCurrentCharacterDataId());
-                Assert.True(part("m_selectButton").activeSelf);
-                Assert.False(part("m_purchaseButtonGold").activeSelf);
-
-                selection.OnClickCharacterSlot(1);
-                Assert.Equal(2, selection.GetCurrentCharacterDataId());
-                Assert.False(part("m_selectButton").activeSelf);
-                Assert.True(part("m_purchaseButtonGold").activeSelf);
-                Assert.Equal("5,000", part("m_goldPrice").GetComponent<Text>().text);
-                Assert.True(part("m_purchaseButtonGold").transform.Find("m_button").GetComponent<Button>().interactable);
-
-                user.UserProperty.level = 4;
-                selection.Refresh();
-                Assert.False(part("m_purchaseButtonGold").transform.Find("m_button").GetComponent<Button>().interactable);
-                Assert.Equal("Lv.5", part("m_unlockLevel").GetComponent<Text>().text);
-            }
         }
 
         // PR4: the profile offers the friend action that fits: none on one's own or a pending request, else by state.

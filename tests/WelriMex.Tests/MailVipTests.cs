@@ -20,7 +20,7 @@ namespace WelriMex.Tests
             long expire = TimeUtility.GetUnixTimestamp(DateTime.UtcNow) + 3600;
             game.EditLanding(landing => landing["postInfos"] = JsonNode.Parse(
                 "[" + string.Join(",", ids.Select(id => "{\"postId\": " + id + ", \"expireDateTimestamp\": " + expire + "}")) + "]"));
-            game.Land();
+            game.LandSettled();
         }
 
         private static ulong[] postIds()
@@ -38,50 +38,88 @@ namespace WelriMex.Tests
             user.VipBag.AddAndUpdateBenefitInfo(new VipBenefitInfo { benefitType = (int)type, value = value });
         }
 
-        // MB1: the server list merges into the box: new posts first, a known one replaced, not doubled.
+        private static UIPostBox openPostBox(UIMain main)
+        {
+            main.OnClickPostBoxButton();
+            UIPostBox box = Assert.IsType<UIPostBox>(UIManager.Instance.GetCurrentUI());
+            GameHarness.Wait();
+            return box;
+        }
+
+        // The shown cells, top first, as their remaining times.
+        private static List<UIPostCell> cells(UIPostBox box)
+        {
+            return GameHarness.All<UIPostCell>(box.transform).Where(cell => cell.gameObject.activeSelf).ToList();
+        }
+
+        // MB1: the mailbox loads the server list into the box (new first, a known one replaced, an expired one gone),
+        // draws a cell per post and adds one when new mail comes with any answer.
         [Fact]
-        public void MailboxLoadMergesTheServerList()
+        public void MailboxLoadsTheServerListAndDrawsNewMail()
         {
             using (GameHarness game = new GameHarness())
             {
                 landWithPosts(game, 1);
-                game.Answer("PostBoxDataRequest", "{\"postList\": [{\"postId\": 1, \"popup\": \"new\"}, {\"postId\": 5}]}");
+                long expire = TimeUtility.GetUnixTimestamp(DateTime.UtcNow) + 7200;
+                game.Answer("PostBoxDataRequest", "{\"postList\": [{\"postId\": 1, \"popup\": \"new\", \"expireDateTimestamp\": " + expire + "}, {\"postId\": 5, \"expireDateTimestamp\": " + expire + "}]}");
+                user.PostBag.PostBox.Add(new PostInfo { postId = 9, expireDateTimestamp = TimeUtility.GetUnixTimestamp(DateTime.UtcNow) - 1 });
+                UIMain main = TMonoSingleton<UIManager>.Instance.GetCurrentUI() as UIMain;
 
-                Assert.Equal("", GameHarness.Wait(done => user.PostBag.RequestPostData(done)));
+                UIPostBox box = openPostBox(main);
 
+                Assert.Single(game.Sent<PostBoxDataRequest>());
                 Assert.Equal(new ulong[] { 5, 1 }, postIds());
                 Assert.Equal("new", user.PostBag.PostBox[1].popup);
+                Assert.Equal(2, cells(box).Count);
+                Assert.Equal("2", GameHarness.Child<Text>(box, "m_textPostCount").text);
+                Assert.StartsWith("01:59:", GameHarness.Child<Text>(cells(box)[0], "m_textRemainingTime").text);
+
+                game.Answer("VipDataRequest", "{\"grade\": 0, \"vipInfos\": [{\"benefitType\": 16}], \"newPosts\": [{\"postId\": 6, \"expireDateTimestamp\": " + expire + "}]}");
+                Assert.Equal("", GameHarness.Wait(done => user.VipBag.RequestVipData(done)));
+                Assert.Equal(3, cells(box).Count);
             }
         }
 
-        // MB2: claiming removes the posts and credits the reward; a refused claim keeps them.
+        // MB2: one post and then all are received from the mailbox: the posts go, the reward is credited and listed in
+        // the mail result popup; a refused claim keeps the posts and alerts.
         [Fact]
-        public void ClaimingMailCreditsTheRewardAndRemovesThePosts()
+        public void ReceivingMailCreditsAndListsTheReward()
         {
             using (GameHarness game = new GameHarness())
             {
-                landWithPosts(game, 1, 2);
+                landWithPosts(game, 1, 2, 3);
+                UIPostBox box = openPostBox(TMonoSingleton<UIManager>.Instance.GetCurrentUI() as UIMain);
                 game.Answer("PostBoxReceiveRequest", "{\"rewardResult\": {\"gold\": 500, \"itemList\": [{\"dataId\": 3, \"count\": 1}]}}");
-                RewardResultInfo reward = null;
-                string result = null;
 
-                user.PostBag.ReceivePost(new List<ulong> { 1 }, (error, r) => { result = error; reward = r; });
-                GameHarness.StepUntil(() => result != null);
+                cells(box)[2].OnClickReceiveButton();
+                GameHarness.Wait();
 
-                Assert.Equal("", result);
-                Assert.Equal(500, reward.gold);
                 Assert.Equal(new ulong[] { 1 }, game.Sent<PostBoxReceiveRequest>().Last().posts);
-                Assert.Equal(new ulong[] { 2 }, postIds());
+                Assert.Equal(new ulong[] { 3, 2 }, postIds());
+                Assert.Equal(2, cells(box).Count);
                 Assert.Equal(13000, user.Gold);
                 Assert.Equal(1U, user.ItemBag.InventoryItems.Single(i => i.dataId == 3).count);
+                UIMailResultPopup result = GameHarness.Popup<UIMailResultPopup>();
+                string rewards = GameHarness.Child<Text>(result, "m_textRewards").text;
+                Assert.Contains(" x500", rewards);
+                Assert.Contains(CommonDCUILogic.GetRewardName(new RewardInfo { rewardType = (int)RewardType.kItem, typeId = 3 }) + " x1", rewards);
+                result.OnClickCloseButton();
 
                 game.Answer("PostBoxReceiveRequest", "{\"errorCode\": 1}");
-                result = null;
-                user.PostBag.ReceivePost(new List<ulong> { 2 }, (error, r) => { result = error; reward = r; });
-                GameHarness.StepUntil(() => result != null);
-                Assert.Equal("ServerError", result);
-                Assert.Null(reward);
-                Assert.Equal(new ulong[] { 2 }, postIds());
+                box.OnClickReceiveAllButton();
+                GameHarness.Wait();
+                Assert.Equal(new ulong[] { 3, 2 }, game.Sent<PostBoxReceiveRequest>().Last().posts);
+                Assert.Equal(new ulong[] { 3, 2 }, postIds());
+                Assert.Contains("ServerError", GameHarness.AlertText());
+                GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
+
+                game.Answer("PostBoxReceiveRequest", "{\"rewardResult\": {\"cash\": 10}}");
+                box.OnClickReceiveAllButton();
+                GameHarness.Wait();
+                Assert.Empty(postIds());
+                Assert.Empty(cells(box));
+                Assert.Equal(310, user.Cash);
+                Assert.NotNull(GameHarness.Popup<UIMailResultPopup>());
             }
         }
 

@@ -8,12 +8,17 @@ namespace WelriMex.Tests
 {
     public class SdkTests
     {
-        // SDK1: the native popup callbacks reach the C# events with the manager as sender; with no handler left, nothing throws.
+        // SDK1: the boot makes the LiveOps popup listener; the native callbacks reach its events with it as sender;
+        // with no handler left, nothing throws.
         [Fact]
-        public void LiveOpsPopupCallbacksRaiseTheirEvents()
+        public void BootMakesTheLiveOpsListenerWhoseCallbacksRaiseItsEvents()
         {
-            Type type = typeof(UserManager).Assembly.GetType("IgaworksUnityAOS.IgawLiveOpsPopupEventManager.LiveOpsPopupEventManager");
-            object manager = Activator.CreateInstance(type, true);
+            using GameHarness game = new GameHarness();
+            UnityEngine.Object.Instantiate(UnityEngine.Resources.Load<UnityEngine.GameObject>("Prefabs/GameBoot"));
+            UnityEngine.EngineLoop.Step();
+            object manager = typeof(GameBoot).GetField("m_liveOpsPopupEventManager", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            Type type = manager.GetType();
+            Assert.Equal("LiveOpsPopupEventManager", type.Name);
             IgawLiveOpsPopupUnityEventListener native = (IgawLiveOpsPopupUnityEventListener)manager;
             List<string> raised = new List<string>();
             type.GetEvent("OnPopupClick").AddEventHandler(manager, new EventHandler<EventArgs>((sender, args) =>
