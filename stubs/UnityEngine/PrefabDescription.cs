@@ -5,6 +5,8 @@
 //   <field path>: <Class> x<N>     or <Class>; blank placeholders for sprites, materials and clips
 //   <field path>: hidden           the field's object starts inactive
 //   <field path>: <Class>          the field's object carries <Class> (more class names: it carries those too)
+//   <field path>: under <path>     the field's object sits under the object of that field path (not under its owner),
+//                                  as a button's label under its button; <path> may pick a list element: m_pages[1]
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
 //   <field path>: ... named <Name> the field's object is named <Name> (else after the field)
 //   <field path>/<name>/...: <Class> ...  an object of that name under the field's object (path as in a scene), e.g.
@@ -27,6 +29,7 @@ namespace UnityEngine
             internal bool m_hidden;
             internal string m_value;
             internal string m_name;
+            internal string m_under;
         }
 
         internal readonly string m_file;
@@ -59,6 +62,7 @@ namespace UnityEngine
                         string word = words[w];
                         if (word == "hidden") s.m_hidden = true;
                         else if (word == "named" && w + 1 < words.Length) s.m_name = words[++w];
+                        else if (word == "under" && w + 1 < words.Length) s.m_under = words[++w];
                         else if (word.Length > 1 && word[0] == 'x' && int.TryParse(word.Substring(1), out int n)) s.m_count = n;
                         else s.m_classes.Add(word);
                     }
@@ -84,9 +88,20 @@ namespace UnityEngine
             return s;
         }
 
+        readonly HashSet<string> m_used = new HashSet<string>();
+
         internal Statement Find(string path)
         {
-            return m_statements.TryGetValue(path, out Statement s) ? s : null;
+            if (!m_statements.TryGetValue(path, out Statement s)) return null;
+            m_used.Add(path);
+            return s;
+        }
+
+        // A statement whose field path the prefab never reached is a slip in the file: says which.
+        internal void CheckAllUsed()
+        {
+            foreach (string path in m_paths)
+                if (!m_used.Contains(path)) throw new FormatException(m_file + ": no field at " + path);
         }
     }
 }
