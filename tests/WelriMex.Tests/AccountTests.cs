@@ -139,10 +139,8 @@ namespace WelriMex.Tests
         {
             using (GameHarness game = new GameHarness())
             {
-                GameObject boot = new GameObject("GameBoot");
-                boot.AddComponent<GameBoot>();
+                GameObject boot = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/GameBoot"));
                 UILoadingSceneDownload show = boot.GetComponentInChildren<UILoadingSceneDownload>(true);
-                show.gameObject.AddComponent<Canvas>();
                 GameHarness.StepUntil(() => TMonoSingleton<SceneManager>.Instance.CurrentScene == SceneType.kLogoScene
                     && show.transform.Find("m_textDialog").GetComponent<Text>().text != "");
                 Func<string, bool> shown = name => show.transform.Find(name).gameObject.activeSelf;
