@@ -283,19 +283,23 @@ public class UIMain : UIBase
             }
         };
 
+        // An unowned character is bought from the currency shop instead (UICharacterSelection's purchase buttons).
+        Action<string> change = (string error) =>
+        {
+            DCClient.Data.ClientCharacter character = userManager.CharacterBag.FindCharacter(dataId);
+            if (string.IsNullOrEmpty(error) && null != character)
+            {
+                userManager.RequestChangeCharacter(character.CharacterId, changed);
+            }
+        };
+
         if (isFirst)
         {
-            userManager.RequestCharacterUnlock(dataId, true, false, (string error) =>
-            {
-                if (string.IsNullOrEmpty(error))
-                {
-                    userManager.RequestChangeCharacter(userManager.CharacterBag.FindCharacter(dataId).CharacterId, changed);
-                }
-            });
+            userManager.RequestCharacterUnlock(dataId, true, false, change);
         }
         else
         {
-            userManager.RequestChangeCharacter(userManager.CharacterBag.FindCharacter(dataId).CharacterId, changed);
+            change(string.Empty);
         }
     }
 
