@@ -108,8 +108,8 @@ public class UIMain : UIBase
     }
 
     /// <summary>
-    /// Runs whenever a screen is shown; when it is the lobby, the player's data is drawn again and the main
-    /// tutorial due, if any, starts.
+    /// Runs whenever a screen is shown; when it is the lobby, the player's data is drawn again, the menus follow
+    /// the level, the popups waiting for the lobby show and the main tutorial due, if any, starts.
     /// </summary>
     public void UIOpenedEvent(UIType type)
     {
