@@ -11,6 +11,9 @@
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
 //   /<name>: <Class> ...           the root holds a child object of that name (code finds it by name), described as a
 //                                  field's object is; its own fields are "/<name>.<field>"
+//   <field path>: ... named <Name> the field's object is named <Name> (else after the field)
+//   <field path>/<name>/...: <Class> ...  an object of that name under the field's object (path as in a scene), e.g.
+//                                  children a component finds by name
 // A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path,
 // and one element's own statements take its index (m_buttons[0].m_buttonType = free).
 // A scene ("Scenes/<name>.prefab", see SceneManagement) lists objects instead of fields, in order:
@@ -29,6 +32,7 @@ namespace UnityEngine
             internal int m_count = -1;
             internal bool m_hidden;
             internal string m_value;
+            internal string m_name;
             internal string m_under;
         }
 
@@ -61,6 +65,7 @@ namespace UnityEngine
                     {
                         string word = words[w];
                         if (word == "hidden") s.m_hidden = true;
+                        else if (word == "named" && w + 1 < words.Length) s.m_name = words[++w];
                         else if (word == "under" && w + 1 < words.Length) s.m_under = words[++w];
                         else if (word.Length > 1 && word[0] == 'x' && int.TryParse(word.Substring(1), out int n)) s.m_count = n;
                         else s.m_classes.Add(word);
