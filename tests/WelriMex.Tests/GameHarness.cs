@@ -130,10 +130,19 @@ namespace WelriMex.Tests
             return result;
         }
 
-        // Waits until the indicator is down.
+        // Waits until the indicator is down and stays down.
         public static void Wait()
         {
-            StepUntil(() => !UIIndicator.IsEnable());
+            // Under load an answer may come later than a frame: the indicator has to stay off for a while.
+            DateTime quiet = DateTime.UtcNow.AddMilliseconds(100);
+            StepUntil(() =>
+            {
+                if (UIIndicator.IsEnable())
+                {
+                    quiet = DateTime.UtcNow.AddMilliseconds(100);
+                }
+                return DateTime.UtcNow > quiet;
+            });
         }
 
         // The text of the toast line the scene holds.
