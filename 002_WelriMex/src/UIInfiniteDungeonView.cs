@@ -187,13 +187,33 @@ public class UIInfiniteDungeonView : UIBase
         m_rewardInformationViewer.Display(false);
     }
 
+    /// <summary>
+    /// Without energy, a VIP entry (the kInfiniteDungeon benefit) is used in its place before the helper is picked.
+    /// </summary>
     public void OnClickStartButton()
     {
-        if (TMonoSingleton<UserManager>.Instance.BattleInfiniteEnergy <= 0)
+        UserManager userManager = TMonoSingleton<UserManager>.Instance;
+        if (userManager.BattleInfiniteEnergy <= 0 && userManager.VipBag.GetBenefitValue(VipBenefitType.kInfiniteDungeon) > 0)
+        {
+            userManager.VipBag.RequestUseVipBenefit(VipBenefitType.kInfiniteDungeon, error =>
+            {
+                if (string.IsNullOrEmpty(error))
+                {
+                    selectHelperAndEnter();
+                }
+            });
+            return;
+        }
+        if (userManager.BattleInfiniteEnergy <= 0)
         {
             TMonoSingleton<UIDescriptionText>.Instance.AddMessage(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_notenoughenergy"));
             return;
         }
+        selectHelperAndEnter();
+    }
+
+    private void selectHelperAndEnter()
+    {
         TMonoSingleton<UIManager>.Instance.OpenSelectFriendView(PlayType.kBattleInfinite, () => TMonoSingleton<DungeonManager>.Instance.EnterInifiniteDungeon());
     }
 

@@ -393,5 +393,33 @@ namespace WelriMex.Tests
                 Assert.Equal(20002UL, game.Sent<BattleInfiniteEnterRequest>()[0].helper);
             }
         }
+        // V2: without infinite energy a VIP entry is used in its place (VipBenefitUseRequest, one fewer left) and the
+        // helper pick follows; with neither, start is refused.
+        [Fact]
+        public void VipEntryStandsInForMissingInfiniteEnergy()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("VipDataRequest", "{\"grade\":1,\"vipInfos\":[{\"benefitType\":2,\"value\":1}]}");
+                UIAdventureGuild hub = openHub(game, TimeUtility.GetUnixTimestamp(DateTime.UtcNow).ToString());
+                UserManager.Instance.BattleInfiniteInfo.stamina = 0;
+                game.Answer("BattleInfiniteRankingRequest", "{\"rankingInfos\":[{\"uid\":10001,\"ranking\":1,\"score\":4}]}");
+                game.Answer("PlayerDataRequest", "{\"playerInfos\":[{\"uid\":10001,\"nickname\":\"Tester\",\"level\":5}]}");
+                hub.OnClickInfiniteDungeonButton();
+                GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIInfiniteDungeonView);
+                UIInfiniteDungeonView view = (UIInfiniteDungeonView)UIManager.Instance.GetCurrentUI();
+                GameHarness.Wait();
+
+                view.OnClickStartButton();
+                GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIFriendCardView);
+                Assert.Equal(2U, Assert.Single(game.Sent<VipBenefitUseRequest>()).benefitType);
+                Assert.Equal(0, UserManager.Instance.VipBag.GetBenefitValue(VipBenefitType.kInfiniteDungeon));
+
+                UIManager.Instance.OnBackPressed();
+                view.OnClickStartButton();
+                Assert.Equal(GameHarness.Str("message_notenoughenergy"), GameHarness.Toasts().text);
+                Assert.Single(game.Sent<VipBenefitUseRequest>());
+            }
+        }
     }
 }
