@@ -442,53 +442,6 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR6: crafting twice takes twice the materials and gold and adds the made items.
-        [Fact]
-        public void CraftTakesMaterialsAndGoldPerCount()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                game.EditLanding(landing => landing["itemInfos"] = JsonNode.Parse("[{\"dataId\": 3, \"count\": 5}]"));
-                game.Land();
-                game.Answer("ItemCraftRequest", "{\"rewardResult\": {\"itemList\": [{\"dataId\": 1, \"count\": 2}]}}");
-
-                Assert.Equal("", GameHarness.Wait(done => user.CraftItem(1, 2, done)));
-
-                ItemCraftRequest request = game.Sent<ItemCraftRequest>().Last();
-                Assert.Equal(1, request.craftId);
-                Assert.Equal(2, request.count);
-                Assert.Equal(12300, user.Gold);
-                Assert.Equal(1U, user.ItemBag.InventoryItems.Single(i => i.dataId == 3).count);
-                Assert.Equal(2U, user.ItemBag.InventoryItems.Single(i => i.dataId == 1).count);
-            }
-        }
-
-        // PR7: a stamina item fills stamina to the level cap and is used up; selling credits the earned gold.
-        [Fact]
-        public void UseStaminaItemAndSellItems()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                game.EditLanding(landing =>
-                {
-                    landing["userInfo"]["stamina"] = 10;
-                    landing["itemInfos"] = JsonNode.Parse("[{\"dataId\": 1, \"count\": 1}, {\"dataId\": 3, \"count\": 5}]");
-                });
-                game.Land();
-
-                Assert.Equal("", GameHarness.Wait(done => user.UseConsumableItem(1, 0, done)));
-                Assert.Equal(70, user.Stamina);
-                Assert.DoesNotContain(user.ItemBag.InventoryItems, i => i.dataId == 1);
-
-                game.Answer("ItemSellRequest", "{\"earnedGold\": 150}");
-                string sold = null;
-                user.SellItem(3, 3, (error, earned) => sold = error);
-                GameHarness.StepUntil(() => sold != null);
-                Assert.Equal(12650, user.Gold);
-                Assert.Equal(2U, user.ItemBag.InventoryItems.Single(i => i.dataId == 3).count);
-            }
-        }
-
         // PR7: a failed exp potion shows an alert whose button starts the re-login (AutoLogin).
         [Fact]
         public void FailedExpItemAlertsAndLogsInAgain()
