@@ -210,13 +210,7 @@ namespace UnityEngine
             {
                 s_fillPath.RemoveAt(s_fillPath.Count - 1);
             }
-            if (string.IsNullOrEmpty(prefix) && description != null && target is Component)
-            {
-                foreach (string named in description.Named())
-                {
-                    if (owner.Find(named.Substring(1)) == null) MakeObject(named.Substring(1), owner, description.Find(named), description, named + ".");
-                }
-            }
+            if (string.IsNullOrEmpty(prefix) && target is Component) makeNamed(owner.gameObject, description, "/");
             if (s_fillPath.Count == 0 && s_placements.Count > 0) place();
         }
 
@@ -297,17 +291,7 @@ namespace UnityEngine
             go.m_descriptionPath = path;
             go.m_activeSelf = s == null || !s.m_hidden;
             go.transform.SetParent(parent, false);
-            // The objects the description lists under this field's object by path ("<field path>/<name>/..."), made
-            // before its components wake, as Unity's children are.
-            string under = path.Length > 1 ? path.Substring(0, path.Length - 1) + "/" : null;
-            Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
-            // A list element's objects are listed under the path its list's elements share.
-            string shared = under == null ? null : System.Text.RegularExpressions.Regex.Replace(under, @"\[\d+\]", "");
-            foreach (string p in under == null || description == null ? new List<string>() : description.m_paths)
-            {
-                if (p.StartsWith(under)) makeUnder(go, description, under, p.Substring(under.Length), made);
-                else if (p.StartsWith(shared)) makeUnder(go, description, shared, p.Substring(shared.Length), made);
-            }
+            if (path.Length > 1) makeNamed(go, description, path.Substring(0, path.Length - 1) + "/");
             foreach (string c in s == null ? new List<string>() : s.m_classes)
             {
                 Type type = FindComponent(c);
@@ -317,12 +301,29 @@ namespace UnityEngine
             return go;
         }
 
+        // The objects the description lists by path under this object ("<field path>/<name>/...", or "/<name>/..."
+        // under the prefab's root), made before its components wake, as Unity's children are. A list element's
+        // objects are listed under the path its list's elements share; "<path>.<field>" describes such an object's fields.
+        static void makeNamed(GameObject go, PrefabDescription description, string under)
+        {
+            if (description == null) return;
+            Dictionary<string, GameObject> made = new Dictionary<string, GameObject>();
+            string shared = System.Text.RegularExpressions.Regex.Replace(under, @"\[\d+\]", "");
+            foreach (string p in description.m_paths.ToArray())
+            {
+                string at = p.StartsWith(under) ? under : p.StartsWith(shared) ? shared : null;
+                if (at != null && p.IndexOf('.', at.Length) < 0) makeUnder(go, description, at, p.Substring(at.Length), made);
+            }
+        }
+
         static GameObject makeUnder(GameObject root, PrefabDescription description, string under, string path, Dictionary<string, GameObject> made)
         {
             if (made.TryGetValue(path, out GameObject go)) return go;
             int slash = path.LastIndexOf('/');
             Transform parent = slash < 0 ? root.transform : makeUnder(root, description, under, path.Substring(0, slash), made).transform;
-            return made[path] = MakeObject(path.Substring(slash + 1), parent, description.Find(under + path), null, "");
+            Transform existing = parent.Find(path.Substring(slash + 1));
+            return made[path] = existing != null ? existing.gameObject
+                : MakeObject(path.Substring(slash + 1), parent, description.Find(under + path), description, under + path + ".");
         }
 
         static object makeList(Type ft, string name, Transform owner, string path, PrefabDescription.Statement s)

@@ -9,11 +9,10 @@
 //                                  as a button's label under its button; <path> may pick a list element: m_pages[1],
 //                                  or be ".": the prefab's root
 //   <field path> = <value>         a string/number/bool/enum value, or the prefab (or asset) at that Resources path
-//   /<name>: <Class> ...           the root holds a child object of that name (code finds it by name), described as a
-//                                  field's object is; its own fields are "/<name>.<field>"
 //   <field path>: ... named <Name> the field's object is named <Name> (else after the field)
 //   <field path>/<name>/...: <Class> ...  an object of that name under the field's object (path as in a scene), e.g.
-//                                  children a component finds by name
+//                                  children a component finds by name; "/<name>" is under the prefab's root; such an
+//                                  object's own fields are "<field path>/<name>.<field>"
 // A field path names the fields through the filled objects, dotted (m_view.m_slots); a list's elements share one path,
 // and one element's own statements take its index (m_buttons[0].m_buttonType = free).
 // A scene ("Scenes/<name>.prefab", see SceneManagement) lists objects instead of fields, in order:
@@ -93,12 +92,6 @@ namespace UnityEngine
         }
 
         readonly HashSet<string> m_used = new HashSet<string>();
-
-        // The children the root holds by name ("/<name>"); their fields are described as "/<name>.<field>".
-        internal IEnumerable<string> Named()
-        {
-            foreach (string path in m_paths) if (path.StartsWith("/") && path.IndexOf('.') < 0) yield return path;
-        }
 
         internal Statement Find(string path)
         {
