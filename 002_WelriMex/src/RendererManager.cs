@@ -14,7 +14,7 @@ using WelriMex.Logic;
 /// </summary>
 public class RendererManager : TMonoSingleton<RendererManager>
 {
-    private const float kDragonAttackTime = 1.2f;
+    private const float m_kDragonAttackTime = 1.2f;
 
     private readonly List<RendererInfo> m_queue = new List<RendererInfo>();
     private RendererInfo m_current;
@@ -98,7 +98,7 @@ public class RendererManager : TMonoSingleton<RendererManager>
                     // The attack of a perfect (lucky) spin is the dragon attack: its timed hits on
                     // every living enemy are over before the next step.
                     creatureInfo.creature.ChangeState(CreatureState.kDragonAttack, true);
-                    after(kDragonAttackTime, () => next(info, playId, null));
+                    after(m_kDragonAttackTime, () => next(info, playId, null));
                     break;
                 }
                 creatureInfo.creature.ChangeState(info.rendererType == RendererType.Creature ? CreatureState.kAttack : CreatureState.kTurnCheck, true);

@@ -13,7 +13,7 @@ using WelriMex.Logic;
 /// </summary>
 public class SkillMonsterHelper
 {
-    private const float kSkillDescTime = 1.0f;
+    private const float m_kSkillDescTime = 1.0f;
 
     public static void ApplyMonsterSkill(Monster monster, Action endAction)
     {
@@ -62,7 +62,7 @@ public class SkillMonsterHelper
                 break;
         }
 
-        new UpdateTimer().Start(kSkillDescTime, delegate
+        new UpdateTimer().Start(m_kSkillDescTime, delegate
         {
             if (endAction != null && TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon() == dungeon)
             {

@@ -55,7 +55,7 @@ public class UIItemInformationPopup : UIPopupBase
         }
         else
         {
-            UserManager.Instance.UseConsumableItem(m_item.DataId, 0, itemChanged);
+            UserManager.Instance.UseConsumableItem(m_item.DataId, UserManager.Instance.UserProperty.gameCharacter, itemChanged);
         }
     }
 

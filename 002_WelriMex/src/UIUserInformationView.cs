@@ -123,7 +123,7 @@ public class UIUserInformationView : UIBase
         if (!enough)
         {
             TMonoSingleton<UIDescriptionText>.Instance.AddMessage(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(
-                TMonoSingleton<UserManager>.Instance.IsEnoughResource(levelData.cost, CurrencyType.kGold) ? "message_notenoughmaterial" : "message_notenoughgold"));
+                levelData.cost_type != 0 || TMonoSingleton<UserManager>.Instance.IsEnoughResource(levelData.cost, CurrencyType.kGold) ? "message_notenoughmaterial" : "message_notenoughgold"));
         }
         return enough;
     }

@@ -245,6 +245,19 @@ namespace WelriMex.Tests
             }
         }
 
+        // SP2: a level whose cost is not gold tells a player short of gold and materials that the materials are short.
+        [Fact]
+        public void BoardCostNotInGoldToastsTheMaterials()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                List<UISpinboardCell> cells = boards(game, ", \"spinboardInfos\": [ { \"spinboardId\": 11, \"dataId\": 1, \"level\": 1 } ]", 500, 0);
+                TMonoSingleton<LogicDataManager>.Instance.SpinboardDataStorage.SpinboardDataDict[1].spinboardLevelDataDict[2].cost_type = 1;
+                cells[0].OnClickLevelUpButton();
+                Assert.Equal(GameHarness.Str("message_notenoughmaterial"), GameHarness.Toasts().text);
+            }
+        }
+
         // SP3: the equipped board is the one the battle's slot machine is built from.
         [Fact]
         public void EquippedBoardDrivesTheSlotMachine()

@@ -631,8 +631,8 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR7: the item bag lists the items; a stamina item is used from its popup, a material sold one at a time; the
-        // list redraws.
+        // PR7: the item bag lists the items; a stamina item is used from its popup on the player's character, a material
+        // sold one at a time; the list redraws.
         [Fact]
         public void InventoryUsesAndSellsItems()
         {
@@ -649,7 +649,7 @@ namespace WelriMex.Tests
                 cell(0).OnSelectSlot();
                 GameHarness.Popup<UIItemInformationPopup>().OnClickUseButton();
                 GameHarness.StepUntil(() => user.ItemBag.InventoryItems.Count == 1);
-                Assert.Equal(1u, game.Sent<ItemUseRequest>().Single().itemUseInfo.dataId);
+                Assert.Equal((1u, 1ul), (game.Sent<ItemUseRequest>().Single().itemUseInfo.dataId, game.Sent<ItemUseRequest>().Single().target));
                 Assert.Equal(70, user.Stamina);
 
                 cell(0).OnSelectSlot();
