@@ -6,6 +6,12 @@ public class FirebaseChatting<T>
 {
     private static readonly List<KeyValuePair<string, FirebaseChatting<T>>> s_listeners = new List<KeyValuePair<string, FirebaseChatting<T>>>();
 
+    // Listening is a connection of the running app: it ends when the app quits.
+    static FirebaseChatting()
+    {
+        UnityEngine.Application.quitting += () => s_listeners.Clear();
+    }
+
     public event Action<T> OnChatReceived;
 
     public bool registerListening(List<string> hierarchy)

@@ -66,8 +66,9 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            // Objects go as at quit: OnDestroy runs, so static events lose the handlers of this run's objects; objects
-            // that an OnDestroy makes go the same way.
+            // Objects go as at quit (Application.quitting is raised): OnDestroy runs, so static events lose the handlers of
+            // this run's objects; objects that an OnDestroy makes go the same way.
+            Application.RaiseQuitting();
             for (int pass = 0; pass < 3; pass++)
             {
                 foreach (GameObject go in s_objects.ToArray()) if (go.transform.parent == null) Engine.Destroy(go);

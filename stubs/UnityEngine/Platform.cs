@@ -23,6 +23,8 @@ namespace UnityEngine
     public static class Application
     {
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
+        public static event Action quitting;
+        internal static void RaiseQuitting() { quitting?.Invoke(); }
     }
 
     public static class Screen

@@ -25,11 +25,9 @@ namespace WelriMex.Tests
             return heard;
         }
 
-        // Lands with a chat service that only this game's client listens to.
+        // Lands (the client joins the chat as it starts) with the lobby's buffer of heard chats empty.
         private static UIMain land(GameHarness game)
         {
-            ((List<KeyValuePair<string, FirebaseChatting<ChatEntity>>>)typeof(FirebaseChatting<ChatEntity>).GetField("s_listeners", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null))
-                .RemoveAll(listener => listener.Value != UIManager.Instance.FireBaseChatting);
             UIMain main = game.LandSettled();
             UIMain.recentChatEntityList.Clear();
             return main;

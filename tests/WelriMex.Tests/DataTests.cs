@@ -41,7 +41,6 @@ namespace WelriMex.Tests
             Assert.False(storage.LoadingDone);
         }
 
-        // L1: a saved language is read and then overwritten, so the bag stays Korean.
         // Every string key the game's code names as a literal (static_… and message_…, outside comments) is in the full string set.
         [Fact]
         public void EveryKeyTheCodeNamesIsInTheStringBag()
@@ -56,6 +55,7 @@ namespace WelriMex.Tests
             Assert.Empty(missing);
         }
 
+        // L1: a saved language is read and then overwritten, so the bag stays Korean.
         [Fact]
         public void SavedLanguageIsOverwrittenWithKorean()
         {

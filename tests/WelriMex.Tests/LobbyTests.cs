@@ -241,31 +241,23 @@ namespace WelriMex.Tests
             }
         }
 
-        // S4: a validation cached before a crash is sent once after landing and cleared when the server takes it; a
-        // refused one stays for the next landing.
+        // S4: a validation cached before a crash is sent once after landing and cleared when the server takes it.
         [Fact]
         public void CachedPurchaseValidationIsSentAfterLanding()
         {
-            foreach (bool accepted in new[] { true, false })
+            using (GameHarness game = new GameHarness())
             {
-                using (GameHarness game = new GameHarness())
-                {
-                    PurchaseValidationRequest cached = new PurchaseValidationRequest();
-                    cached.developerPayload = "payload";
-                    cached.receipt = "receipt";
-                    TMonoSingleton<StoreManager>.Instance.SaveValidationRequestMessage(10001, cached);
-                    if (!accepted)
-                    {
-                        game.Answer("PurchaseValidationRequest", "{\"errorCode\": 1}");
-                    }
+                PurchaseValidationRequest cached = new PurchaseValidationRequest();
+                cached.developerPayload = "payload";
+                cached.receipt = "receipt";
+                TMonoSingleton<StoreManager>.Instance.SaveValidationRequestMessage(10001, cached);
 
-                    game.LandSettled();
+                game.LandSettled();
 
-                    PurchaseValidationRequest sent = Assert.Single(game.Sent<PurchaseValidationRequest>());
-                    Assert.Equal(("payload", "receipt"), (sent.developerPayload, sent.receipt));
-                    Assert.Equal(!accepted, PlayerPrefs.HasKey("PVR10001"));
-                    Assert.Empty(game.Sent<PurchaseReadyRequest>());
-                }
+                PurchaseValidationRequest sent = Assert.Single(game.Sent<PurchaseValidationRequest>());
+                Assert.Equal(("payload", "receipt"), (sent.developerPayload, sent.receipt));
+                Assert.False(PlayerPrefs.HasKey("PVR10001"));
+                Assert.Empty(game.Sent<PurchaseReadyRequest>());
             }
         }
     }

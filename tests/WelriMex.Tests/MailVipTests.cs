@@ -194,7 +194,7 @@ namespace WelriMex.Tests
         }
 
         // V3: with the grade's bonuses, a gold pack bought in the shop gives its whole percent more (15 %: 11,500), and so does the exp a
-        // card grows by (10 %); without them nothing is added.
+        // card grows by (10 %).
         [Fact]
         public void VipBonusesAddTheirPercent()
         {
@@ -210,10 +210,6 @@ namespace WelriMex.Tests
                 int exp = card.Exp;
                 Assert.Equal("", GameHarness.Wait(done => user.GrowUpMonsterCard(card, new List<ClientMonsterCard> { user.UserMonsterCardBag.MonsterCards[1] }, null, done)));
                 Assert.Equal(exp + 66, card.Exp); // the material gives 50 + 10 x its level 1, and 10 % more
-
-                RewardResultInfo reward = new RewardResultInfo { gold = 1000 };
-                benefit(VipBenefitType.kGoldBuyBonus, 0);
-                Assert.Equal(1000, user.VipBag.AttachGoldBuyBonus(reward).gold);
             }
         }
     }

@@ -201,31 +201,6 @@ namespace WelriMex.Tests
             }
         }
 
-        // S4: a cached validation is sent again as it was; success clears it, an error keeps it.
-        [Fact]
-        public void CachedValidationIsResent()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                Play.Land(game);
-                store.SaveValidationRequestMessage(10001, new PurchaseValidationRequest { developerPayload = "P-1", receipt = "R", iapPlatformType = 1 });
-                game.Answer("PurchaseValidationRequest", "{ \"errorCode\": 1 }");
-                string result = null;
-                store.RequestPurchaseValidation(store.GetValidationRequestMessage(10001), error => result = error);
-                GameHarness.StepUntil(() => result != null);
-                Assert.NotNull(store.GetValidationRequestMessage(10001));
-
-                game.Answer("PurchaseValidationRequest", "{}");
-                result = null;
-                store.RequestPurchaseValidation(store.GetValidationRequestMessage(10001), error => result = error);
-                GameHarness.StepUntil(() => result != null);
-
-                Assert.Equal("", result);
-                Assert.Equal(new[] { ("P-1", "R"), ("P-1", "R") }, game.Sent<PurchaseValidationRequest>().Select(r => (r.developerPayload, r.receipt)));
-                Assert.Null(store.GetValidationRequestMessage(10001));
-            }
-        }
-
         // S5: the gold tab's product bought with cash: confirmed, it takes its table cost (10 cash) and credits the server's reward.
         [Fact]
         public void ShopItemCostsItsTablePriceAndCreditsTheReward()

@@ -24,47 +24,39 @@ namespace WelriMex.Tests
             EngineLoop.Reset();
         }
 
-        private static UIPopupManager makePopupManager(Transform popupCanvas)
-        {
-            UIPopupManager popups = new UIPopupManager();
-            popups.InitializePopupList();
-            popups.AddPopupDestroyedEvent();
-            popups.SetPopupUIRoot(popupCanvas);
-            return popups;
-        }
-
         // U1: opening a screen hides the one before; closing it, or the back key, shows that one again.
         [Fact]
         public void OpenHidesThePreviousScreenAndCloseOrBackShowsItAgain()
         {
-            GameObject root = new GameObject("UI Root");
-            new GameObject("Canvas").transform.SetParent(root.transform);
-            UIManager manager = UIManager.Instance;
-            List<UIType> displayed = new List<UIType>();
-            Action<UIType> onDisplayed = type => displayed.Add(type);
-            UIManager.UIDisplayedEvent += onDisplayed;
-            try
+            using (new GameHarness())
             {
-                IUI first = manager.Open(UIType.kUserInformation);
-                IUI second = manager.Open(UIType.kCurrency);
+                UIManager manager = UIManager.Instance;
+                List<UIType> displayed = new List<UIType>();
+                Action<UIType> onDisplayed = type => displayed.Add(type);
+                UIManager.UIDisplayedEvent += onDisplayed;
+                try
+                {
+                    IUI first = manager.Open(UIType.kUserInformation);
+                    IUI second = manager.Open(UIType.kCurrency);
 
-                Assert.False(first.IsActive());
-                Assert.True(second.IsActive());
-                Assert.Same(second, manager.GetCurrentUI());
+                    Assert.False(first.IsActive());
+                    Assert.True(second.IsActive());
+                    Assert.Same(second, manager.GetCurrentUI());
 
-                second.Close();
-                Assert.True(first.IsActive());
-                Assert.Same(first, manager.GetCurrentUI());
-                Assert.Equal(new[] { UIType.kUserInformation, UIType.kCurrency, UIType.kUserInformation }, displayed);
+                    second.Close();
+                    Assert.True(first.IsActive());
+                    Assert.Same(first, manager.GetCurrentUI());
+                    Assert.Equal(new[] { UIType.kUserInformation, UIType.kCurrency, UIType.kUserInformation }, displayed);
 
-                manager.Open(UIType.kCurrency);
-                manager.OnBackPressed();
-                Assert.False(second.IsActive());
-                Assert.True(first.IsActive());
-            }
-            finally
-            {
-                UIManager.UIDisplayedEvent -= onDisplayed;
+                    manager.Open(UIType.kCurrency);
+                    manager.OnBackPressed();
+                    Assert.False(second.IsActive());
+                    Assert.True(first.IsActive());
+                }
+                finally
+                {
+                    UIManager.UIDisplayedEvent -= onDisplayed;
+                }
             }
         }
 
@@ -72,17 +64,18 @@ namespace WelriMex.Tests
         [Fact]
         public void AlertShowsDefaultButtonsAndReportsThePressedOne()
         {
-            GameObject popupCanvas = new GameObject("PopupCanvas");
-            UIPopupManager popups = makePopupManager(popupCanvas.transform);
-            try
+            using (new GameHarness())
             {
+                SceneManager.Instance.ChangeScene(SceneType.kLoginScene);
+                EngineLoop.Step();
+                UIPopupManager popups = UIManager.Instance.PopupController;
                 int pressed = -1;
                 PopupViewDelegate viewDelegate = new PopupViewDelegate();
                 viewDelegate.ButtonClicked += index => pressed = index;
 
                 popups.DisplayAlertPopup("body", true, viewDelegate);
 
-                UIAlertPopup alert = popupCanvas.GetComponentInChildren<UIAlertPopup>();
+                UIAlertPopup alert = GameHarness.Popup<UIAlertPopup>();
                 StringBagStorage strings = LogicDataManager.Instance.StringBagStorage;
                 Assert.Equal("body", GameHarness.Child<Text>(alert, "m_textBody").text);
                 Assert.Equal(strings.GetString("Static_cancel"), GameHarness.Child<Text>(alert, "m_textCancelButton").text);
@@ -94,11 +87,7 @@ namespace WelriMex.Tests
 
                 Assert.Equal(1, pressed);
                 Assert.Equal(0, popups.GetCurrentEnablePopupCount());
-                Assert.Null(popupCanvas.GetComponentInChildren<UIAlertPopup>());
-            }
-            finally
-            {
-                popups.RemovePopupDestroyedEvent();
+                Assert.Null(GameHarness.Popup<UIAlertPopup>());
             }
         }
 
@@ -106,10 +95,11 @@ namespace WelriMex.Tests
         [Fact]
         public void BackKeyCancelsTheTopPopupUnlessItIgnoresEsc()
         {
-            GameObject popupCanvas = new GameObject("PopupCanvas");
-            UIPopupManager popups = makePopupManager(popupCanvas.transform);
-            try
+            using (new GameHarness())
             {
+                SceneManager.Instance.ChangeScene(SceneType.kLoginScene);
+                EngineLoop.Step();
+                UIPopupManager popups = UIManager.Instance.PopupController;
                 List<string> pressed = new List<string>();
                 PopupViewDelegate lower = new PopupViewDelegate();
                 lower.ButtonClicked += index => pressed.Add("lower " + index);
@@ -126,10 +116,6 @@ namespace WelriMex.Tests
                 Assert.True(popups.CheckShoudCloseAPopupAndClose());
                 Assert.Equal(new[] { "upper 0" }, pressed);
                 Assert.Equal(1, popups.GetCurrentEnablePopupCount());
-            }
-            finally
-            {
-                popups.RemovePopupDestroyedEvent();
             }
         }
 
@@ -161,14 +147,15 @@ namespace WelriMex.Tests
         [Fact]
         public void AttendanceBookShowsTheDayAndClosingCallsBack()
         {
-            GameObject popupCanvas = new GameObject("PopupCanvas");
-            UIPopupManager popups = makePopupManager(popupCanvas.transform);
-            try
+            using (new GameHarness())
             {
+                SceneManager.Instance.ChangeScene(SceneType.kLoginScene);
+                EngineLoop.Step();
+                UIPopupManager popups = UIManager.Instance.PopupController;
                 bool closed = false;
                 popups.DisplayAttendancePopup(1, new AttendanceData(), 3, 5, () => closed = true);
 
-                UIAttendanceBookPopup book = popupCanvas.GetComponentInChildren<UIAttendanceBookPopup>();
+                UIAttendanceBookPopup book = GameHarness.Popup<UIAttendanceBookPopup>();
                 Assert.Equal("3", GameHarness.Child<Text>(book, "m_textCurrentNumber").text);
                 Assert.Equal("5", GameHarness.Child<Text>(book, "m_textContinuous").text);
 
@@ -176,10 +163,6 @@ namespace WelriMex.Tests
 
                 Assert.True(closed);
                 Assert.Equal(0, popups.GetCurrentEnablePopupCount());
-            }
-            finally
-            {
-                popups.RemovePopupDestroyedEvent();
             }
         }
 
