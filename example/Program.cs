@@ -2,7 +2,7 @@
 // and passes the player's input from standard input to the screen: "press <Type>[n].<Method> [arg]" calls that
 // handler of the n-th active component of that type (0 = first, in printed order; without [n] the last, or the hidden view
 // that showed a view in its place, whose buttons it holds) as a prefab's button would, "type <field> <text>" fills that InputField of the active screen. After each input it
-// prints each toast that appeared ("~ text"), the active screens (the story and tutorial canvases among them), the
+// prints each toast and story line that appeared ("~ text"), the active screens (the story and tutorial canvases among them), the
 // texts and slider values they show. It ends on end of input.
 using System;
 using System.Collections.Generic;
@@ -29,6 +29,8 @@ public static class Program
     private static Exception m_lastError;
     // The toast lines and the time each had played when last seen: a line that starts again shows a new toast.
     private static readonly Dictionary<UIDescriptionTextComponent, float> m_toastTimes = new Dictionary<UIDescriptionTextComponent, float>();
+    // The story line on screen when last seen.
+    private static string m_storyLine;
 
     public static int Main()
     {
@@ -80,7 +82,9 @@ public static class Program
             {
                 throw new InputException("no active " + typeName + (index >= 0 ? "[" + index + "]" : string.Empty));
             }
-            MethodInfo method = target.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public);
+            // Of handlers of one name, the one that takes as many arguments as given.
+            MethodInfo[] methods = target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public).Where(m => m.Name == methodName).ToArray();
+            MethodInfo method = methods.Length > 1 ? methods.FirstOrDefault(m => m.GetParameters().Length == (words.Length > 2 ? 1 : 0)) : methods.FirstOrDefault();
             if (method == null)
             {
                 throw new InputException(typeName + " has no public " + methodName);
@@ -280,7 +284,7 @@ public static class Program
         return errors.ToString() + shown;
     }
 
-    // Adds "~ text" for each toast line that started playing since it was last seen.
+    // Adds "~ text" for each toast line that started playing since it was last seen, and for each story line.
     private static void toasts(StringBuilder shown)
     {
         GameObject canvas = GameObject.Find("DescriptionCanvas");
@@ -297,5 +301,12 @@ public static class Program
             }
             m_toastTimes[line] = time;
         }
+        GameObject story = GameObject.Find("StoryCanvas(Clone)");
+        string storyLine = story != null && story.activeInHierarchy ? story.transform.Find("m_textDialog").GetComponent<Text>().text : null;
+        if (!string.IsNullOrEmpty(storyLine) && storyLine != m_storyLine)
+        {
+            shown.Append("~ ").AppendLine(storyLine.Replace("\n", " / "));
+        }
+        m_storyLine = storyLine;
     }
 }

@@ -403,6 +403,7 @@ public class TutorialManager : TMonoSingleton<TutorialManager>
 			}
 
 			m_currentTutorial = TutorialType.kInvalid;
+			TutorialReset ();
 		}
 	}
 

@@ -55,7 +55,9 @@ public class UIMain : UIBase
         UIManager.UIDisplayedEvent += UIOpenedEvent;
         TMonoSingleton<UIManager>.Instance.FireBaseChatting.OnChatReceived += onChatReceived;
         UserManager userManager = TMonoSingleton<UserManager>.Instance;
-        userManager.StaminaChanged += onStaminaChanged;
+        userManager.StaminaChanged += onUserDataChanged;
+        userManager.GoldChanged += onUserDataChanged;
+        userManager.CashChanged += onUserDataChanged;
         userManager.UpdateNextAddStaminaRemainingTime += drawStaminaRemainingTime;
         UserManager.LevelUpPopupLevelAdded += displayLevelUpPopups;
         DCEvent.CheckPopupMailEvent += drawNewMailMark;
@@ -69,7 +71,9 @@ public class UIMain : UIBase
         UIManager.UIDisplayedEvent -= UIOpenedEvent;
         TMonoSingleton<UIManager>.Instance.FireBaseChatting.OnChatReceived -= onChatReceived;
         UserManager userManager = TMonoSingleton<UserManager>.Instance;
-        userManager.StaminaChanged -= onStaminaChanged;
+        userManager.StaminaChanged -= onUserDataChanged;
+        userManager.GoldChanged -= onUserDataChanged;
+        userManager.CashChanged -= onUserDataChanged;
         userManager.UpdateNextAddStaminaRemainingTime -= drawStaminaRemainingTime;
         UserManager.LevelUpPopupLevelAdded -= displayLevelUpPopups;
         DCEvent.CheckPopupMailEvent -= drawNewMailMark;
@@ -142,8 +146,8 @@ public class UIMain : UIBase
         drawNewMailMark();
     }
 
-    // A reward changes stamina before the level and gold, so the lobby redraws once the frame's changes are done.
-    private void onStaminaChanged(int stamina)
+    // Stamina, gold and cash changes redraw the lobby once the frame's changes are done (a reward changes stamina before the level and gold).
+    private void onUserDataChanged(int value)
     {
         m_isUserDataChanged = true;
     }
