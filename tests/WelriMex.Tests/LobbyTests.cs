@@ -60,6 +60,20 @@ namespace WelriMex.Tests
             }
         }
 
+        // B6: a reward that changes only gold and cash shows on the lobby already drawn.
+        [Fact]
+        public void GoldAndCashRewardShowsOnTheShownLobby()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIMain main = game.Land();
+                EngineLoop.Step();
+                user.AddReward(new RewardResultInfo { gold = 500, cash = 20 });
+                EngineLoop.Step();
+                Assert.Equal(("13,000", "320"), (text(main, "m_textGold"), text(main, "m_textCash")));
+            }
+        }
+
         // U5: at level 1 the guild menu is grey and does not open; at its level it clears and opens.
         [Fact]
         public void LockedMenuIsGreyAndOpensAtItsLevel()

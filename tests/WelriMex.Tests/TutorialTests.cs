@@ -129,6 +129,44 @@ namespace WelriMex.Tests
             }
         }
 
+        // T3: a TutorialState error on the clear counts the tutorial cleared and ends it as a clear does.
+        [Fact]
+        public void RefusedClearEndsTheTutorialAsAClear()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}]");
+                game.Answer("TutorialClearRequest", "{\"errorCode\": 3}");
+
+                UIManager.Instance.Open(UIType.kInfiniteDungeon);
+                GameHarness.StepUntil(() => tutorials.IsTutorial() && message() != "");
+                canvas.OnDelayAction();
+                GameHarness.StepUntil(() => message() == GameHarness.Str("tutorial_message_18_2"));
+                canvas.OnDelayAction();
+                GameHarness.StepUntil(() => record(TutorialType.kDungeonInfinite)?.state == 2);
+                Assert.False(tutorials.IsTutorial());
+                Assert.True(SystemManager.Instance.UseESCKey);
+            }
+        }
+
+        // T3: opening the summon screen starts its tutorial, which first offers the skip; okay skips them on the server.
+        [Fact]
+        public void SummonScreenOffersTheTutorialSkip()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                landWithTutorials(game, "[{\"tutorialId\": 1, \"state\": 2}]");
+                ((UIMain)UIManager.Instance.GetCurrentUI()).OnClickShopButton();
+                GameHarness.Child<UINormalShop>((UIShop)UIManager.Instance.GetCurrentUI(), "m_normalShopView").OnClickMainViewNormalShopButton();
+                GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIShopMonsterCardGacha);
+                Assert.Equal(GameHarness.Str("message_skip_tutorial"), GameHarness.AlertText());
+
+                GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
+                GameHarness.StepUntil(() => record(TutorialType.kMonsterCardSummon) != null);
+                Assert.Single(game.Sent<TutorialSkipRequest>());
+            }
+        }
+
         // T4: story stage 1-3 tells its story before the battle: its monster walks in under the first line, the
         // character's line follows, then the turns start.
         [Fact]
