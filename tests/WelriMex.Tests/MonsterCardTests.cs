@@ -25,13 +25,13 @@ namespace WelriMex.Tests
             return string.Join(", ", cardIds.Select((id, i) => $"{{ \"deckId\": {deckId}, \"symbol\": {i + 1}, \"cardId\": {id} }}"));
         }
 
-        // Lands with an account made of the given JSON pieces of the landing answer.
+        // Lands with an account made of the given JSON pieces of the landing answer, past the card growth and summon tutorials.
         public static UserManager Land(GameHarness game, string cards = null, string decks = null, int level = 5, int gold = 12500, int cash = 300, string more = "")
         {
             game.Answer("GameLandingUserDataRequest", "{ \"userInfo\": { \"uid\": 10001, \"nickname\": \"Tester\", \"gameCharacter\": 1, \"level\": " + level
                 + ", \"gold\": " + gold + ", \"cash\": " + cash + ", \"stamina\": 70, \"friendPoint\": 20, \"profileMonsterCard\": 101, \"monstercardSlot\": 50, \"equipmentSlot\": 50 },"
                 + " \"characterInfos\": [ { \"characterId\": 1, \"dataId\": 1 } ], \"monsterCardInfos\": [ " + (cards ?? FourCards) + " ],"
-                + " \"monsterCardDeckInfos\": [ " + (decks ?? Deck(1, 101, 102, 103, 104)) + " ], \"tutorialInfos\": [ { \"tutorialId\": 1, \"state\": 2 } ]" + more + " }");
+                + " \"monsterCardDeckInfos\": [ " + (decks ?? Deck(1, 101, 102, 103, 104)) + " ], \"tutorialInfos\": [ { \"tutorialId\": 1, \"state\": 2 }, { \"tutorialId\": 3, \"state\": 2 }, { \"tutorialId\": 14, \"state\": 2 } ]" + more + " }");
             game.Land();
             return TMonoSingleton<UserManager>.Instance;
         }
