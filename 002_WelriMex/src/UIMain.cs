@@ -146,7 +146,7 @@ public class UIMain : UIBase
         drawNewMailMark();
     }
 
-    // Stamina, gold and cash changes redraw the lobby once the frame's changes are done (a reward changes stamina before the level and gold).
+    // A stamina, gold or cash change redraws the lobby once the frame's changes are done (a reward changes stamina before the level).
     private void onUserDataChanged(int value)
     {
         m_isUserDataChanged = true;
