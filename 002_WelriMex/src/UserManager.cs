@@ -1692,6 +1692,7 @@ public class UserManager : TMonoSingleton<UserManager>
             request,
             () =>
             {
+                Gold -= TMonoSingleton<LogicDataManager>.Instance.GlobalValueDataStorage.GlobalValueData.card_deck_cost;
                 UserMonsterCardBag.AddDeck(deckIndex);
             },
             (RequestErrorType error) =>
