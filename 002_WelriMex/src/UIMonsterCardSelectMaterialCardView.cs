@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using PelbeLor.Library;
 using UnityEngine;
 using UnityEngine.UI;
+using WelriMex.Logic;
 
 /// <summary>
 /// Level-up screen of a card: lists the cards that can be fed to it (up to five are picked), then hosts
@@ -37,6 +38,7 @@ public class UIMonsterCardSelectMaterialCardView : UIBase
     private List<ClientMonsterCard> m_monsterCardList = new List<ClientMonsterCard>();
     private List<ClientMonsterCard> m_selectedMonsterCards = new List<ClientMonsterCard>();
     private List<ClientMonsterCard> m_monsterCardsInAllDecks;
+    private List<ItemInfo> m_expItems;
     private ScreenType m_currentScreenType;
 
     public override void Initialize()
@@ -167,14 +169,34 @@ public class UIMonsterCardSelectMaterialCardView : UIBase
             TMonoSingleton<UIDescriptionText>.Instance.AddMessage(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_selectmaterialmonstercard"));
             return;
         }
+        m_expItems = getExpItems();
         m_monsterCardGrowupView.SetTargetMonsterCard(m_targetMonsterCard, getAddLevel());
         m_monsterCardGrowupView.SetMaterialMonsterCards(new List<ClientMonsterCard>(m_selectedMonsterCards));
+        m_monsterCardGrowupView.SetExpItems(m_expItems.ConvertAll(item => (int)item.count).ToArray());
         m_monsterCardGrowupView.UpdateBackgroundRectTransform();
         ChangeScreen(ScreenType.MonsterCardGrowup);
     }
 
     /// <summary>
-    /// Levels the materials' exp (with the VIP grade's exp bonus) adds: whole levels gained plus the share of the
+    /// The card-exp items of the item data (card_exp), one for each exp item slot of the preview, with the owned
+    /// counts: all that are owned are fed.
+    /// </summary>
+    private List<ItemInfo> getExpItems()
+    {
+        List<ItemInfo> expItems = new List<ItemInfo>();
+        foreach (KeyValuePair<int, ItemData> itemData in TMonoSingleton<LogicDataManager>.Instance.ItemDataStorage.ItemDataDict)
+        {
+            if (itemData.Value.card_exp)
+            {
+                ItemInfo owned = TMonoSingleton<UserManager>.Instance.ItemBag.InventoryItems.Find(item => item.dataId == itemData.Key);
+                expItems.Add(new ItemInfo((uint)itemData.Key, owned != null ? owned.count : 0));
+            }
+        }
+        return expItems;
+    }
+
+    /// <summary>
+    /// Levels the materials' and exp items' exp (with the VIP grade's exp bonus) adds: whole levels gained plus the share of the
     /// next level reached (e.g. 2.4); at the grade's max level the share is 0.
     /// </summary>
     private float getAddLevel()
@@ -183,6 +205,10 @@ public class UIMonsterCardSelectMaterialCardView : UIBase
         foreach (ClientMonsterCard material in m_selectedMonsterCards)
         {
             feedExp += material.GradeData.feed_exp + material.Level * material.GradeData.feed_exp_inc;
+        }
+        foreach (ItemInfo item in m_expItems)
+        {
+            feedExp += (int)(TMonoSingleton<LogicDataManager>.Instance.EffectDataStorage.EffectDataDict[UserItemBag.GetItemData((int)item.dataId).effect_ID].value * item.count);
         }
         ClientMonsterCard result = m_targetMonsterCard.CopyTo();
         result.IncreaseExp(TMonoSingleton<UserManager>.Instance.VipBag.AttachMonsterCardExpBonus(feedExp));
@@ -220,7 +246,7 @@ public class UIMonsterCardSelectMaterialCardView : UIBase
         }
         // The result starts from the card as it is now; it runs up to the new level once the card has grown.
         m_monsterCardGrowUpResult.SetData(m_targetMonsterCard, getAddLevel());
-        TMonoSingleton<UserManager>.Instance.GrowUpMonsterCard(m_targetMonsterCard, materials, null, delegate(string error)
+        TMonoSingleton<UserManager>.Instance.GrowUpMonsterCard(m_targetMonsterCard, materials, m_expItems.FindAll(item => item.count > 0), delegate(string error)
         {
             if (string.IsNullOrEmpty(error))
             {

@@ -238,7 +238,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M4: buying a deck adds deck 2 with four empty slots and shows it.
+        // M4: buying a deck takes its gold (card_deck_cost 1,000), adds deck 2 with four empty slots and shows it.
         [Fact]
         public void BuyingADeckAddsAndSelectsIt()
         {
@@ -252,6 +252,7 @@ namespace WelriMex.Tests
                 Assert.Equal(2u, game.Sent<MonsterCardDeckAddRequest>().Single().deckId);
                 Assert.Equal(2, UserMonsterCardBag.m_currentSelectedDeckNumber);
                 Assert.Equal(new ClientMonsterCard[4], user.UserMonsterCardBag.GetCurrentDeckCards());
+                Assert.Equal(11500, user.Gold);
             }
         }
 
@@ -319,28 +320,34 @@ namespace WelriMex.Tests
             }
         }
 
-        // M7: two picked cards feed the detail screen's card: the request lists both, the feed gold (2 x 100) is taken,
-        // the materials leave the bag and their exp (60 + 70) raises the card; the result shows the new level.
+        // M7: two picked cards and the two owned exp potions (card_exp, 100 each, shown in the preview) feed the detail
+        // screen's card: the request lists them, the feed gold (2 x 100) is taken, the materials and potions leave the
+        // bag and their exp (60 + 70 + 200) raises the card; the result shows the new level.
         [Fact]
         public void LevelUpFeedsThePickedMaterialCards()
         {
             using (GameHarness game = new GameHarness())
             {
-                UserManager user = Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001) + ", " + Play.Card(106, 1002, 1, 2));
+                UserManager user = Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001) + ", " + Play.Card(106, 1002, 1, 2),
+                    more: ", \"itemInfos\": [ { \"dataId\": 2, \"count\": 2 } ]");
                 openDetail(101).OnClickGrowupButton();
                 UIMonsterCardSelectMaterialCardView growup = Play.Current<UIMonsterCardSelectMaterialCardView>();
                 Play.Cell(growup, 105).OnSelectSlot();
                 Play.Cell(growup, 106).OnSelectSlot();
                 growup.OnClickSelectMaterialOkayButton();
                 Assert.Equal("200", GameHarness.Child<Text>(growup, "m_textPrice").text);
+                Assert.Equal("2", GameHarness.Child<Text>(growup, "m_textListexpItemCount[0]").text);
                 growup.OnClickGrowupMonsterCardViewGrowupButton();
                 GameHarness.StepUntil(() => user.Gold != 12500);
 
-                Assert.Equal(new ulong[] { 105, 106 }, game.Sent<MonsterCardLevelUpRequest>().Single().materialList);
+                MonsterCardLevelUpRequest sent = game.Sent<MonsterCardLevelUpRequest>().Single();
+                Assert.Equal(new ulong[] { 105, 106 }, sent.materialList);
+                Assert.Equal((2u, 2u), (sent.itemUseList.Single().dataId, sent.itemUseList.Single().count));
                 Assert.Equal(12300, (int)user.Gold);
                 Assert.Null(user.UserMonsterCardBag.FindMonsterCard(105));
+                Assert.Empty(user.ItemBag.InventoryItems);
                 ClientMonsterCard target = user.UserMonsterCardBag.FindMonsterCard(101);
-                Assert.Equal((2, 30), (target.Level, target.Exp));
+                Assert.Equal((3, 30), (target.Level, target.Exp));
                 Assert.True(GameHarness.Child<UIMonsterCardGrowUpResult>(growup, "m_monsterCardGrowUpResult").gameObject.activeSelf);
             }
         }

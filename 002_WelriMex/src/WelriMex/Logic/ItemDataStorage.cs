@@ -33,4 +33,5 @@ public class ItemData
     public string name;         // string bag key
     public string resource;     // icon name
     public int effect_ID;       // EffectData id
+    public bool card_exp;       // fed to a monster card in its level-up, for its effect's value
 }
