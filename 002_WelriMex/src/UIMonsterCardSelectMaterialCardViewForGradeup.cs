@@ -360,8 +360,8 @@ public class UIMonsterCardSelectMaterialCardViewForGradeup : UIBase
                     // card.
                     m_monsterDetailView.SetMonsterCardForGradeupAnimation(currentMonsterCard);
                     SoundManager.Instance.PlaySFX(DCAudioClipBox.GetAudioClip(LobbyAudioClipType.fx_success), null);
-                    m_monsterCardGradupResult.SetResultView(currentMonsterCard);
                     ChangeScreen(ScreenType.MonsterCardGradeupResult);
+                    m_monsterCardGradupResult.SetResultView(currentMonsterCard);
                 }
                 else
                 {

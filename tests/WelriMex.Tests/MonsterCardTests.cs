@@ -377,7 +377,8 @@ namespace WelriMex.Tests
             }
         }
 
-        // M8: a max-level duplicate raises the detail screen's card a grade for the grade's gold and is used up.
+        // M8: a max-level duplicate raises the detail screen's card a grade for the grade's gold and is used up; the result
+        // view runs up to the new grade's cost and attack.
         [Fact]
         public void GradeUpWithAMaxLevelDuplicate()
         {
@@ -395,6 +396,9 @@ namespace WelriMex.Tests
                 Assert.Equal(2, user.UserMonsterCardBag.FindMonsterCard(101).Grade);
                 Assert.Equal(11500, (int)user.Gold);
                 Assert.Null(user.UserMonsterCardBag.FindMonsterCard(105));
+                Text attack = GameHarness.Child<Text>(gradeup, "m_textStatusAttack");
+                GameHarness.StepUntil(() => attack.text == "22");
+                Assert.Equal("6", GameHarness.Child<Text>(gradeup, "m_textCost").text);
             }
         }
 
