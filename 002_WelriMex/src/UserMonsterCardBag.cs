@@ -356,11 +356,12 @@ public class UserMonsterCardBag
     {
         ClientMonsterCard clientMonsterCard = new ClientMonsterCard(sequence, monsterCardInfo);
 
-        // An equip id of 0 means no equipment. Otherwise the equipment must already be in ItemBag
-        // or the card gets whatever FindEquipment returns.
+        // An equip id of 0 means no equipment. Otherwise the equipment must already be in ItemBag;
+        // it is marked worn, so no other card is offered it.
         if (monsterCardInfo.equip != 0)
         {
             clientMonsterCard.UpdateEquipment(TMonoSingleton<UserManager>.Instance.ItemBag.FindEquipment(monsterCardInfo.equip));
+            clientMonsterCard.Equipment.Equipped = true;
         }
 
         return clientMonsterCard;

@@ -543,6 +543,22 @@ namespace WelriMex.Tests
             }
         }
 
+        // M12: the gear a card wears at landing is not offered to another card: the picker lists and fits only the free piece.
+        [Fact]
+        public void GearWornAtLandingIsNotOffered()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1002).TrimEnd('}') + ", \"equip\": 8 }", more: Gear);
+                openDetail(101).OnClickEquipmentButton();
+                UIItemSlot free = GameHarness.All<UIItemSlot>(Play.Current<UIEquipEquipment>().transform).Single(cell => cell.gameObject.activeInHierarchy);
+                free.OnSelectSlot();
+                GameHarness.StepUntil(() => game.Sent<EquipmentEquipRequest>().Count == 1);
+
+                Assert.Equal(7, game.Sent<EquipmentEquipRequest>().Single().equipId);
+            }
+        }
+
         // M12: a refused fitting reports the error and leaves the card as it was.
         [Fact]
         public void EquipGearErrorIsReported()
