@@ -79,8 +79,8 @@ public class UIMonsterCardBook : UIBase
         ClientMonsterCard monsterCard = new ClientMonsterCard(0, info);
         UIMonsterCardSlot slot = cellObject.GetComponent<UIMonsterCardSlot>();
         slot.SetMonsterCard(monsterCard);
-        // Collected as the book page reads it, by the card's monster.
-        slot.SetGrayScale(!TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCollection((uint)monsterCard.MonsterId));
+        // Collected as the bag records it, by the card's data id.
+        slot.SetGrayScale(!TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCollection(info.dataId));
         slot.DisplayDescriptionObject(false);
         slot.DisplayEnableBorder(false);
         slot.SetSelectSlotEvent(index, onSelectMonsterCardSlot);

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using WelriMex.Logic;
 using PelbeLor.Library;
 using UnityEngine;
@@ -397,9 +398,11 @@ public class UIMonsterCardBookDetailView : MonoBehaviour
 
 	public void SetRewardInformation()
 	{
+		// The bag records a collected card by its card data id.
+		uint dataId = (uint)LogicDataManager.Instance.MonsterCardDataStorage.MonsterCardDataDict.First(card => card.Value == m_currentMonsterCardData).Key;
 		// If the monster is not yet collected, show the one-time gem reward. Otherwise show one
 		// level-reward slot per grade.
-		if (false == TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCollection((uint)m_currentMonsterCardData.monster_id))	// 획득한 몬스터 수집 대상인지
+		if (false == TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCollection(dataId))	// 획득한 몬스터 수집 대상인지
 		{
 			m_textRewardTitle.text = LogicDataManager.Instance.StringBagStorage.GetString("static_monstergetreward");	// 지급되는 보상
 
@@ -424,7 +427,7 @@ public class UIMonsterCardBookDetailView : MonoBehaviour
 				{
 					// Slot i stands for grade base_grade + i. Its state comes from whether that
 					// grade's max-level reward was collected for this monster.
-					m_slotList[i].SetLevelRewardSlot(i + m_currentMonsterCardData.base_grade, TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCollectionLevel((uint)(i + m_currentMonsterCardData.base_grade), (uint)m_currentMonsterCardData.monster_id));
+					m_slotList[i].SetLevelRewardSlot(i + m_currentMonsterCardData.base_grade, TMonoSingleton<UserManager>.Instance.UserMonsterCardBag.FindMonsterCollectionLevel((uint)(i + m_currentMonsterCardData.base_grade), dataId));
 				}
 				else
 				{

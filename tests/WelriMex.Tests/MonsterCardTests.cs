@@ -577,14 +577,15 @@ namespace WelriMex.Tests
             }
         }
 
-        // M13: the book lists every card; a page offers the first-collect gems for a monster not yet collected, else
-        // the level rewards per grade.
+        // M13: the book lists every card; a page offers the first-collect gems for a card not yet collected, else the
+        // level rewards per grade (collected as the bag records it, by card data id); each grade's page draws at its
+        // max level.
         [Fact]
         public void BookShowsFirstCollectOrLevelRewards()
         {
             using (GameHarness game = new GameHarness())
             {
-                Play.Land(game, more: ", \"monsterCardCollectionInfos\": [ { \"dataId\": 1 } ]");
+                Play.Land(game, more: ", \"monsterCardCollectionInfos\": [ { \"dataId\": 1001 } ]");
                 openDeck().OnClickMonsterCardBookButton();
                 UIMonsterCardBook book = Play.Current<UIMonsterCardBook>();
                 UIMonsterCardBookDetailView page = book.GetComponentInChildren<UIMonsterCardBookDetailView>(true);
@@ -594,6 +595,9 @@ namespace WelriMex.Tests
                 Assert.True(page.gameObject.activeSelf);
                 Assert.Equal(GameHarness.Str("static_monstergetreward"), GameHarness.Child<Text>(page, "m_textRewardTitle").text);
                 Assert.Equal("10", GameHarness.Child<Text>(page, "m_textGetRewardDia").text);
+                page.OnClickRightArrowButton();
+                page.OnClickRightArrowButton();
+                Assert.Contains("Lv.20", GameHarness.Child<Text>(page, "m_textTitle").text);
 
                 GameHarness.All<UIMonsterCardSlot>(book.transform).Single(c => c.GetCurrentMonsterCard().DataId == 1001).OnSelectSlot();
                 Assert.Equal(GameHarness.Str("static_monsterlevelreward"), GameHarness.Child<Text>(page, "m_textRewardTitle").text);
