@@ -570,12 +570,14 @@ public class UICharacterSelection : MonoBehaviour
     {
         // Both purchase buttons open the same currency shop, only on different tabs.
         UIShopCurrency uiPopup = TMonoSingleton<UIManager>.Instance.Open(UIType.kCurrency) as UIShopCurrency;
+        uiPopup.SetCharacter(m_currentCharacterDataId, Refresh);
         uiPopup.OnTab((int)ShopGoodGroup.kCharacterGold);
     }
 
     public void OnClickPurchaseCashButton()
     {
         UIShopCurrency uiPopup = TMonoSingleton<UIManager>.Instance.Open(UIType.kCurrency) as UIShopCurrency;
+        uiPopup.SetCharacter(m_currentCharacterDataId, Refresh);
         uiPopup.OnTab((int)ShopGoodGroup.kCharacterCash);
     }
 }

@@ -17,6 +17,11 @@ public class UIShopCurrency : UIBase
     [SerializeField] private List<UIPackageProduct> m_packageProducts;
     [SerializeField] private Text m_textVipGrade;
     [SerializeField] private List<UIBenefit> m_benefits;
+    // The character that the character screen's purchase buttons offer first on the gold and cash tabs (0: none), its
+    // tile's product, and what is done once it is bought.
+    private int m_characterDataId;
+    private ProductData m_characterProduct;
+    private System.Action m_characterPurchased;
 
     public override void Initialize()
     {
@@ -48,6 +53,7 @@ public class UIShopCurrency : UIBase
     public override void Display(int type = 0)
     {
         base.Display(type);
+        m_characterDataId = 0;
         displayVip(TMonoSingleton<UserManager>.Instance.VIP);
         OnTab(type);
     }
@@ -95,10 +101,25 @@ public class UIShopCurrency : UIBase
                 }
             });
         }
+        else if (m_characterDataId != 0 && (tabIndex == (int)ShopGoodGroup.kCharacterGold || tabIndex == (int)ShopGoodGroup.kCharacterCash))
+        {
+            drawCharacter(tabIndex == (int)ShopGoodGroup.kCharacterCash);
+            drawProducts(getStoreId(tabIndex), 1);
+        }
         else
         {
-            drawProducts(getStoreId(tabIndex));
+            drawProducts(getStoreId(tabIndex), 0);
         }
+    }
+
+    /// <summary>
+    /// The character screen's purchase buttons: until the shop is displayed again, the gold and cash tabs offer the
+    /// character first, at its gold_cost or cash_cost.
+    /// </summary>
+    public void SetCharacter(int characterDataId, System.Action purchased)
+    {
+        m_characterDataId = characterDataId;
+        m_characterPurchased = purchased;
     }
 
     public void OnClickCloseButton()
@@ -119,12 +140,23 @@ public class UIShopCurrency : UIBase
         }
     }
 
-    /// <summary>
-    /// The products of the store in table order, as many as there are tiles.
-    /// </summary>
-    private void drawProducts(StoreManager.StoreIDType storeId)
+    private void drawCharacter(bool isCash)
     {
-        int index = 0;
+        CharacterData characterData = TMonoSingleton<LogicDataManager>.Instance.CharacterDataStorage.CharacterDataDict[m_characterDataId];
+        m_characterProduct = new ProductData();
+        m_characterProduct.name = characterData.name;
+        m_characterProduct.count = 1;
+        m_characterProduct.cost_ID = (int)(isCash ? CurrencyType.kCash : CurrencyType.kGold);
+        m_characterProduct.cost_value = isCash ? characterData.cash_cost : characterData.gold_cost;
+        m_products[0].gameObject.SetActive(true);
+        m_products[0].SetProductData(0, m_characterProduct);
+    }
+
+    /// <summary>
+    /// The products of the store in table order, from the given tile on, as many as there are tiles.
+    /// </summary>
+    private void drawProducts(StoreManager.StoreIDType storeId, int index)
+    {
         foreach (KeyValuePair<int, ProductData> product in TMonoSingleton<LogicDataManager>.Instance.ProductDataStorage.ProductDataDict)
         {
             if (product.Value.store_ID == (int)storeId && index < m_products.Count)
@@ -192,7 +224,11 @@ public class UIShopCurrency : UIBase
         PopupViewDelegate popupViewDelegate = new PopupViewDelegate();
         popupViewDelegate.ButtonClicked += (int index) =>
         {
-            if (index == 1)
+            if (index == 1 && productData == m_characterProduct)
+            {
+                purchaseCharacter(currencyType, productData.cost_value);
+            }
+            else if (index == 1)
             {
                 TMonoSingleton<StoreManager>.Instance.RequestPurchaseShopItem((uint)productId, (StoreManager.StoreIDType)productData.store_ID, (error, result) =>
                 {
@@ -205,6 +241,27 @@ public class UIShopCurrency : UIBase
         };
         string productName = string.Format("<color=#FDC002>{0}</color>", TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(productData.name));
         TMonoSingleton<UIManager>.Instance.PopupController.DisplayPurchasePopup(string.Format(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_purchasecurrency"), productName), currencyType, productData.cost_value, popupViewDelegate);
+    }
+
+    /// <summary>
+    /// The server unlocks the character; the price is taken as the shop's other buys take theirs.
+    /// </summary>
+    private void purchaseCharacter(CurrencyType currencyType, int price)
+    {
+        TMonoSingleton<UserManager>.Instance.RequestCharacterUnlock(m_characterDataId, false, currencyType == CurrencyType.kCash, (error) =>
+        {
+            if (string.IsNullOrEmpty(error))
+            {
+                TMonoSingleton<UserManager>.Instance.AddResource(-price, currencyType);
+                m_characterDataId = 0;
+                OnTab(m_tabView.CurrentActiveTabIndex);
+                m_characterPurchased();
+            }
+            else
+            {
+                TMonoSingleton<UIManager>.Instance.PopupController.DisplayAlertPopup(string.Format("RequestCharacterUnlock failed...\n(type: {0})", error), false, null, null, false);
+            }
+        });
     }
 
     private void onSelectedPackage(UIPackageProduct packageProduct)

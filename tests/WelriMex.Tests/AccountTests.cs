@@ -389,6 +389,41 @@ namespace WelriMex.Tests
             }
         }
 
+        // PR3: the character screen's purchase buttons open the cash and gold tabs on the selected character at its price;
+        // short of cash it is refused as the shop's other buys are; bought with gold it is unlocked (not as the first
+        // pick), paid for, and can be chosen.
+        [Fact]
+        public void CharacterIsBoughtFromTheCurrencyShop()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game, cash: 99);
+                game.Answer("CharacterUnlockRequest", "{\"characterInfo\": {\"characterId\": 2, \"dataId\": 2}}");
+                UIMain main = Play.Current<UIMain>();
+                main.OnClickCharacterButton();
+                UICharacterSelection selection = GameHarness.Child<UICharacterSelection>(main, "m_characterSelection");
+                selection.OnClickCharacterSlot(1);
+                selection.OnClickPurchaseCashButton();
+                UIShopCurrency shop = Play.Current<UIShopCurrency>();
+                UICurrencyProduct tile = GameHarness.All<UICurrencyProduct>(shop.transform).First(c => c.gameObject.activeInHierarchy);
+                Assert.Equal(GameHarness.Str("char_name_2"), GameHarness.Child<Text>(tile, "m_textProductName").text);
+                Assert.Equal("100", GameHarness.Child<Text>(tile, "m_textProductPrice").text);
+                tile.OnClickSlot();
+                Assert.Equal(GameHarness.Str("message_notenoughcash"), GameHarness.AlertText());
+
+                shop.OnTab((int)ShopGoodGroup.kCharacterGold);
+                Assert.Equal("5,000", GameHarness.Child<Text>(tile, "m_textProductPrice").text);
+                tile.OnClickSlot();
+                GameHarness.Popup<UIPurchasePopup>().OkayButtonClicked();
+                GameHarness.StepUntil(() => user.Gold != 12500);
+
+                CharacterUnlockRequest sent = game.Sent<CharacterUnlockRequest>().Single();
+                Assert.Equal((2u, false, false), (sent.dataId, sent.isFirst, sent.isCash));
+                Assert.Equal(7500, (int)user.Gold);
+                Assert.True(GameHarness.Child<Transform>(selection, "m_selectButton").gameObject.activeSelf);
+            }
+        }
+
         // Opens the profile of uid, reads which of the buttons are shown and closes it again.
         private static string[] profileButtons(ulong uid, string[] buttons)
         {
