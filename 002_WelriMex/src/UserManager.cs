@@ -859,6 +859,11 @@ public class UserManager : TMonoSingleton<UserManager>
 
         // Cards are reset before decks are built, since decks refer to loaded cards.
         m_monsterCardBag.InitializeMonsterCards();
+        // The server's collection comes first: adding the owned cards then records any it lacks.
+        if (null != m_gameLandingUserDataResultData.monsterCardCollectionInfos)
+        {
+	        UserMonsterCardBag.MonsterCardCollectionInfoList = m_gameLandingUserDataResultData.monsterCardCollectionInfos;
+        }
         if (null != m_gameLandingUserDataResultData.monsterCardInfos)
         {
             m_monsterCardBag.AddMonsterCardList(m_gameLandingUserDataResultData.monsterCardInfos, true);
@@ -869,11 +874,6 @@ public class UserManager : TMonoSingleton<UserManager>
             m_monsterCardBag.InitializeMonsterCardDeck(m_gameLandingUserDataResultData.monsterCardDeckInfos);
         }
 
-        if (null != m_gameLandingUserDataResultData.monsterCardCollectionInfos)
-        {
-	        UserMonsterCardBag.MonsterCardCollectionInfoList = m_gameLandingUserDataResultData.monsterCardCollectionInfos;
-        }
-	    
         if (null != m_gameLandingUserDataResultData.monsterCardCollectionLevelInfos)
         {
 	        UserMonsterCardBag.MonsterCardCollectionLevelInfoList = m_gameLandingUserDataResultData.monsterCardCollectionLevelInfos;

@@ -577,15 +577,15 @@ namespace WelriMex.Tests
             }
         }
 
-        // M13: the book lists every card; a page offers the first-collect gems for a card not yet collected, else the
-        // level rewards per grade (collected as the bag records it, by card data id); each grade's page draws at its
-        // max level.
+        // M13: the book lists every card; a page offers the first-collect gems for a card not yet collected (1002), else
+        // the level rewards per grade: collected as the bag records it, by card data id, from the server's list (1003)
+        // or an owned card (1004); each grade's page draws at its max level.
         [Fact]
         public void BookShowsFirstCollectOrLevelRewards()
         {
             using (GameHarness game = new GameHarness())
             {
-                Play.Land(game, more: ", \"monsterCardCollectionInfos\": [ { \"dataId\": 1001 } ]");
+                Play.Land(game, Play.Card(101, 1001) + ", " + Play.Card(104, 1004), Play.Deck(1, 101, 0, 0, 104), more: ", \"monsterCardCollectionInfos\": [ { \"dataId\": 1003 } ]");
                 openDeck().OnClickMonsterCardBookButton();
                 UIMonsterCardBook book = Play.Current<UIMonsterCardBook>();
                 UIMonsterCardBookDetailView page = book.GetComponentInChildren<UIMonsterCardBookDetailView>(true);
@@ -599,9 +599,12 @@ namespace WelriMex.Tests
                 page.OnClickRightArrowButton();
                 Assert.Contains("Lv.20", GameHarness.Child<Text>(page, "m_textTitle").text);
 
-                GameHarness.All<UIMonsterCardSlot>(book.transform).Single(c => c.GetCurrentMonsterCard().DataId == 1001).OnSelectSlot();
-                Assert.Equal(GameHarness.Str("static_monsterlevelreward"), GameHarness.Child<Text>(page, "m_textRewardTitle").text);
-                Assert.True(GameHarness.Child<Transform>(page, "m_objectLevelReward").gameObject.activeSelf);
+                foreach (int dataId in new[] { 1003, 1004 })
+                {
+                    GameHarness.All<UIMonsterCardSlot>(book.transform).Single(c => c.GetCurrentMonsterCard().DataId == dataId).OnSelectSlot();
+                    Assert.Equal(GameHarness.Str("static_monsterlevelreward"), GameHarness.Child<Text>(page, "m_textRewardTitle").text);
+                    Assert.True(GameHarness.Child<Transform>(page, "m_objectLevelReward").gameObject.activeSelf);
+                }
                 Assert.True(book.OnBackPressed());
                 Assert.False(page.gameObject.activeSelf);
             }
