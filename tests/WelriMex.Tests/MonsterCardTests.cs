@@ -238,7 +238,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M4: buying a deck adds deck 2 with four empty slots and shows it.
+        // M4: buying a deck takes its gold (card_deck_cost 1,000), adds deck 2 with four empty slots and shows it.
         [Fact]
         public void BuyingADeckAddsAndSelectsIt()
         {
@@ -252,6 +252,7 @@ namespace WelriMex.Tests
                 Assert.Equal(2u, game.Sent<MonsterCardDeckAddRequest>().Single().deckId);
                 Assert.Equal(2, UserMonsterCardBag.m_currentSelectedDeckNumber);
                 Assert.Equal(new ClientMonsterCard[4], user.UserMonsterCardBag.GetCurrentDeckCards());
+                Assert.Equal(11500, user.Gold);
             }
         }
 
@@ -319,28 +320,34 @@ namespace WelriMex.Tests
             }
         }
 
-        // M7: two picked cards feed the detail screen's card: the request lists both, the feed gold (2 x 100) is taken,
-        // the materials leave the bag and their exp (60 + 70) raises the card; the result shows the new level.
+        // M7: two picked cards and the two owned exp potions (card_exp, 100 each, shown in the preview) feed the detail
+        // screen's card: the request lists them, the feed gold (2 x 100) is taken, the materials and potions leave the
+        // bag and their exp (60 + 70 + 200) raises the card; the result shows the new level.
         [Fact]
         public void LevelUpFeedsThePickedMaterialCards()
         {
             using (GameHarness game = new GameHarness())
             {
-                UserManager user = Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001) + ", " + Play.Card(106, 1002, 1, 2));
+                UserManager user = Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1001) + ", " + Play.Card(106, 1002, 1, 2),
+                    more: ", \"itemInfos\": [ { \"dataId\": 2, \"count\": 2 } ]");
                 openDetail(101).OnClickGrowupButton();
                 UIMonsterCardSelectMaterialCardView growup = Play.Current<UIMonsterCardSelectMaterialCardView>();
                 Play.Cell(growup, 105).OnSelectSlot();
                 Play.Cell(growup, 106).OnSelectSlot();
                 growup.OnClickSelectMaterialOkayButton();
                 Assert.Equal("200", GameHarness.Child<Text>(growup, "m_textPrice").text);
+                Assert.Equal("2", GameHarness.Child<Text>(growup, "m_textListexpItemCount[0]").text);
                 growup.OnClickGrowupMonsterCardViewGrowupButton();
                 GameHarness.StepUntil(() => user.Gold != 12500);
 
-                Assert.Equal(new ulong[] { 105, 106 }, game.Sent<MonsterCardLevelUpRequest>().Single().materialList);
+                MonsterCardLevelUpRequest sent = game.Sent<MonsterCardLevelUpRequest>().Single();
+                Assert.Equal(new ulong[] { 105, 106 }, sent.materialList);
+                Assert.Equal((2u, 2u), (sent.itemUseList.Single().dataId, sent.itemUseList.Single().count));
                 Assert.Equal(12300, (int)user.Gold);
                 Assert.Null(user.UserMonsterCardBag.FindMonsterCard(105));
+                Assert.Empty(user.ItemBag.InventoryItems);
                 ClientMonsterCard target = user.UserMonsterCardBag.FindMonsterCard(101);
-                Assert.Equal((2, 30), (target.Level, target.Exp));
+                Assert.Equal((3, 30), (target.Level, target.Exp));
                 Assert.True(GameHarness.Child<UIMonsterCardGrowUpResult>(growup, "m_monsterCardGrowUpResult").gameObject.activeSelf);
             }
         }
@@ -370,7 +377,8 @@ namespace WelriMex.Tests
             }
         }
 
-        // M8: a max-level duplicate raises the detail screen's card a grade for the grade's gold and is used up.
+        // M8: a max-level duplicate raises the detail screen's card a grade for the grade's gold and is used up; the result
+        // view runs up to the new grade's cost and attack.
         [Fact]
         public void GradeUpWithAMaxLevelDuplicate()
         {
@@ -388,6 +396,9 @@ namespace WelriMex.Tests
                 Assert.Equal(2, user.UserMonsterCardBag.FindMonsterCard(101).Grade);
                 Assert.Equal(11500, (int)user.Gold);
                 Assert.Null(user.UserMonsterCardBag.FindMonsterCard(105));
+                Text attack = GameHarness.Child<Text>(gradeup, "m_textStatusAttack");
+                GameHarness.StepUntil(() => attack.text == "22");
+                Assert.Equal("6", GameHarness.Child<Text>(gradeup, "m_textCost").text);
             }
         }
 
@@ -532,6 +543,22 @@ namespace WelriMex.Tests
             }
         }
 
+        // M12: the gear a card wears at landing is not offered to another card: the picker lists and fits only the free piece.
+        [Fact]
+        public void GearWornAtLandingIsNotOffered()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Play.Land(game, Play.FourCards + ", " + Play.Card(105, 1002).TrimEnd('}') + ", \"equip\": 8 }", more: Gear);
+                openDetail(101).OnClickEquipmentButton();
+                UIItemSlot free = GameHarness.All<UIItemSlot>(Play.Current<UIEquipEquipment>().transform).Single(cell => cell.gameObject.activeInHierarchy);
+                free.OnSelectSlot();
+                GameHarness.StepUntil(() => game.Sent<EquipmentEquipRequest>().Count == 1);
+
+                Assert.Equal(7, game.Sent<EquipmentEquipRequest>().Single().equipId);
+            }
+        }
+
         // M12: a refused fitting reports the error and leaves the card as it was.
         [Fact]
         public void EquipGearErrorIsReported()
@@ -550,14 +577,15 @@ namespace WelriMex.Tests
             }
         }
 
-        // M13: the book lists every card; a page offers the first-collect gems for a monster not yet collected, else
-        // the level rewards per grade.
+        // M13: the book lists every card; a page offers the first-collect gems for a card not yet collected (1002), else
+        // the level rewards per grade: collected as the bag records it, by card data id, from the server's list (1003)
+        // or an owned card (1004); each grade's page draws at its max level.
         [Fact]
         public void BookShowsFirstCollectOrLevelRewards()
         {
             using (GameHarness game = new GameHarness())
             {
-                Play.Land(game, more: ", \"monsterCardCollectionInfos\": [ { \"dataId\": 1 } ]");
+                Play.Land(game, Play.Card(101, 1001) + ", " + Play.Card(104, 1004), Play.Deck(1, 101, 0, 0, 104), more: ", \"monsterCardCollectionInfos\": [ { \"dataId\": 1003 } ]");
                 openDeck().OnClickMonsterCardBookButton();
                 UIMonsterCardBook book = Play.Current<UIMonsterCardBook>();
                 UIMonsterCardBookDetailView page = book.GetComponentInChildren<UIMonsterCardBookDetailView>(true);
@@ -567,10 +595,16 @@ namespace WelriMex.Tests
                 Assert.True(page.gameObject.activeSelf);
                 Assert.Equal(GameHarness.Str("static_monstergetreward"), GameHarness.Child<Text>(page, "m_textRewardTitle").text);
                 Assert.Equal("10", GameHarness.Child<Text>(page, "m_textGetRewardDia").text);
+                page.OnClickRightArrowButton();
+                page.OnClickRightArrowButton();
+                Assert.Contains("Lv.20", GameHarness.Child<Text>(page, "m_textTitle").text);
 
-                GameHarness.All<UIMonsterCardSlot>(book.transform).Single(c => c.GetCurrentMonsterCard().DataId == 1001).OnSelectSlot();
-                Assert.Equal(GameHarness.Str("static_monsterlevelreward"), GameHarness.Child<Text>(page, "m_textRewardTitle").text);
-                Assert.True(GameHarness.Child<Transform>(page, "m_objectLevelReward").gameObject.activeSelf);
+                foreach (int dataId in new[] { 1003, 1004 })
+                {
+                    GameHarness.All<UIMonsterCardSlot>(book.transform).Single(c => c.GetCurrentMonsterCard().DataId == dataId).OnSelectSlot();
+                    Assert.Equal(GameHarness.Str("static_monsterlevelreward"), GameHarness.Child<Text>(page, "m_textRewardTitle").text);
+                    Assert.True(GameHarness.Child<Transform>(page, "m_objectLevelReward").gameObject.activeSelf);
+                }
                 Assert.True(book.OnBackPressed());
                 Assert.False(page.gameObject.activeSelf);
             }
