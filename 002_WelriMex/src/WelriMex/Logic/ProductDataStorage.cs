@@ -6,7 +6,7 @@ using WelriMex.Link;
 namespace WelriMex.Logic
 {
     /// <summary>
-    /// Currency shop products, keyed by product id.
+    /// Store products (the currency shop's and each store's stocks), keyed by product id.
     /// </summary>
     [Serializable]
     public class ProductDataStorage : LogicDataStorageBase
@@ -41,6 +41,6 @@ namespace WelriMex.Data
         public int cost_value;
         public int coupon_ID;       // item that can pay instead
         public int coupon_cost;
-        public int store_ID;        // StoreManager.StoreIDType of the currency store (shop tab) that sells it
+        public int store_ID;        // StoreManager.StoreIDType of the store that sells it (1-3: a currency shop tab)
     }
 }
