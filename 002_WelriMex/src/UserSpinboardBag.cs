@@ -97,6 +97,20 @@ public class UserSpinboardBag
                        AddSpinboard(spinboardUnlockResult.spinboardInfo);
                    }
 
+                   // The result carries only the board: the cost that was checked before sending is taken here.
+                   SpinboardLevelData levelData = TMonoSingleton<LogicDataManager>.Instance.SpinboardDataStorage.SpinboardDataDict[dataId].spinboardLevelDataDict[level];
+                   if (levelData.cost_type == 0)
+                   {
+                       TMonoSingleton<UserManager>.Instance.Gold -= levelData.cost;
+                   }
+                   foreach (Tuple<int, int> material in levelData.materialList)
+                   {
+                       if (material.Item1 != 0)
+                       {
+                           TMonoSingleton<UserManager>.Instance.ItemBag.RemoveItem((uint)material.Item1, material.Item2);
+                       }
+                   }
+
                    taskDone.Invoke(string.Empty);
 
                    UIIndicator.Display(false);
