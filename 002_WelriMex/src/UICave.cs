@@ -148,6 +148,7 @@ public class UICave : UIBase
 
         generateExplorationCell(explorations.Count);
         updateScrollView(explorations);
+        setRemainingExplorationTicket(TMonoSingleton<UserManager>.Instance.ExplorationEnergy, TMonoSingleton<LogicDataManager>.Instance.GlobalValueDataStorage.GlobalValueData.explore_try_count);
     }
 
     /// <summary>
