@@ -41,7 +41,8 @@ namespace WelriMex.Tests
             return cell.transform.Find("m_textTitle").GetComponent<Text>().text;
         }
 
-        // E1: the first tab lists its open and running explorations by data id, drops open ones past their time, and marks a finished run.
+        // E1: the first tab lists its open and running explorations by data id, drops open ones past their time, and marks a finished run;
+        // E4: the view shows the explorations left of the day's count.
         [Fact]
         public void CaveListsTheTabsExplorationsAndMarksFinishedRuns()
         {
@@ -54,6 +55,10 @@ namespace WelriMex.Tests
                 Assert.True(badges[0].enabled);
                 Assert.False(badges[1].enabled);
                 Assert.Single(game.Sent<ExploreDataRequestMessage>());
+
+                TMonoSingleton<UserManager>.Instance.ExplorationEnergy = 2;
+                cave.Tab(1);
+                Assert.Equal(GameHarness.Str("static_numberofexploration") + "(<color=#FFB702>2</color>/3)", GameHarness.Child<Text>(cave, "m_textExplorationTicket").text);
             }
         }
 
@@ -209,7 +214,8 @@ namespace WelriMex.Tests
             }
         }
 
-        // SP2: levelling a board asks for its next level and redraws it; the board is stored one level up.
+        // SP2: levelling a board asks for its next level and redraws it; the board is stored one level up, and the level's gold
+        // and materials are taken.
         [Fact]
         public void LevelUpRaisesTheBoard()
         {
@@ -223,6 +229,7 @@ namespace WelriMex.Tests
                 SpinboardUnlockRequest sent = game.Sent<SpinboardUnlockRequest>().Single();
                 Assert.Equal((2u, 2u), (sent.dataId, sent.level));
                 Assert.Equal(2, TMonoSingleton<UserManager>.Instance.UserSpinboardBag.FindSpinboardInfo(2).level);
+                Assert.Equal((10500, 8u), (TMonoSingleton<UserManager>.Instance.Gold, TMonoSingleton<UserManager>.Instance.ItemBag.InventoryItems.Single(item => item.dataId == 3).count));
             }
         }
 

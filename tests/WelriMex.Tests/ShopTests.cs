@@ -74,7 +74,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S2: the cash tab shows the real-money product at its store price; the gold tab the in-game one with its price; the package tab the offers with their limits.
+        // S2: the cash tab shows the real-money product at its store price only; the gold tab the in-game one with its price only; the package tab the offers with their limits.
         [Fact]
         public void CurrencyShopShowsEachTabsProducts()
         {
@@ -83,13 +83,14 @@ namespace WelriMex.Tests
                 Play.Land(game);
                 UIShopCurrency currency = openCurrencyShop((int)ShopGoodGroup.kCash);
                 UICurrencyProduct cash = shown<UICurrencyProduct>(currency).Single();
-                Assert.Equal("1,100 원", text(cash, "m_textProductRealCashPrice"));
+                Assert.Equal(new[] { "1,100 원", "1,100 원" }, shown<Text>(cash).Where(t => t.name.Contains("Price")).Select(t => t.text));
                 Assert.False(cash.transform.Find("m_imageCurrencyIcon").gameObject.activeSelf);
                 Assert.Contains("+10 bonus", text(cash, "m_textProductBonus"));
 
                 currency.OnTab((int)ShopGoodGroup.kGold);
                 UICurrencyProduct gold = shown<UICurrencyProduct>(currency).Single();
-                Assert.Equal(("10", "10,000"), (text(gold, "m_textProductPrice"), text(gold, "m_textProductBonus")));
+                Assert.Equal(new[] { "10", "10" }, shown<Text>(gold).Where(t => t.name.Contains("Price")).Select(t => t.text));
+                Assert.Equal("10,000", text(gold, "m_textProductBonus"));
 
                 game.Answer("StorePackageDataRequest", "{ \"storePackageList\": [ { \"packageId\": 1, \"iapId\": 2, \"desc\": \"product_name_2\", \"priority\": 2, \"buyType\": 11, \"buyValue\": 5, \"buyCount\": 3 }, "
                     + "{ \"packageId\": 2, \"iapId\": 1, \"desc\": \"product_name_1\", \"priority\": 1, \"buyType\": 1 } ] }");
@@ -327,15 +328,16 @@ namespace WelriMex.Tests
             }
         }
 
-        // S6: the black market loads its stock into its slots; a slot's detail buys the stock from the black market, and the next
-        // cash slot (three are open at landing: the fourth, 80 cash) is unlocked after a confirmation.
+        // S6: the black market loads its stock into its slots; a slot's detail buys the stock from the black market at its product's
+        // cost (S5: product 3, 1,000 gold), and the next cash slot (three are open at landing: the fourth, 80 cash) is unlocked
+        // after a confirmation.
         [Fact]
         public void BlackMarketSellsItsStockAndUnlocksTheNextSlot()
         {
             using (GameHarness game = new GameHarness())
             {
                 UserManager user = Play.Land(game);
-                game.Answer("StoreDataRequest", "{ \"storeList\": [ " + storeInfo(5, 2, 20, 3600, stock(1, 10, 1), stock(2, 10, 2)) + " ] }");
+                game.Answer("StoreDataRequest", "{ \"storeList\": [ " + storeInfo(5, 2, 20, 3600, stock(1, 10, 1), stock(3, 1000, 2).Replace("\"costType\": 3", "\"costType\": 1")) + " ] }");
                 openShop().OnClickMainViewNormalShopButton();
                 UIBlackMarket market = Assert.IsType<UIBlackMarket>(TMonoSingleton<UIManager>.Instance.GetCurrentUI());
                 GameHarness.StepUntil(() => store.GetStoreInfoData(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket) != null);
@@ -347,8 +349,8 @@ namespace WelriMex.Tests
                 game.Answer("StoreStockBuyRequest", "{ \"rewardResult\": { \"gold\": 100 } }");
                 slots[1].OnSelectedSlot();
                 market.OnClickDetailPopupPurchaseButton();
-                GameHarness.StepUntil(() => user.Gold == 12600);
-                Assert.Equal((5u, 2u), (game.Sent<StoreStockBuyRequest>().Single().storeId, game.Sent<StoreStockBuyRequest>().Single().productId));
+                GameHarness.StepUntil(() => user.Gold == 11600);
+                Assert.Equal((5u, 3u), (game.Sent<StoreStockBuyRequest>().Single().storeId, game.Sent<StoreStockBuyRequest>().Single().productId));
                 Assert.Equal(1, store.GetStoreInfoData(StoreType.kBlackMarket, StoreManager.StoreIDType.BlackMarket).stockBoxInfo.stockList[1].stock);
 
                 game.Answer("StoreSlotUnlockRequest", "{ \"storeStock\": " + stock(3, 10, 1) + " }");
@@ -453,6 +455,28 @@ namespace WelriMex.Tests
                 Assert.Equal((8u, true, false), (sent.storeId, sent.isForce, sent.isVip));
                 Assert.Equal(10, (int)user.FriendPoint);
                 Assert.Equal(2u, store.GetStoreInfoData(StoreType.kSocial, StoreManager.StoreIDType.Friend_Random).stockBoxInfo.stockList[0].productId);
+            }
+        }
+
+        // S7: a VIP 1's free refresh shows its label in place of the price, until it is used; then the priced refresh shows.
+        [Fact]
+        public void FriendShopFreeRefreshLabelGivesWayToThePrice()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("VipDataRequest", "{\"grade\": 1, \"vipInfos\": [{\"benefitType\": 16, \"value\": 1}]}");
+                UserManager user = Play.Land(game);
+                GameHarness.StepUntil(() => user.VipBag.GetBenefitValue(VipBenefitType.kSocialStoreUpdate) == 1);
+                UIFriendShop shop = friendShop(game, 10);
+                Func<string[]> labels = () => shown<Text>(shop).Select(t => t.name).Where(n => n.StartsWith("m_textFreeRefresh") || n.StartsWith("m_textRefreshCost")).ToArray();
+                Assert.Equal(new[] { "m_textFreeRefresh", "m_textFreeRefreshShadow" }, labels());
+
+                game.Answer("StoreUpdateRequest", "{ \"resultType\": \"StoreDataResult\", \"storeList\": [ " + storeInfo(8, 3, 10, 3600, stock(2, 10, 1)) + " ] }");
+                shop.OnClickRefreshListButton();
+                GameHarness.StepUntil(() => user.VipBag.GetBenefitValue(VipBenefitType.kSocialStoreUpdate) == 0);
+
+                Assert.True(game.Sent<StoreUpdateRequest>().Single().isVip);
+                Assert.Equal(new[] { "m_textRefreshCost", "m_textRefreshCostShadow" }, labels());
             }
         }
 
