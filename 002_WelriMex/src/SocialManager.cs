@@ -1070,7 +1070,7 @@ public partial class SocialManager : TMonoSingleton<SocialManager>
                     if (MyGuildInfo != null)
                     {
                         // 결과값에 오류가 없으므로 리턴 값이 NUll이 되도록 한다.
-                        taskDone.Invoke(string.Empty);
+                        RequestGuildMemberData(MyGuildInfo.guildId, taskDone);
                     }
                     else
                     {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using WelriMex.Logic;
@@ -9,7 +10,9 @@ using PelbeLor.Library;
 public class UIGuildChangeGuildMasterView : MonoBehaviour
 {
     [SerializeField] private Text m_textSelectedMember;
+    [SerializeField] private Text m_textMembers;
 
+    private readonly List<GuildMemberInfo> m_members = new List<GuildMemberInfo>();
     private ulong m_selectedUid;
 
     public void Initialize()
@@ -21,16 +24,17 @@ public class UIGuildChangeGuildMasterView : MonoBehaviour
     {
         m_selectedUid = 0;
         m_textSelectedMember.text = string.Empty;
+        m_textMembers.text = UIGuildMemberView.ListOtherMembers(m_members);
         gameObject.SetActive(display);
     }
 
     /// <summary>
-    /// index is the row in the guild's member list.
+    /// index is the row in the listed members, which leave me out.
     /// </summary>
     public void OnClickMemberButton(int index)
     {
-        m_selectedUid = TMonoSingleton<SocialManager>.Instance.MyGuildMemberList[index].uid;
-        m_textSelectedMember.text = m_selectedUid.ToString();
+        m_selectedUid = m_members[index].uid;
+        m_textSelectedMember.text = UIGuildMemberView.GetNickname(m_selectedUid);
     }
 
     public void OnClickChangeButton()

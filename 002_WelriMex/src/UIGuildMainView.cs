@@ -368,7 +368,7 @@ public class UIGuildMainView : MonoBehaviour
         SoundManager.Instance.PlaySFX(DCAudioClipBox.GetAudioClip(LobbyAudioClipType.bt_smallButton));
 
         // 길드 정보 팝업에 진입하기 전에 해당 버튼은 이미 길드 정보 및 멤버 정보가 갱신되었으므로 내 정보는 GuildMemberInfo로 가져와야 한다
-        GuildMemberInfo myGuildInfo = TMonoSingleton<SocialManager>.Instance.FindGuildMemberInfo(TMonoSingleton<UserManager>.Instance.UserProperty.uid) ?? TMonoSingleton<SocialManager>.Instance.MyGuildMemberInfo;
+        GuildMemberInfo myGuildInfo = TMonoSingleton<SocialManager>.Instance.FindGuildMemberInfo(TMonoSingleton<UserManager>.Instance.UserProperty.uid);
         GuildMemberType guildMemberType = (GuildMemberType)myGuildInfo.memberType;
         if (guildMemberType == GuildMemberType.kAdmin ||
             guildMemberType == GuildMemberType.kSubAdmin)
@@ -531,7 +531,7 @@ public class UIGuildMainView : MonoBehaviour
     /// </summary>
     public void OnClickDeleteGuildButton()
     {
-        GuildMemberInfo myGuildInfo = TMonoSingleton<SocialManager>.Instance.FindGuildMemberInfo(TMonoSingleton<UserManager>.Instance.UserProperty.uid) ?? TMonoSingleton<SocialManager>.Instance.MyGuildMemberInfo;
+        GuildMemberInfo myGuildInfo = TMonoSingleton<SocialManager>.Instance.FindGuildMemberInfo(TMonoSingleton<UserManager>.Instance.UserProperty.uid);
         GuildMemberType guildMemberType = (GuildMemberType)myGuildInfo.memberType;
         if (guildMemberType == GuildMemberType.kAdmin)
         {

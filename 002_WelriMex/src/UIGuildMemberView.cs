@@ -70,6 +70,28 @@ public class UIGuildMemberView : MonoBehaviour
         });
     }
 
+    /// <summary>
+    /// Fills members with my guild's members but me, in this view's order, and gives their
+    /// nicknames a line each, as this view lists them; the guild's master pickers show them so.
+    /// </summary>
+    public static string ListOtherMembers(List<GuildMemberInfo> members)
+    {
+        members.Clear();
+        members.AddRange(TMonoSingleton<SocialManager>.Instance.MyGuildMemberList.FindAll(member => member.uid != TMonoSingleton<UserManager>.Instance.UserProperty.uid));
+        StringBuilder builder = new StringBuilder();
+        foreach (GuildMemberInfo member in members)
+        {
+            builder.AppendLine(GetNickname(member.uid));
+        }
+        return builder.ToString();
+    }
+
+    public static string GetNickname(ulong uid)
+    {
+        PlayerInfo playerInfo;
+        return TMonoSingleton<SocialManager>.Instance.PlayerDict.TryGetValue(uid, out playerInfo) ? playerInfo.nickname : uid.ToString();
+    }
+
     private void setRow(int row, PlayerInfo playerInfo, string description)
     {
         if (m_cells.Count <= row)

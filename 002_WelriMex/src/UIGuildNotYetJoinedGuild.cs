@@ -137,8 +137,18 @@ public class UIGuildNotYetJoinedGuild : MonoBehaviour
         return TMonoSingleton<UIManager>.Instance.GetUI(UIType.kGuild).To<UIGuild>().GetSelectEmblemIconView();
     }
 
+    /// <summary>
+    /// Name and description are checked as the guild's change views check them: an empty name or a
+    /// blank description sends nothing, and the description is filtered into its field.
+    /// </summary>
     public void OnClickCreateViewOkayButton()
     {
+        if (string.IsNullOrEmpty(m_inputFieldGuildName.text) || false == CommonDCUILogic.CheckAllowGuildDescription(m_inputFieldGuildDescription.text))
+        {
+            return;
+        }
+        m_inputFieldGuildDescription.text = CommonDCUILogic.BadWordFilter.FilterProhibitableWords(m_inputFieldGuildDescription.text);
+
         TMonoSingleton<SocialManager>.Instance.RequestGuildCreate(m_inputFieldGuildName.text, m_inputFieldGuildDescription.text, m_emblemId, (string error) =>
         {
             if (string.IsNullOrEmpty(error))
