@@ -23,11 +23,13 @@ namespace WelriMex.Tests
                 + "\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":" + memberType + ",\"guildPoint\":7,\"guildRaidTimestamp\":4102444800}]}";
         }
 
-        // Lands and opens the guild screen, which loads my guild (GuildUserDataRequest).
-        private static UIGuild openGuild(GameHarness game, string guildUserData, bool newMember = false)
+        // Lands and opens the guild screen, which loads my guild (GuildUserDataRequest) and its members (by default
+        // my own row of guildUserData).
+        private static UIGuild openGuild(GameHarness game, string guildUserData, bool newMember = false, string members = null)
         {
             game.Answer("PlayerDataRequest", Me);
             game.Answer("GuildUserDataRequest", guildUserData);
+            game.Answer("GuildMemberDataRequest", members ?? guildUserData);
             game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"desc\":\"old\",\"emblem\":2,\"admin\":10001,\"member\":2,\"point\":1200}]}");
             game.LandSettled();
             PlayerPrefs.SetInt("userisguildmember_10001", newMember ? 0 : 1);
@@ -35,14 +37,6 @@ namespace WelriMex.Tests
             GameHarness.StepUntil(() => game.Sent<GuildUserDataRequest>().Count > 0);
             GameHarness.Wait();
             return view;
-        }
-
-        private static void loadMembers(GameHarness game, string members)
-        {
-            game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[" + members + "]}");
-            string loaded = null;
-            SocialManager.Instance.RequestGuildMemberData(500, error => loaded = error);
-            GameHarness.StepUntil(() => loaded != null && !UIIndicator.IsEnable());
         }
 
         private static UIGuildNotYetJoinedGuild notJoined(UIGuild view)
@@ -84,7 +78,8 @@ namespace WelriMex.Tests
             }
         }
 
-        // G2: the emblem picked in the guild screen's picker goes with the form; the new guild's main view shows.
+        // G2: an empty name or a blank description sends nothing; the emblem picked in the guild screen's picker goes
+        // with the form; the new guild's main view shows.
         [Fact]
         public void CreatingAGuildSendsTheFormAndShowsTheNewGuild()
         {
@@ -100,7 +95,12 @@ namespace WelriMex.Tests
                 GameHarness.All<UIGuildSelectEmblemIcon>(picker.transform).Single(icon => icon.GetId() == 3).OnPointerClick(null);
                 picker.OnClickSelectDoneButton();
                 Assert.False(picker.IsEnabled());
+                join.OnClickCreateViewOkayButton();
                 GameHarness.Child<InputField>(join, "m_inputFieldGuildName").text = "Wolves";
+                GameHarness.Child<InputField>(join, "m_inputFieldGuildDescription").text = " ";
+                join.OnClickCreateViewOkayButton();
+                GameHarness.Wait();
+                Assert.Empty(game.Sent<GuildCreateRequest>());
                 GameHarness.Child<InputField>(join, "m_inputFieldGuildDescription").text = "old";
                 join.OnClickCreateViewOkayButton();
                 GameHarness.StepUntil(() => SocialManager.Instance.MyGuildInfo != null);
@@ -111,7 +111,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G3
+        // G3: an applied row hides its apply button and that button's label.
         [Fact]
         public void FoundGuildCanBeAppliedToAndCancelled()
         {
@@ -132,11 +132,13 @@ namespace WelriMex.Tests
                 Assert.Equal(600UL, Assert.Single(game.Sent<GuildJoinRequest>()).guildId);
                 Assert.Equal(600UL, Assert.Single(SocialManager.Instance.MyGuildJoinInfos).guildId);
                 Assert.True(GameHarness.Child<Transform>(cell, "m_objectCancelButton").gameObject.activeSelf);
+                Assert.False(GameHarness.Child<Text>(cell, "m_textRegisterButton").gameObject.activeInHierarchy);
 
                 cell.OnClickCancelButton();
                 GameHarness.Wait();
                 Assert.Equal(600UL, Assert.Single(game.Sent<GuildJoinCancelRequest>()).guildId);
                 Assert.Empty(SocialManager.Instance.MyGuildJoinInfos);
+                Assert.True(GameHarness.Child<Text>(cell, "m_textRegisterButton").gameObject.activeInHierarchy);
 
                 // My applications, listed with their cancel buttons; a row's information button tells of the guild.
                 game.Answer("GuildJoinDataRequest", "{\"joinInfos\":[{\"guildId\":600,\"uid\":10001}]}");
@@ -184,8 +186,7 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 game.Answer("GuildJoinRequestDataRequest", "{\"joinInfos\":[{\"guildId\":500,\"uid\":20005},{\"guildId\":500,\"uid\":20006}]}");
-                game.Answer("GuildMemberDataRequest", "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1},{\"uid\":20001,\"guildId\":500,\"memberType\":3}]}");
-                UIGuildMainView main = openGuild(game, guildOf(1)).GetMainView();
+                UIGuildMainView main = openGuild(game, guildOf(1), false, "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1},{\"uid\":20001,\"guildId\":500,\"memberType\":3}]}").GetMainView();
                 main.Tab((int)UIGuildMainView.TabType.Members);
                 GameHarness.Wait();
                 Func<string, UIUserProfilePopup> profile = name =>
@@ -228,8 +229,45 @@ namespace WelriMex.Tests
             }
         }
 
-        // G5: the master's settings open before the member list is loaded; emblem from the picker (first one
-        // preselected), name for cash, description only when it changed.
+        // G4: opening the guild loads its members, so the master hands the guild on from the information button.
+        [Fact]
+        public void OpeningTheGuildLoadsItsMembersForTheMasterPicker()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuildMainView main = openGuild(game, guildOf(1), false, "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1},{\"uid\":20001,\"guildId\":500,\"memberType\":3}]}").GetMainView();
+                main.OnClickGuildInformationButton();
+                main.OnClickChangeGuildMasterButton();
+                UIGuildChangeGuildMasterView picker = GameHarness.Child<UIGuildChangeGuildMasterView>(main, "m_changeGuildMasterView");
+                picker.OnClickMemberButton(0);
+                picker.OnClickChangeButton();
+                GameHarness.Wait();
+                Assert.Equal(20001UL, Assert.Single(game.Sent<GuildAdminChangeRequest>()).uid);
+            }
+        }
+
+        // G4: the sub-master picker lists the other members by nickname, and a press picks that row.
+        [Fact]
+        public void SubMasterPickerListsTheOtherMembersByNickname()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIGuildMainView main = openGuild(game, guildOf(1), false, "{\"memberInfos\":[{\"uid\":10001,\"guildId\":500,\"memberType\":1},"
+                    + "{\"uid\":20001,\"guildId\":500,\"memberType\":3},{\"uid\":20005,\"guildId\":500,\"memberType\":3}]}").GetMainView();
+                main.OnClickChangeGuildSubMasterButton();
+                UIGuildChangeGuildSubMasterView picker = GameHarness.Child<UIGuildChangeGuildSubMasterView>(main, "m_changeGuildSubMasterView");
+                Assert.Equal(new[] { "Boss", "Cara" }, GameHarness.Child<Text>(picker, "m_textMembers").text.Split('\n', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries));
+                picker.OnClickMemberButton(1);
+                Assert.Equal("Cara", GameHarness.Child<Text>(picker, "m_textSelectedMember").text);
+                picker.OnClickChangeButton(true);
+                GameHarness.Wait();
+                GuildSubAdminChangeRequest sent = Assert.Single(game.Sent<GuildSubAdminChangeRequest>());
+                Assert.Equal((20005UL, true), (sent.uid, sent.isSubAdmin));
+            }
+        }
+
+        // G5: the master's settings: emblem from the picker (first one preselected), name for cash, description only
+        // when it changed.
         [Fact]
         public void MasterChangesEmblemNameAndDescription()
         {
@@ -285,7 +323,6 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIGuild view = openGuild(game, guildOf(3, 20001));
-                loadMembers(game, "{\"uid\":10001,\"guildId\":500,\"memberType\":3}");
                 view.GetMainView().OnClickDeleteGuildButton();
                 Assert.Equal(GameHarness.Str("message_leaveguildpopup"), GameHarness.AlertText());
                 GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
@@ -304,7 +341,6 @@ namespace WelriMex.Tests
             using (GameHarness game = new GameHarness())
             {
                 UIGuild view = openGuild(game, guildOf(1));
-                loadMembers(game, "{\"uid\":10001,\"guildId\":500,\"memberType\":1}");
                 view.GetMainView().OnClickDeleteGuildButton();
                 Assert.Equal(GameHarness.Str("message_deleteguildpopup"), GameHarness.AlertText());
                 GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
