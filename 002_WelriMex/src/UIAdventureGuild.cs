@@ -123,6 +123,7 @@ public class UIAdventureGuild : UIBase
         UserManager userManager = TMonoSingleton<UserManager>.Instance;
         List<ClientMonsterCard> weekDeck = userManager.UserMonsterCardBag.GetDeckNumberCards((int)DecksType.kWeekDungeonDeck);
         string message = null;
+        string text = string.Empty;
         if (userManager.UserProperty.battleWeekEnergy == 0)
         {
             message = "message_notenoughenergy";
@@ -130,11 +131,19 @@ public class UIAdventureGuild : UIBase
         else if (null == weekDeck || weekDeck.Contains(null))
         {
             message = "message_decksymbolempty";
+            // The empty symbols' names joined with "/", such as "name1/name3", as the deck screen shows them.
+            for (int j = 0; j < 4; j++)
+            {
+                if (null == weekDeck || null == weekDeck[j])
+                {
+                    text += (text.Length > 0 ? "/" : string.Empty) + TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString($"static_symbol{j + 1}");
+                }
+            }
         }
 
         if (null != message)
         {
-            TMonoSingleton<UIDescriptionText>.Instance.AddMessage(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(message));
+            TMonoSingleton<UIDescriptionText>.Instance.AddMessage(string.Format(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(message), text));
             return;
         }
 
