@@ -326,8 +326,9 @@ namespace WelriMex.Tests
             return TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
         }
 
-        // BA10: a tap on the leader's card, once its skill is ready, opens the skill popup of the battle screen;
-        // Use casts the skill (its battle description shows) and puts the card back on its cooldown.
+        // BA10, BA12: a tap on the leader's card, once its skill is ready, opens the skill popup of the battle screen;
+        // Use casts the skill (its battle description shows while it plays) and puts the card back on its cooldown;
+        // the skill's buff is listed in the player's buff panel, and its text and the turn banner are hidden again.
         [Fact]
         public void TappedCardCastsItsSkillFromThePopup()
         {
@@ -348,12 +349,21 @@ namespace WelriMex.Tests
                 Assert.False(popup.IsEnable);
                 Assert.False(leader.IsUsable);
                 Assert.Equal(PlayerState.kDisablePlay, dungeon.GetUser().GetState());
-                Assert.Equal(GameHarness.Str("skill_active_battle_desc_101"), GameHarness.Child<UnityEngine.UI.Text>(inGame(), "m_textPlayerSkillDesc").text);
+                UnityEngine.UI.Text desc = GameHarness.Child<UnityEngine.UI.Text>(inGame(), "m_textPlayerSkillDesc");
+                Assert.Equal(GameHarness.Str("skill_active_battle_desc_101"), desc.text);
+                Assert.True(desc.gameObject.activeInHierarchy);
                 GameHarness.StepUntil(() => dungeon.GetUser().GetState() == PlayerState.kEnablePlay);
+
+                inGame().GetBuffMenuView().DisplayPlayerDescription(true);
+                UnityEngine.UI.Text buff = GameHarness.Child<UnityEngine.UI.Text>(inGame().GetBuffMenuView(), "m_textBuffDescription");
+                Assert.True(buff.gameObject.activeInHierarchy);
+                Assert.Contains(string.Format(GameHarness.Str("skill_active_desc_101"), 10, 2), buff.text);
+                Assert.False(desc.gameObject.activeInHierarchy);
+                Assert.False(GameHarness.Child<UnityEngine.UI.Text>(inGame(), "m_textInformation").gameObject.activeInHierarchy);
             }
         }
 
-        // BA13: a free respin (as a card's respin skill grants) drops the judged spin and spins again in the
+        // BA13: the bow card's skill grants a free respin, which drops the judged spin and spins again in the
         // same turn; the run's clear request reports it.
         [Fact]
         public void FreeRespinSpinsAgainAndIsReportedWithTheClear()
@@ -362,7 +372,11 @@ namespace WelriMex.Tests
             {
                 Dungeon dungeon = enterAndSpin(game);
                 DungeonManager dungeons = TMonoSingleton<DungeonManager>.Instance;
-                dungeons.UseableFreeRespin = 1;
+                MonsterCardSlot bow = inGame().GetMonsterCardView().GetMonsterSlot(2);
+                bow.SetCoolTime(bow.GetMonsterCard().skillActive.valueData.cooldown);
+                inGame().GetMonsterCardView().PointUpMonsterCard(2);
+                inGame().transform.Find("ActiveSkill Popup").GetComponent<MonsterCardSlotPopup>().OnClickUse();
+                GameHarness.StepUntil(() => dungeon.GetUser().GetState() == PlayerState.kEnablePlay);
                 UnityEngine.UI.Text count = GameHarness.Child<UnityEngine.UI.Text>(inGame().GetBottomMenuView().GetGameItemView().GetItemRespin(), "m_textCount");
                 Assert.Equal("1", count.text);
 

@@ -299,7 +299,7 @@ namespace WelriMex.Tests
         }
 
         // D7: the hub's hard week dungeon enters the week's hard chapter with the week deck and takes a week energy;
-        // an emptied week deck is refused.
+        // a week deck with an emptied slot is refused with the empty symbol's name.
         [Fact]
         public void WeekDungeonIsEnteredWithTheWeekDeck()
         {
@@ -316,7 +316,7 @@ namespace WelriMex.Tests
                 UserManager.Instance.UserMonsterCardBag.UpdateDeck(11, 3, 0);
                 Text toast = GameHarness.Toasts();
                 hub.OnClickWeekDungeonButton(1);
-                Assert.Equal(GameHarness.Str("message_decksymbolempty"), toast.text);
+                Assert.Equal(string.Format(GameHarness.Str("message_decksymbolempty"), GameHarness.Str("static_symbol3")), toast.text);
             }
         }
 
