@@ -182,6 +182,7 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
 
     public override void Destroy()
     {
+        disposeDungeon();
     }
     #endregion
 
@@ -491,13 +492,25 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
         TMonoSingleton<UIManager>.Instance.PopupController.DisplayAlertPopup(string.Format("receiveDungeonEnterDataFailed...\n({0})", error.ToString()), true, popupViewDelegate, new string[] { "Cancel", "Retry" });
     }
 
+    // A battle that is dropped is disposed here, on the main thread: left to its players' finalizers, its disposal would
+    // run on the GC's thread, where the engine may not be called.
+    private void disposeDungeon()
+    {
+        if (null != m_dungeon)
+        {
+            m_dungeon.Dispose();
+        }
+    }
+
     public void MakeNormalDungeon()
     {
+        disposeDungeon();
         m_dungeon = DungeonFactory.CreateNormalDungeon();
     }
 
     public void MakeInfiniteDungeon()
     {
+        disposeDungeon();
         m_dungeon = DungeonFactory.CreateInfiniteDungeon();
     }
 

@@ -251,6 +251,30 @@ namespace WelriMex.Tests
             }
         }
 
+        // A battle that another replaces, and the one left running when the engine quits, are disposed on the main thread,
+        // so their players' finalizers, which run on the GC's thread, make no engine objects behind a later test's back.
+        [Fact]
+        public void BattlesLeftBehindAreDisposedOnTheMainThread()
+        {
+            playTwoBattlesAndQuit();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.Null(GameObject.Find("LayerSortingManager"));
+            EngineLoop.Reset();
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static void playTwoBattlesAndQuit()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                Dungeon first = enter(game, @"{""1"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}");
+                dungeons.EnterTutorial();
+                GameHarness.StepUntil(() => dungeons.GetCurrentDungeon() != first && dungeons.GetCurrentDungeon() != null
+                    && dungeons.GetCurrentDungeon().GetUser() != null);
+            }
+        }
+
         // BA12: a monster's skill pattern (the strong attack 10101 that SetForceSuddenAttackPattern reserves)
         // shows the skill's name over the battle before its hit lands; the end of the enemy turn hides it.
         [Fact]
