@@ -349,19 +349,24 @@ public class UserMonsterCardBag
             MonsterCardCollectionInfoList.Add(monsterCardCollectionInfo);
         }
 
-        MonsterCards.Add(ConvertMonsterCardInfoToClientMonsterCard(m_monsterCardSequence++, monsterCard));
+        ClientMonsterCard clientMonsterCard = ConvertMonsterCardInfoToClientMonsterCard(m_monsterCardSequence++, monsterCard);
+        // My own card's gear is in my item bag: it is marked worn, so no other card is offered it.
+        if (clientMonsterCard.Equipment != null)
+        {
+            clientMonsterCard.Equipment.Equipped = true;
+        }
+        MonsterCards.Add(clientMonsterCard);
     }
 
     public ClientMonsterCard ConvertMonsterCardInfoToClientMonsterCard(int sequence, MonsterCardInfo monsterCardInfo)
     {
         ClientMonsterCard clientMonsterCard = new ClientMonsterCard(sequence, monsterCardInfo);
 
-        // An equip id of 0 means no equipment. Otherwise the equipment must already be in ItemBag;
-        // it is marked worn, so no other card is offered it.
+        // An equip id of 0 means no equipment. Otherwise the equipment must already be in ItemBag
+        // or the card gets whatever FindEquipment returns.
         if (monsterCardInfo.equip != 0)
         {
             clientMonsterCard.UpdateEquipment(TMonoSingleton<UserManager>.Instance.ItemBag.FindEquipment(monsterCardInfo.equip));
-            clientMonsterCard.Equipment.Equipped = true;
         }
 
         return clientMonsterCard;

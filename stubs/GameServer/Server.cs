@@ -1,5 +1,6 @@
 // Stand-in for the game's remote server: decodes each MessagePacket and answers with an answer file or an empty result.
 // An answer file <RequestTypeName>.json holds the result message's JSON; top-level "errorCode" and "newPosts" go into the RequestResult.
+// It fills in what only the request can give: a login's uid and session key, a tutorial start's tutorial.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -133,6 +134,12 @@ namespace GameServer
             {
                 login.uid = login.uid != 0 ? login.uid : (ulong)Random.Shared.NextInt64(1, long.MaxValue);
                 login.sessionKey = string.IsNullOrEmpty(login.sessionKey) ? Guid.NewGuid().ToString("N") : login.sessionKey;
+            }
+            // A tutorial start whose answer names no tutorial starts the one the request asks for.
+            TutorialStartResult tutorialStart = message as TutorialStartResult;
+            if (tutorialStart != null && tutorialStart.tutorial == null)
+            {
+                tutorialStart.tutorial = new TutorialInfo { tutorialId = ((TutorialStartRequest)request).tutorialId, state = 1 };
             }
             if (message != null && result.errorCode == 0)
             {

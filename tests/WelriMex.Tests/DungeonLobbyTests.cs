@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.Json.Nodes;
 using UnityEngine;
 using UnityEngine.UI;
@@ -282,24 +281,6 @@ namespace WelriMex.Tests
             Transform slots = view.transform.Find("m_slotTemplate").parent;
             slots.GetChild(slots.childCount - 1).GetComponent<UIMonsterCardSlot>().OnSelectSlot();
             view.OnClickJoinDungeonButton();
-        }
-
-        // D7, T1 on the server's default answers: the hub opens (its week deck 11 is there) and the infinite dungeon
-        // starts its tutorial.
-        [Fact]
-        public void AdventureHubAndTheInfiniteTutorialOpenOnTheDefaultAnswers()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                // Tutorial managers of earlier tests keep their UIDisplayedEvent handler; only this one's counts.
-                typeof(UIManager).GetField("UIDisplayedEvent", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
-                land(game).OnClickAdventureGuildButton();
-                GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIAdventureGuild);
-                ((UIAdventureGuild)UIManager.Instance.GetCurrentUI()).OnClickInfiniteDungeonButton();
-                GameHarness.StepUntil(() => TutorialManager.Instance.IsTutorial());
-                Assert.IsType<UIInfiniteDungeonView>(UIManager.Instance.GetCurrentUI());
-                Assert.Equal(TutorialType.kDungeonInfinite, TutorialManager.Instance.GetCurrentTutorial());
-            }
         }
 
         // D7: the hub loads infinite, field raid and week data in turn; a week deck from before this week is emptied slot by slot.

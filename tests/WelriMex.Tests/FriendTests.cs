@@ -52,6 +52,17 @@ namespace WelriMex.Tests
             }
         }
 
+        // F1: a friend's card that wears gear, which is not in my item bag, is shown as any other card.
+        [Fact]
+        public void FriendWhoseCardWearsGearIsListed()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                UIFriend view = openFriends(game, players: Players.Replace("\"level\":1}", "\"level\":1,\"equip\":9001}"));
+                Assert.Contains(" A", GameHarness.Child<Text>(cell<UIFriendCell>(view, "m_scrollRectFriendList", 0), "m_textNickname").text);
+            }
+        }
+
         // F2: one gift a day per friend; the gift adds fp_gift to my friend points.
         [Fact]
         public void SendingAFriendPointGivesTheGiftOnceADay()

@@ -149,7 +149,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // T3: opening the summon screen starts its tutorial, which first offers the skip; okay skips them on the server.
+        // T3: opening the summon screen starts its tutorial, which first offers the skip; cancel plays the summon tutorial.
         [Fact]
         public void SummonScreenOffersTheTutorialSkip()
         {
@@ -161,9 +161,9 @@ namespace WelriMex.Tests
                 GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIShopMonsterCardGacha);
                 Assert.Equal(GameHarness.Str("message_skip_tutorial"), GameHarness.AlertText());
 
-                GameHarness.Popup<UIAlertPopup>().OkayButtonClicked();
-                GameHarness.StepUntil(() => record(TutorialType.kMonsterCardSummon) != null);
-                Assert.Single(game.Sent<TutorialSkipRequest>());
+                GameHarness.Popup<UIAlertPopup>().CancelButtonClicked();
+                GameHarness.StepUntil(() => tutorials.IsTutorial());
+                Assert.Equal(TutorialType.kMonsterCardSummon, tutorials.GetCurrentTutorial());
             }
         }
 

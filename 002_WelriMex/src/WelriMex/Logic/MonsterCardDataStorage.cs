@@ -31,7 +31,7 @@ namespace WelriMex.Logic
 public class MonsterCardData
 {
     public string name;                 // string bag key
-    public int monster_id;              // collection id
+    public int monster_id;              // MonsterData id of the card's creature in battle
     public int symbol;                  // slot machine symbol
     public int base_grade;
     public int max_grade;
