@@ -149,7 +149,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // T3: opening the summon screen starts its tutorial, which first offers the skip; cancel plays the summon tutorial.
+        // T3: opening the summon screen starts its tutorial, which first offers the skip; cancel plays tutorial 14 to its clear.
         [Fact]
         public void SummonScreenOffersTheTutorialSkip()
         {
@@ -162,8 +162,8 @@ namespace WelriMex.Tests
                 Assert.Equal(GameHarness.Str("message_skip_tutorial"), GameHarness.AlertText());
 
                 GameHarness.Popup<UIAlertPopup>().CancelButtonClicked();
-                GameHarness.StepUntil(() => tutorials.IsTutorial());
-                Assert.Equal(TutorialType.kMonsterCardSummon, tutorials.GetCurrentTutorial());
+                GameHarness.StepUntil(() => record(TutorialType.kMonsterCardSummon)?.state == 2);
+                Assert.Equal(14U, Assert.Single(game.Sent<TutorialStartRequest>()).tutorialId);
             }
         }
 
