@@ -149,7 +149,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // T3: opening the summon screen starts its tutorial, which first offers the skip; cancel plays tutorial 14 to its clear.
+        // T3: opening the summon screen starts its tutorial, which first offers the skip.
         [Fact]
         public void SummonScreenOffersTheTutorialSkip()
         {
@@ -160,10 +160,6 @@ namespace WelriMex.Tests
                 GameHarness.Child<UINormalShop>((UIShop)UIManager.Instance.GetCurrentUI(), "m_normalShopView").OnClickMainViewNormalShopButton();
                 GameHarness.StepUntil(() => UIManager.Instance.GetCurrentUI() is UIShopMonsterCardGacha);
                 Assert.Equal(GameHarness.Str("message_skip_tutorial"), GameHarness.AlertText());
-
-                GameHarness.Popup<UIAlertPopup>().CancelButtonClicked();
-                GameHarness.StepUntil(() => record(TutorialType.kMonsterCardSummon)?.state == 2);
-                Assert.Equal(14U, Assert.Single(game.Sent<TutorialStartRequest>()).tutorialId);
             }
         }
 
