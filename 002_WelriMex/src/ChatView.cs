@@ -32,7 +32,7 @@ public class ChatView : MonoBehaviour
     public void AddMessage(string sender, string message)
     {
         // The sender is shown in white and the message text in black.
-        addMessage(string.Format("<color=#ffffffff>[{0}]</color><color=#000000ff>: {1}</color>", sender, message));
+        addMessage(string.Format("<color=#ffffffff>[{0}]</color><color=#000000ff>: {1}</color>\n", sender, message));
     }
 
     public void AddItemMessage(string sender, DCClient.Data.ClientItem item, string message)
