@@ -118,7 +118,7 @@ public class CreatureAttackBatchProcess : IProcess
             List<ClientMonsterCard> cards = UserManager.Instance.UserMonsterCardBag.GetCurrentDeckCards();
             // Each usable deck card whose passive gives p for this attacker type takes p% of its
             // Defence off the damage. Example: 10% of 50 is 5. A result of -1 means no effect. The
-            // damage may go below zero.
+            // damage stops at zero.
             float nMinusDamage = 0;
 
             foreach (ClientMonsterCard card in cards)
@@ -138,7 +138,7 @@ public class CreatureAttackBatchProcess : IProcess
                 }
             }
 
-            damage -= nMinusDamage;
+            damage = Mathf.Max(0.0f, damage - nMinusDamage);
         }
         else
         {
