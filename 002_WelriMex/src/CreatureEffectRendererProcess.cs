@@ -83,8 +83,8 @@ public class CreatureEffectRendererProcess : IProcess
             
             if (m_effectType == WelriMex.Logic.EffectType.damage_effect)
             {
-                // Setting localPosition here overwrites the world position set above.
-                effectObject.transform.localPosition = new Vector3(0, UnityEngine.Random.Range(-0.5f, 0.5f), 0);
+                // Adds a random vertical offset to the world position set above.
+                effectObject.transform.position += new Vector3(0, UnityEngine.Random.Range(-0.5f, 0.5f), 0);
                 float scale = UnityEngine.Random.Range(0.5f, 0.7f);
                 effectObject.transform.localScale = new Vector3(scale, scale, 1);
                 effectObject.transform.localEulerAngles = new Vector3(1, 1, UnityEngine.Random.Range(-30, 30));
