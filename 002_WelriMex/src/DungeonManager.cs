@@ -38,6 +38,7 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
     public bool IsOneMoreSpin = false;
     public PlayType playType = PlayType.kInvalid;
     private bool m_isSuccess = false;
+    private bool m_isVip = false;
 
     public int RewardCount = 0;
 
@@ -725,14 +726,15 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
         UIIndicator.Display(true);
 
         RequestDungeonContinueDatataskDone = taskDone;
+        m_isVip = _isVip;
 
         DungeonContinueRequest requestObject = new DungeonContinueRequest();
         requestObject.isVip = _isVip;
         requestObject.instanceId = m_dungeon.GetDungeonInfo().instanceId;
 
-        // A continue failure goes to the result failure handler, so retrying from there resends
-        // the result request, not the continue.
-        NetworkManager.Instance.RequestMessage<DungeonContinueRequest, DungeonContinueResult>(requestObject, receiveDungeonContinueDataSucceed, receiveDungeonResultDataFailed);
+        // A continue failure goes to the continue failure handler, so retrying from there resends
+        // the continue request.
+        NetworkManager.Instance.RequestMessage<DungeonContinueRequest, DungeonContinueResult>(requestObject, receiveDungeonContinueDataSucceed, receiveDungeonContinueDataFailed);
     }
 
     private void receiveDungeonContinueDataSucceed(DungeonContinueResult data)
@@ -752,9 +754,9 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
         {
             if (index == 1)
             {
-                // Retry resends the result with the last reported success flag and the same
+                // Retry resends the continue with the last VIP flag and the same
                 // completion callback.
-                RequestDungeonResultData(m_isSuccess, RequestDungeonResultDatataskDone);
+                RequestDungeonContinueData(m_isVip, RequestDungeonContinueDatataskDone);
             }
             else
             {
@@ -1191,6 +1193,8 @@ public class DungeonManager : TMonoSingleton<DungeonManager>
     private void receiveGuildRaidDungeonResultDataSucceed(GuildRaidClearResult data)
     {
         UIIndicator.Display(false);
+
+        m_dungeonReward = null;
 
         // Guild points here come from total damage divided by the table's damage-per-point, using
         // integer division. Example: 2500 damage with a divisor of 1000 gives 2 points.
