@@ -57,6 +57,7 @@ public class MonsterCardSlot : MonoBehaviour
     private void cachingComponents()
     {
         m_animator = GetComponent<Animator>();
+        m_textRemainTurnInitPosY = m_textReaminTurn.rectTransform.anchoredPosition.y;
     }
 
     public ClientMonsterCard GetMonsterCard()
