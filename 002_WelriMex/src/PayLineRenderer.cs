@@ -93,7 +93,7 @@ public class PayLineRenderer : MonoBehaviour
 
     public void DisplayBackgroundAlphaImage(bool display)
     {
-        m_backgroundAlphaImage.enabled = false;
+        m_backgroundAlphaImage.enabled = display;
     }
 
     public void DisablePayLine(int paylineSpriteIndex)
