@@ -176,7 +176,7 @@ public class StoreManager : TMonoSingleton<StoreManager>
         WaitForSeconds checkingDelay = new WaitForSeconds(0.5f);
         while(true)
         {
-            foreach (var storeData in m_currentStoreDataDict)
+            foreach (var storeData in new List<KeyValuePair<StoreType, StoreDataResult>>(m_currentStoreDataDict))
             {
                 for (int i = 0; i < storeData.Value.storeList.Count; ++i)
                 {
