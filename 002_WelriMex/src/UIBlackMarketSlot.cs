@@ -83,6 +83,7 @@ public class UIBlackMarketSlot : MonoBehaviour
 		{
 			setItemCount( rewardInfo.amount );
 			setItemIcon( CommonDCUILogic.GetItemResourcePath( "gold" ), false, 1.7f );
+			setItemBackgroundImage( m_spriteEnableBackground );
 			setItemGrade( 0 );
 			setItemName( CommonDCUILogic.GetRewardName( rewardInfo ), new Color( 0.86f, 0.35f, 0f ) );
 			setCurrencyIcon( (CurrencyType)storeStockInfo.costType );
@@ -93,6 +94,7 @@ public class UIBlackMarketSlot : MonoBehaviour
 		{
 			setItemCount( rewardInfo.amount );
 			setItemIcon( CommonDCUILogic.GetItemResourcePath( "store_energy1" ), false, 1.7f );
+			setItemBackgroundImage( m_spriteEnableBackground );
 			setItemGrade( 0 );
 			setItemName( CommonDCUILogic.GetRewardName( rewardInfo ), new Color( 0.86f, 0.35f, 0f ) );
 			setCurrencyIcon( (CurrencyType)storeStockInfo.costType );
