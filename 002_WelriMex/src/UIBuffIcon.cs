@@ -37,7 +37,8 @@ public class UIBuffIcon : MonoBehaviour
 
 		// Started by method name, so the coroutine can be stopped with
 		// StopCoroutine("checkRemainingTime"); renaming the method silently breaks this string.
-		// Each SetBuffInfo call starts another countdown without stopping the previous one.
+		// Each SetBuffInfo call stops the previous countdown before starting another one.
+		StopCoroutine( "checkRemainingTime" );
 		StartCoroutine( "checkRemainingTime", buffInfo.expireDateTimestamp );
 
 		displayDescriptionView( false );
