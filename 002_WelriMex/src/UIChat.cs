@@ -257,6 +257,7 @@ public class UIChat : UIBase
     {
         // The second path element selects the channel, e.g. index 3 gives "chanel3".
         TMonoSingleton<UIManager>.Instance.ChatChanelHierarchy[1] = string.Format("chanel{0}", TMonoSingleton<UIManager>.Instance.CurrentChatChanelIndex);
+        m_objectListIndex = 0;
         done(TMonoSingleton<UIManager>.Instance.FireBaseChatting.registerListening(TMonoSingleton<UIManager>.Instance.ChatChanelHierarchy));
     }
 
