@@ -648,7 +648,15 @@ public class UIFriend : UIBase
         Dictionary<ulong, PlayerInfo> playerDict = SocialManager.Instance.PlayerDict;
         m_waitAcceptanceFriends.Sort((FriendInfo friendInfo1, FriendInfo friendInfo2) =>
         {
-            return playerDict[friendInfo2.friendUid].lastRequestTime.CompareTo( playerDict[friendInfo1.friendUid].lastRequestTime);
+            PlayerInfo playerInfo1, playerInfo2;
+            bool has1 = playerDict.TryGetValue(friendInfo1.friendUid, out playerInfo1);
+            bool has2 = playerDict.TryGetValue(friendInfo2.friendUid, out playerInfo2);
+            if (!has1 || !has2)
+            {
+                // Requesters missing from PlayerDict sort last; their rows are hidden on bind.
+                return has2.CompareTo(has1);
+            }
+            return playerInfo2.lastRequestTime.CompareTo(playerInfo1.lastRequestTime);
         });
 
         m_reuseScrollViewAcceptance.ChangeData(m_waitAcceptanceFriends.Count);
