@@ -245,7 +245,7 @@ public class UIGuildRaidView : MonoBehaviour {
 
           LevelType targetLevelType = (LevelType)levelTypeIndex;
           if (checkTargetLevelIsEnabled(targetLevelType, TMonoSingleton<SocialManager>.Instance.MyGuildRaidInfo)) {
-               m_currentLevelType = (LevelType)levelTypeIndex;
+               changeLevelType(targetLevelType);
           } else {
                TMonoSingleton<UIDescriptionText>.Instance.AddMessage(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_clearbeforelevelfirst"));
           }
@@ -256,15 +256,15 @@ public class UIGuildRaidView : MonoBehaviour {
      private bool checkTargetLevelIsEnabled(LevelType type, GuildRaidInfo raidInfo) {
           int targetLevelType = (int)type;
 
-          // Compares the 1-based chapter with the 0-based index, so every level up to the current
-          // chapter's successor index passes this check.
-          if (raidInfo.chapter >= targetLevelType) {
+          // Converts the 1-based chapter to the 0-based index, so every level up to the current
+          // chapter passes this check.
+          if ((int)raidInfo.chapter - 1 >= targetLevelType) {
                return true;
           } else {
                BattleGuildRaidData myGuildRaidInfo = TMonoSingleton<LogicDataManager>.Instance.BattleGuildRaidDataStorage.BattleGuildRaidDataDict[(int)raidInfo.chapter];
                // Otherwise the level is open only when the last stage of the current chapter is
                // cleared.
-               if ((raidInfo.chapter - 1) == targetLevelType && raidInfo.stage == myGuildRaidInfo.stage_num && raidInfo.isClear) {
+               if ((int)raidInfo.chapter == targetLevelType && raidInfo.stage == myGuildRaidInfo.stage_num && raidInfo.isClear) {
                     return true;
                }
           }
