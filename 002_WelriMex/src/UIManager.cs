@@ -402,7 +402,7 @@ public class UIManager : TMonoSingleton<UIManager>
             removeHistoryAt(m_currentOpenedUIHistories.Count - 1);
 
             //clear hierarchy중에는 되돌릴 이력이 없다.
-            if(!m_isClearing)
+            if(!m_isClearing && m_currentOpenedUIHistories.Count > 0)
             {
                 //직전 이력의 UI를 다시 표시
                 autoDisplayOpenedBeforeUI(m_currentOpenedUIHistories.Count - 1);
@@ -751,6 +751,7 @@ public class UIManager : TMonoSingleton<UIManager>
             taskDone(true);
         }, delegate (RequestErrorType error)
         {
+            taskDone(false);
         }
         );
     }
