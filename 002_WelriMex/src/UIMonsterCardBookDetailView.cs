@@ -333,6 +333,8 @@ public class UIMonsterCardBookDetailView : MonoBehaviour
 		if (skillId != 0 && LogicDataManager.Instance.SkillActiveDataStorage.SkillActiveDataDict.ContainsKey(skillId))
 		{
 			// 액티브 스킬 데이터 (안에 있는 값들을 넘겨준다.)	
+			m_objectActiveSkillIcon.SetActive(true);
+			m_objectActiveSkillBorder.SetActive(true);
 			SkillActiveData skillActiveData = LogicDataManager.Instance.SkillActiveDataStorage.SkillActiveDataDict[skillId];	// 리더몬스터은 액티브스킬Id값 들어온다.
 			//액티브 스킬의 경우는 levelData에 레벨에 따른 Value등이 있다.
 			int level = getActiveSkillMaxLevel(skillActiveData.levelData);	// 최대레벨만큼 value값에 참조문. 최대 레벨만 넘어온다.
