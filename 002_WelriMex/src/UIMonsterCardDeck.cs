@@ -1229,6 +1229,10 @@ public class UIMonsterCardDeck : UIBase
 			{
 				if (!recommendDeck.ContainsKey(1))
 				{
+					if (indexCount[0] >= list.Count)
+					{
+						break;
+					}
 					if (recommendDeck.Values.ToList().Find((ClientMonsterCard card) => card.DataId.Equals(list[indexCount[0]].DataId)) != null)
 					{
 						indexCount[0]++;
@@ -1244,6 +1248,10 @@ public class UIMonsterCardDeck : UIBase
 				}
 				if (!recommendDeck.ContainsKey(2))
 				{
+					if (indexCount[1] >= list.Count)
+					{
+						break;
+					}
 					if (recommendDeck.Values.ToList().Find((ClientMonsterCard card) => card.DataId.Equals(list[indexCount[1]].DataId)) != null)
 					{
 						indexCount[1]++;
@@ -1259,6 +1267,10 @@ public class UIMonsterCardDeck : UIBase
 				}
 				if (!recommendDeck.ContainsKey(3))
 				{
+					if (indexCount[2] >= list.Count)
+					{
+						break;
+					}
 					if (recommendDeck.Values.ToList().Find((ClientMonsterCard card) => card.DataId.Equals(list[indexCount[2]].DataId)) != null)
 					{
 						indexCount[2]++;
@@ -1274,6 +1286,10 @@ public class UIMonsterCardDeck : UIBase
 				}
 				if (!recommendDeck.ContainsKey(4))
 				{
+					if (indexCount[3] >= list.Count)
+					{
+						break;
+					}
 					if (recommendDeck.Values.ToList().Find((ClientMonsterCard card) => card.DataId.Equals(list[indexCount[3]].DataId)) != null)
 					{
 						indexCount[3]++;
@@ -1390,16 +1406,17 @@ public class UIMonsterCardDeck : UIBase
 		bool isEquip4 = false;
 		// Requests are chained so each starts only after the previous callback. The coroutine then
 		// polls until all four flags are set. A callback that never fires leaves the indicator up.
-		TMonoSingleton<UserManager>.Instance.EquipMonsterCard(UserMonsterCardBag.m_currentSelectedDeckNumber, 1, 0uL, delegate
+		int deckNumber = m_isWeek ? 11 : UserMonsterCardBag.m_currentSelectedDeckNumber;
+		TMonoSingleton<UserManager>.Instance.EquipMonsterCard(deckNumber, 1, 0uL, delegate
 		{
 			isEquip1 = true;
-			TMonoSingleton<UserManager>.Instance.EquipMonsterCard(UserMonsterCardBag.m_currentSelectedDeckNumber, 2, 0uL, delegate
+			TMonoSingleton<UserManager>.Instance.EquipMonsterCard(deckNumber, 2, 0uL, delegate
 			{
 				isEquip2 = true;
-				TMonoSingleton<UserManager>.Instance.EquipMonsterCard(UserMonsterCardBag.m_currentSelectedDeckNumber, 3, 0uL, delegate
+				TMonoSingleton<UserManager>.Instance.EquipMonsterCard(deckNumber, 3, 0uL, delegate
 				{
 					isEquip3 = true;
-					TMonoSingleton<UserManager>.Instance.EquipMonsterCard(UserMonsterCardBag.m_currentSelectedDeckNumber, 4, 0uL, delegate
+					TMonoSingleton<UserManager>.Instance.EquipMonsterCard(deckNumber, 4, 0uL, delegate
 					{
 						isEquip4 = true;
 					});
@@ -1423,16 +1440,17 @@ public class UIMonsterCardDeck : UIBase
 		bool isEquip4 = false;
 		// Positions 1 to 4 receive list entries 0 to 3 in order, so the list must hold at least
 		// four cards.
-		TMonoSingleton<UserManager>.Instance.EquipMonsterCard(UserMonsterCardBag.m_currentSelectedDeckNumber, 1, list[0].UniqueId, delegate
+		int deckNumber = m_isWeek ? 11 : UserMonsterCardBag.m_currentSelectedDeckNumber;
+		TMonoSingleton<UserManager>.Instance.EquipMonsterCard(deckNumber, 1, list[0].UniqueId, delegate
 		{
 			isEquip1 = true;
-			TMonoSingleton<UserManager>.Instance.EquipMonsterCard(UserMonsterCardBag.m_currentSelectedDeckNumber, 2, list[1].UniqueId, delegate
+			TMonoSingleton<UserManager>.Instance.EquipMonsterCard(deckNumber, 2, list[1].UniqueId, delegate
 			{
 				isEquip2 = true;
-				TMonoSingleton<UserManager>.Instance.EquipMonsterCard(UserMonsterCardBag.m_currentSelectedDeckNumber, 3, list[2].UniqueId, delegate
+				TMonoSingleton<UserManager>.Instance.EquipMonsterCard(deckNumber, 3, list[2].UniqueId, delegate
 				{
 					isEquip3 = true;
-					TMonoSingleton<UserManager>.Instance.EquipMonsterCard(UserMonsterCardBag.m_currentSelectedDeckNumber, 4, list[3].UniqueId, delegate
+					TMonoSingleton<UserManager>.Instance.EquipMonsterCard(deckNumber, 4, list[3].UniqueId, delegate
 					{
 						isEquip4 = true;
 					});
