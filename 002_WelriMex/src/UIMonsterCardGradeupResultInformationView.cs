@@ -117,9 +117,9 @@ public class UIMonsterCardGradeupResultInformationView : MonoBehaviour
     this.m_attackAnimator.gameObject.SetActive(false);
     this.m_defenceAnimator.gameObject.SetActive(false);
     this.m_healthAnimator.gameObject.SetActive(false);
-    // Set to true here as well as at the end of the effect, so a caller polling this flag sees the
-    // view as finished both before and after the animation.
-    this.isStartEnd = true;
+    // Cleared here and set at the end of the effect, so a caller polling this flag waits until the
+    // animation has finished.
+    this.isStartEnd = false;
   }
 
   public void StartEffect()
