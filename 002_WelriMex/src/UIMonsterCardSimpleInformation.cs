@@ -269,8 +269,8 @@ public class UIMonsterCardSimpleInformation : MonoBehaviour
             skillType = UIMonsterCardSkillDescription.SkillType.kActive;
         }
 
-        // The active skill's level is passed whatever type is chosen, so card.skillActive must be
-        // set even for leader or passive.
-        uiMonsterCardSkillDescription.SetDescription(skillId, itemRext, skillType, card.skillActive.level, index < 4 ? 1 : 2);
+        // The active skill's level is passed whatever type is chosen; a card with no active skill
+        // passes level 0.
+        uiMonsterCardSkillDescription.SetDescription(skillId, itemRext, skillType, card.skillActive == null ? 0 : card.skillActive.level, index < 4 ? 1 : 2);
     }
 }
