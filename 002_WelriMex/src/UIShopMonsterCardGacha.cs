@@ -114,9 +114,11 @@ public class UIShopMonsterCardGacha : UIBase
 			}
 			else
 			{
-				// Returns null once every event slot is in use, so the list must not hold more
-				// unmatched offers than there are event components.
+				// Returns null once every event slot is in use; further unmatched offers are then
+				// not shown.
 				UIGachaShopComponent shopComponent1= GetEventComponent();
+				if (shopComponent1 == null)
+					continue;
 				shopComponent1.gameObject.SetActive(true);
 				shopComponent1.SetStoreSummonInfo((int)storeSummonInfos[i].storeId, storeSummonInfos[i]);
 				shopComponent1.transform.SetSiblingIndex(0);
