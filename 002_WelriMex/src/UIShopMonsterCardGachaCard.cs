@@ -60,12 +60,13 @@ public class UIShopMonsterCardGachaCard : MonoBehaviour
 		m_equipmentInfo = null;
 		m_monsterCardInfo = monsterCardInfo;
 
-		// Without a select callback only the monster faces are hidden, so equipment faces left on
-		// from an earlier use stay visible.
+		// Without a select callback the monster and equipment faces are hidden here directly.
 		if( onSelectCard == null )
 		{
 			m_lowCardUI.Display( false );
 			m_highCardUI.Display( false );
+			m_lowEquipmentCardUI.Display( false );
+			m_highEquipmentCardUI.Display( false );
 		}
 		else
 		{
