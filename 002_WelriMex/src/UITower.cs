@@ -356,9 +356,17 @@ public class UITower : UIBase
 
         if (m_joinView.ProcessJoinDungeon() == true)
         {
-            // The helper request's error argument is ignored, so the callback always runs
-            // joinRepeatStoryDungeon.
-            TMonoSingleton<DungeonManager>.Instance.RequestDungeonHelper(false, PlayType.kNormalDungeon, error => joinRepeatStoryDungeon());
+            // The helper request's error argument is ignored; the callback runs
+            // joinRepeatStoryDungeon only when at least one helper was returned.
+            TMonoSingleton<DungeonManager>.Instance.RequestDungeonHelper(false, PlayType.kNormalDungeon, error =>
+            {
+                List<HelperInfo> helpers = TMonoSingleton<DungeonManager>.Instance.DungeonHelperList;
+                if (helpers == null || helpers.Count == 0)
+                {
+                    return;
+                }
+                joinRepeatStoryDungeon();
+            });
         }
     }
 
