@@ -154,9 +154,15 @@ public class UIUserProfilePopup : UIPopupBase
                     // reply that lands after the popup closes does nothing.
                     if (null == gameObject) return;
 
-                    // Indexes the dictionary directly, so it relies on the request having stored
-                    // this guild id.
-                    setGuildInformation(SocialManager.Instance.GuildInfoDict[memberInfo.guildId]);
+                    // A guild id the request did not store shows the no-guild state.
+                    GuildInfo requestedGuildInfo;
+                    if (!SocialManager.Instance.GuildInfoDict.TryGetValue(memberInfo.guildId, out requestedGuildInfo))
+                    {
+                        setNoGuildInformation();
+                        return;
+                    }
+
+                    setGuildInformation(requestedGuildInfo);
                 }, true);
             }
         }
