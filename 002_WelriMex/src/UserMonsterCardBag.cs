@@ -206,7 +206,7 @@ public class UserMonsterCardBag
 
     /// <summary>
     /// Average level over the current deck plus the friend card, using integer division: levels 10,
-    /// 11 and 12 give 11. Throws if any slot is empty or the deck is unknown.
+    /// 11 and 12 give 11. Empty slots are skipped; an unknown deck throws.
     /// </summary>
     public int GetCurrentDeckMonsterCardLevelAverage()
     {
@@ -216,8 +216,11 @@ public class UserMonsterCardBag
         List<ClientMonsterCard> deckMonsterCards = GetCurrentDeckCards();
         for (int i = 0; i < deckMonsterCards.Count; ++i)
         {
-            total += deckMonsterCards[i].Level;
-            ++number;
+            if (deckMonsterCards[i] != null)
+            {
+                total += deckMonsterCards[i].Level;
+                ++number;
+            }
         }
 
         if (m_friendMonsterCard != null)
@@ -226,8 +229,8 @@ public class UserMonsterCardBag
             ++number;
         }
 
-        // The divisor counts every deck slot, so it is never zero when Count is above zero.
-        return deckMonsterCards.Count == 0 ? 0 : total / number;
+        // Empty slots are not counted; with no card at all the average is 0.
+        return number == 0 ? 0 : total / number;
     }
 
     public int GetCurrentDeckMonsterCardHighestGrade()
@@ -237,7 +240,7 @@ public class UserMonsterCardBag
         List<ClientMonsterCard> deckMonsterCards = GetCurrentDeckCards();
         for (int i = 0; i < deckMonsterCards.Count; ++i)
         {
-            if (highestGrade < deckMonsterCards[i].Grade)
+            if (deckMonsterCards[i] != null && highestGrade < deckMonsterCards[i].Grade)
             {
                 highestGrade = deckMonsterCards[i].Grade;
             }
