@@ -385,5 +385,27 @@ namespace WelriMex.Tests
                 Assert.False(done);
             }
         }
+
+        // BA15: retry on a refused continue sends the continue again with the same VIP flag, not the run's result,
+        // and its answer goes on with the run.
+        [Fact]
+        public void RefusedContinueRetrySendsTheContinueAgain()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                enter(game, @"{""1"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}");
+                game.Answer("DungeonContinueRequest", "{\"errorCode\": 1}");
+                bool done = false;
+
+                dungeons.RequestDungeonContinueData(true, () => done = true);
+                GameHarness.StepUntil(() => GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>() != null);
+                game.Answer("DungeonContinueRequest", "{}");
+                GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>().OkayButtonClicked();
+                GameHarness.StepUntil(() => done);
+
+                Assert.Equal(new[] { true, true }, game.Sent<DungeonContinueRequest>().Select(r => r.isVip));
+                Assert.Empty(game.Sent<DungeonClearRequest>());
+            }
+        }
     }
 }

@@ -298,6 +298,18 @@ namespace WelriMex.Tests
             }
         }
 
+        // D7: a refused unequip of the old week deck goes on to the next slot, and the hub still opens.
+        [Fact]
+        public void AdventureHubOpensWhenTheWeekDeckUnequipIsRefused()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("MonsterCardEquipRequest", "{\"errorCode\":1}");
+                openHub(game, "1000");
+                Assert.Equal(new uint[] { 1, 2, 3, 4 }, game.Sent<MonsterCardEquipRequest>().Select(u => u.pos));
+            }
+        }
+
         // D7: the hub's hard week dungeon enters the week's hard chapter with the week deck and takes a week energy;
         // a week deck with an emptied slot is refused with the empty symbol's name.
         [Fact]

@@ -432,5 +432,31 @@ namespace WelriMex.Tests
                 Assert.Equal(3, CommonDCUILogic.CalculateGuildLevel(SocialManager.Instance.MyGuildInfo.point));
             }
         }
+
+        // D10: a raid difficulty opens only once the one before it is cleared (chapter 1 is Easy); picking one that
+        // is open shows it and keeps it for the next visit.
+        [Fact]
+        public void RaidDifficultyOpensOnceTheOneBeforeIsCleared()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.Answer("GuildRaidDataRequest", "{\"raidInfo\":{\"chapter\":1,\"stage\":2,\"boss\":{\"dataId\":3,\"atk\":40,\"life\":1000}}}");
+                UIGuildMainView main = openGuild(game, guildOf(3, 20001)).GetMainView();
+                UIGuildRaidView raid = GameHarness.Child<UIGuildRaidView>(main, "m_raidView");
+                main.Tab((int)UIGuildMainView.TabType.Raid);
+                GameHarness.Wait();
+                raid.OnClickLevelTypeButton((int)UIGuildRaidView.LevelType.Normal);
+                Assert.Equal(UIGuildRaidView.LevelType.Easy, raid.GetCurrentLevelType());
+                Assert.Equal(GameHarness.Str("message_clearbeforelevelfirst"), GameHarness.Toasts().text);
+
+                game.Answer("GuildRaidDataRequest", "{\"raidInfo\":{\"chapter\":2,\"stage\":1,\"boss\":{\"dataId\":3,\"atk\":40,\"life\":1000}}}");
+                main.Tab((int)UIGuildMainView.TabType.Raid);
+                GameHarness.Wait();
+                raid.OnClickLevelTypeButton((int)UIGuildRaidView.LevelType.Easy);
+                Assert.Equal(UIGuildRaidView.LevelType.Easy, raid.GetCurrentLevelType());
+                Assert.Equal(GameHarness.Str("static_guildraildlevel_easy"), GameHarness.Child<Text>(raid, "m_textCurrentLevelType").text);
+                Assert.Equal((int)UIGuildRaidView.LevelType.Easy, PlayerPrefs.GetInt("guildraidlevelselection"));
+            }
+        }
     }
 }
