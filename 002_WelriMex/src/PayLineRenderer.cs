@@ -257,17 +257,16 @@ public class PayLineRenderer : MonoBehaviour
 
     public void DrawAllBorder()
     {   
-        for (int wheelIndex = 0; wheelIndex < 5; ++wheelIndex)
+        for (int wheelIndex = 0; wheelIndex < SlotMachine.kWheelCount; ++wheelIndex)
         {
-            for (int slotIndex = 0; slotIndex < 4; ++slotIndex)
+            for (int slotIndex = 0; slotIndex < SlotMachine.kSlotCount; ++slotIndex)
             {
-                int wheelIndex2 = wheelIndex, slotIndex2 = slotIndex;
                 // Index wheel*4+slot maps the 5x4 grid onto the 20 focus images.
-                m_focusImages[wheelIndex2 * 4 + slotIndex2].enabled = true;
+                m_focusImages[wheelIndex * SlotMachine.kSlotCount + slotIndex].enabled = true;
 
-                float posX = -240 + 120 * wheelIndex2;
-                float posY = 224 - 112 * slotIndex2;
-                m_focusImages[wheelIndex2 * 4 + slotIndex2].rectTransform.anchoredPosition = new Vector3(posX, posY);
+                float posX = -240 + 120 * wheelIndex;
+                float posY = 224 - 112 * slotIndex;
+                m_focusImages[wheelIndex * SlotMachine.kSlotCount + slotIndex].rectTransform.anchoredPosition = new Vector3(posX, posY);
             }
         }
     }
@@ -286,11 +285,11 @@ public class PayLineRenderer : MonoBehaviour
         {
             var wheelIndex = tuple.Item1;
             var slotIndex = tuple.Item2;
-            m_focusImages[wheelIndex * 4 + slotIndex].enabled = true;
+            m_focusImages[wheelIndex * SlotMachine.kSlotCount + slotIndex].enabled = true;
             
             float posX = -240 + 120 * wheelIndex;
             float posY = 224 - 112 * slotIndex;
-            m_focusImages[wheelIndex * 4 + slotIndex].rectTransform.anchoredPosition = new Vector3(posX, posY);
+            m_focusImages[wheelIndex * SlotMachine.kSlotCount + slotIndex].rectTransform.anchoredPosition = new Vector3(posX, posY);
         }
     }
 
@@ -300,7 +299,7 @@ public class PayLineRenderer : MonoBehaviour
         {
             var wheelIndex = tuple.Item1;
             var slotIndex = tuple.Item2;
-            m_focusImages[wheelIndex * 4 + slotIndex].enabled = false;
+            m_focusImages[wheelIndex * SlotMachine.kSlotCount + slotIndex].enabled = false;
         }
     }
 

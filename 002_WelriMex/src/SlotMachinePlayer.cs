@@ -163,11 +163,11 @@ public class SlotMachinePlayer : Player
 
         if (isFirst)
         {
-            for (int wheelIndex = 0; wheelIndex < 4; wheelIndex++)
+            for (int slotIndex = 0; slotIndex < 4; slotIndex++)
             {
-                if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex).GetIsFixOrLock())
+                if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex).GetIsFixOrLock())
                 {
-                    eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex));
+                    eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex));
                 }
             }
 
@@ -180,41 +180,41 @@ public class SlotMachinePlayer : Player
         {
             if (m_currentEventSlotIndex == 0)
             {
-                for (int wheelIndex = 0; wheelIndex < 2; wheelIndex++)
+                for (int slotIndex = 0; slotIndex < 2; slotIndex++)
                 {
-                    if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex).GetIsFixOrLock())
+                    if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex).GetIsFixOrLock())
                     {
-                        eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex));
+                        eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex));
                     }
                 }
             }
             else if (m_currentEventSlotIndex == 1)
             {
-                for (int wheelIndex = 0; wheelIndex < 3; wheelIndex++)
+                for (int slotIndex = 0; slotIndex < 3; slotIndex++)
                 {
-                    if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex).GetIsFixOrLock())
+                    if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex).GetIsFixOrLock())
                     {
-                        eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex));
+                        eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex));
                     }
                 }
             }
             else if (m_currentEventSlotIndex == 2)
             {
-                for (int wheelIndex = 1; wheelIndex < 4; wheelIndex++)
+                for (int slotIndex = 1; slotIndex < 4; slotIndex++)
                 {
-                    if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex).GetIsFixOrLock())
+                    if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex).GetIsFixOrLock())
                     {
-                        eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex));
+                        eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex));
                     }
                 }
             }
             else if (m_currentEventSlotIndex == 3)
             {
-                for (int wheelIndex = 2; wheelIndex < 4; wheelIndex++)
+                for (int slotIndex = 2; slotIndex < 4; slotIndex++)
                 {
-                    if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex).GetIsFixOrLock())
+                    if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex).GetIsFixOrLock())
                     {
-                        eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex));
+                        eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex));
                     }
                 }
             }
@@ -286,11 +286,11 @@ public class SlotMachinePlayer : Player
     {
         List<SlotRenderer> eventSlotList = new List<SlotRenderer>();
 
-        for (int wheelIndex = 0; wheelIndex < 3; wheelIndex++)
+        for (int slotIndex = 0; slotIndex < 3; slotIndex++)
         {
-            if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex).GetIsFixOrLock())
+            if (!m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex).GetIsFixOrLock())
             {
-                eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(wheelIndex));
+                eventSlotList.Add(m_slotMachine.GetSlotMachineRenderer().GetWheelRenderer(m_currentEventWheelIndex).GetSlot(slotIndex));
             }
         }
 
