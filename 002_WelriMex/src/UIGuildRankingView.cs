@@ -162,10 +162,10 @@ public class UIGuildRankingView : MonoBehaviour
 
         // Both ends shift by five, clamped so the window never passes the cap: start 46 at most,
         // end 50 at most.
-        int prevStart = Mathf.Clamp(m_currentRankStart + 5, 1, maxDisplayingRank - 4);
-        int prevEnd = Mathf.Clamp(m_currentRankEnd + 5, 5, maxDisplayingRank);
+        int nextStart = Mathf.Clamp(m_currentRankStart + 5, 1, maxDisplayingRank - 4);
+        int nextEnd = Mathf.Clamp(m_currentRankEnd + 5, 5, maxDisplayingRank);
 
-        requestRankDataList(prevStart, prevEnd);
+        requestRankDataList(nextStart, nextEnd);
     }
 
     public void DisplayBeforeRank()

@@ -466,13 +466,12 @@ public class UIManager : TMonoSingleton<UIManager>
     {
         // Only UIs that are active at the moment get Close, and each close goes through
         // closedEvent, which removes history entries in turn.
-        List<IUI> temp = m_currentSceneScreenUIList.FindAll(delegate (IUI x)
+        List<IUI> activeUIs = m_currentSceneScreenUIList.FindAll(delegate (IUI x)
         {
-            bool falseTrue = true;
-            return falseTrue == x.IsActive();
+            return x.IsActive();
         }
         );
-        foreach (var item in temp)
+        foreach (var item in activeUIs)
         {
             item.Close();
         }

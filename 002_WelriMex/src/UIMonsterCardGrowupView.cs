@@ -82,11 +82,11 @@ public class UIMonsterCardGrowupView : MonoBehaviour
     int resultLevel = monsterCard.Level + (int) addLevel;
     this.m_monsterCardSlot.SetLevel(resultLevel);
     this.setNameText(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(monsterCard.Data.name));
-    int curLevel = monsterCard.GradeData.max_level;
+    int maxLevel = monsterCard.GradeData.max_level;
     MonsterCardStatusData monsterCardStatusData = TMonoSingleton<LogicDataManager>.Instance.MonsterCardStatusDataStorage.MonsterCardStatusDataDict[resultLevel];
     // When the result reaches the grade's max level the bar is shown full instead of at a
     // fraction.
-    if (resultLevel == curLevel)
+    if (resultLevel == maxLevel)
     {
       this.setExp(1f);
     }

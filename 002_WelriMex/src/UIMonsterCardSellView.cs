@@ -247,8 +247,8 @@ public class UIMonsterCardSellView : UIBase
 
                                 // The deck view's inventory holds the same cards, so it is reset
                                 // too after a sale.
-                                UIMonsterCardDeck UIMD = UIManager.Instance.GetUI(UIType.kMonsterCardDeck) as UIMonsterCardDeck;
-                                UIMD.ResetInventoryList();
+                                UIMonsterCardDeck monsterCardDeck = UIManager.Instance.GetUI(UIType.kMonsterCardDeck) as UIMonsterCardDeck;
+                                monsterCardDeck.ResetInventoryList();
                             }
                             else
                             {
