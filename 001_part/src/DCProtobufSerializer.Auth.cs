@@ -9,675 +9,673 @@ using WelriMex.Logic;
 public sealed partial class DCProtobufSerializer : TypeModel
 {
     /// <summary>
-    /// Reads a LoginRequest and merges the data into a when a is non-null. When a is null, the
+    /// Reads a LoginRequest and merges the data into message when it is non-null. When it is null, the
     /// first field read creates and registers the instance, and an empty message still yields a
     /// fresh one at the end.
     /// </summary>
-    private static LoginRequest Read(LoginRequest a, ProtoReader b)
+    private static LoginRequest Read(LoginRequest message, ProtoReader reader)
     {
-        int h;
+        int field;
         // ReadFieldHeader returns 0 at the end of the message or of the enclosing sub-item, so the
         // loop never reads past a nested length.
-        while ((h = b.ReadFieldHeader()) > 0)
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            if (h == 1)
+            if (field == 1)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginRequest obj = new LoginRequest();
                     // The object is registered with the reader before it is filled so reference
                     // tracking can resolve it. Every creation path below does the same.
-                    ProtoReader.NoteObject(obj, b);
-                    a = obj;
+                    ProtoReader.NoteObject(obj, reader);
+                    message = obj;
                 }
 
                 // The current authenticationData is passed in, so a repeated field 1 merges into
                 // one object instead of replacing it.
-                PlatformAuthenticationData value = a.authenticationData;
                 // StartSubItem and EndSubItem must pair around the nested read. EndSubItem checks
                 // that the reader stopped exactly at the sub-item's length.
-                SubItemToken token = ProtoReader.StartSubItem(b);
-                PlatformAuthenticationData value3 = Read(value, b);
-                ProtoReader.EndSubItem(token, b);
-                PlatformAuthenticationData value2 = value3;
+                SubItemToken token = ProtoReader.StartSubItem(reader);
+                PlatformAuthenticationData authenticationData = Read(message.authenticationData, reader);
+                ProtoReader.EndSubItem(token, reader);
                 // A null result keeps the authenticationData that was already set.
-                if (value2 != null)
+                if (authenticationData != null)
                 {
-                    a.authenticationData = value2;
+                    message.authenticationData = authenticationData;
                 }
                 continue;
             }
-            if (h == 2)
+            if (field == 2)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginRequest obj2 = new LoginRequest();
-                    ProtoReader.NoteObject(obj2, b);
-                    a = obj2;
+                    ProtoReader.NoteObject(obj2, reader);
+                    message = obj2;
                 }
 
-                int num2 = b.ReadInt32();
-                a.deviceType = num2;
+                int num2 = reader.ReadInt32();
+                message.deviceType = num2;
                 continue;
             }
-            if (h == 3)
+            if (field == 3)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginRequest obj3 = new LoginRequest();
-                    ProtoReader.NoteObject(obj3, b);
-                    a = obj3;
+                    ProtoReader.NoteObject(obj3, reader);
+                    message = obj3;
                 }
 
-                string value3 = b.ReadString();
+                string value3 = reader.ReadString();
                 // A null string leaves deviceId as it was instead of clearing it.
                 if (value3 != null)
                 {
-                    a.deviceId = value3;
+                    message.deviceId = value3;
                 }
                 continue;
             }
             // An unknown field still creates the object, so a message holding only unrecognised
             // fields does not come back null.
-            if (a == null)
+            if (message == null)
             {
                 LoginRequest obj4 = new LoginRequest();
-                ProtoReader.NoteObject(obj4, b);
-                a = obj4;
+                ProtoReader.NoteObject(obj4, reader);
+                message = obj4;
             }
 
             // Skipping unknown fields lets this reader accept messages that carry fields it does
             // not know.
-            b.SkipField();
+            reader.SkipField();
         }
 
-        if (a == null)
+        if (message == null)
         {
             LoginRequest obj5 = new LoginRequest();
-            ProtoReader.NoteObject(obj5, b);
-            a = obj5;
+            ProtoReader.NoteObject(obj5, reader);
+            message = obj5;
         }
 
-        return a;
+        return message;
     }
 
     /// <summary>
     /// Writes a LoginResult. Any field at its default (false, 0 or null) is left out, so the reader
     /// leaves that field as a freshly constructed LoginResult holds it.
     /// </summary>
-    private static void Write(LoginResult a, ProtoWriter b)
+    private static void Write(LoginResult message, ProtoWriter writer)
     {
         // Only LoginResult's own fields are written, so a subclass is rejected rather than having
         // its extra state dropped without notice.
-        if (a.GetType() != typeof(LoginResult))
+        if (message.GetType() != typeof(LoginResult))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(LoginResult), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(LoginResult), message.GetType());
         }
 
-        bool value = a.isLoginSuccess;
-        if (value)
+        bool isLoginSuccess = message.isLoginSuccess;
+        if (isLoginSuccess)
         {
             // A field header is (field << 3) | wire type, so field 1 as a varint encodes as the
             // single byte 0x08.
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-            ProtoWriter.WriteBoolean(value, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteBoolean(isLoginSuccess, writer);
         }
 
-        ulong value2 = a.uid;
-        if (value2 != 0)
+        ulong uid = message.uid;
+        if (uid != 0)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
-            ProtoWriter.WriteUInt64(value2, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+            ProtoWriter.WriteUInt64(uid, writer);
         }
 
-        string value3 = a.sessionKey;
+        string sessionKey = message.sessionKey;
         // Only null is omitted. An empty string is still written as a zero-length field.
-        if (value3 != null)
+        if (sessionKey != null)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.String, b);
-            ProtoWriter.WriteString(value3, b);
+            ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
+            ProtoWriter.WriteString(sessionKey, writer);
         }
 
-        int value4 = a.loginErrorCode;
-        if (value4 != 0)
+        int loginErrorCode = message.loginErrorCode;
+        if (loginErrorCode != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
-            ProtoWriter.WriteInt32(value4, b);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(loginErrorCode, writer);
         }
 
-        uint value5 = a.banExpire;
-        if (value5 != 0)
+        uint banExpire = message.banExpire;
+        if (banExpire != 0)
         {
-            ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
-            ProtoWriter.WriteUInt32(value5, b);
+            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+            ProtoWriter.WriteUInt32(banExpire, writer);
         }
 
-        string value3a = a.nickname;
-        if (value3a != null)
+        string nickname = message.nickname;
+        if (nickname != null)
         {
-            ProtoWriter.WriteFieldHeader(6, WireType.String, b);
-            ProtoWriter.WriteString(value3a, b);
+            ProtoWriter.WriteFieldHeader(6, WireType.String, writer);
+            ProtoWriter.WriteString(nickname, writer);
         }
 
-        int value4a = a.specialPermission;
-        if (value4a != 0)
+        int specialPermission = message.specialPermission;
+        if (specialPermission != 0)
         {
-            ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
-            ProtoWriter.WriteInt32(value4a, b);
+            ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(specialPermission, writer);
         }
 
-        string value3b = a.helpId;
-        if (value3b != null)
+        string helpId = message.helpId;
+        if (helpId != null)
         {
-            ProtoWriter.WriteFieldHeader(8, WireType.String, b);
-            ProtoWriter.WriteString(value3b, b);
+            ProtoWriter.WriteFieldHeader(8, WireType.String, writer);
+            ProtoWriter.WriteString(helpId, writer);
         }
 
     }
 
     /// <summary>
     /// Reads a LoginResult with the same merge and lazy-creation rules as the LoginRequest reader.
-    /// Fields absent from the input keep the values a already had.
+    /// Fields absent from the input keep the values message already had.
     /// </summary>
-    private static LoginResult Read(LoginResult a, ProtoReader b)
+    private static LoginResult Read(LoginResult message, ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            if (num == 1)
+            if (field == 1)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginResult obj = new LoginResult();
-                    ProtoReader.NoteObject(obj, b);
-                    a = obj;
+                    ProtoReader.NoteObject(obj, reader);
+                    message = obj;
                 }
 
-                bool flag = b.ReadBoolean();
-                a.isLoginSuccess = flag;
+                bool flag = reader.ReadBoolean();
+                message.isLoginSuccess = flag;
                 continue;
             }
-            if (num == 2)
+            if (field == 2)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginResult obj2 = new LoginResult();
-                    ProtoReader.NoteObject(obj2, b);
-                    a = obj2;
+                    ProtoReader.NoteObject(obj2, reader);
+                    message = obj2;
                 }
 
-                ulong num2 = b.ReadUInt64();
-                a.uid = num2;
+                ulong num2 = reader.ReadUInt64();
+                message.uid = num2;
                 continue;
             }
-            if (num == 3)
+            if (field == 3)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginResult obj3 = new LoginResult();
-                    ProtoReader.NoteObject(obj3, b);
-                    a = obj3;
+                    ProtoReader.NoteObject(obj3, reader);
+                    message = obj3;
                 }
 
-                string value = b.ReadString();
+                string value = reader.ReadString();
                 if (value != null)
                 {
-                    a.sessionKey = value;
+                    message.sessionKey = value;
                 }
                 continue;
             }
-            if (num == 4)
+            if (field == 4)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginResult obj4 = new LoginResult();
-                    ProtoReader.NoteObject(obj4, b);
-                    a = obj4;
+                    ProtoReader.NoteObject(obj4, reader);
+                    message = obj4;
                 }
 
-                int num3 = b.ReadInt32();
-                a.loginErrorCode = num3;
+                int num3 = reader.ReadInt32();
+                message.loginErrorCode = num3;
                 continue;
             }
-            if (num == 5)
+            if (field == 5)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginResult obj5 = new LoginResult();
-                    ProtoReader.NoteObject(obj5, b);
-                    a = obj5;
+                    ProtoReader.NoteObject(obj5, reader);
+                    message = obj5;
                 }
 
-                uint num4 = b.ReadUInt32();
-                a.banExpire = num4;
+                uint num4 = reader.ReadUInt32();
+                message.banExpire = num4;
                 continue;
             }
-            if (num == 6)
+            if (field == 6)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginResult obj6 = new LoginResult();
-                    ProtoReader.NoteObject(obj6, b);
-                    a = obj6;
+                    ProtoReader.NoteObject(obj6, reader);
+                    message = obj6;
                 }
 
-                string value = b.ReadString();
+                string value = reader.ReadString();
                 if (value != null)
                 {
-                    a.nickname = value;
+                    message.nickname = value;
                 }
                 continue;
             }
-            if (num == 7)
+            if (field == 7)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginResult obj7 = new LoginResult();
-                    ProtoReader.NoteObject(obj7, b);
-                    a = obj7;
+                    ProtoReader.NoteObject(obj7, reader);
+                    message = obj7;
                 }
 
-                int num5 = b.ReadInt32();
-                a.specialPermission = num5;
+                int num5 = reader.ReadInt32();
+                message.specialPermission = num5;
                 continue;
             }
-            if (num == 8)
+            if (field == 8)
             {
-                if (a == null)
+                if (message == null)
                 {
                     LoginResult obj8 = new LoginResult();
-                    ProtoReader.NoteObject(obj8, b);
-                    a = obj8;
+                    ProtoReader.NoteObject(obj8, reader);
+                    message = obj8;
                 }
 
-                string value2 = b.ReadString();
+                string value2 = reader.ReadString();
                 if (value2 != null)
                 {
-                    a.helpId = value2;
+                    message.helpId = value2;
                 }
                 continue;
             }
-            if (a == null)
+            if (message == null)
             {
                 LoginResult obj9 = new LoginResult();
-                ProtoReader.NoteObject(obj9, b);
-                a = obj9;
+                ProtoReader.NoteObject(obj9, reader);
+                message = obj9;
             }
 
-            b.SkipField();
+            reader.SkipField();
         }
 
-        if (a == null)
+        if (message == null)
         {
             LoginResult obj10 = new LoginResult();
-            ProtoReader.NoteObject(obj10, b);
-            a = obj10;
+            ProtoReader.NoteObject(obj10, reader);
+            message = obj10;
         }
 
-        return a;
+        return message;
     }
 
     /// <summary>
     /// Writes PlatformAuthenticationData. A platformType of 0 and a null payload are omitted.
     /// </summary>
-    private static void Write(PlatformAuthenticationData a, ProtoWriter b)
+    private static void Write(PlatformAuthenticationData message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(PlatformAuthenticationData))
+        if (message.GetType() != typeof(PlatformAuthenticationData))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(PlatformAuthenticationData), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(PlatformAuthenticationData), message.GetType());
         }
 
-        int value = a.platformType;
+        int value = message.platformType;
         if (value != 0)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-            ProtoWriter.WriteInt32(value, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+            ProtoWriter.WriteInt32(value, writer);
         }
 
-        byte[] value2 = a.payload;
+        byte[] value2 = message.payload;
         if (value2 != null)
         {
             // Field 2 length-delimited gives the header byte (2 << 3) | 2 = 0x12, followed by the
             // byte count and then the bytes.
-            ProtoWriter.WriteFieldHeader(2,  WireType.String, b);
-            ProtoWriter.WriteBytes(value2, b);
+            ProtoWriter.WriteFieldHeader(2,  WireType.String, writer);
+            ProtoWriter.WriteBytes(value2, writer);
         }
     }
 
-    private static PlatformAuthenticationData Read(PlatformAuthenticationData a, ProtoReader b)
+    private static PlatformAuthenticationData Read(PlatformAuthenticationData message, ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            if (num == 1)
+            if (field == 1)
             {
-                if (a == null)
+                if (message == null)
                 {
                     PlatformAuthenticationData obj = new PlatformAuthenticationData();
-                    ProtoReader.NoteObject(obj, b);
-                    a = obj;
+                    ProtoReader.NoteObject(obj, reader);
+                    message = obj;
                 }
 
-                int num2 = b.ReadInt32();
-                a.platformType = num2;
+                int num2 = reader.ReadInt32();
+                message.platformType = num2;
                 continue;
             }
-            if (num == 2)
+            if (field == 2)
             {
-                if (a == null)
+                if (message == null)
                 {
                     PlatformAuthenticationData obj2 = new PlatformAuthenticationData();
-                    ProtoReader.NoteObject(obj2, b);
-                    a = obj2;
+                    ProtoReader.NoteObject(obj2, reader);
+                    message = obj2;
                 }
 
                 // AppendBytes adds to the existing payload. Two field-2 entries of 3 and 4 bytes
                 // give a 7-byte payload, and merging into an object that already has a payload
                 // extends it.
-                byte[] value = ProtoReader.AppendBytes(a.payload, b);
+                byte[] value = ProtoReader.AppendBytes(message.payload, reader);
                 if (value != null)
                 {
-                    a.payload = value;
+                    message.payload = value;
                 }
                 continue;
             }
-            if (a == null)
+            if (message == null)
             {
                 PlatformAuthenticationData obj3 = new PlatformAuthenticationData();
-                ProtoReader.NoteObject(obj3, b);
-                a = obj3;
+                ProtoReader.NoteObject(obj3, reader);
+                message = obj3;
             }
 
-            b.SkipField();
+            reader.SkipField();
         }
 
-        if (a == null)
+        if (message == null)
         {
             PlatformAuthenticationData obj4 = new PlatformAuthenticationData();
-            ProtoReader.NoteObject(obj4, b);
-            a = obj4;
+            ProtoReader.NoteObject(obj4, reader);
+            message = obj4;
         }
 
-        return a;
+        return message;
     }
 
     /// <summary>
     /// Writes DcAuthenticationData. id and password go out as string fields 1 and 2 and are omitted
     /// only when null.
     /// </summary>
-    private static void Write(DcAuthenticationData a, ProtoWriter b)
+    private static void Write(DcAuthenticationData message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(DcAuthenticationData))
+        if (message.GetType() != typeof(DcAuthenticationData))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(DcAuthenticationData), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(DcAuthenticationData), message.GetType());
         }
 
-        string value = a.id;
+        string value = message.id;
         if (value != null)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-            ProtoWriter.WriteString(value, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            ProtoWriter.WriteString(value, writer);
         }
 
-        string value2 = a.password;
+        string value2 = message.password;
         if (value2 != null)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-            ProtoWriter.WriteString(value2, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(value2, writer);
         }
     }
 
     /// <summary>
     /// Same merge rules as the other readers. A null string read never clears id or password.
     /// </summary>
-    private static DcAuthenticationData Read(DcAuthenticationData a, ProtoReader b)
+    private static DcAuthenticationData Read(DcAuthenticationData message, ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            if (num == 1)
+            if (field == 1)
             {
-                if (a == null)
+                if (message == null)
                 {
                     DcAuthenticationData obj = new DcAuthenticationData();
-                    ProtoReader.NoteObject(obj, b);
-                    a = obj;
+                    ProtoReader.NoteObject(obj, reader);
+                    message = obj;
                 }
 
-                string value = b.ReadString();
+                string value = reader.ReadString();
                 if (value != null)
                 {
-                    a.id = value;
+                    message.id = value;
                 }
                 continue;
             }
-            if (num == 2)
+            if (field == 2)
             {
-                if (a == null)
+                if (message == null)
                 {
                     DcAuthenticationData obj2 = new DcAuthenticationData();
-                    ProtoReader.NoteObject(obj2, b);
-                    a = obj2;
+                    ProtoReader.NoteObject(obj2, reader);
+                    message = obj2;
                 }
 
-                string value2 = b.ReadString();
+                string value2 = reader.ReadString();
                 if (value2 != null)
                 {
-                    a.password = value2;
+                    message.password = value2;
                 }
                 continue;
             }
-            if (a == null)
+            if (message == null)
             {
                 DcAuthenticationData obj3 = new DcAuthenticationData();
-                ProtoReader.NoteObject(obj3, b);
-                a = obj3;
+                ProtoReader.NoteObject(obj3, reader);
+                message = obj3;
             }
 
-            b.SkipField();
+            reader.SkipField();
         }
-        if (a == null)
+        if (message == null)
         {
             DcAuthenticationData obj4 = new DcAuthenticationData();
-            ProtoReader.NoteObject(obj4, b);
-            a = obj4;
+            ProtoReader.NoteObject(obj4, reader);
+            message = obj4;
         }
 
-        return a;
+        return message;
     }
 
     /// <summary>
     /// Writes GoogleAuthenticationData. id and authKey are string fields 1 and 2 and are omitted
     /// only when null.
     /// </summary>
-    private static void Write(GoogleAuthenticationData a, ProtoWriter b)
+    private static void Write(GoogleAuthenticationData message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(GoogleAuthenticationData))
+        if (message.GetType() != typeof(GoogleAuthenticationData))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(GoogleAuthenticationData), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(GoogleAuthenticationData), message.GetType());
         }
 
-        string value = a.id;
+        string value = message.id;
         if (value != null)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-            ProtoWriter.WriteString(value, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            ProtoWriter.WriteString(value, writer);
         }
 
-        string value2 = a.authKey;
+        string value2 = message.authKey;
         if (value2 != null)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-            ProtoWriter.WriteString(value2, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(value2, writer);
         }
     }
 
     /// <summary>
     /// Same merge and lazy-creation rules. A null string read keeps the existing id or authKey.
     /// </summary>
-    private static GoogleAuthenticationData Read(GoogleAuthenticationData a, ProtoReader b)
+    private static GoogleAuthenticationData Read(GoogleAuthenticationData message, ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            if (num == 1)
+            if (field == 1)
             {
-                if (a == null)
+                if (message == null)
                 {
                     GoogleAuthenticationData obj = new GoogleAuthenticationData();
-                    ProtoReader.NoteObject(obj, b);
-                    a = obj;
+                    ProtoReader.NoteObject(obj, reader);
+                    message = obj;
                 }
 
-                string value = b.ReadString();
+                string value = reader.ReadString();
                 if (value != null)
                 {
-                    a.id = value;
+                    message.id = value;
                 }
                 continue;
             }
-            if (num == 2)
+            if (field == 2)
             {
-                if (a == null)
+                if (message == null)
                 {
                     GoogleAuthenticationData obj2 = new GoogleAuthenticationData();
-                    ProtoReader.NoteObject(obj2, b);
-                    a = obj2;
+                    ProtoReader.NoteObject(obj2, reader);
+                    message = obj2;
                 }
 
-                string value2 = b.ReadString();
+                string value2 = reader.ReadString();
                 if (value2 != null)
                 {
-                    a.authKey = value2;
+                    message.authKey = value2;
                 }
                 continue;
             }
-            if (a == null)
+            if (message == null)
             {
                 GoogleAuthenticationData obj3 = new GoogleAuthenticationData();
-                ProtoReader.NoteObject(obj3, b);
-                a = obj3;
+                ProtoReader.NoteObject(obj3, reader);
+                message = obj3;
             }
 
-            b.SkipField();
+            reader.SkipField();
         }
 
-        if (a == null)
+        if (message == null)
         {
             GoogleAuthenticationData obj4 = new GoogleAuthenticationData();
-            ProtoReader.NoteObject(obj4, b);
-            a = obj4;
+            ProtoReader.NoteObject(obj4, reader);
+            message = obj4;
         }
 
-        return a;
+        return message;
     }
 
     /// <summary>
     /// Writes FacebookAuthenticationData. id and token are string fields 1 and 2 and are omitted
     /// only when null.
     /// </summary>
-    private static void Write(FacebookAuthenticationData a, ProtoWriter b)
+    private static void Write(FacebookAuthenticationData message, ProtoWriter writer)
     {
-        if (a.GetType() != typeof(FacebookAuthenticationData))
+        if (message.GetType() != typeof(FacebookAuthenticationData))
         {
-            TypeModel.ThrowUnexpectedSubtype(typeof(FacebookAuthenticationData), a.GetType());
+            TypeModel.ThrowUnexpectedSubtype(typeof(FacebookAuthenticationData), message.GetType());
         }
 
-        string value = a.id;
+        string value = message.id;
         if (value != null)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.String, b);
-            ProtoWriter.WriteString(value, b);
+            ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
+            ProtoWriter.WriteString(value, writer);
         }
 
-        string value2 = a.token;
+        string value2 = message.token;
         if (value2 != null)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.String, b);
-            ProtoWriter.WriteString(value2, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
+            ProtoWriter.WriteString(value2, writer);
         }
     }
 
     /// <summary>
     /// Same merge and lazy-creation rules. A null string read keeps the existing id or token.
     /// </summary>
-    private static FacebookAuthenticationData Read(FacebookAuthenticationData a, ProtoReader b)
+    private static FacebookAuthenticationData Read(FacebookAuthenticationData message, ProtoReader reader)
     {
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            if (num == 1)
+            if (field == 1)
             {
-                if (a == null)
+                if (message == null)
                 {
                     FacebookAuthenticationData obj = new FacebookAuthenticationData();
-                    ProtoReader.NoteObject(obj, b);
-                    a = obj;
+                    ProtoReader.NoteObject(obj, reader);
+                    message = obj;
                 }
 
-                string value = b.ReadString();
+                string value = reader.ReadString();
                 if (value != null)
                 {
-                    a.id = value;
+                    message.id = value;
                 }
                 continue;
             }
-            if (num == 2)
+            if (field == 2)
             {
-                if (a == null)
+                if (message == null)
                 {
                     FacebookAuthenticationData obj2 = new FacebookAuthenticationData();
-                    ProtoReader.NoteObject(obj2, b);
-                    a = obj2;
+                    ProtoReader.NoteObject(obj2, reader);
+                    message = obj2;
                 }
 
-                string value2 = b.ReadString();
+                string value2 = reader.ReadString();
                 if (value2 != null)
                 {
-                    a.token = value2;
+                    message.token = value2;
                 }
                 continue;
             }
-            if (a == null)
+            if (message == null)
             {
                 FacebookAuthenticationData obj3 = new FacebookAuthenticationData();
-                ProtoReader.NoteObject(obj3, b);
-                a = obj3;
+                ProtoReader.NoteObject(obj3, reader);
+                message = obj3;
             }
 
-            b.SkipField();
+            reader.SkipField();
         }
 
-        if (a == null)
+        if (message == null)
         {
             FacebookAuthenticationData obj4 = new FacebookAuthenticationData();
-            ProtoReader.NoteObject(obj4, b);
-            a = obj4;
+            ProtoReader.NoteObject(obj4, reader);
+            message = obj4;
         }
 
-        return a;
+        return message;
     }
 
     /// <summary>
     /// Writes one map entry. The key is always written, even when it is 0, so an entry never
     /// arrives without its key.
     /// </summary>
-    private static void Write(KeyValuePair<int, MonsterInfo> a, ProtoWriter b)
+    private static void Write(KeyValuePair<int, MonsterInfo> entry, ProtoWriter writer)
     {
-        int key = a.Key;
-        ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
-        ProtoWriter.WriteInt32(key, b);
-        MonsterInfo value = a.Value;
+        int key = entry.Key;
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        ProtoWriter.WriteInt32(key, writer);
+        MonsterInfo value = entry.Value;
         // A null MonsterInfo writes no field 2, and the reader then keeps whatever value it
         // started with.
         if (value != null)
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.String, b);
+            ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
             // The length prefix for the nested MonsterInfo is settled by EndSubItem after the
             // nested write, so the two calls must stay paired.
-            SubItemToken token = ProtoWriter.StartSubItem(value, b);
-            Write(value, b);
-            ProtoWriter.EndSubItem(token, b);
+            SubItemToken token = ProtoWriter.StartSubItem(value, writer);
+            Write(value, writer);
+            ProtoWriter.EndSubItem(token, writer);
         }
 
     }
@@ -686,51 +684,50 @@ public sealed partial class DCProtobufSerializer : TypeModel
     /// The pair cannot be changed in place, so the read works on local copies of key and value and
     /// builds a new pair at the end. Missing fields keep the incoming pair's key and value.
     /// </summary>
-    private static KeyValuePair<int, MonsterInfo> Read(KeyValuePair<int, MonsterInfo> a, ProtoReader b)
+    private static KeyValuePair<int, MonsterInfo> Read(KeyValuePair<int, MonsterInfo> entry, ProtoReader reader)
     {
-        int key = a.Key;
-        MonsterInfo value = a.Value;
-        int num;
-        while ((num = b.ReadFieldHeader()) > 0)
+        int key = entry.Key;
+        MonsterInfo value = entry.Value;
+        int field;
+        while ((field = reader.ReadFieldHeader()) > 0)
         {
-            switch (num)
+            switch (field)
             {
                 case 1:
-                    key = b.ReadInt32();
+                    key = reader.ReadInt32();
                     break;
                 case 2:
                     // The incoming value is passed to the nested read, so a repeated field 2
                     // merges into one MonsterInfo.
-                    MonsterInfo value3 = value;
-                    SubItemToken token = ProtoReader.StartSubItem(b);
-                    MonsterInfo value4 = Read(value3, b);
-                    ProtoReader.EndSubItem(token, b);
+                    SubItemToken token = ProtoReader.StartSubItem(reader);
+                    MonsterInfo monsterInfo = Read(value, reader);
+                    ProtoReader.EndSubItem(token, reader);
                     // A null result keeps the value already held.
-                    if (value4 != null)
+                    if (monsterInfo != null)
                     {
-                        value = value4;
+                        value = monsterInfo;
                     }
                     break;
                 default:
-                    b.SkipField();
+                    reader.SkipField();
                     break;
             }
         }
         // A new pair is built even for an empty entry, and it then equals the pair passed in.
-        a = new KeyValuePair<int, MonsterInfo>(key, value);
-        return a;
+        entry = new KeyValuePair<int, MonsterInfo>(key, value);
+        return entry;
     }
     
     
     
     /// <summary>
-    /// Returns the index under which this model knows type a. A result of -1 means a is not among
+    /// Returns the index under which this model knows type. A result of -1 means it is not among
     /// knownTypes and this serializer does not handle it.
     /// </summary>
-    protected override int GetKeyImpl(Type a)
+    protected override int GetKeyImpl(Type type)
     {
         int result;
-        if (knownTypes.TryGetValue(a, out result))
+        if (knownTypes.TryGetValue(type, out result))
         {
             return result;
         }
