@@ -27,7 +27,6 @@ namespace WelriMex.Tests
             Assert.Equal("", GameHarness.Wait(done => user.VipBag.RequestVipData(done)));
         }
 
-        // P4
         [Fact]
         public void NewPostsOnAnyAnswerGoFirstAndQueueOnePopupPerValue()
         {
@@ -57,7 +56,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // P4: a known postId is replaced (moved to the end, no new-mail event); an answer without posts changes nothing.
+        // A known postId is replaced (moved to the end, no new-mail event); an answer without posts changes nothing.
         [Fact]
         public void KnownPostIsReplacedAndAnswerWithoutPostsIsIgnored()
         {
@@ -86,7 +85,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // P5: the pending purchase validation survives in PlayerPrefs under "PVR"+uid until cleared.
+        // The pending purchase validation survives in PlayerPrefs under "PVR"+uid until cleared.
         [Fact]
         public void PendingPurchaseValidationIsKeptPerUserUntilCleared()
         {
@@ -115,7 +114,6 @@ namespace WelriMex.Tests
             }
         }
 
-        // B1
         [Fact]
         public void ManagersStartWithAnEmptyAccount()
         {
@@ -133,7 +131,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // B2: the boot shows the slideshow; start works only once the download is done and on the last page.
+        // The boot shows the slideshow; start works only once the download is done and on the last page.
         [Fact]
         public void DownloadSlideshowStartsTheGameOnlyWhenDoneOnTheLastPage()
         {
@@ -169,7 +167,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // B3: AutoLogin goes back to the login scene, whose login screen starts the login without the button.
+        // AutoLogin goes back to the login scene, whose login screen starts the login without the button.
         [Fact]
         public void AutoLoginLogsInAgainWithoutTheButton()
         {
@@ -187,7 +185,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // B4: no character yet marks a newbie; expired posts are dropped; no clear records give an empty list.
+        // No character yet marks a newbie; expired posts are dropped; no clear records give an empty list.
         [Fact]
         public void LandingDataFillsTheAccount()
         {
@@ -223,7 +221,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // B5: stamina refills by whole cycles since the server's last check; spending from the cap restarts the timer.
+        // Stamina refills by whole cycles since the server's last check; spending from the cap restarts the timer.
         [Fact]
         public void StaminaRefillsByWholeCyclesAndRestartsWhenSpentFromTheCap()
         {
@@ -254,7 +252,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // B5: infinite-dungeon energy refills on its own cycle and reports to its own countdown, not stamina's.
+        // Infinite-dungeon energy refills on its own cycle and reports to its own countdown, not stamina's.
         [Fact]
         public void InfiniteEnergyRefillsOnItsOwnCountdown()
         {
@@ -283,7 +281,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // B6: a reward credits gold and items; friend points stop at fp_max; a null reward is ignored.
+        // A reward credits gold and items; friend points stop at fp_max; a null reward is ignored.
         [Fact]
         public void RewardCreditsGoldItemsAndClampsFriendPoints()
         {
@@ -326,7 +324,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR1: exp pays each level's requirement in turn and keeps the rest.
+        // Exp pays each level's requirement in turn and keeps the rest.
         [Fact]
         public void ExpRaisesTheLevelOnlyAsFarAsItPays()
         {
@@ -344,7 +342,6 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR2
         [Fact]
         public void WalletGatesAndFriendPointRange()
         {
@@ -364,7 +361,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR3: unlocking adds the character; changing sets the played one.
+        // Unlocking adds the character; changing sets the played one.
         [Fact]
         public void UnlockAndChangeCharacter()
         {
@@ -389,7 +386,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR3: the character screen's purchase buttons open the cash and gold tabs on the selected character at its price;
+        // The character screen's purchase buttons open the cash and gold tabs on the selected character at its price;
         // short of cash it is refused as the shop's other buys are; bought with gold it is unlocked (not as the first
         // pick), paid for, and can be chosen.
         [Fact]
@@ -440,7 +437,7 @@ namespace WelriMex.Tests
             return shown;
         }
 
-        // PR4: the profile offers the friend action that fits: none on one's own or a pending request, else by state.
+        // The profile offers the friend action that fits: none on one's own or a pending request, else by state.
         [Fact]
         public void ProfileOffersTheFriendActionThatFits()
         {
@@ -463,7 +460,6 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR5
         [Fact]
         public void HouseOpensFromTheLobbyAndClosesBackToIt()
         {
@@ -477,7 +473,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR7: a failed exp potion shows an alert whose button starts the re-login (AutoLogin).
+        // A failed exp potion shows an alert whose button starts the re-login (AutoLogin).
         [Fact]
         public void FailedExpItemAlertsAndLogsInAgain()
         {

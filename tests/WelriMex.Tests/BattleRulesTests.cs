@@ -46,7 +46,7 @@ namespace WelriMex.Tests
             return dungeon.GetUser().GetCreatureGroup().GetCreatures().First(c => c.GetCreatureType() == CreatureType.kCharacter);
         }
 
-        // BA8: with every enemy already dead the dragon attack hits nothing and just shows the attack turns again.
+        // With every enemy already dead the dragon attack hits nothing and just shows the attack turns again.
         [Fact]
         public void DragonAttackWithoutLivingEnemiesStops()
         {
@@ -82,7 +82,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA8: the dragon attack shares the attack factor over the living monsters in order (30, 50, then the
+        // The dragon attack shares the attack factor over the living monsters in order (30, 50, then the
         // rest 20), as ten hits of a tenth plus one: the first two die, the last keeps 80 - 10 x 3.
         [Fact]
         public void DragonAttackSpreadsTheFactorOverTheLivingEnemies()
@@ -105,7 +105,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA6: a monster hits the character for 150% of its attack less the character's defence (def 1000 takes
+        // A monster hits the character for 150% of its attack less the character's defence (def 1000 takes
         // 37% off: 100 x 1.5 x 0.63) less 20% of the defence of each usable deck card whose passive (301: 20%
         // against type 3) fits the attacker; the character's hit on a monster with 20% reflect sends 60 back.
         [Fact]
@@ -136,7 +136,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA6: a sure dodge takes nothing; a hit that may not kill leaves 1 HP; a queued auto-revive turns a
+        // A sure dodge takes nothing; a hit that may not kill leaves 1 HP; a queued auto-revive turns a
         // lethal hit into a heal of its share of the life; a heal at full life is nothing; revive caps at 100;
         // defence cuts at most 90% and never below 1.
         [Fact]
@@ -178,7 +178,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA9: a killed monster (3: the dragon, with its own die sound) goes dying, then dead and hidden after its
+        // A killed monster (3: the dragon, with its own die sound) goes dying, then dead and hidden after its
         // clip. The character's bar on the battle screen follows its life and frees itself when disabled; a killed
         // character stays in sight.
         [Fact]
@@ -219,7 +219,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // T2: the tutorial battle enters chapter 1001 without asking the server and starts the tutorial, even after
+        // The tutorial battle enters chapter 1001 without asking the server and starts the tutorial, even after
         // another stage was entered. With a slot story, its reels
         // highlight the scripted slots (story 1, turn 0: 1, 2, 3, 1, 2) wherever the chase would go.
         [Fact]
@@ -275,7 +275,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA12: a monster's skill pattern (the strong attack 10101 that SetForceSuddenAttackPattern reserves)
+        // A monster's skill pattern (the strong attack 10101 that SetForceSuddenAttackPattern reserves)
         // shows the skill's name over the battle before its hit lands; the end of the enemy turn hides it.
         [Fact]
         public void MonsterSkillShowsItsNameBeforeTheHit()
@@ -320,7 +320,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA15: after a story loss the defeat panel offers to continue; on the VIP benefit the continue sends the
+        // After a story loss the defeat panel offers to continue; on the VIP benefit the continue sends the
         // flag and the run's instance, spends the benefit, and the battle goes on with the character's life full.
         [Fact]
         public void ContinueFromTheDefeatPanelGoesOnWithTheBattle()
@@ -364,7 +364,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA15: a refused continue (paid with cash) raises the send-failure alert; cancel ends the run and goes
+        // A refused continue (paid with cash) raises the send-failure alert; cancel ends the run and goes
         // back to the login scene without calling the continue back.
         [Fact]
         public void RefusedContinueCancelEndsTheRun()
@@ -386,7 +386,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA15: retry on a refused continue sends the continue again with the same VIP flag, not the run's result,
+        // Retry on a refused continue sends the continue again with the same VIP flag, not the run's result,
         // and its answer goes on with the run.
         [Fact]
         public void RefusedContinueRetrySendsTheContinueAgain()

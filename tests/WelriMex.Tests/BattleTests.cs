@@ -100,7 +100,7 @@ namespace WelriMex.Tests
             return TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
         }
 
-        // BA1, BA2, BA3, BA4, BA5, BA7, BA14, D6: a day-of-week stage runs from the intro through spins,
+        // A day-of-week stage runs from the intro through spins,
         // pay lines, attacks and enemy turns over both waves to the victory, which sends the clear
         // request and, once it is answered, opens the result (clear camera).
         [Fact]
@@ -121,7 +121,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D2: a story stage ends in the story victory, which sends DungeonClearRequest and records the
+        // A story stage ends in the story victory, which sends DungeonClearRequest and records the
         // first clear of the stage.
         [Fact]
         public void StoryBattleVictoryRecordsTheClear()
@@ -138,7 +138,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D8: a field raid fights a boss (IsBoss); its victory sends the raid clear with the damage dealt
+        // A field raid fights a boss (IsBoss); its victory sends the raid clear with the damage dealt
         // and the sum of the user's attack factors.
         [Fact]
         public void FieldRaidVictorySendsDamageAndMagnitudeSums()
@@ -157,7 +157,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D7: a week stage reports the waves cleared as its clear turn.
+        // A week stage reports the waves cleared as its clear turn.
         [Fact]
         public void WeekBattleVictorySendsTheWavesCleared()
         {
@@ -172,7 +172,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D9: with its energy and last clear loaded the game's way, an infinite run wins the floor: the
+        // With its energy and last clear loaded the game's way, an infinite run wins the floor: the
         // clear carries the turns used, the floor becomes the last clear and the ranking is the result's.
         [Fact]
         public void InfiniteRunVictoryClimbsAFloorAndTakesTheRanking()
@@ -203,7 +203,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D10: with my guild member and raid loaded the game's way, a win on the last stage of the last
+        // With my guild member and raid loaded the game's way, a win on the last stage of the last
         // chapter sends waves and damage, clears the raid and spends energy for guild points.
         [Fact]
         public void GuildRaidWinOnTheLastStageClearsTheRaid()
@@ -238,7 +238,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA7, BA14: a monster that hits harder than the character's life wins the first enemy turn: the
+        // A monster that hits harder than the character's life wins the first enemy turn: the
         // enemy turn ends only once its hits have landed, so the dead user never gets a turn; the story
         // defeat sends the loss, records no clear and offers to continue.
         [Fact]
@@ -266,7 +266,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA9, BA7: the battle screen shows the character's life on its bar, the enemies' bars full again when
+        // The battle screen shows the character's life on its bar, the enemies' bars full again when
         // the second wave comes in, and the turns until the monster attacks as it counts them down.
         [Fact]
         public void BattleScreenFollowsTheCharacterAndTheWaves()
@@ -326,7 +326,7 @@ namespace WelriMex.Tests
             return TMonoSingleton<DungeonManager>.Instance.GetCurrentDungeon();
         }
 
-        // BA10, BA12: a tap on the leader's card, once its skill is ready, opens the skill popup of the battle screen;
+        // A tap on the leader's card, once its skill is ready, opens the skill popup of the battle screen;
         // Use casts the skill (its battle description shows while it plays) and puts the card back on its cooldown;
         // the skill's buff is listed in the player's buff panel, and its text and the turn banner are hidden again.
         [Fact]
@@ -363,7 +363,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA13: the bow card's skill grants a free respin, which drops the judged spin and spins again in the
+        // The bow card's skill grants a free respin, which drops the judged spin and spins again in the
         // same turn; the run's clear request reports it.
         [Fact]
         public void FreeRespinSpinsAgainAndIsReportedWithTheClear()
@@ -392,7 +392,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA8: the attack of a perfect (lucky) spin is the character's dragon attack: every living monster takes
+        // The attack of a perfect (lucky) spin is the character's dragon attack: every living monster takes
         // its hits, and the user's turn then ends as after any attack.
         [Fact]
         public void PerfectSpinAttacksWithTheDragon()
@@ -413,7 +413,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA11: with the auto button on, the battle spins and attacks by itself to the victory.
+        // With the auto button on, the battle spins and attacks by itself to the victory.
         [Fact]
         public void AutoPlayRunsTheBattleWithoutInput()
         {
@@ -434,7 +434,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA3/BA4: a judge reads the pay lines of a spin: lines start on the first wheel, step to a
+        // A judge reads the pay lines of a spin: lines start on the first wheel, step to a
         // neighbouring slot, wilds count for any symbol, and lines shorter than 3 wheels do not pay.
         [Fact]
         public void PayLinesAreReadFromTheSpinResult()
@@ -456,7 +456,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA10 (board skill): a line of wilds pays for every symbol until duplicates are removed.
+        // A line of wilds pays for every symbol until duplicates are removed.
         [Fact]
         public void WildLinePaysOnceAfterRemovingDuplicates()
         {
@@ -475,7 +475,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA12: a slot-probability buff lasts its turns, counted down at each user turn start.
+        // A slot-probability buff lasts its turns, counted down at each user turn start.
         [Fact]
         public void SlotProbabilityBuffExpiresAfterItsTurns()
         {
@@ -521,7 +521,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA13: the user (order 1) plays first; one-more-spin skips the enemy's next turn once.
+        // The user (order 1) plays first; one-more-spin skips the enemy's next turn once.
         [Fact]
         public void OneMoreSpinSkipsTheEnemyTurnOnce()
         {

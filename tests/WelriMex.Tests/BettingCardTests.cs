@@ -6,7 +6,7 @@ namespace WelriMex.Tests
 {
     public class BettingCardTests
     {
-        // BA16: a pack from values shuffles without losing a card; a used card leaves the remaining values and
+        // A pack from values shuffles without losing a card; a used card leaves the remaining values and
         // multiplies the points; initializing makes every card unused again.
         [Fact]
         public void PackShufflesUsesAndCountsTheRemainingValues()

@@ -51,7 +51,7 @@ namespace WelriMex.Tests
             chat.endEditText();
         }
 
-        // C1: the lobby listens on LIVE/Notice, LIVE/gacha and a numbered channel 1..10, which stays current.
+        // The lobby listens on LIVE/Notice, LIVE/gacha and a numbered channel 1..10, which stays current.
         [Fact]
         public void StartSubscribesToTheLiveChannels()
         {
@@ -69,7 +69,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // C2: chats heard in the lobby are shown when the panel opens; notices get no line.
+        // Chats heard in the lobby are shown when the panel opens; notices get no line.
         [Fact]
         public void ChatPanelShowsBufferedAndLiveChatsButNoNotices()
         {
@@ -92,7 +92,6 @@ namespace WelriMex.Tests
             }
         }
 
-        // C3
         [Fact]
         public void SentChatReachesTheChannelWithMyNameAndCard()
         {
@@ -111,7 +110,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // C3: empty, too long (over chat_message_limit_length) and too soon (chat_message_limit_time) send nothing.
+        // Empty, too long (over chat_message_limit_length) and too soon (chat_message_limit_time) send nothing.
         [Fact]
         public void EmptyTooLongAndTooSoonChatsAreNotSent()
         {
@@ -133,7 +132,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // C4: typed channels must be 1..10; a new one moves the listening to LIVE/chanelN.
+        // Typed channels must be 1..10; a new one moves the listening to LIVE/chanelN.
         [Fact]
         public void ChangingChannelChecksTheNumberAndMovesTheListening()
         {
@@ -165,7 +164,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // R1: a range fills the cache by rank; a lone uid-0 row means no data; my rank in the top 50 drops the cached top 50.
+        // A range fills the cache by rank; a lone uid-0 row means no data; my rank in the top 50 drops the cached top 50.
         [Fact]
         public void InfiniteLeaderboardFillsTheCacheByRank()
         {
@@ -207,7 +206,7 @@ namespace WelriMex.Tests
             return Enumerable.Range(0, popups.childCount).Select(i => popups.GetChild(i).GetComponent<UIUserProfilePopup>()).Last(p => p != null);
         }
 
-        // R2: a player's rank is asked once and then read from the cache; an empty answer shows "nothing".
+        // A player's rank is asked once and then read from the cache; an empty answer shows "nothing".
         [Fact]
         public void ProfileShowsThePlayersInfiniteRank()
         {
@@ -231,7 +230,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // R3: the guild screen's ranking view shows five rows a page up to 50, weekly first, all-time on request,
+        // The guild screen's ranking view shows five rows a page up to 50, weekly first, all-time on request,
         // each under its own label.
         [Fact]
         public void GuildRankingPagesByFiveBetweenTheFirstAndTheFiftiethRank()

@@ -28,7 +28,7 @@ namespace WelriMex.Tests
             EngineLoop.Reset();
         }
 
-        // L1: the boot strings load from Resources, the language saved is Korean, keys are looked up.
+        // The boot strings load from Resources, the language saved is Korean, keys are looked up.
         [Fact]
         public void DefaultStringsLoadInKoreanAndKeysAreLookedUp()
         {
@@ -55,7 +55,7 @@ namespace WelriMex.Tests
             Assert.Empty(missing);
         }
 
-        // L1: a saved language is read and then overwritten, so the bag stays Korean.
+        // A saved language is read and then overwritten, so the bag stays Korean.
         [Fact]
         public void SavedLanguageIsOverwrittenWithKorean()
         {
@@ -67,7 +67,7 @@ namespace WelriMex.Tests
             Assert.Equal((int)SupportLanguage.kKorean, PlayerPrefs.GetInt("StringBagLanguage"));
         }
 
-        // L2: the full string set loads from the "stringbag_ko" bundle; only then are table names known.
+        // The full string set loads from the "stringbag_ko" bundle; only then are table names known.
         [Fact]
         public void ChangeLanguageLoadsTheFullSetFromTheBundle()
         {
@@ -80,7 +80,7 @@ namespace WelriMex.Tests
             Assert.Equal("망치 고블린", storage.GetString("monster_card_name_1001"));
         }
 
-        // L2: an unsupported language falls back to Korean (Resources path) and LanguageChanged reports it.
+        // An unsupported language falls back to Korean (Resources path) and LanguageChanged reports it.
         [Fact]
         public void UnsupportedLanguageFallsBackToKoreanAndRaisesLanguageChanged()
         {
@@ -95,7 +95,7 @@ namespace WelriMex.Tests
             Assert.Equal("드래곤", storage.GetString("monster_name_3"));
         }
 
-        // L2: a key that is already in the bag (from another file) throws.
+        // A key that is already in the bag (from another file) throws.
         [Fact]
         public void RepeatedStringKeyThrows()
         {
@@ -104,7 +104,7 @@ namespace WelriMex.Tests
             Assert.Throws<ArgumentException>(() => storage.Load((PList)"<plist><dict><key>static_loading</key><string>x</string></dict></plist>"));
         }
 
-        // L3: LogicDataManager makes the tables from the shipped files; rows are keyed by int.
+        // LogicDataManager makes the tables from the shipped files; rows are keyed by int.
         [Fact]
         public void TablesLoadThroughLogicDataManager()
         {
@@ -120,7 +120,7 @@ namespace WelriMex.Tests
             Assert.Equal("로딩 중", manager.StringBagStorage.GetString("static_loading"));
         }
 
-        // L3: a top-level key that is not an integer throws, as int.Parse does.
+        // A top-level key that is not an integer throws, as int.Parse does.
         [Fact]
         public void NonIntegerRowKeyThrows()
         {
@@ -129,7 +129,7 @@ namespace WelriMex.Tests
             Assert.Throws<FormatException>(() => storage.Load((PList)"<plist><dict><key>one</key><dict><key>effect</key><integer>301</integer></dict></dict></plist>"));
         }
 
-        // L3: a plist holds dict, array, string, integer, real, true and false as PList, List<object>, string, int, float, bool.
+        // A plist holds dict, array, string, integer, real, true and false as PList, List<object>, string, int, float, bool.
         [Fact]
         public void PListReadsEachValueType()
         {
@@ -150,7 +150,7 @@ namespace WelriMex.Tests
             Assert.Throws<FileNotFoundException>(() => new AccountDataStorage("NoSuchFolder/"));
         }
 
-        // B5: the daily reset is the last reset hour in server time (UTC + offset), in UTC; hours from 24 are weekly.
+        // The daily reset is the last reset hour in server time (UTC + offset), in UTC; hours from 24 are weekly.
         [Fact]
         public void LastResetTimeIsTheLatestResetHourInServerTime()
         {
@@ -162,7 +162,7 @@ namespace WelriMex.Tests
             Assert.Equal(new DateTime(2026, 12, 13, 20, 0, 0, DateTimeKind.Utc), TimeUtility.CalculateLastHourResetTime(after, 29, 9));
         }
 
-        // B5: whole recharge cycles since the last check.
+        // Whole recharge cycles since the last check.
         [Fact]
         public void RefreshTimesCountWholeCycles()
         {
@@ -189,7 +189,7 @@ namespace WelriMex.Tests
             Assert.Single(bag.GetRealFriends());
         }
 
-        // B6: items of one id stack, and an item leaves the bag when its count runs out.
+        // Items of one id stack, and an item leaves the bag when its count runs out.
         [Fact]
         public void ItemsStackAndLeaveWhenUsedUp()
         {

@@ -38,7 +38,7 @@ namespace WelriMex.Tests
             return tower.transform.Find("m_joinView").gameObject;
         }
 
-        // D1: after clearing 1-1 stage 2 opens, stage 3 stays shut; Hard needs Easy 10-10.
+        // After clearing 1-1 stage 2 opens, stage 3 stays shut; Hard needs Easy 10-10.
         [Fact]
         public void StoryMapOpensTheStageAfterTheLastClearedOne()
         {
@@ -62,7 +62,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D1: a chapter needs stage 10 of the one before, a stage the one before it; Hard chapter 1 needs Easy 10-10.
+        // A chapter needs stage 10 of the one before, a stage the one before it; Hard chapter 1 needs Easy 10-10.
         [Fact]
         public void JoiningAStoryStageNeedsThePreviousStageAndChapter()
         {
@@ -80,7 +80,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D3: repeat needs a cleared stage; an energy or defeat "end" condition stops the run with its alert.
+        // Repeat needs a cleared stage; an energy or defeat "end" condition stops the run with its alert.
         [Fact]
         public void RepeatNeedsAClearAndStopsOnItsConditions()
         {
@@ -123,7 +123,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D3: a repeat run takes the stage's energy at each entry and enters again from its result; short of
+        // A repeat run takes the stage's energy at each entry and enters again from its result; short of
         // energy with "wait" it waits in the charge popup until stamina is back, and its stop leaves for the lobby.
         [Fact]
         public void RepeatRunEntersAgainUntilStopped()
@@ -163,7 +163,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D4: the join view of a cleared stage sweeps it with a clear ticket: the rewards and the stage's energy at
+        // The join view of a cleared stage sweeps it with a clear ticket: the rewards and the stage's energy at
         // once, a ticket used; an uncleared stage and a failed sweep change nothing.
         [Fact]
         public void ClearTicketSweepsAClearedStage()
@@ -195,7 +195,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D5: the helper list opens the friend card view; a refresh costs friend_card_refresh_gold only when it succeeds.
+        // The helper list opens the friend card view; a refresh costs friend_card_refresh_gold only when it succeeds.
         [Fact]
         public void FriendHelperIsPickedAndARefreshCostsGold()
         {
@@ -232,7 +232,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D5: after a run with a stranger's helper card the result offers a friend request to its owner; okay sends
+        // After a run with a stranger's helper card the result offers a friend request to its owner; okay sends
         // it, and the next result with that helper offers nothing.
         [Fact]
         public void ResultOffersToBefriendTheHelper()
@@ -283,7 +283,7 @@ namespace WelriMex.Tests
             view.OnClickJoinDungeonButton();
         }
 
-        // D7: the hub loads infinite, field raid and week data in turn; a week deck from before this week is emptied slot by slot.
+        // The hub loads infinite, field raid and week data in turn; a week deck from before this week is emptied slot by slot.
         [Fact]
         public void AdventureHubEmptiesAWeekDeckFromAnEarlierWeek()
         {
@@ -298,7 +298,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D7: a refused unequip of the old week deck goes on to the next slot, and the hub still opens.
+        // A refused unequip of the old week deck goes on to the next slot, and the hub still opens.
         [Fact]
         public void AdventureHubOpensWhenTheWeekDeckUnequipIsRefused()
         {
@@ -310,7 +310,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D7: the hub's hard week dungeon enters the week's hard chapter with the week deck and takes a week energy;
+        // The hub's hard week dungeon enters the week's hard chapter with the week deck and takes a week energy;
         // a week deck with an emptied slot is refused with the empty symbol's name.
         [Fact]
         public void WeekDungeonIsEnteredWithTheWeekDeck()
@@ -332,7 +332,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D6: the hub's day-of-week dungeons open on a symbol open today; a stage is entered with the helper.
+        // The hub's day-of-week dungeons open on a symbol open today; a stage is entered with the helper.
         [Fact]
         public void DayOfWeekDungeonIsEnteredFromTheHub()
         {
@@ -352,7 +352,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D8: the hub's field raid shows its boss; its next stage is joined with the helper for the stage's energy.
+        // The hub's field raid shows its boss; its next stage is joined with the helper for the stage's energy.
         [Fact]
         public void FieldRaidIsJoinedFromTheHub()
         {
@@ -372,7 +372,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D9, R1: the hub's infinite dungeon lists the top rankers in cells (their player data asked for once), a
+        // The hub's infinite dungeon lists the top rankers in cells (their player data asked for once), a
         // ranker's deck and the rank rewards open over it, and start enters with the helper.
         [Fact]
         public void InfiniteDungeonShowsItsRankersAndIsEntered()
@@ -405,7 +405,7 @@ namespace WelriMex.Tests
                 Assert.Equal(20002UL, game.Sent<BattleInfiniteEnterRequest>()[0].helper);
             }
         }
-        // V2: without infinite energy a VIP entry is used in its place (VipBenefitUseRequest, one fewer left) and the
+        // Without infinite energy a VIP entry is used in its place (VipBenefitUseRequest, one fewer left) and the
         // helper pick follows; with neither, start is refused.
         [Fact]
         public void VipEntryStandsInForMissingInfiniteEnergy()

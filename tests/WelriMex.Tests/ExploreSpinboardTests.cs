@@ -41,8 +41,8 @@ namespace WelriMex.Tests
             return cell.transform.Find("m_textTitle").GetComponent<Text>().text;
         }
 
-        // E1: the first tab lists its open and running explorations by data id, drops open ones past their time, and marks a finished run;
-        // E4: the view shows the explorations left of the day's count.
+        // The first tab lists its open and running explorations by data id, drops open ones past their time, and marks a finished run;
+        // The view shows the explorations left of the day's count.
         [Fact]
         public void CaveListsTheTabsExplorationsAndMarksFinishedRuns()
         {
@@ -62,7 +62,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // E1: the list is asked for again when a level up reaches an exploration's open level, not before.
+        // The list is asked for again when a level up reaches an exploration's open level, not before.
         [Fact]
         public void LevelUpToAnOpenLevelReloadsExplorations()
         {
@@ -79,7 +79,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // E2: auto-equip picks a card of the asked symbol and grade; starting sends it and marks it as exploring.
+        // Auto-equip picks a card of the asked symbol and grade; starting sends it and marks it as exploring.
         [Fact]
         public void AutoEquippedTeamStartsTheExploration()
         {
@@ -99,7 +99,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // E2: with no card good enough, auto-equip says so and the start is refused.
+        // With no card good enough, auto-equip says so and the start is refused.
         [Fact]
         public void StartNeedsTheQuestsMembers()
         {
@@ -117,7 +117,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // E3: collecting a finished run credits its reward, frees its cards, drops it and shows the reward view.
+        // Collecting a finished run credits its reward, frees its cards, drops it and shows the reward view.
         [Fact]
         public void CollectingAFinishedRunFreesItsCards()
         {
@@ -143,7 +143,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // E4: finishing now costs a cash unit per started minute left (explore_complete_cost 1): 1250 s left costs 21.
+        // Finishing now costs a cash unit per started minute left (explore_complete_cost 1): 1250 s left costs 21.
         [Fact]
         public void FinishingNowCostsCashPerStartedBlock()
         {
@@ -162,7 +162,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // E4: without the cash an alert instead of a request.
+        // Without the cash an alert instead of a request.
         [Fact]
         public void FinishingNowWithoutCashAlerts()
         {
@@ -200,7 +200,7 @@ namespace WelriMex.Tests
             return GameHarness.Child<Text>(cell, "m_textSpinboardName").text;
         }
 
-        // SP1: an owned board below its top level offers level up and shows that it is equipped; another owned one offers equip.
+        // An owned board below its top level offers level up and shows that it is equipped; another owned one offers equip.
         [Fact]
         public void SpinboardListShowsTheActionsOfEachBoard()
         {
@@ -214,7 +214,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // SP2: levelling a board asks for its next level and redraws it; the board is stored one level up, and the level's gold
+        // Levelling a board asks for its next level and redraws it; the board is stored one level up, and the level's gold
         // and materials are taken.
         [Fact]
         public void LevelUpRaisesTheBoard()
@@ -233,7 +233,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // SP2: crafting an unowned board or levelling one without the level's gold or materials is refused with a toast before any request.
+        // Crafting an unowned board or levelling one without the level's gold or materials is refused with a toast before any request.
         [Fact]
         public void BoardCostsItsGoldAndMaterials()
         {
@@ -252,7 +252,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // SP2: a level whose cost is not gold tells a player short of gold and materials that the materials are short.
+        // A level whose cost is not gold tells a player short of gold and materials that the materials are short.
         [Fact]
         public void BoardCostNotInGoldToastsTheMaterials()
         {
@@ -265,7 +265,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // SP3: the equipped board is the one the battle's slot machine is built from.
+        // The equipped board is the one the battle's slot machine is built from.
         [Fact]
         public void EquippedBoardDrivesTheSlotMachine()
         {

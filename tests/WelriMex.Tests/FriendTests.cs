@@ -40,7 +40,6 @@ namespace WelriMex.Tests
             return UserManager.Instance.FriendBag.FindFriendInfo(uid);
         }
 
-        // F1
         [Fact]
         public void FriendListShowsTheAcceptedFriendsCount()
         {
@@ -52,7 +51,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // F1: a friend's card that wears gear, which is not in my item bag, is shown as any other card.
+        // A friend's card that wears gear, which is not in my item bag, is shown as any other card.
         [Fact]
         public void FriendWhoseCardWearsGearIsListed()
         {
@@ -63,7 +62,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // F2: one gift a day per friend; the gift adds fp_gift to my friend points.
+        // One gift a day per friend; the gift adds fp_gift to my friend points.
         [Fact]
         public void SendingAFriendPointGivesTheGiftOnceADay()
         {
@@ -113,7 +112,6 @@ namespace WelriMex.Tests
             }
         }
 
-        // F3
         [Fact]
         public void SearchedPlayerGetsAFriendRequest()
         {
@@ -157,7 +155,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // F3: the request is refused for an existing friend, myself, while a cooldown runs (hours rounded up) and with a full list.
+        // The request is refused for an existing friend, myself, while a cooldown runs (hours rounded up) and with a full list.
         [Fact]
         public void FriendRequestIsRefusedForFriendSelfCooldownAndFullList()
         {
@@ -196,7 +194,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // F4: the search tab shows five recommendations: accepted friends are dropped, pending ones come last.
+        // The search tab shows five recommendations: accepted friends are dropped, pending ones come last.
         [Fact]
         public void RecommendedFriendsLeaveOutFriendsAndComeFiveAtATime()
         {
@@ -227,7 +225,6 @@ namespace WelriMex.Tests
             }
         }
 
-        // F5
         [Fact]
         public void AcceptingAndRejectingSetTheStateAndTheCooldown()
         {
@@ -264,7 +261,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // F6: only the confirm button deletes.
+        // Only the confirm button deletes.
         [Fact]
         public void DeletingAFriendAsksFirst()
         {

@@ -44,7 +44,6 @@ namespace WelriMex.Tests
             return GameHarness.Child<UIGuildNotYetJoinedGuild>(view, "m_notYetJoinedGuildView");
         }
 
-        // G1
         [Fact]
         public void OpeningTheGuildShowsMyGuildAndTellsANewMemberOnce()
         {
@@ -78,7 +77,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G2: an empty name or a blank description sends nothing; the emblem picked in the guild screen's picker goes
+        // An empty name or a blank description sends nothing; the emblem picked in the guild screen's picker goes
         // with the form; the new guild's main view shows.
         [Fact]
         public void CreatingAGuildSendsTheFormAndShowsTheNewGuild()
@@ -111,7 +110,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G3: an applied row hides its apply button and that button's label.
+        // An applied row hides its apply button and that button's label.
         [Fact]
         public void FoundGuildCanBeAppliedToAndCancelled()
         {
@@ -178,7 +177,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G4: member and applicant rows open the profile popup with the guild's actions: an accepted applicant
+        // Member and applicant rows open the profile popup with the guild's actions: an accepted applicant
         // becomes a plain member (type 3) and leaves the applicant list; the master kicks a member.
         [Fact]
         public void MasterAcceptsAnApplicantAndKicksAMemberFromTheirProfiles()
@@ -229,7 +228,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G4: opening the guild loads its members, so the master hands the guild on from the information button.
+        // Opening the guild loads its members, so the master hands the guild on from the information button.
         [Fact]
         public void OpeningTheGuildLoadsItsMembersForTheMasterPicker()
         {
@@ -246,7 +245,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G4: the sub-master picker lists the other members by nickname, and a press picks that row.
+        // The sub-master picker lists the other members by nickname, and a press picks that row.
         [Fact]
         public void SubMasterPickerListsTheOtherMembersByNickname()
         {
@@ -266,7 +265,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G5: the master's settings: emblem from the picker (first one preselected), name for cash, description only
+        // The master's settings: emblem from the picker (first one preselected), name for cash, description only
         // when it changed.
         [Fact]
         public void MasterChangesEmblemNameAndDescription()
@@ -316,7 +315,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G6: a member only leaves, even from the delete button; the master disbands (next test).
+        // A member only leaves, even from the delete button; the master disbands (next test).
         [Fact]
         public void MemberLeavesEvenFromTheDeleteButton()
         {
@@ -350,7 +349,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G7: 1200 points = level 2 with 200 in it; the master's nickname and my points.
+        // 1200 points = level 2 with 200 in it; the master's nickname and my points.
         [Fact]
         public void InformationTabShowsLevelMasterAndMyPoints()
         {
@@ -366,7 +365,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G8: my notice is added locally and listed first (newest first).
+        // My notice is added locally and listed first (newest first).
         [Fact]
         public void WrittenNoticeComesFirst()
         {
@@ -387,7 +386,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G9, G10: the first check-in of the day adds gp_attendance to my guild points and claims the day's reward,
+        // The first check-in of the day adds gp_attendance to my guild points and claims the day's reward,
         // which the icons show; a repeat adds nothing and claims nothing.
         [Fact]
         public void AttendanceGivesGuildPointsAndTheDaysRewardOnce()
@@ -417,7 +416,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G11: a guild level-up that opens more store slots fetches the guild store again.
+        // A guild level-up that opens more store slots fetches the guild store again.
         [Fact]
         public void GuildLevelUpWithMoreStoreSlotsRefetchesTheGuildStore()
         {
@@ -433,7 +432,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // D10: a raid difficulty opens only once the one before it is cleared (chapter 1 is Easy); picking one that
+        // A raid difficulty opens only once the one before it is cleared (chapter 1 is Easy); picking one that
         // is open shows it and keeps it for the next visit.
         [Fact]
         public void RaidDifficultyOpensOnceTheOneBeforeIsCleared()

@@ -37,7 +37,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // B5: the shown lobby counts down to the next stamina point and draws it when it comes.
+        // The shown lobby counts down to the next stamina point and draws it when it comes.
         [Fact]
         public void LobbyStaminaCountsDownAndRisesWhileShown()
         {
@@ -60,7 +60,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // B6: a reward that changes only gold and cash shows on the lobby already drawn.
+        // A reward that changes only gold and cash shows on the lobby already drawn.
         [Fact]
         public void GoldAndCashRewardShowsOnTheShownLobby()
         {
@@ -74,7 +74,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // U5: at level 1 the guild menu is grey and does not open; at its level it clears and opens.
+        // At level 1 the guild menu is grey and does not open; at its level it clears and opens.
         [Fact]
         public void LockedMenuIsGreyAndOpensAtItsLevel()
         {
@@ -98,7 +98,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR1: a reward that levels the account shows the level-up popup over the lobby; closing it empties the queue
+        // A reward that levels the account shows the level-up popup over the lobby; closing it empties the queue
         // and the lobby draws the new level.
         [Fact]
         public void LevelUpRewardShowsThePopupOnTheLobby()
@@ -128,7 +128,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // U6: attendance waiting at landing shows once on the lobby.
+        // Attendance waiting at landing shows once on the lobby.
         [Fact]
         public void LandingAttendanceShowsOnceOnTheLobby()
         {
@@ -148,7 +148,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // U7: the lobby's coupon button opens the sign-up; a wrong number is refused, a right one with consent is sent
+        // The lobby's coupon button opens the sign-up; a wrong number is refused, a right one with consent is sent
         // and the button goes.
         [Fact]
         public void CbtCouponFromTheLobby()
@@ -188,7 +188,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR3: a new account is asked to pick; the pick starts on the third (free) character, unlocks it as the first
+        // A new account is asked to pick; the pick starts on the third (free) character, unlocks it as the first
         // and plays it.
         [Fact]
         public void NewAccountPicksItsFirstCharacter()
@@ -223,7 +223,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR3: the change screen selects owned characters; another is offered for gold only from its level.
+        // The change screen selects owned characters; another is offered for gold only from its level.
         [Fact]
         public void CharacterChangeOffersOwnedOrPurchasableCharacters()
         {
@@ -255,7 +255,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S4: a validation cached before a crash is sent once after landing and cleared when the server takes it.
+        // A validation cached before a crash is sent once after landing and cleared when the server takes it.
         [Fact]
         public void CachedPurchaseValidationIsSentAfterLanding()
         {

@@ -52,7 +52,7 @@ namespace WelriMex.Tests
             return GameHarness.All<UIPostCell>(box.transform).Where(cell => cell.gameObject.activeSelf).ToList();
         }
 
-        // MB1: the mailbox loads the server list into the box (new first, a known one replaced, an expired one gone),
+        // The mailbox loads the server list into the box (new first, a known one replaced, an expired one gone),
         // draws a cell per post and adds one when new mail comes with any answer.
         [Fact]
         public void MailboxLoadsTheServerListAndDrawsNewMail()
@@ -80,7 +80,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // MB2: one post and then all are received from the mailbox: the posts go, the reward is credited and listed in
+        // One post and then all are received from the mailbox: the posts go, the reward is credited and listed in
         // the mail result popup; a refused claim keeps the posts and alerts.
         [Fact]
         public void ReceivingMailCreditsAndListsTheReward()
@@ -143,7 +143,7 @@ namespace WelriMex.Tests
             GameHarness.StepUntil(() => user.Gold != gold);
         }
 
-        // V1: the currency shop shows the grade and its benefit rows; cash spent there that reaches the next grade's charge asks for the
+        // The currency shop shows the grade and its benefit rows; cash spent there that reaches the next grade's charge asks for the
         // VIP data again, and the shop redraws the new grade; spending short of it asks for nothing.
         [Fact]
         public void SpendingPastTheNextChargeReloadsVip()
@@ -171,7 +171,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // V2: a used benefit counts down once the server accepts; a benefit not held is left alone.
+        // A used benefit counts down once the server accepts; a benefit not held is left alone.
         [Fact]
         public void UsingABenefitCountsItDown()
         {
@@ -193,7 +193,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // V3: with the grade's bonuses, a gold pack bought in the shop gives its whole percent more (15 %: 11,500), and so does the exp a
+        // With the grade's bonuses, a gold pack bought in the shop gives its whole percent more (15 %: 11,500), and so does the exp a
         // card grows by (10 %).
         [Fact]
         public void VipBonusesAddTheirPercent()

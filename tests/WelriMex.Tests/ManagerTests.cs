@@ -19,7 +19,7 @@ namespace WelriMex.Tests
             EngineLoop.Reset();
         }
 
-        // U2: the new scene's listed screens are found and set up before the callbacks run, in their order;
+        // The new scene's listed screens are found and set up before the callbacks run, in their order;
         // listed screens the scene does not hold are skipped.
         [Fact]
         public void ChangeSceneSetsUpTheScreensOfTheSceneThenCallsBack()
@@ -39,7 +39,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // U4: while the logo scene is up the indicator ignores Display; after the change it shows.
+        // While the logo scene is up the indicator ignores Display; after the change it shows.
         [Fact]
         public void IndicatorIgnoresDisplayInTheLogoScene()
         {

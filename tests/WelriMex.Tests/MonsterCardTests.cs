@@ -76,7 +76,7 @@ namespace WelriMex.Tests
             return Play.Current<UIMonsterCardDetailInformationView>();
         }
 
-        // M1: an inventory card goes into the selected deck slot through the server; the deck is redrawn with it.
+        // An inventory card goes into the selected deck slot through the server; the deck is redrawn with it.
         [Fact]
         public void ChangeButtonEquipsTheInventoryCardInTheSelectedSlot()
         {
@@ -96,7 +96,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M1: over the cost cap, a second card of the same kind, and the leader slot are refused before any request.
+        // Over the cost cap, a second card of the same kind, and the leader slot are refused before any request.
         [Fact]
         public void ChangeAndUnequipRefuseOverCostDuplicatesAndTheLeader()
         {
@@ -123,7 +123,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M1: unequipping another slot sends card 0 for that position and empties it.
+        // Unequipping another slot sends card 0 for that position and empties it.
         [Fact]
         public void UnequipEmptiesTheSlot()
         {
@@ -140,7 +140,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M1: unequipping every slot of a deck addresses positions 1 to 4, the keys the deck is held by.
+        // Unequipping every slot of a deck addresses positions 1 to 4, the keys the deck is held by.
         [Fact]
         public void AllUnequipEmptiesEveryPosition()
         {
@@ -156,7 +156,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M2: switching to a deck that lacks two symbols is remembered, and closing names the missing symbols.
+        // Switching to a deck that lacks two symbols is remembered, and closing names the missing symbols.
         [Fact]
         public void SwitchedDeckIsSavedAndClosingNamesMissingSymbols()
         {
@@ -176,7 +176,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M2: a deck with an empty slot asks before closing.
+        // A deck with an empty slot asks before closing.
         [Fact]
         public void ClosingWithAnEmptySlotAsksFirst()
         {
@@ -190,7 +190,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M2: back from the dungeon deck, the adventure deck screen shows the deck chosen before it.
+        // Back from the dungeon deck, the adventure deck screen shows the deck chosen before it.
         [Fact]
         public void AdventureDeckScreenLeavesTheDungeonDeck()
         {
@@ -204,7 +204,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M3: the recommended deck clears the four positions, then fills them in order.
+        // The recommended deck clears the four positions, then fills them in order.
         [Fact]
         public void RecommendedDeckUnequipsThenEquipsFourCards()
         {
@@ -223,7 +223,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M3: with fewer than four usable cards nothing is sent.
+        // With fewer than four usable cards nothing is sent.
         [Fact]
         public void RecommendedDeckNeedsFourCards()
         {
@@ -238,7 +238,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M4: buying a deck takes its gold (card_deck_cost 1,000), adds deck 2 with four empty slots and shows it.
+        // Buying a deck takes its gold (card_deck_cost 1,000), adds deck 2 with four empty slots and shows it.
         [Fact]
         public void BuyingADeckAddsAndSelectsIt()
         {
@@ -256,7 +256,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M4: without the gold the alert offers the currency shop and nothing is sent.
+        // Without the gold the alert offers the currency shop and nothing is sent.
         [Fact]
         public void BuyingADeckWithoutGoldAlerts()
         {
@@ -270,7 +270,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M5: buying card slots adds the increment and takes the price (base cost at the base slot count) in cash.
+        // Buying card slots adds the increment and takes the price (base cost at the base slot count) in cash.
         [Fact]
         public void BuyingInventorySlotsRaisesCapacityAndTakesCash()
         {
@@ -287,7 +287,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M5: without the cash, an alert instead of a request.
+        // Without the cash, an alert instead of a request.
         [Fact]
         public void BuyingInventorySlotsWithoutCashAlerts()
         {
@@ -302,7 +302,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M6: the chosen sort orders the inventory and is kept; the picked card's detail screen shows it.
+        // The chosen sort orders the inventory and is kept; the picked card's detail screen shows it.
         [Fact]
         public void SortTypeOrdersTheInventoryAndTheDetailShowsThePickedCard()
         {
@@ -320,7 +320,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M7: two picked cards and the two owned exp potions (card_exp, 100 each, shown in the preview) feed the detail
+        // Two picked cards and the two owned exp potions (card_exp, 100 each, shown in the preview) feed the detail
         // screen's card: the request lists them, the feed gold (2 x 100) is taken, the materials and potions leave the
         // bag and their exp (60 + 70 + 200) raises the card; the result shows the new level.
         [Fact]
@@ -352,7 +352,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M7: a sixth material and an empty pick are refused with their toasts; without the feed gold, an alert.
+        // A sixth material and an empty pick are refused with their toasts; without the feed gold, an alert.
         [Fact]
         public void LevelUpRefusesASixthMaterialAndMissingGold()
         {
@@ -377,7 +377,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M8: a max-level duplicate raises the detail screen's card a grade for the grade's gold and is used up; the result
+        // A max-level duplicate raises the detail screen's card a grade for the grade's gold and is used up; the result
         // view runs up to the new grade's cost and attack.
         [Fact]
         public void GradeUpWithAMaxLevelDuplicate()
@@ -402,7 +402,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M8: without the gold the grade-up alerts and sends nothing; a card at its top grade is told so.
+        // Without the gold the grade-up alerts and sends nothing; a card at its top grade is told so.
         [Fact]
         public void GradeUpRefusesMissingGoldAndTheTopGrade()
         {
@@ -425,7 +425,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M9: the confirmed skill level-up takes the gold and materials of the current level.
+        // The confirmed skill level-up takes the gold and materials of the current level.
         [Fact]
         public void SkillLevelUpTakesTheLevelCost()
         {
@@ -443,7 +443,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M9: without the level's materials the level-up alerts and sends nothing.
+        // Without the level's materials the level-up alerts and sends nothing.
         [Fact]
         public void SkillLevelUpWithoutMaterialsAlerts()
         {
@@ -457,7 +457,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M10: selling takes at most five cards; the chosen ones are sold for the server's gold; deck and locked cards
+        // Selling takes at most five cards; the chosen ones are sold for the server's gold; deck and locked cards
         // are greyed with their reason.
         [Fact]
         public void SellViewSellsTheSelectedCardsUpToFive()
@@ -493,7 +493,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M11: the detail screen locks its card and makes it the profile card, told once to the listeners.
+        // The detail screen locks its card and makes it the profile card, told once to the listeners.
         [Fact]
         public void LockAndProfileCard()
         {
@@ -519,7 +519,7 @@ namespace WelriMex.Tests
 
         private const string Gear = ", \"equipmentInfos\": [ { \"equipId\": 7, \"dataId\": 1 }, { \"equipId\": 8, \"dataId\": 2 } ]";
 
-        // M12: the gear picker lists the free pieces; fitting one replaces the card's old gear, which leaves the bag.
+        // The gear picker lists the free pieces; fitting one replaces the card's old gear, which leaves the bag.
         [Fact]
         public void EquipGearReplacesTheOldOne()
         {
@@ -543,7 +543,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M12: the gear a card wears at landing is not offered to another card: the picker lists and fits only the free piece.
+        // The gear a card wears at landing is not offered to another card: the picker lists and fits only the free piece.
         [Fact]
         public void GearWornAtLandingIsNotOffered()
         {
@@ -559,7 +559,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M12: a refused fitting reports the error and leaves the card as it was.
+        // A refused fitting reports the error and leaves the card as it was.
         [Fact]
         public void EquipGearErrorIsReported()
         {
@@ -577,7 +577,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // M13: the book lists every card; a page offers the first-collect gems for a card not yet collected (1002), else
+        // The book lists every card; a page offers the first-collect gems for a card not yet collected (1002), else
         // the level rewards per grade: collected as the bag records it, by card data id, from the server's list (1003)
         // or an owned card (1004); each grade's page draws at its max level.
         [Fact]
@@ -610,7 +610,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR4: a searched player's card opens their profile, which draws and sends the friend request.
+        // A searched player's card opens their profile, which draws and sends the friend request.
         [Fact]
         public void SearchedPlayersProfileAsksForFriendship()
         {
@@ -636,7 +636,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR6: the craft screen lists the recipes; the picked one is crafted for its gold and materials, and refused
+        // The craft screen lists the recipes; the picked one is crafted for its gold and materials, and refused
         // without its materials.
         [Fact]
         public void CraftScreenCraftsThePickedRecipe()
@@ -665,7 +665,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // PR7: the item bag lists the items; a stamina item is used from its popup on the player's character, a material
+        // The item bag lists the items; a stamina item is used from its popup on the player's character, a material
         // sold one at a time; the list redraws.
         [Fact]
         public void InventoryUsesAndSellsItems()

@@ -47,7 +47,7 @@ namespace WelriMex.Tests
             return GameHarness.All<T>(screen.transform).Where(c => c.gameObject.activeInHierarchy).ToList();
         }
 
-        // S1: the hub leads to the currency shop, the black market and (through its normal shop) the summon screen, whose stores are loaded first.
+        // The hub leads to the currency shop, the black market and (through its normal shop) the summon screen, whose stores are loaded first.
         [Fact]
         public void ShopHubReachesItsScreens()
         {
@@ -74,7 +74,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S2: the cash tab shows the real-money product at its store price only; the gold tab the in-game one with its price only; the package tab the offers with their limits.
+        // The cash tab shows the real-money product at its store price only; the gold tab the in-game one with its price only; the package tab the offers with their limits.
         [Fact]
         public void CurrencyShopShowsEachTabsProducts()
         {
@@ -102,7 +102,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S2: packages come sorted by priority, and each buy type has its own rule.
+        // Packages come sorted by priority, and each buy type has its own rule.
         [Fact]
         public void PackagesAreSortedAndKeepTheirBuyLimits()
         {
@@ -134,7 +134,7 @@ namespace WelriMex.Tests
             return result;
         }
 
-        // S3: buying the real-money product: the ready step reaches the server, the store stand-in declines, the player is told; nothing is validated, cached or credited.
+        // Buying the real-money product: the ready step reaches the server, the store stand-in declines, the player is told; nothing is validated, cached or credited.
         [Fact]
         public void UnpaidPurchaseCreditsNothing()
         {
@@ -154,7 +154,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S3: a paid purchase sends the ready payload and the store receipt for validation; once validated the cached request is dropped.
+        // A paid purchase sends the ready payload and the store receipt for validation; once validated the cached request is dropped.
         [Fact]
         public void PaidPurchaseIsValidatedByTheServer()
         {
@@ -178,7 +178,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S3: a refused validation is reported and stays cached for a later re-send.
+        // A refused validation is reported and stays cached for a later re-send.
         [Fact]
         public void RefusedValidationStaysCached()
         {
@@ -202,7 +202,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S5: the gold tab's product bought with cash: confirmed, it takes its table cost (10 cash) and credits the server's reward.
+        // The gold tab's product bought with cash: confirmed, it takes its table cost (10 cash) and credits the server's reward.
         [Fact]
         public void ShopItemCostsItsTablePriceAndCreditsTheReward()
         {
@@ -225,7 +225,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S5: short of the cash, an alert instead of the purchase.
+        // Short of the cash, an alert instead of the purchase.
         [Fact]
         public void ShopItemWithoutTheCashAlerts()
         {
@@ -257,7 +257,7 @@ namespace WelriMex.Tests
             GameHarness.StepUntil(() => result != null);
         }
 
-        // S6: only an expired listing with a renew cost is refreshed; the refreshed listing replaces the old one and is announced.
+        // Only an expired listing with a renew cost is refreshed; the refreshed listing replaces the old one and is announced.
         [Fact]
         public void ExpiredRenewableListingsAreRefreshed()
         {
@@ -288,7 +288,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S6: with nothing to refresh the caller goes on at once.
+        // With nothing to refresh the caller goes on at once.
         [Fact]
         public void NothingToRefreshGoesOnAtOnce()
         {
@@ -303,8 +303,8 @@ namespace WelriMex.Tests
             }
         }
 
-        // S6: the black market loads its stock into its slots; a slot's detail buys the stock from the black market at its product's
-        // cost (S5: product 3, 1,000 gold), and the next cash slot (three are open at landing: the fourth, 80 cash) is unlocked
+        // The black market loads its stock into its slots; a slot's detail buys the stock from the black market at its product's
+        // cost (product 3, 1,000 gold), and the next cash slot (three are open at landing: the fourth, 80 cash) is unlocked
         // after a confirmation.
         [Fact]
         public void BlackMarketSellsItsStockAndUnlocksTheNextSlot()
@@ -341,7 +341,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // G11: the guild shop is the black market on the guild's stores: their stock, then the slots later guild levels open;
+        // The guild shop is the black market on the guild's stores: their stock, then the slots later guild levels open;
         // guild points the player doesn't have buy nothing.
         [Fact]
         public void GuildShopListsTheGuildStoresByLevel()
@@ -380,7 +380,7 @@ namespace WelriMex.Tests
             return shop;
         }
 
-        // S7: friend points short of the item's cost: a toast and no request.
+        // Friend points short of the item's cost: a toast and no request.
         [Fact]
         public void FriendShopNeedsTheFriendPoints()
         {
@@ -397,7 +397,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S7: a bought item leaves the stock; the last one sold out asks for a new listing.
+        // A bought item leaves the stock; the last one sold out asks for a new listing.
         [Fact]
         public void FriendShopPurchaseUsesUpTheStock()
         {
@@ -414,7 +414,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S7: a paid refresh of the friend shop forces a new listing and takes its renew cost in friend points.
+        // A paid refresh of the friend shop forces a new listing and takes its renew cost in friend points.
         [Fact]
         public void FriendShopPaidRefreshTakesFriendPoints()
         {
@@ -433,7 +433,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S7: a VIP 1's free refresh shows its label in place of the price, until it is used; then the priced refresh shows.
+        // A VIP 1's free refresh shows its label in place of the price, until it is used; then the priced refresh shows.
         [Fact]
         public void FriendShopFreeRefreshLabelGivesWayToThePrice()
         {
@@ -470,7 +470,7 @@ namespace WelriMex.Tests
             shown<UIGachaButton>(screen).Single(b => b.GetButtonType() == type).OnClickButton();
         }
 
-        // S8: the free draw before its time only says so.
+        // The free draw before its time only says so.
         [Fact]
         public void FreeDrawWaitsForItsTime()
         {
@@ -486,7 +486,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S8: a confirmed paid draw takes its cost, credits the cards and shows them.
+        // A confirmed paid draw takes its cost, credits the cards and shows them.
         [Fact]
         public void PaidDrawTakesTheCostAndShowsTheCards()
         {
@@ -508,7 +508,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S8: a free draw takes the server's next free time and puts a high-grade (4+) prize first.
+        // A free draw takes the server's next free time and puts a high-grade (4+) prize first.
         [Fact]
         public void FreeDrawTakesTheCooldownAndPutsTheHighGradeFirst()
         {
@@ -529,7 +529,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // S8: a paid draw without the cash alerts instead.
+        // A paid draw without the cash alerts instead.
         [Fact]
         public void PaidDrawWithoutCashAlerts()
         {

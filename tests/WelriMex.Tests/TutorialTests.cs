@@ -33,7 +33,7 @@ namespace WelriMex.Tests
             return canvas.transform.Find("m_objectMessageView").gameObject.activeSelf ? GameHarness.Child<Text>(canvas, "m_textMessage").text : "";
         }
 
-        // T1: the infinite dungeon screen starts its tutorial; each line waits for the player's tap, the last one's
+        // The infinite dungeon screen starts its tutorial; each line waits for the player's tap, the last one's
         // tap sends the clear request.
         [Fact]
         public void OpeningAScreenPlaysItsTutorialToTheClear()
@@ -63,7 +63,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // T2: a new player gets the first stage tutorial in the lobby; a tap on its greeting enters the tutorial battle
+        // A new player gets the first stage tutorial in the lobby; a tap on its greeting enters the tutorial battle
         // (chapter 1001, its waves from its stage's data, no server entry); after a tap on its line the battle is played
         // to its end and the first tutorial's clear request goes out.
         [Fact]
@@ -105,7 +105,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // T3: some tutorials first ask; okay skips them all on the server and takes its cleared list, cancel plays it.
+        // Some tutorials first ask; okay skips them all on the server and takes its cleared list, cancel plays it.
         [Fact]
         public void AskedTutorialCanBeSkippedOrPlayed()
         {
@@ -129,7 +129,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // T3: a TutorialState error on the clear counts the tutorial cleared and ends it as a clear does.
+        // A TutorialState error on the clear counts the tutorial cleared and ends it as a clear does.
         [Fact]
         public void RefusedClearEndsTheTutorialAsAClear()
         {
@@ -149,7 +149,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // T3: opening the summon screen starts its tutorial, which first offers the skip.
+        // Opening the summon screen starts its tutorial, which first offers the skip.
         [Fact]
         public void SummonScreenOffersTheTutorialSkip()
         {
@@ -163,7 +163,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // T4: story stage 1-3 tells its story before the battle: its monster walks in under the first line, the
+        // Story stage 1-3 tells its story before the battle: its monster walks in under the first line, the
         // character's line follows, then the turns start.
         [Fact]
         public void StoryStageTellsItsStoryBeforeTheBattle()

@@ -24,7 +24,7 @@ namespace WelriMex.Tests
             EngineLoop.Reset();
         }
 
-        // U1: opening a screen hides the one before; closing it, or the back key, shows that one again.
+        // Opening a screen hides the one before; closing it, or the back key, shows that one again.
         [Fact]
         public void OpenHidesThePreviousScreenAndCloseOrBackShowsItAgain()
         {
@@ -60,7 +60,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // U3: the alert shows cancel/okay labels by default and reports the pressed button, then goes away.
+        // The alert shows cancel/okay labels by default and reports the pressed button, then goes away.
         [Fact]
         public void AlertShowsDefaultButtonsAndReportsThePressedOne()
         {
@@ -91,7 +91,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // U3: the back key cancels the top popup (index 0); a popup that ignores it keeps it handled but stays.
+        // The back key cancels the top popup (index 0); a popup that ignores it keeps it handled but stays.
         [Fact]
         public void BackKeyCancelsTheTopPopupUnlessItIgnoresEsc()
         {
@@ -119,7 +119,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // U4: a toast plays on a free text; the indicator stays up until every show has its hide.
+        // A toast plays on a free text; the indicator stays up until every show has its hide.
         [Fact]
         public void ToastPlaysAndIndicatorStaysUntilEachShowIsHidden()
         {
@@ -143,7 +143,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // U6: the attendance book shows today's entry and the days in a row; closing it calls the caller back.
+        // The attendance book shows today's entry and the days in a row; closing it calls the caller back.
         [Fact]
         public void AttendanceBookShowsTheDayAndClosingCallsBack()
         {
@@ -166,7 +166,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // SP1-SP3: the spinboard list shows every board; equip sends the owned board, craft an unowned one at the first level.
+        // The spinboard list shows every board; equip sends the owned board, craft an unowned one at the first level.
         [Fact]
         public void SpinboardListEquipsOwnedBoardsAndCraftsOthers()
         {
@@ -199,7 +199,7 @@ namespace WelriMex.Tests
             }
         }
 
-        // BA14: the result screen lists the run's rewards; done tears the run down and goes back to the lobby.
+        // The result screen lists the run's rewards; done tears the run down and goes back to the lobby.
         [Fact]
         public void ResultListsTheRewardsAndDoneGoesBackToTheLobby()
         {
