@@ -9,7 +9,7 @@ namespace WelriMex.Tests
 {
     public class GuildTests
     {
-        private const string Me = "{\"playerInfos\":[" + "{\"uid\":10001,\"nickname\":\"Tester\"," + Profile + "},{\"uid\":20001,\"nickname\":\"Boss\"," + Profile
+        private const string Players = "{\"playerInfos\":[" + "{\"uid\":10001,\"nickname\":\"Tester\"," + Profile + "},{\"uid\":20001,\"nickname\":\"Boss\"," + Profile
             + "},{\"uid\":20005,\"nickname\":\"Cara\"," + Profile + "},{\"uid\":20006,\"nickname\":\"Dan\"," + Profile + "}]}";
 
         // What a player's profile popup draws: a character, a spin board and a deck card.
@@ -27,7 +27,7 @@ namespace WelriMex.Tests
         // my own row of guildUserData).
         private static UIGuild openGuild(GameHarness game, string guildUserData, bool newMember = false, string members = null)
         {
-            game.Answer("PlayerDataRequest", Me);
+            game.Answer("PlayerDataRequest", Players);
             game.Answer("GuildUserDataRequest", guildUserData);
             game.Answer("GuildMemberDataRequest", members ?? guildUserData);
             game.Answer("GuildDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"desc\":\"old\",\"emblem\":2,\"admin\":10001,\"member\":2,\"point\":1200}]}");
