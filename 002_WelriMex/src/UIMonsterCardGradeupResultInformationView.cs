@@ -87,21 +87,21 @@ public class UIMonsterCardGradeupResultInformationView : MonoBehaviour
     if (this.m_resultBeforeMonsterCard.skillLeader != null)
     {
       string icon = TMonoSingleton<LogicDataManager>.Instance.SkillLeaderDataStorage.SkillLeaderDataDict[this.m_resultMonsterCard.skillLeader.GetSkillId()].icon;
-      this.setLeaderSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", (object) icon)));
+      this.setLeaderSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", icon)));
     }
     else
       this.setLeaderSkill((Sprite) null);
     if (this.m_resultBeforeMonsterCard.skillPassive != null)
     {
       string icon = TMonoSingleton<LogicDataManager>.Instance.SkillPassiveDataStorage.SkillPassiveDataDict[this.m_resultMonsterCard.skillPassive.GetSkillId()].icon;
-      this.setPassiveSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", (object) icon)));
+      this.setPassiveSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", icon)));
     }
     else
       this.setPassiveSkill((Sprite) null);
     if (this.m_resultBeforeMonsterCard.skillActive != null)
     {
       string icon = TMonoSingleton<LogicDataManager>.Instance.SkillActiveDataStorage.SkillActiveDataDict[this.m_resultMonsterCard.skillActive.GetSkillId()].icon;
-      this.setActiveSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", (object) icon)));
+      this.setActiveSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", icon)));
     }
     else
       this.setActiveSkill((Sprite) null);
@@ -137,44 +137,44 @@ public class UIMonsterCardGradeupResultInformationView : MonoBehaviour
   {
     this.m_costUpAnimator.gameObject.SetActive(true);
     // The short wait lets the cost effect start before the number changes underneath it.
-    yield return (object) new WaitForSeconds(0.02f);
+    yield return new WaitForSeconds(0.02f);
     this.m_textCost.text = this.m_resultMonsterCard.CardCost.ToString();
-    yield return (object) new WaitForSeconds(0.15f);
+    yield return new WaitForSeconds(0.15f);
     // Only a skill the card lacked before and has now is animated; skills it already had stay as
     // drawn in SetInformationView.
     if (this.m_resultBeforeMonsterCard.skillLeader == null && this.m_resultMonsterCard.skillLeader != null)
     {
       this.m_leaderSkillAnimator.gameObject.SetActive(true);
-      yield return (object) new WaitForSeconds(0.04f);
+      yield return new WaitForSeconds(0.04f);
       string iconName = TMonoSingleton<LogicDataManager>.Instance.SkillLeaderDataStorage.SkillLeaderDataDict[this.m_resultMonsterCard.skillLeader.GetSkillId()].icon;
-      this.setLeaderSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", (object) iconName)));
-      yield return (object) new WaitForSeconds(0.32f);
+      this.setLeaderSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", iconName)));
+      yield return new WaitForSeconds(0.32f);
     }
     if (this.m_resultBeforeMonsterCard.skillPassive == null && this.m_resultMonsterCard.skillPassive != null)
     {
       this.m_passiveSkillAnimator.gameObject.SetActive(true);
-      yield return (object) new WaitForSeconds(0.04f);
+      yield return new WaitForSeconds(0.04f);
       string iconName = TMonoSingleton<LogicDataManager>.Instance.SkillPassiveDataStorage.SkillPassiveDataDict[this.m_resultMonsterCard.skillPassive.GetSkillId()].icon;
-      this.setPassiveSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", (object) iconName)));
-      yield return (object) new WaitForSeconds(0.32f);
+      this.setPassiveSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", iconName)));
+      yield return new WaitForSeconds(0.32f);
     }
     if (this.m_resultBeforeMonsterCard.skillActive == null && this.m_resultMonsterCard.skillActive != null)
     {
       this.m_activeSkillAnimator.gameObject.SetActive(true);
-      yield return (object) new WaitForSeconds(0.04f);
+      yield return new WaitForSeconds(0.04f);
       string iconName = TMonoSingleton<LogicDataManager>.Instance.SkillActiveDataStorage.SkillActiveDataDict[this.m_resultMonsterCard.skillActive.GetSkillId()].icon;
-      this.setActiveSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", (object) iconName)));
-      yield return (object) new WaitForSeconds(0.32f);
+      this.setActiveSkill(TMonoSingleton<ResourceManager>.Instance.Load<Sprite>(string.Format("Sprites/SkillIcons/{0}", iconName)));
+      yield return new WaitForSeconds(0.32f);
     }
     this.setStatus(this.m_textStatusAttack, (int) this.m_resultMonsterCard.Attack);
     this.m_attackAnimator.gameObject.SetActive(true);
-    yield return (object) new WaitForSeconds(0.32f);
+    yield return new WaitForSeconds(0.32f);
     this.setStatus(this.m_textStatusDefence, (int) this.m_resultMonsterCard.Defence);
     this.m_defenceAnimator.gameObject.SetActive(true);
-    yield return (object) new WaitForSeconds(0.32f);
+    yield return new WaitForSeconds(0.32f);
     this.setStatus(this.m_textStatusHealth, (int) this.m_resultMonsterCard.Health);
     this.m_healthAnimator.gameObject.SetActive(true);
-    yield return (object) new WaitForSeconds(0.32f);
+    yield return new WaitForSeconds(0.32f);
     this.m_costUpAnimator.gameObject.SetActive(false);
     this.m_leaderSkillAnimator.gameObject.SetActive(false);
     this.m_passiveSkillAnimator.gameObject.SetActive(false);

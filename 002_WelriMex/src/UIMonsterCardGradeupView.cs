@@ -43,7 +43,7 @@ public class UIMonsterCardGradeupView : MonoBehaviour
     this.m_resultMonsterCardSlot.SetMonsterCard(monsterCard1, false);
     this.m_resultMonsterCardSlot.SetSelectSlotEvent(0, (SelectSlotEvent) null);
     // The description's second argument is the next grade number, current grade plus one.
-    this.m_textGradeupDescription.text = string.Format(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_monstercardgradeupdescription"), (object) TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(monsterCard.Data.name), (object) (monsterCard.Grade + 1));
+    this.m_textGradeupDescription.text = string.Format(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_monstercardgradeupdescription"), TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(monsterCard.Data.name), (monsterCard.Grade + 1));
   }
 
   public ClientMonsterCard GetMaterialMonsterCard()

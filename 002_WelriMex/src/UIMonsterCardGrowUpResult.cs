@@ -85,7 +85,7 @@ public class UIMonsterCardGrowUpResult : MonoBehaviour
 
   private void updateTitle(int level)
   {
-    this.setNameText(string.Format("<color=#FFC502FF>Lv.{0}</color> {1}", (object) level, (object) TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(this.m_monsterCard.Data.name)));
+    this.setNameText(string.Format("<color=#FFC502FF>Lv.{0}</color> {1}", level, TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(this.m_monsterCard.Data.name)));
   }
 
   private void setNameText(string name)
@@ -97,7 +97,7 @@ public class UIMonsterCardGrowUpResult : MonoBehaviour
   private void setExp(float per)
   {
     this.m_sliderExp.value = per;
-    string str = string.Format("{0}%", (object) (int) (per * 100f));
+    string str = string.Format("{0}%", (int) (per * 100f));
     this.m_textExp.text = str;
     this.m_textExpShadow.text = str;
   }
@@ -128,13 +128,13 @@ public class UIMonsterCardGrowUpResult : MonoBehaviour
     // The remaining amount counts down from addLevel minus the current fill; every frame adds
     // deltaTime, so the bar moves one level per second.
     float addLevel = this.m_addLevel - this.m_sliderExp.value;
-    while ((double) addLevel > 0.0)
+    while (addLevel > 0f)
     {
       addLevel -= t;
       float result = this.m_sliderExp.value + t;
       // Going past 1 means a level boundary was crossed: play the level effect and raise the shown
       // level.
-      if ((double) result > 1.0)
+      if (result > 1f)
       {
         this.m_portraitEffect.gameObject.SetActive(true);
         this.m_portraitEffect.Play("UI_LevelEffect", 0, 0.0f);
@@ -146,19 +146,19 @@ public class UIMonsterCardGrowUpResult : MonoBehaviour
           break;
       }
       this.setExp(result % 1f);
-      yield return (object) null;
+      yield return null;
       t = Time.deltaTime;
     }
     // The final title and fill use the card's Level and addLevel's fraction whatever the loop
     // showed; with addLevel 2.4 the bar finishes at 40 %.
     this.updateTitle(this.m_monsterCard.Level);
     this.setExp(this.m_addLevel % 1f);
-    yield return (object) null;
+    yield return null;
   }
 
   private IEnumerator StatUpdate()
   {
-    yield return (object) new WaitForSeconds(1f);
+    yield return new WaitForSeconds(1f);
     // Stats rise by about 7 per second from their original values, all three with the same offset
     // t.
     float t = Time.deltaTime * 7f;
@@ -173,13 +173,13 @@ public class UIMonsterCardGrowUpResult : MonoBehaviour
       if (this.m_monsterCard.OriHealth + t < this.resultLevelStatusData.value[this.m_monsterCard.GradeData.life_table])
         this.setHealthStat(this.m_monsterCard.OriHealth + t);
       t += Time.deltaTime * 7f;
-      yield return (object) null;
+      yield return null;
     }
     // Each stat is then set to its exact target, because the last step of the count can stop just
     // under it.
     this.setAttackStat(this.resultLevelStatusData.value[this.m_monsterCard.GradeData.atk_table]);
     this.setDefenceStat(this.resultLevelStatusData.value[this.m_monsterCard.GradeData.def_table]);
     this.setHealthStat(this.resultLevelStatusData.value[this.m_monsterCard.GradeData.life_table]);
-    yield return (object) null;
+    yield return null;
   }
 }

@@ -98,7 +98,7 @@ public class UIMonsterCardGrowupView : MonoBehaviour
     this.setAttackStat(monsterCard.OriAttack, monsterCardStatusData.value[monsterCard.GradeData.atk_table]);
     this.setDefenceStat(monsterCard.OriDefence, monsterCardStatusData.value[monsterCard.GradeData.def_table]);
     this.setHealthStat(monsterCard.OriHealth, monsterCardStatusData.value[monsterCard.GradeData.life_table]);
-    this.setDescription(string.Format(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_monstercardgrowupdescription"), (object) TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(monsterCard.Data.name), (object) resultLevel));
+    this.setDescription(string.Format(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_monstercardgrowupdescription"), TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(monsterCard.Data.name), resultLevel));
   }
 
   private void setNameText(string name)
@@ -110,7 +110,7 @@ public class UIMonsterCardGrowupView : MonoBehaviour
   private void setExp(float per)
   {
     this.m_sliderExp.value = per;
-    string str = string.Format("{0}%", (object) (int) (per * 100f));
+    string str = string.Format("{0}%", (int) (per * 100f));
     this.m_textExp.text = str;
     this.m_textExpShadow.text = str;
   }
@@ -121,7 +121,7 @@ public class UIMonsterCardGrowupView : MonoBehaviour
     this.m_textCurrentAttackShadow.text = stat.ToString("n0");
     float num = resultStat - stat;
     // A gain of zero counts as no gain: it gets the red colour and no plus sign, just like a loss.
-    string str = (double) num <= 0.0 ? string.Format("<color=#FF1C10FF>{0:n0}</color>", (object) num) : string.Format("<color=#0FAEFCFF>+{0:n0}</color>", (object) num);
+    string str = num <= 0f ? string.Format("<color=#FF1C10FF>{0:n0}</color>", num) : string.Format("<color=#0FAEFCFF>+{0:n0}</color>", num);
     this.m_textAdjustAttack.text = str;
     this.m_textAdjustAttackShadow.text = str;
   }
@@ -131,7 +131,7 @@ public class UIMonsterCardGrowupView : MonoBehaviour
     this.m_textCurrentDefence.text = stat.ToString("n0");
     this.m_textCurrentDefenceShadow.text = stat.ToString("n0");
     float num = resultStat - stat;
-    string str = (double) num <= 0.0 ? string.Format("<color=#FF1C10FF>{0:n0}</color>", (object) num) : string.Format("<color=#0FAEFCFF>+{0:n0}</color>", (object) num);
+    string str = num <= 0f ? string.Format("<color=#FF1C10FF>{0:n0}</color>", num) : string.Format("<color=#0FAEFCFF>+{0:n0}</color>", num);
     this.m_textAdjustDefence.text = str;
     this.m_textAdjustDefenceShadow.text = str;
   }
@@ -141,7 +141,7 @@ public class UIMonsterCardGrowupView : MonoBehaviour
     this.m_textCurrentHealth.text = stat.ToString("n0");
     this.m_textCurrentHealthShadow.text = stat.ToString("n0");
     float num = resultStat - stat;
-    string str = (double) num <= 0.0 ? string.Format("<color=#FF1C10FF>{0:n0}</color>", (object) num) : string.Format("<color=#0FAEFCFF>+{0:n0}</color>", (object) num);
+    string str = num <= 0f ? string.Format("<color=#FF1C10FF>{0:n0}</color>", num) : string.Format("<color=#0FAEFCFF>+{0:n0}</color>", num);
     this.m_textAdjustHealth.text = str;
     this.m_textAdjustHealthShadow.text = str;
   }
