@@ -39,9 +39,9 @@ public class UIMonsterCardGradeupView : MonoBehaviour
     ClientMonsterCard monsterCard1 = monsterCard.CopyTo();
     monsterCard1.GradeUp();
     this.m_monsterCardSlot.SetMonsterCard(monsterCard, false);
-    this.m_monsterCardSlot.SetSelectSlotEvent(0, (SelectSlotEvent) null);
+    this.m_monsterCardSlot.SetSelectSlotEvent(0, null);
     this.m_resultMonsterCardSlot.SetMonsterCard(monsterCard1, false);
-    this.m_resultMonsterCardSlot.SetSelectSlotEvent(0, (SelectSlotEvent) null);
+    this.m_resultMonsterCardSlot.SetSelectSlotEvent(0, null);
     // The description's second argument is the next grade number, current grade plus one.
     this.m_textGradeupDescription.text = string.Format(TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString("message_monstercardgradeupdescription"), TMonoSingleton<LogicDataManager>.Instance.StringBagStorage.GetString(monsterCard.Data.name), (monsterCard.Grade + 1));
   }
@@ -60,7 +60,7 @@ public class UIMonsterCardGradeupView : MonoBehaviour
     this.m_materialMonsterCard = materialMonsterCard;
     this.m_materialMonsterCardSlot.gameObject.SetActive(true);
     this.m_materialMonsterCardSlot.SetMonsterCard(this.m_materialMonsterCard, false);
-    this.m_materialMonsterCardSlot.SetSelectSlotEvent(0, (SelectSlotEvent) null);
+    this.m_materialMonsterCardSlot.SetSelectSlotEvent(0, null);
     this.updateGradeupButton();
   }
 

@@ -63,7 +63,7 @@ public class UIMonsterCardGrowUpResult : MonoBehaviour
     this.m_cardLevel = this.m_monsterCard.Level;
     this.m_addLevel = addLevel;
     this.m_monsterCardslot.SetMonsterCard(this.m_monsterCard, false);
-    this.m_monsterCardslot.SetSelectSlotEvent(0, (SelectSlotEvent) null);
+    this.m_monsterCardslot.SetSelectSlotEvent(0, null);
     // Whole levels only: level 10 with addLevel 2.4 looks up the stats for level 12.
     int num = this.m_cardLevel + (int) addLevel;
     this.m_monsterCardslot.SetLevel(this.m_cardLevel);

@@ -76,7 +76,7 @@ public class UIMonsterCardGrowupView : MonoBehaviour
   {
     this.m_targetMonsterCard = monsterCard;
     this.m_monsterCardSlot.SetMonsterCard(monsterCard, false);
-    this.m_monsterCardSlot.SetSelectSlotEvent(0, (SelectSlotEvent) null);
+    this.m_monsterCardSlot.SetSelectSlotEvent(0, null);
     // addLevel is truncated to whole levels; a card at 10 with addLevel 2.4 is shown at 12 with
     // the bar at 40 %.
     int resultLevel = monsterCard.Level + (int) addLevel;
@@ -164,7 +164,7 @@ public class UIMonsterCardGrowupView : MonoBehaviour
       {
         this.m_materialMonsterCardSlots[index].gameObject.SetActive(true);
         this.m_materialMonsterCardSlots[index].SetMonsterCard(materialMonsterCards[index], false);
-        this.m_materialMonsterCardSlots[index].SetSelectSlotEvent(index, (SelectSlotEvent) null);
+        this.m_materialMonsterCardSlots[index].SetSelectSlotEvent(index, null);
       }
       else
         this.m_materialMonsterCardSlots[index].gameObject.SetActive(false);
