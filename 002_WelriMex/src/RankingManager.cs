@@ -109,7 +109,7 @@ public class RankingManager : TMonoSingleton<RankingManager>
 		ShouldRefreshRankingListDict = new Dictionary<RankingType, bool>();
 		// Only the three real ranking types get entries; Count is excluded, and any lookup with it
 		// throws.
-		int num = 3;
+		int num = (int)RankingType.Count;
 		for (int i = 0; i < num; i++)
 		{
 			RankingType key = (RankingType)i;
