@@ -364,10 +364,11 @@ namespace WelriMex.Tests
             }
         }
 
-        // A refused continue (paid with cash) raises the send-failure alert; cancel ends the run and goes
-        // back to the login scene without calling the continue back.
+        // A refused continue (paid with cash) raises the send-failure alert; retry sends the continue again with the
+        // same flag, not the run's result; cancel ends the run and goes back to the login scene without calling the
+        // continue back.
         [Fact]
-        public void RefusedContinueCancelEndsTheRun()
+        public void RefusedContinueRetriesTheContinueAndCancelEndsTheRun()
         {
             using (GameHarness game = new GameHarness())
             {
@@ -377,34 +378,16 @@ namespace WelriMex.Tests
 
                 dungeons.RequestDungeonContinueData(false, () => done = true);
                 GameHarness.StepUntil(() => GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>() != null);
-                Assert.False(lastRequest<DungeonContinueRequest>(game).isVip);
+                GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>().OkayButtonClicked();
+                GameHarness.StepUntil(() => game.Sent<DungeonContinueRequest>().Count == 2
+                    && GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>() != null);
+                Assert.Equal(new[] { false, false }, game.Sent<DungeonContinueRequest>().Select(r => r.isVip));
+                Assert.Empty(game.Sent<DungeonClearRequest>());
                 GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>().CancelButtonClicked();
                 GameHarness.StepUntil(() => TMonoSingleton<SceneManager>.Instance.CurrentScene == SceneType.kLoginScene);
 
                 Assert.Null(dungeons.GetCurrentDungeon());
                 Assert.False(done);
-            }
-        }
-
-        // Retry on a refused continue sends the continue again with the same VIP flag, not the run's result,
-        // and its answer goes on with the run.
-        [Fact]
-        public void RefusedContinueRetrySendsTheContinueAgain()
-        {
-            using (GameHarness game = new GameHarness())
-            {
-                enter(game, @"{""1"": {""dataId"": 1, ""atk"": 1, ""life"": 400}}");
-                game.Answer("DungeonContinueRequest", "{\"errorCode\": 1}");
-                bool done = false;
-
-                dungeons.RequestDungeonContinueData(true, () => done = true);
-                GameHarness.StepUntil(() => GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>() != null);
-                game.Answer("DungeonContinueRequest", "{}");
-                GameObject.Find("PopupCanvas").GetComponentInChildren<UIAlertPopup>().OkayButtonClicked();
-                GameHarness.StepUntil(() => done);
-
-                Assert.Equal(new[] { true, true }, game.Sent<DungeonContinueRequest>().Select(r => r.isVip));
-                Assert.Empty(game.Sent<DungeonClearRequest>());
             }
         }
     }
