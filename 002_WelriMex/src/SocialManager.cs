@@ -1223,9 +1223,8 @@ public partial class SocialManager : TMonoSingleton<SocialManager>
             // 엔젤과 통신을 하기 위한 유저 ID 보관 리스트
             List<ulong> playerUidList = new List<ulong>();
 
-            // Only the first member is checked for uid 0, and memberInfos must not be empty here,
-            // or indexing [0] throws.
-            if (guildUserDataResult != null && guildUserDataResult.memberInfos != null && guildUserDataResult.memberInfos[0].uid != 0)
+            // Only the first member is checked for uid 0.
+            if (guildUserDataResult != null && guildUserDataResult.memberInfos != null && guildUserDataResult.memberInfos.Count > 0 && guildUserDataResult.memberInfos[0].uid != 0)
             {
                 // 길드원 리스트를 추가한다.
                 addGuildMemberList(guildUserDataResult.memberInfos);
@@ -1262,9 +1261,8 @@ public partial class SocialManager : TMonoSingleton<SocialManager>
                 }
             }
 
-            // This tests memberInfos[0] instead of guildInfos, so a result with guilds but no
-            // member list throws.
-            if (guildUserDataResult != null && guildUserDataResult.guildInfos != null && guildUserDataResult.memberInfos[0].uid != 0)
+            // Guild id 0 on the first guild means no guild.
+            if (guildUserDataResult != null && guildUserDataResult.guildInfos != null && guildUserDataResult.guildInfos.Count > 0 && guildUserDataResult.guildInfos[0].guildId != 0)
             {
                 // 엔젤과 통신을 하기 위한 유저 ID를 보관하기 위해 길드 정보들 안에 있는 길드 마스터 ID를 추가한다.
                 AddGuildInfos(guildUserDataResult.guildInfos);

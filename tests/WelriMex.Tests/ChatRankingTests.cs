@@ -230,6 +230,21 @@ namespace WelriMex.Tests
             }
         }
 
+        // A player's guild that comes without member rows is still kept, and the profile's guild line ends.
+        [Fact]
+        public void ProfileKeepsAGuildThatCameWithoutMemberRows()
+        {
+            using (GameHarness game = new GameHarness())
+            {
+                game.LandSettled();
+                game.Answer("GuildUserDataRequest", "{\"guildInfos\":[{\"guildId\":500,\"name\":\"Wolves\",\"emblem\":2,\"admin\":20001}]}");
+                Text label = GameHarness.Child<Text>(showProfile(game, 20001), "m_textGuildName");
+                GameHarness.StepUntil(() => label.text == GameHarness.Str("static_nothing"));
+                Assert.True(SocialManager.Instance.GuildInfoDict.ContainsKey(500));
+                Assert.False(UIIndicator.IsEnable());
+            }
+        }
+
         // The guild screen's ranking view shows five rows a page up to 50, weekly first, all-time on request,
         // each under its own label.
         [Fact]
